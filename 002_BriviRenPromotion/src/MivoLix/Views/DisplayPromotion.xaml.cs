@@ -1,0 +1,35 @@
+using System.Windows;
+using System.Windows.Controls;
+using MivoLix.Services;
+using BriviRen.Framework;
+using MivoLix.Utility;
+using MivoLix.UserCTRL;
+using MivoLix.DataGridColumns;
+using BriviRen.DBEntity;
+using BriviRen.Common;
+using BriviRen.UserCtrls.Combobox;
+using BriviRen.Services;
+using DevExpress.Xpf.Grid;
+
+namespace MivoLix.Views
+{
+    /// <summary>
+    /// View for showing data 
+    /// </summary>
+    public partial class DisplayPromotion : UserControl
+    {
+        #region Constructor
+        
+
+        public DisplayPromotion()
+        {
+            // InitializeComponent creates the named controls from the XAML, such as m_dtGrid and
+            // the filter bar, so they stay null until it runs.
+            InitializeComponent();
+        }
+
+
+
+        #endregion
+    }
+}

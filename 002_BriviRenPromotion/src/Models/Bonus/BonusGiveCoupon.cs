@@ -1,0 +1,40 @@
+using Caliburn.Micro;
+using BriviRen.Promotion.Infrastructure.VO;
+using System;
+using System.Linq;
+using System.Text;
+using System.Xml.Serialization;
+
+namespace BriviRen.Promotion.Models.Bonus
+{
+    /// <summary>
+    /// Coupon bonus whose script only shows its Note as a message.
+    /// </summary>
+    [Serializable]
+    [XmlInclude(typeof(BonusGiveCoupon))]
+    public class BonusGiveCoupon : BonusBase
+    {
+        [XmlElement("Note")]
+        public string Note { get; set; }
+
+        /// <summary>
+        /// Lets a caller reuse this model for another BonusType value.
+        /// </summary>
+        public BonusGiveCoupon(BonusType p_BonusType)
+        {
+            Type = p_BonusType;
+        }
+
+        public BonusGiveCoupon()
+        {
+            Type = BonusType.Bonus_Give_Coupon;
+        }
+
+        public override StringBuilder Serialize()
+        {
+            StringBuilder builder = new StringBuilder();
+            // Note is inserted as is, so a double quote inside it ends the script string early.
+            return builder.Append(string.Format("BonusEngine.ShowMessageAtler(\"{0}\"); ", Note));
+        }
+    }   
+}

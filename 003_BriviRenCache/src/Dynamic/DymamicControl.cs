@@ -1,0 +1,9 @@
+namespace BriviRen.Cache.Dynamic
+{
+    /// <summary>
+    /// This type has no members.
+    /// </summary>
+    public class DymamicControl
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace BriviRen.Transformer.Report.VO
+{
+    //------------------------------------------------------------------------
+    public class RollingVO : CRMTimeVO
+    {
+    }
+}

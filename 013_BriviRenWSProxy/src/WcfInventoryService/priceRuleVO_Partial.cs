@@ -1,0 +1,17 @@
+using BriviRen.WSProxy.WcfInventoryService;
+using BriviRen.Framework.Base;
+using BriviRen.Common;
+
+namespace BriviRen.WSProxy.WcfInventoryService
+{
+    public partial class priceRuleVO
+    {        
+        /// <summary>
+        /// Shows as blank text wherever the rule is displayed.
+        /// </summary>
+        public override string ToString()
+        {
+            return "";
+        }
+    }
+}

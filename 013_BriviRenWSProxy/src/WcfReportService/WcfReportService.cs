@@ -1,0 +1,167 @@
+namespace BriviRen.WSProxy.WcfReportService {
+    using System;
+    using System.Xml.Serialization;
+    using System.Xml;
+    using System.CodeDom.Compiler;
+    using System.ServiceModel;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://webservices.rms.briviren.example/", ConfigurationName="WcfReportService.ReportWS")]
+    public interface ReportWS {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(WcfReportService.BusinessException), Action="", Name="BusinessException")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        WcfReportService.runDailyReportImmediatelyResponse runDailyReportImmediately(WcfReportService.runDailyReportImmediately request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(WcfReportService.BusinessException), Action="", Name="BusinessException")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [return: System.ServiceModel.MessageParameter(Name="return")]
+        WcfReportService.requestDataResponse requestData(WcfReportService.requestData request);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservices.rms.briviren.example/")]
+    public enum requestCommand {
+        
+        REPORT_LIST,
+        
+        R_Fran_Link_Sale,
+        
+        R_Link_Sale_Diag,
+        
+        R_Retail_KPI,
+        
+        R_Voucher,
+        
+        R_Cust_Sell_Out,
+        
+        R_Target,
+        
+        R_Bill_Value,
+        
+        R_BA_Uni_Size,
+        
+        R_CRM_Gift,
+        
+        R_Stock_Move,
+        
+        R_OSA,
+        
+        R_CRM_Product,
+        
+        R_Service,
+        
+        R_DR_ByBA,
+        
+        R_DR_ByAxis,
+        
+        R_DR_ByCustomer,
+        
+        R_DR_Sale,
+        
+        R_Detail_Sale,
+        
+        R_Return,
+        
+        R_Promotion,
+        
+        R_Daily_Customer,
+        
+        R_CRM_Redeem,
+        
+        R_Customer_Analysis,
+        
+        R_Cash,
+        
+        R_Retail_Result,
+        
+        R_Target_KPI,
+        
+        R_Daily_Sell_Out,
+        
+        R_CRM_By_Sales,
+        
+        R_VALVORIA_Service,
+        
+        R_CRM_Report,
+        
+        P_R_CRM_Report,
+        
+        P_P_CRM_Report,
+        
+        R_Sampling_Report,
+        
+        P_Clock_In_Out_Report,
+        
+        P_Daily_By_Customer_Report,
+        
+        P_Daily_By_Customer_Class_Report,
+        
+        P_Daily_By_BA_Report,
+        
+        P_Survey_Report,
+        
+        P_Bill_Value_Report,
+        
+        P_Promotion_Report,
+        
+        P_CRM_By_Sales_Report,
+        
+        P_Stock_Movement_Report,
+        
+        P_Daily_Sale_Report,
+        
+        P_Target_Report,
+        
+        P_CRM_Report,
+        
+        R_Expired_Customer_Report,
+        
+        P_Detail_Sale_Report,
+        
+        P_CRM_Redeem_Report,
+        
+        P_Daily_By_Franchise,
+        
+        R_Referral_Report,
+        
+        R_Stock_Move_N,
+        
+        R_Accumulate,
+        
+        R_Discrepancy_Transfer_Report,
+        
+        R_Cash_Balance,
+        
+        R_Goods_Receipt_Report,
+        
+        R_Stock_Tranfer_Report,
+        
+        R_Detailed_Daily_Sales_Report,
+        
+        R_Stock_Movement_Report,
+        
+        R_Customer_Care,
+        
+        R_Summary_Sampling,
+        
+        R_Services,
+        
+        R_Detailed_Sales_Lan,
+        
+        R_BRIDATO_Promotion_Report,
+        
+        R_DR_ByAxis_VALVORIA,
+        
+        R_Detail_Sale_VALVORIA,
+        
+        R_Return_VALVORIA,
+        
+        R_Cust_Sell_Out_VALVORIA,
+        
+        R_Consent_Form_VALVORIA,
+    }
+}

@@ -1,0 +1,20 @@
+using MivoLix.Models.Common;
+using SpreadsheetGear;
+using MivoLix.Views.Sale.PoS;
+
+
+
+
+namespace MivoLix.Models.Sales
+{
+    /// <summary>
+    /// Members carry implicit values starting at zero, so reordering them changes any stored
+    /// integer.
+    /// </summary>
+    public enum ListStaffForCustomerFeedback
+    {
+        AllStaff,
+        AccountableStaff,
+        AssignedStaff,
+    }
+}

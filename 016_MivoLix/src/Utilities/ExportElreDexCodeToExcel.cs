@@ -1,0 +1,18 @@
+using DevExpress.Spreadsheet;
+using BriviRen.Services.ProductServices;
+using BriviRen.UserCtrls.DialogHelper;
+using BriviRen.WSProxy.WcfProductService;
+using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
+using Microsoft.Practices.EnterpriseLibrary.Logging;
+using Microsoft.Win32;
+using System.Windows;
+
+namespace MivoLix.Utilities
+{
+    /// <summary>
+    /// No members are declared, so the type has no behaviour.
+    /// </summary>
+    public class ExportElreDexCodeToExcel
+    {
+    }
+}

@@ -1,0 +1,54 @@
+using Caliburn.Micro;
+using MivoLix.Application;
+using MivoLix.UserCtrls.PasswordPopup;
+using MivoLix.UserCtrls.Popup;
+using MivoLix.Views.GenericMasterMaintenance;
+using BriviRen.Language;
+using BriviRen.Report;
+using BriviRen.Services;
+using BriviRen.Services.MasterDataServices;
+using BriviRen.Services.ReportManager;
+using BriviRen.UserCtrls.UserCtrls.search;
+using BriviRen.WSProxy.WcfInventoryService;
+using BriviRen.WSProxy.WcfMasterDataService;
+using BriviRen.WSProxy.WcfUserService;
+using Microsoft.Practices.EnterpriseLibrary.Logging;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace MivoLix.Views.Inventory
+{
+    /// <summary>
+    /// Interaction logic for DisplayInventoryStockView.xaml
+    /// </summary>
+    public partial class DisplayInventoryStockView : UserControl
+    {
+        public DisplayInventoryStockView()
+        {
+            InitializeComponent();            
+        }
+
+       
+        public void ExportToFile(object sender, RoutedEventArgs arg)
+        {
+            
+        }
+
+        /// <summary>
+        /// Replaces the copied row with just the current cell, so copying gives one value rather
+        /// than the whole row. The index is the column's display index, so it follows columns the
+        /// user has reordered.
+        /// </summary>
+        private void StockGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
+        {
+            //Only copy selected cell value
+            int cellIndex = (sender as DataGrid).CurrentCell.Column.DisplayIndex;
+            DataGridClipboardCellContent cellToCopy = e.ClipboardRowContent[cellIndex];
+
+            e.ClipboardRowContent.Clear();
+            e.ClipboardRowContent.Add(cellToCopy);
+        }
+
+
+    }
+}

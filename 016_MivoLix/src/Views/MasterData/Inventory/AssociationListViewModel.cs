@@ -1,0 +1,17 @@
+using Caliburn.Micro;
+using BriviRen.ServicesInterface.MDITab;
+using MivoLixOLD;
+using MivoLix.Services.Common;
+
+namespace MivoLix.Views.MasterData.Inventory
+{
+    /// <summary>
+    /// Placeholder screen for the association list, with no behaviour.
+    /// </summary>
+    public class AssociationListViewModel : Screen
+    {
+        public AssociationListViewModel()
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Caliburn.Micro;
+using BriviRen.ServicesInterface.MDITab;
+using MivoLixOLD;
+using MivoLix.Services.Common;
+
+namespace MivoLix.Views.MasterData.Inventory
+{
+    /// <summary>
+    /// Placeholder screen for editing an association, with no behaviour.
+    /// </summary>
+    public class EditAssociationViewModel : Screen
+    {
+        public EditAssociationViewModel()
+        {
+        }
+    }
+}

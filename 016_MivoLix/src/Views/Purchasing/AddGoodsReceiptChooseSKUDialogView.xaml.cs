@@ -1,0 +1,20 @@
+using System.Windows;
+using MivoLix.Views.Common;
+using MivoLix.Views.Receiving.AddGoodsReceipt.Model;
+
+namespace MivoLix.Views.Purchasing
+{
+    /// <summary>
+    /// Dialog to choose one sku among several item details
+    /// </summary>
+    public partial class AddGoodsReceiptChooseSKUDialogView : Window
+    {
+        /// <summary>
+        /// InitializeComponent builds ItemGrid from the XAML before the dialog is shown.
+        /// </summary>
+        public AddGoodsReceiptChooseSKUDialogView()
+        {
+            InitializeComponent();
+        }
+    }
+}

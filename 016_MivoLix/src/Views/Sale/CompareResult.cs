@@ -1,0 +1,31 @@
+using System.ComponentModel.Composition;
+using MivoLix.Models.DBEntities;
+using MivoLix.Models.Sales;
+using MivoLix.Models.Common;
+using MivoLix.Models.FlexPOS.HJ;
+using MivoLix.Models.FlexPOS;
+using Microsoft.Practices.EnterpriseLibrary.Logging;
+using System.Windows;
+using MivoLix.Views.Sale.PoS;
+using System.Text.RegularExpressions;
+using DevExpress.Xpf.Grid;
+
+
+
+namespace MivoLix.Views.Sale
+{
+    /// <summary>
+    /// Match is first and so is the default value of an unset CompareResult.
+    /// </summary>
+    public enum CompareResult
+    {
+        /// <summary>
+        /// Carries a Match outcome that CompareErrorType lacks; the other three names overlap with
+        /// it.
+        /// </summary>
+        Match,
+        NotMatch,
+        OnlyServer,
+        OnlyClient
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using Caliburn.Micro;
+
+using BriviRen.Services.StockServices;
+using BriviRen.WSProxy.WcfInventoryService;
+using BriviRen.WSProxy.CommonService;
+using BriviRen.Framework;
+
+namespace MivoLix.Views.Sale.PoS.SelectSKU
+{
+    /// <summary>
+    /// Stock item picker; the caller reads SKUSelected after close, and a cancel leaves it null.
+    /// </summary>
+    class SelectSKU_DlgModel : Screen
+    {
+        private List<stockItemVO> itemsSource;
+        public List<stockItemVO> ItemsSource 
+        {
+            get
+            {
+                return itemsSource;
+            }
+            set
+            {
+                itemsSource = value;
+                NotifyOfPropertyChange(()=> ItemsSource);
+            }
+        }
+        public stockItemVO SKUSelected { get; set; }
+
+        public SelectSKU_DlgModel(List<stockItemVO> items)
+        {
+            itemsSource = items;
+            //Fix issue decimal round
+            for (int i = 0; i < itemsSource.Count; i++)
+            {
+                // Truncates each quantity to a whole number, e.g. 3.0000 shows as 3; fractional
+                // quantities lose their fraction here.
+                itemsSource[i].totalQty = Convert.ToInt32(itemsSource[i].totalQty);
+            }
+        }
+
+        public void DoSelect()
+        {
+            this.TryClose();
+        }
+
+        /// <summary>
+        /// Clearing both properties lets the caller tell a cancel from a selection.
+        /// </summary>
+        public void DoCancel()
+        {
+            ItemsSource = null;
+            SKUSelected = null;
+            this.TryClose();
+        }
+
+        /// <summary>
+        /// A double click closes with the current row kept as the selection.
+        /// </summary>
+        public void m_grid_MouseDoubleClick()
+        {
+            this.TryClose();
+        }
+
+    }
+}

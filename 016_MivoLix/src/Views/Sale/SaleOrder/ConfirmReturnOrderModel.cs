@@ -1,0 +1,31 @@
+using Caliburn.Micro;
+using BriviRen.Common.Attribute;
+using System.Xml.Serialization;
+using MivoLix.Views.Sale.Objects;
+using System.Linq.Expressions;
+using BriviRen.Services.ReturnOrder;
+using BriviRen.Services.InventoryServices;
+using BriviRen.ServicesInterface.MDITab;
+ 
+namespace MivoLix.Views.Sale.SaleOrder
+{
+    /// <summary>
+    /// Permission for confirming return orders is checked when the model is created; list access is
+    /// a separate flag.
+    /// </summary>
+    class ConfirmReturnOrderModel : MDITabViewBase<IReturnOrderService>
+    {
+        public ConfirmReturnOrderModel()
+        {
+            CheckPermission(ListOperationName_New.CF_Return_Ord);
+            // CanViewList follows the list-view permission so the view can hide or disable the way
+            // to the return order list.
+            CanViewList = HavePermission(ListOperationName_New.V_Return_Ord_L);
+            // The property has no change notification of its own, so the change is raised by hand
+            // after setting it.
+            NotifyOfPropertyChange(() => CanViewList);
+        }
+ 
+        public bool CanViewList { get; set; }
+    }
+}

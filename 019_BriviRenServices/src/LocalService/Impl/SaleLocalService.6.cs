@@ -1,0 +1,276 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Entity;
+using System.Data.Entity.Core.Objects;
+using System.Linq;
+using Microsoft.Practices.EnterpriseLibrary.Logging;
+using BriviRen.DBEntity;
+using BriviRen.WSProxy.WcfSaleService;
+using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
+using BriviRen.Transformer;
+using BriviRen.Framework;
+using Microsoft.Practices.ServiceLocation;
+using BriviRen.Services.LocalService.Interface;
+using System.Transactions;
+using System.Data.Entity.Infrastructure;
+using BriviRen.WSProxy.WcfSMSService;
+using System.Diagnostics;
+using BriviRen.Security;
+using System.Data.Entity.SqlServer;
+using BriviRen.WSProxy.WcfCatalogService;
+using BriviRen.WSProxy.WcfPromotionService;
+using BriviRen.WSProxy.WcfSupplierService;
+using BriviRen.WSProxy.WcfCustomerService;
+using BriviRen.WSProxy.WcfQuotationService;
+using BriviRen.WSProxy.WcfApplicationConfigurationService;
+using BriviRen.WSProxy.WcfHrService;
+using BriviRen.WSProxy.WcfPrintingService;
+using BriviRen.WSProxy.WcfStaffDSDService;
+using BriviRen.WSProxy.WcfBAService;
+using BriviRen.WSProxy.WcfRecalculationService;
+using BriviRen.Services.LocalService.Impl;
+using BriviRen.WSProxy.WcfReturnService;
+using BriviRen.WSProxy.WcfTableService;
+using BriviRen.WSProxy.WcfPOService;
+using BriviRen.Services.LocalService.Impl.Sale;
+using saleReceiptSCO = BriviRen.WSProxy.WcfSaleService.saleReceiptSCO;
+
+namespace BriviRen.Services.LocalService.Impl
+{
+    public partial class SaleLocalService : ISaleLocalService
+    {
+        private List<saleReceiptVO> SearchHoldItem(saleReceiptSCO SearchCriterions)
+        {
+            var listReceipt = new List<saleReceiptVO>();
+            try
+            {
+                #region Receipt
+
+                using (var entity = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+                {
+                    var _saleReceiptDbSet = entity.sale_receipt_tbl;
+                    var _saleReceiptDetailDbSet = entity.sale_receipt_detail_tbl;
+                    var _customerDbSet = entity.customer_tbl;
+
+                    var _staffDbSet = entity.staff_tbl;
+
+                    var query = CreateHoldSaleCriteriaNew(SearchCriterions);
+                    // Page 0 is treated as page 1. With MAX_RECORD of 20, page 3 skips 40 rows and
+                    // takes 20.
+                    SearchCriterions.currentPage = SearchCriterions.currentPage == 0 ? 1 : SearchCriterions.currentPage;
+                    int skip = (SearchCriterions.currentPage - 1) * Constants.MAX_RECORD;
+                    int take = Constants.MAX_RECORD;
+
+                    // The sort must come before Skip and Take, because Entity Framework needs an
+                    // ordered query to page and the pages must be stable.
+                    query = query.OrderByDescending(x => x.createDate).Skip(skip).Take(take);
+
+                    if (query != null && query.Count() > 0)
+                    {
+                        // Keyed by sale receipt id so staff rows can be matched back to their
+                        // receipt. A duplicate id in the page would make ToDictionary throw, and
+                        // the catch would then return an empty list.
+                        var list = query.ToDictionary(x => x.saleReceiptId);
+
+                        var saleIds = list.Keys.ToList();
+                        // Only detail rows whose staff code matches a staff record count. A
+                        // receipt with no such rows keeps an empty ListBA.
+                        var listSale = _saleReceiptDetailDbSet.Join(_staffDbSet, d => d.ba_code, s => s.staff_code, (d, s) => new { d, s }).Where(x => saleIds.Contains(x.d.sale_receipt_id)).Select(x => new { staffCode = x.s.staff_code, firstName = x.s.first_name, lastName = x.s.last_name, saleId = x.d.sale_receipt_id });
+
+                        if (listSale != null && listSale.Count() > 0)
+                        {
+                            foreach (var item in listSale)
+                            {
+                                var saleId = item.saleId;
+                                var receipt = list[saleId];
+
+                                if (receipt != null)
+                                {
+                                    // Shown as "code - last first", for example "S01 - Nguyen An".
+                                    string ba = item.staffCode + " - " + item.lastName + " " + item.firstName;
+
+                                    // A receipt has one detail row per line, so the same staff
+                                    // member can appear many times. Each name is added once.
+                                    if (!receipt.ListBA.Contains(ba))
+                                    {
+                                        receipt.ListBA.Add(ba);
+                                    }
+                                }
+                            }
+                        }
+
+                        // The dictionary does not keep the page order from the query, so the page
+                        // is sorted again by create date, newest first.
+                        listReceipt.AddRange(list.Values.OrderByDescending(x => x.createDate).ToList());
+                    }
+
+                }
+
+                #endregion
+            }
+            catch (Exception ex)
+            {
+                // Any failure is logged with its stack trace and an empty list is returned, so
+                // callers cannot tell an error from no match.
+                logWriter.Write(string.Format("An exception was thrown while searching hold receipt {0}", ex.StackTrace), "General", 3);
+            }
+
+            return listReceipt;
+        }
+
+        /// <summary>
+        /// Builds the hold-receipt filter. Delete flag, status and sale type are always applied.
+        /// Number, customer code, name and phone are applied only when given.
+        /// </summary>
+        private IQueryable<sale_receipt_tbl> CreateHoldSaleCriteria(RmsEntities entity, saleReceiptSCO SearchCriterions)
+        {
+            IQueryable<sale_receipt_tbl> query = null;
+
+            var _saleReceiptDbSet = entity.sale_receipt_tbl;
+            var _saleReceiptDetailDbSet = entity.sale_receipt_detail_tbl;
+            var _customerDbSet = entity.customer_tbl;
+
+            #region SaleReceipt
+
+            query = _saleReceiptDbSet;
+
+            query = query.Where(x => x.delete_flag == SearchCriterions.deleteFlag);
+
+            // Receipt
+            if (!string.IsNullOrEmpty(SearchCriterions.ReceiptNumber))
+            {
+                // The receipt number must match exactly, while the customer code below matches on
+                // a substring.
+                query = query.Where(x => x.receipt_number.Equals(SearchCriterions.ReceiptNumber));
+            }
+
+            query = query.Where(x => x.sale_receipt_status.Equals(SearchCriterions.ReceiptStatus));
+
+            // Customer Code
+            if (!string.IsNullOrEmpty(SearchCriterions.customerCode))
+            {
+                query = query.Where(x => x.customer_code.Contains(SearchCriterions.customerCode));
+            }
+
+            query = query.Where(x => x.sale_receipt_type == SearchCriterions.saleReceiptType);
+            // Customer Name
+            if (!string.IsNullOrEmpty(SearchCriterions.CustomerName))
+            {
+                List<string> customerCodes = null;
+
+                var _customerData = _customerDbSet.Where(c => c.full_name.Contains(SearchCriterions.CustomerName)).Select(c => c.customer_code);
+
+                if (_customerData != null && _customerData.Count() > 0)
+                {
+                    customerCodes = _customerData.ToList();
+                }
+
+                if (customerCodes != null && customerCodes.Count > 0)
+                {
+                    // The matching customer codes are loaded first and sent to the database as an
+                    // IN list.
+                    query = query.Where(x => customerCodes.Contains(x.customer_code));
+                }
+                else
+                {
+                    // When no customer matches the name, the query is forced to return nothing
+                    // rather than ignoring the filter.
+                    query = query.Where(x => false == true);
+                }
+            }
+
+            // Customer Phone
+            if (!string.IsNullOrEmpty(SearchCriterions.CustomerPhone))
+            {
+                List<string> saleIds = null;
+
+                var _customerData = _customerDbSet.Where(c => c.tel_1 == SearchCriterions.CustomerPhone || c.tel_2 == SearchCriterions.CustomerPhone || c.tel_3 == SearchCriterions.CustomerPhone).Select(c => c.customer_code);
+
+                if (_customerData != null && _customerData.Count() > 0)
+                {
+                    saleIds = _customerData.ToList();
+                }
+
+                if (saleIds != null && saleIds.Count > 0)
+                {
+                    query = query.Where(x => saleIds.Contains(x.customer_code));
+                }
+                else
+                {
+                    // Same as the name filter: no customer with that phone number means no
+                    // receipts.
+                    query = query.Where(x => false == true);
+                }
+            }
+
+            if (SearchCriterions.baCodes != null)
+            {
+                var baCode = SearchCriterions.baCodes.eq;
+                // The join yields one row per matching detail line, so a receipt served several
+                // times by this staff member can appear more than once.
+                query = _saleReceiptDetailDbSet.Join(query, b => b.sale_receipt_id, s => s.sale_receipt_id, (b, s) => new { b, s }).Where(x => x.b.ba_code == baCode).Select(x => x.s);
+            }
+
+            #endregion
+
+            return query;
+        }
+
+        /// <summary>
+        /// Returns -1 when the SKU is not found, and also when the stored volume is null. A found
+        /// volume is returned as stored.
+        /// </summary>
+        public override decimal GetVolumeBySKU(string sku)
+        {
+            decimal volume = -1;
+
+            using (var entity = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            {
+                var query = entity.item_tbl.Where(i => i.sku == sku).Select(i => i.volume);
+
+                if (query != null && query.Count() > 0)
+                {
+                    var vol = query.FirstOrDefault();
+                    
+                    if(vol != null)
+                    {
+                        volume = vol ?? 0;
+                    }   
+                }
+            }
+
+            // Shared connections are closed after every lookup.
+            SQLConnectionManager.CloseSharedConnections();
+
+            return volume;
+        }
+
+        /// <summary>
+        /// Counts distinct receipt numbers, because the criteria query can return several rows for
+        /// one receipt.
+        /// </summary>
+        public override long CountPurchasingHistory(BriviRen.WSProxy.WcfCustomerService.saleReceiptSCO historyPurchasingSearch)
+        {
+            try
+            {
+                using (var entity = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+                {
+                    var query = this.createCriteriaPurchasingHistory(historyPurchasingSearch, entity);
+
+                    if (query != null && query.Any())
+                    {
+                        return query.GroupBy(x => x.receiptNumber).Count();
+                    }
+
+                    return 0;
+                }
+            }
+            catch (Exception e)
+            {
+                // The exception goes to the "Data Access Policy" and the count falls back to 0.
+                ExceptionPolicy.HandleException(e, "Data Access Policy");
+                return 0;
+            }
+        }
+    }
+}

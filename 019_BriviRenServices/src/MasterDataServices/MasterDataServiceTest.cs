@@ -1,0 +1,9 @@
+namespace BriviRen.Services.MasterDataServices
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class MasterDataServiceTest
+    {
+    }
+}
