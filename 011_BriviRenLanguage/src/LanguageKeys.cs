@@ -506,7 +506,7 @@ namespace BriviRen.Language
         public static string FRANCHISE_CODE = "FRANCHISE_CODE";
         public static string FRANCHISE_NAME = "FRANCHISE_NAME";
         public static string CATEGORY_CODE = "CATEGORY_CODE";
-        public static string CATEGORY_NAME = "CATEGORY_CODE";
+        public static string CATEGORY_NAME = "CATEGORY_NAME";
         public static string PRO_WZD_NAME = "PRO_WZD_NAME";
         public static string ERR_NO_COUNTER_CODE = "ErrorNoCounterCode";
         public static string MSG_LOG_021 = "MSG_LOG_021";
