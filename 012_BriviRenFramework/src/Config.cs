@@ -953,7 +953,7 @@ namespace BriviRen.Framework
             {
                 this.m_Division = "qTp";
                 this.m_Channel = "R";
-                this.m_iClientType = ClientType.Undefine;
+                this.m_iClientType = ClientType.Other;
                 this.m_strID = String.Empty;
                 this.m_strLanguage = "Việt Nam";
                 this.m_strServerURL = "https://pos-server.example:8443/rms";

@@ -181,7 +181,7 @@ namespace BriviRen.Security
             this.CurrentUser = null;
 
             //連線主機
-            if ( Config.GetInstance.Terminal.ClientType == ClientType.Client )
+            if ( Config.GetInstance.Terminal.ClientType == ClientType.Counter )
             {
                 this.CurrentUser = new CALDAVIOUserInfo( 0 , p_userName , p_password , DateTime.Now , 0 );
 
@@ -197,7 +197,7 @@ namespace BriviRen.Security
                     _AuthResult = AuthenticateErrorCode.Log_Online_Failed;
                 }
             }
-            else if ( Config.GetInstance.Terminal.ClientType == ClientType.Server )
+            else if ( Config.GetInstance.Terminal.ClientType == ClientType.Office )
             {
                 try
                 {
@@ -211,7 +211,7 @@ namespace BriviRen.Security
 
                 if ( this.CurrentUser != null )
                 {
-                    if ( this.CurrentUser.Comment == p_password && this.CurrentUser.Status == ( int ) EntityStatus.Activate )
+                    if ( this.CurrentUser.Comment == p_password && this.CurrentUser.Status == Constants.STATUS_ACTIVE )
                     {
                         _AuthResult = AuthenticateErrorCode.Succeed;
                         this.loadAuthorizedList( p_userName );
