@@ -27,6 +27,7 @@ namespace BriviRen.Framework
     {
         protected static ConnectionMonitor _ConnectionMonitor;
         protected static Microsoft.Practices.SmartClient.DisconnectedAgent.IConnectionMonitor _ConnectionMonitorService;
+        protected static RequestManager _RequestManager;
 
         /// <summary>
         /// Minutes a cached per-thread EntityConnection stays in MemoryCache; e.g. 60 means a
@@ -129,6 +130,16 @@ namespace BriviRen.Framework
             get
             {
                 return _ConnectionMonitor;
+            }
+        }
+        /// <summary>
+        /// Queue, dead-letter queue and dispatcher of the disconnected agents, built on first use.
+        /// </summary>
+        public RequestManager RequestManager
+        {
+            get
+            {
+                return _RequestManager ?? (_RequestManager = new RequestManager(new InMemoryRequestQueue(), new InMemoryRequestQueue(), _ConnectionMonitorService));
             }
         }
         protected virtual bool Initialize()

@@ -41,7 +41,7 @@ namespace BriviRen.WSProxy.MasterAgent
             behavior.ReturnCallback = new CommandCallback(typeof(MasterAgentCallback), "OnSucceedReturnVoid");
             behavior.ExceptionCallback = new CommandCallback(typeof(MasterAgentCallback), "OnError");
             // The whole settings array is sent as one request.
-            this.EnqueueRequest("saveConfigs", behavior, configs);
+            this.EnqueueRequest("saveConfigs", behavior, (object)configs);
         }
 
         public void UploadLogfile(dataFile pDataFile, string pCounterCode, string pTerminalCode)

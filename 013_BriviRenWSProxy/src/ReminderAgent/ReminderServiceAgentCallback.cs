@@ -4,7 +4,7 @@ using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using BriviRen.Framework;
 using System.ServiceModel;
-using BriviRen.WSProxy.WcfCustomerService;
+using BriviRen.WSProxy.WcfReminderService;
 using BriviRen.WSProxy.DisconnectedAgent;
 
 namespace BriviRen.WSProxy.ReminderAgent

@@ -17,10 +17,10 @@ namespace BriviRen.WSProxy.WcfCustomerService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="exportCustomerUnconsent", WrapperNamespace="http://webservices.rms.example/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="exportCustomerUnconsent", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
     public partial class exportCustomerUnconsent {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.example/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public BriviRen.WSProxy.WcfCustomerService.customerSCO searchCriteria;
         
@@ -39,10 +39,10 @@ namespace BriviRen.WSProxy.WcfCustomerService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="exportCustomerUnconsentResponse", WrapperNamespace="http://webservices.rms.example/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="exportCustomerUnconsentResponse", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
     public partial class exportCustomerUnconsentResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.example/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public BriviRen.WSProxy.WcfCustomerService.dataFile @return;
         

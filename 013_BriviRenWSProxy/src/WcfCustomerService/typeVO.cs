@@ -3,7 +3,7 @@ namespace BriviRen.WSProxy.WcfCustomerService {
     [System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.8.9037.0")]
     [System.Diagnostics.DebuggerStepThrough]
     [System.ComponentModel.DesignerCategory("code")]
-    [System.Xml.Serialization.XmlType(Namespace = "http://webservices.example/")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://webservices.rms.briviren.ralvoria.com/")]
     public class typeVO : baseVO {
         private string codeField;
         private string enNameField;

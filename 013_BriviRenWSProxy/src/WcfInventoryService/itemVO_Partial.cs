@@ -1,10 +1,6 @@
 using System;
 
 using BriviRen.WSProxy.WcfInventoryService;
-using BriviRen.Framework.Base;
-using BriviRen.Common.Extension;
-using BriviRen.Common;
-using BriviRen.WSProxy.WcfServicesCommon;
 
 namespace BriviRen.WSProxy.WcfInventoryService
 {

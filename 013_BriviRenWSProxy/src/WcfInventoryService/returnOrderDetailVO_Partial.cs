@@ -1,5 +1,4 @@
 using BriviRen.WSProxy.WcfInventoryService;
-using BriviRen.Framework.Base;
 
 namespace BriviRen.WSProxy.WcfInventoryService
 {

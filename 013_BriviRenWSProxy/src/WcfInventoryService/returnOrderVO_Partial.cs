@@ -1,6 +1,4 @@
 using BriviRen.WSProxy.WcfInventoryService;
-using BriviRen.Framework.Base;
-using BriviRen.Common;
 
 namespace BriviRen.WSProxy.WcfInventoryService
 {

@@ -5,7 +5,7 @@ namespace BriviRen.WSProxy.WcfReminderService {
     using System.ServiceModel;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(Namespace="http://webservices.rms.briviren.example/", ConfigurationName="WcfReminderService.ReminderWS")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", ConfigurationName="WcfReminderService.ReminderWS")]
     public interface ReminderWS {
         
         [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]

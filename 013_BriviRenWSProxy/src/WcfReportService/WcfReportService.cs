@@ -6,7 +6,7 @@ namespace BriviRen.WSProxy.WcfReportService {
     using System.ServiceModel;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(Namespace="http://webservices.rms.briviren.example/", ConfigurationName="WcfReportService.ReportWS")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", ConfigurationName="WcfReportService.ReportWS")]
     public interface ReportWS {
         
         [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
@@ -23,7 +23,7 @@ namespace BriviRen.WSProxy.WcfReportService {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservices.rms.briviren.example/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/")]
     public enum requestCommand {
         
         REPORT_LIST,
@@ -163,5 +163,159 @@ namespace BriviRen.WSProxy.WcfReportService {
         R_Cust_Sell_Out_VALVORIA,
         
         R_Consent_Form_VALVORIA,
+        
+        BAP_DAILY_REPORT,
+        
+        BA_DAILY_REPORT,
+        
+        BA_UNIFORM_SIZE_REPORT,
+        
+        BRIDATO_PROMOTION_REPORT,
+        
+        BillValueRpt,
+        
+        CONSENT_FORM_REPORT_VALVORIA,
+        
+        COUNTER_DIAGNOSE,
+        
+        CRM,
+        
+        CRMCallPharmacyByMonth,
+        
+        CRMSalesByMonth,
+        
+        CRM_GIFT,
+        
+        CRM_PRODUCT_REPORT,
+        
+        CRM_REDEEM_REPORT,
+        
+        CUSTOMER_ANALYSIS,
+        
+        CashBalanceRpt,
+        
+        Cmd_68_BRIDATOCustomerBirthdayReport,
+        
+        Cmd_69_BRIDATOCustomerDoingServiceReport,
+        
+        CounterBillValueRpt,
+        
+        DAILY_SELL_OUT_TRACKING,
+        
+        DETAIL_SALE_REPORT_VALVORIA,
+        
+        EXCEL_TARGET_KPI_TAB,
+        
+        ExportRetailResult,
+        
+        FRAN_LINK_SALE,
+        
+        GENERATE,
+        
+        GET_DATA,
+        
+        GET_PHARMACY_TARGET_REPORT,
+        
+        GenerateSrvReport,
+        
+        GetFileExcel,
+        
+        GetHostProvincePharmacySalesReportByFranchise,
+        
+        ISSUING_CARD,
+        
+        MStockMovementDetailReport,
+        
+        OnShelfAvVALVORIA,
+        
+        OnShelfAvailabilityReport,
+        
+        PROMOTION,
+        
+        PROMOTION_GIFT,
+        
+        PROMOTION_PHARMACY,
+        
+        PharmacyDailySales,
+        
+        RECEIVING_CARD,
+        
+        REPORT_4,
+        
+        REPORT_6,
+        
+        REPORT_9,
+        
+        REPORT_BAKERY_SERVICES,
+        
+        REPORT_COVER_CHANGES,
+        
+        REPORT_CRM_REPORT,
+        
+        REPORT_CUSTOMER_EXPIRATION,
+        
+        REPORT_DAILYAXIS_VALVORIA,
+        
+        REPORT_DAILYCUSTOMER,
+        
+        REPORT_DAILYSALE,
+        
+        REPORT_DETAIL_SALE,
+        
+        REQUEST_VALIDATE_REPORT_BUSINESS_ALL_SALE,
+        
+        REQUEST_VALIDATE_REPORT_CATEGORY_PROVINCE_BY_PERIOD,
+        
+        REQUEST_VALIDATE_REPORT_GOOD_RECEIPT,
+        
+        REQ_REPORT_CLOCK_IN_OUT,
+        
+        ROUTINE_SAMPLE_BEAUTY_SALON_ONLY,
+        
+        RPT_ACCUMULATION_LOYALTY_POINT_NEW,
+        
+        RPT_STOCK_MOVEMENT_NEW,
+        
+        RS011_DETAILED_SALES_BY_LAN,
+        
+        RS012_SELLOUT_CUSTOMER,
+        
+        ReportMonthly,
+        
+        Report_DetailByFocusAxis,
+        
+        Report_LayoutReturnReport,
+        
+        Report_LayoutRoutineSampleReport,
+        
+        RetailKPIDetailReport,
+        
+        SAMPLING_SURVEY_DYNAMIC_CONDITION,
+        
+        SCM_RP_022_IT_RPT,
+        
+        STOCK_MOVEMENT,
+        
+        STOCK_TRANSFER,
+        
+        SUMMARY_SAMPLING,
+        
+        customerDailyReport,
+        
+        customerInActiveReport,
+        
+        doAccountReceivableReport,
+        
+        doSupportsWorkReport,
+        
+        processTransformDailySale,
+        
+        provideDetailSaleReportCommand,
+        
+        salesPerformance,
+        
+        saveReportBRIDATOConsentForm,
+        
+        saveReportNoneTransForm,
     }
 }

@@ -5,7 +5,7 @@ namespace BriviRen.WSProxy.WcfSaleService {
     using System.ServiceModel;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(Namespace="http://webservices.rms.briviren.example/", ConfigurationName="WcfSaleService.SaleWS")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", ConfigurationName="WcfSaleService.SaleWS")]
     public interface SaleWS {
         
         [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]

@@ -5,7 +5,7 @@ namespace BriviRen.WSProxy.WcfSurveyService {
     using System.ServiceModel;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(Namespace="http://webservices.rms.briviren.example/", ConfigurationName="WcfSurveyService.SurveyWS")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", ConfigurationName="WcfSurveyService.SurveyWS")]
     public interface SurveyWS {
         
         [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]

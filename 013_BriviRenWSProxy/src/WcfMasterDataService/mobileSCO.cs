@@ -1,0 +1,9 @@
+namespace BriviRen.WSProxy.WcfMasterDataService {
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.8.9037.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://webservices.rms.briviren.example/")]
+    public partial class mobileSCO : baseSCO {
+    }
+}
