@@ -32,10 +32,10 @@ namespace BriviRen.WSProxy.Tests
         }
 
         /// <summary>
-        /// Answers one SOAP call with the given body and status, and hands back the request
+        /// Answers one SOAP call with the given body and hands back the request
         /// envelope.
         /// </summary>
-        private static XDocument Exchange(string body, int status, Action<CustomerWSClient> call)
+        private static XDocument Exchange(string body, Action<CustomerWSClient> call)
         {
             string url = "http://localhost:" + FreePort() + "/services/CustomerWS/";
             var listener = new HttpListener();
@@ -51,7 +51,6 @@ namespace BriviRen.WSProxy.Tests
                 }
                 var reply = Encoding.UTF8.GetBytes(
                     "<S:Envelope xmlns:S=\"http://schemas.xmlsoap.org/soap/envelope/\"><S:Body>" + body + "</S:Body></S:Envelope>");
-                context.Response.StatusCode = status;
                 context.Response.ContentType = "text/xml; charset=utf-8";
                 context.Response.OutputStream.Write(reply, 0, reply.Length);
                 context.Response.Close();
@@ -75,7 +74,7 @@ namespace BriviRen.WSProxy.Tests
             var request = Exchange(
                 "<ns2:getCustomerResponse xmlns:ns2=\"" + ServiceNamespace + "\"><return>" +
                 "<customerCode>C0042</customerCode><firstName>Lan</firstName></return></ns2:getCustomerResponse>",
-                200, client => customer = client.getCustomer(42));
+                client => customer = client.getCustomer(42));
 
             var wrapper = request.Root.Element(Soap + "Body").Elements().Single();
             Assert.Equal(XName.Get("getCustomer", ServiceNamespace), wrapper.Name);
