@@ -3,6 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using BriviRen.ServicesInterface.Transform;
@@ -153,7 +154,7 @@ namespace BriviRen.Transformer
                 }
                 try
                 {
-                    var reader = new StreamReader(Application.GetResourceStream(new Uri("pack://application:,,,/" + MappingFile, UriKind.RelativeOrAbsolute)).Stream);
+                    var reader = new StreamReader(OpenMappingFile());
                     string line;
                     while ((line = reader.ReadLine()) != null)
                     {
@@ -181,6 +182,16 @@ namespace BriviRen.Transformer
                 }
             }
             return true;
+        }
+        /// <summary>
+        /// Opens the MappingFile pack resource. It stands apart from Read so that the WPF resource
+        /// API is loaded only when a mapping file is read: where WPF is missing the failure comes
+        /// from here, inside Read's try, and managers without a mapping file still copy by name.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private Stream OpenMappingFile()
+        {
+            return Application.GetResourceStream(new Uri("pack://application:,,,/" + MappingFile, UriKind.RelativeOrAbsolute)).Stream;
         }
         public override object Tranform(object transformObj)
         {

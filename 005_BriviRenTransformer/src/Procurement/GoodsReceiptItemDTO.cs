@@ -1,6 +1,7 @@
 using Caliburn.Micro;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.WSProxy.WcfPurchaseService;
+using itemDetailVO = BriviRen.WSProxy.WcfPurchaseService.itemDetailVO;
 using System;
 using System.ComponentModel;
 

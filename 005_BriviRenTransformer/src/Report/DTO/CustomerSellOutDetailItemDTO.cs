@@ -1,4 +1,3 @@
-using BriviRen.Transformer.DTO;
 using Newtonsoft.Json;
 using System;
 

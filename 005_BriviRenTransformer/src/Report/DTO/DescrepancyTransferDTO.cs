@@ -1,4 +1,3 @@
-using BriviRen.Transformer.DTO;
 using Newtonsoft.Json;
 
 namespace BriviRen.Transformer.Report.DTO

@@ -1,7 +1,5 @@
-using BriviRen.Framework.Entities.SearchCondition;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using BriviRen.Framework.Utility;
 using BriviRen.WSProxy;
 
 namespace BriviRen.Transformer.Report.DTO

@@ -1,5 +1,3 @@
-using BriviRen.Transformer.DTO;
-using BriviRen.Transformer.Report.Common;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

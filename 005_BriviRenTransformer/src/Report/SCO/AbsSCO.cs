@@ -1,8 +1,5 @@
 using BriviRen.Framework;
-using BriviRen.Framework.Business;
-using BriviRen.Framework.SCO;
 using BriviRen.Transformer.Report.VO;
-using BriviRen.WSProxy.Violet;
 using Newtonsoft.Json;
 
 namespace BriviRen.Transformer.Report.SCO

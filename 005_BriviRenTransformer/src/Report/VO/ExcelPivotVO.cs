@@ -1,6 +1,4 @@
 using BriviRen.Framework;
-using BriviRen.Framework.Business;
-using BriviRen.Framework.SCO;
 using BriviRen.Transformer.Report.DTO.CRMReport;
 using Newtonsoft.Json;
 

@@ -1,7 +1,4 @@
 using BriviRen.Framework;
-using BriviRen.Framework.Business;
-using BriviRen.Framework.DTO;
-using BriviRen.Framework.SCO;
 using Newtonsoft.Json;
 
 namespace BriviRen.Transformer.Report.VO

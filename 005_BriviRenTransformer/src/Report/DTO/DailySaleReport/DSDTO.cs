@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using BriviRen.Transformer.DTO;
 using Omu.ValueInjecter;
-using BriviRen.Transformer.Report.Common;
-using BriviRen.Transformer.Report.TransDB;
 
 namespace BriviRen.Transformer.Report.DTO.DailySaleReport
 {

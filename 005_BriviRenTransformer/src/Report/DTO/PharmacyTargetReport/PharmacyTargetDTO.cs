@@ -1,4 +1,3 @@
-using BriviRen.Transformer.DTO;
 using System.Collections.Generic;
 
 namespace BriviRen.Transformer.Report.DTO.PharmacyTargetReport

@@ -1,4 +1,3 @@
-using BriviRen.Transformer.Report.Common;
 using System.Collections.Generic;
 
 namespace BriviRen.Transformer.Report.DTO.PharmacyTargetReport
