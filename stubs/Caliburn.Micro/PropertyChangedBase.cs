@@ -23,7 +23,10 @@ namespace Caliburn.Micro
             NotifyOfPropertyChange(string.Empty);
         }
 
-        public virtual void NotifyOfPropertyChange(string propertyName)
+        /// <summary>
+        /// Raises PropertyChanged for the property; without a name, for every property.
+        /// </summary>
+        public virtual void NotifyOfPropertyChange(string propertyName = "")
         {
             if (IsNotifying)
             {
