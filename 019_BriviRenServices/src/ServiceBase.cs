@@ -207,17 +207,17 @@ namespace BriviRen.Services {
                 }
                 else {
                     if (response.ResponseStatus == ResponseStatus.Error) {
-                        LogUtil.WriteLog(response.ErrorMessage, LogCategory.Controller, TraceEventType.Error);
+                        LogUtil.WriteLog(response.ErrorMessage, LogCategory.General, TraceEventType.Error);
                         throw new Exception("Server response error!");
                     }
                     else if (response.ResponseStatus == ResponseStatus.TimedOut) {
-                        LogUtil.WriteLog("Request Time Out!", LogCategory.Controller, TraceEventType.Error);
+                        LogUtil.WriteLog("Request Time Out!", LogCategory.General, TraceEventType.Error);
                         throw new Exception("Request Time Out!");
                     }
                     else {
                         // This branch logs but does not throw, so the caller receives default(T)
                         // and must not read a null or zero as success.
-                        LogUtil.WriteLog("Server response" + response.ToString(), LogCategory.Controller, TraceEventType.Error);
+                        LogUtil.WriteLog("Server response" + response.ToString(), LogCategory.General, TraceEventType.Error);
                     }
                 }
             }

@@ -175,6 +175,53 @@ namespace BriviRen.WSProxy.WcfCatalogService {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.baseVO))]
         [return: System.ServiceModel.MessageParameterAttribute(Name="return")]
         BriviRen.WSProxy.WcfCatalogService.searchPriceResponse searchPrice(BriviRen.WSProxy.WcfCatalogService.searchPrice request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.BusinessException), Action="", Name="BusinessException")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.baseVO))]
+        [return: System.ServiceModel.MessageParameterAttribute(Name="return")]
+        BriviRen.WSProxy.WcfCatalogService.searchSubstitutionRequestResponse searchSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.searchSubstitutionRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.BusinessException), Action="", Name="BusinessException")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.baseVO))]
+        [return: System.ServiceModel.MessageParameterAttribute(Name="return")]
+        BriviRen.WSProxy.WcfCatalogService.countSubstitutionRequestResponse countSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.countSubstitutionRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.BusinessException), Action="", Name="BusinessException")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.baseVO))]
+        [return: System.ServiceModel.MessageParameterAttribute(Name="return")]
+        BriviRen.WSProxy.WcfCatalogService.getSubstitutionRequestResponse getSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.getSubstitutionRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.BusinessException), Action="", Name="BusinessException")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.baseVO))]
+        BriviRen.WSProxy.WcfCatalogService.saveSubstitutionRequestResponse saveSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.saveSubstitutionRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.BusinessException), Action="", Name="BusinessException")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.baseVO))]
+        BriviRen.WSProxy.WcfCatalogService.deleteSubstitutionRequestResponse deleteSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.deleteSubstitutionRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.BusinessException), Action="", Name="BusinessException")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.baseVO))]
+        [return: System.ServiceModel.MessageParameterAttribute(Name="return")]
+        BriviRen.WSProxy.WcfCatalogService.searchItemSubstitutionResponse searchItemSubstitution(BriviRen.WSProxy.WcfCatalogService.searchItemSubstitution request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.BusinessException), Action="", Name="BusinessException")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BriviRen.WSProxy.WcfCatalogService.baseVO))]
+        [return: System.ServiceModel.MessageParameterAttribute(Name="return")]
+        BriviRen.WSProxy.WcfCatalogService.countItemSubstitutionResponse countItemSubstitution(BriviRen.WSProxy.WcfCatalogService.countItemSubstitution request);
     }
 }
 

@@ -321,6 +321,88 @@ namespace BriviRen.WSProxy.WcfCatalogService {
             BriviRen.WSProxy.WcfCatalogService.searchPriceResponse retVal = ((BriviRen.WSProxy.WcfCatalogService.CatalogWS)(this)).searchPrice(inValue);
             return retVal.@return;
         }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        BriviRen.WSProxy.WcfCatalogService.searchSubstitutionRequestResponse BriviRen.WSProxy.WcfCatalogService.CatalogWS.searchSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.searchSubstitutionRequest request) {
+            return base.Channel.searchSubstitutionRequest(request);
+        }
+        
+        public BriviRen.WSProxy.WcfCatalogService.substitutionRequestVO[] searchSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.substitutionRequestSCO searchCriteria) {
+            BriviRen.WSProxy.WcfCatalogService.searchSubstitutionRequest inValue = new BriviRen.WSProxy.WcfCatalogService.searchSubstitutionRequest();
+            inValue.searchCriteria = searchCriteria;
+            BriviRen.WSProxy.WcfCatalogService.searchSubstitutionRequestResponse retVal = ((BriviRen.WSProxy.WcfCatalogService.CatalogWS)(this)).searchSubstitutionRequest(inValue);
+            return retVal.@return;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        BriviRen.WSProxy.WcfCatalogService.countSubstitutionRequestResponse BriviRen.WSProxy.WcfCatalogService.CatalogWS.countSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.countSubstitutionRequest request) {
+            return base.Channel.countSubstitutionRequest(request);
+        }
+        
+        public long countSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.substitutionRequestSCO searchCriteria) {
+            BriviRen.WSProxy.WcfCatalogService.countSubstitutionRequest inValue = new BriviRen.WSProxy.WcfCatalogService.countSubstitutionRequest();
+            inValue.searchCriteria = searchCriteria;
+            BriviRen.WSProxy.WcfCatalogService.countSubstitutionRequestResponse retVal = ((BriviRen.WSProxy.WcfCatalogService.CatalogWS)(this)).countSubstitutionRequest(inValue);
+            return retVal.@return;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        BriviRen.WSProxy.WcfCatalogService.getSubstitutionRequestResponse BriviRen.WSProxy.WcfCatalogService.CatalogWS.getSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.getSubstitutionRequest request) {
+            return base.Channel.getSubstitutionRequest(request);
+        }
+        
+        public BriviRen.WSProxy.WcfCatalogService.substitutionRequestVO getSubstitutionRequest(long id) {
+            BriviRen.WSProxy.WcfCatalogService.getSubstitutionRequest inValue = new BriviRen.WSProxy.WcfCatalogService.getSubstitutionRequest();
+            inValue.id = id;
+            BriviRen.WSProxy.WcfCatalogService.getSubstitutionRequestResponse retVal = ((BriviRen.WSProxy.WcfCatalogService.CatalogWS)(this)).getSubstitutionRequest(inValue);
+            return retVal.@return;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        BriviRen.WSProxy.WcfCatalogService.saveSubstitutionRequestResponse BriviRen.WSProxy.WcfCatalogService.CatalogWS.saveSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.saveSubstitutionRequest request) {
+            return base.Channel.saveSubstitutionRequest(request);
+        }
+        
+        public void saveSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.substitutionRequestVO request) {
+            BriviRen.WSProxy.WcfCatalogService.saveSubstitutionRequest inValue = new BriviRen.WSProxy.WcfCatalogService.saveSubstitutionRequest();
+            inValue.request = request;
+            BriviRen.WSProxy.WcfCatalogService.saveSubstitutionRequestResponse retVal = ((BriviRen.WSProxy.WcfCatalogService.CatalogWS)(this)).saveSubstitutionRequest(inValue);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        BriviRen.WSProxy.WcfCatalogService.deleteSubstitutionRequestResponse BriviRen.WSProxy.WcfCatalogService.CatalogWS.deleteSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.deleteSubstitutionRequest request) {
+            return base.Channel.deleteSubstitutionRequest(request);
+        }
+        
+        public void deleteSubstitutionRequest(long id) {
+            BriviRen.WSProxy.WcfCatalogService.deleteSubstitutionRequest inValue = new BriviRen.WSProxy.WcfCatalogService.deleteSubstitutionRequest();
+            inValue.id = id;
+            BriviRen.WSProxy.WcfCatalogService.deleteSubstitutionRequestResponse retVal = ((BriviRen.WSProxy.WcfCatalogService.CatalogWS)(this)).deleteSubstitutionRequest(inValue);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        BriviRen.WSProxy.WcfCatalogService.searchItemSubstitutionResponse BriviRen.WSProxy.WcfCatalogService.CatalogWS.searchItemSubstitution(BriviRen.WSProxy.WcfCatalogService.searchItemSubstitution request) {
+            return base.Channel.searchItemSubstitution(request);
+        }
+        
+        public BriviRen.WSProxy.WcfCatalogService.itemSubstitutionVO[] searchItemSubstitution(BriviRen.WSProxy.WcfCatalogService.itemSubstitutionSCO searchCriteria) {
+            BriviRen.WSProxy.WcfCatalogService.searchItemSubstitution inValue = new BriviRen.WSProxy.WcfCatalogService.searchItemSubstitution();
+            inValue.searchCriteria = searchCriteria;
+            BriviRen.WSProxy.WcfCatalogService.searchItemSubstitutionResponse retVal = ((BriviRen.WSProxy.WcfCatalogService.CatalogWS)(this)).searchItemSubstitution(inValue);
+            return retVal.@return;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        BriviRen.WSProxy.WcfCatalogService.countItemSubstitutionResponse BriviRen.WSProxy.WcfCatalogService.CatalogWS.countItemSubstitution(BriviRen.WSProxy.WcfCatalogService.countItemSubstitution request) {
+            return base.Channel.countItemSubstitution(request);
+        }
+        
+        public long countItemSubstitution(BriviRen.WSProxy.WcfCatalogService.itemSubstitutionSCO searchCriteria) {
+            BriviRen.WSProxy.WcfCatalogService.countItemSubstitution inValue = new BriviRen.WSProxy.WcfCatalogService.countItemSubstitution();
+            inValue.searchCriteria = searchCriteria;
+            BriviRen.WSProxy.WcfCatalogService.countItemSubstitutionResponse retVal = ((BriviRen.WSProxy.WcfCatalogService.CatalogWS)(this)).countItemSubstitution(inValue);
+            return retVal.@return;
+        }
     }
 }
 

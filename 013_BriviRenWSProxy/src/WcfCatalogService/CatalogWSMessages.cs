@@ -857,6 +857,242 @@ namespace BriviRen.WSProxy.WcfCatalogService {
             this.@return = @return;
         }
     }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="searchSubstitutionRequest", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
+    public partial class searchSubstitutionRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public BriviRen.WSProxy.WcfCatalogService.substitutionRequestSCO searchCriteria;
+        
+        public searchSubstitutionRequest() {
+        }
+        
+        public searchSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.substitutionRequestSCO searchCriteria) {
+            this.searchCriteria = searchCriteria;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="searchSubstitutionRequestResponse", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
+    public partial class searchSubstitutionRequestResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("return", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public BriviRen.WSProxy.WcfCatalogService.substitutionRequestVO[] @return;
+        
+        public searchSubstitutionRequestResponse() {
+        }
+        
+        public searchSubstitutionRequestResponse(BriviRen.WSProxy.WcfCatalogService.substitutionRequestVO[] @return) {
+            this.@return = @return;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="countSubstitutionRequest", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
+    public partial class countSubstitutionRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public BriviRen.WSProxy.WcfCatalogService.substitutionRequestSCO searchCriteria;
+        
+        public countSubstitutionRequest() {
+        }
+        
+        public countSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.substitutionRequestSCO searchCriteria) {
+            this.searchCriteria = searchCriteria;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="countSubstitutionRequestResponse", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
+    public partial class countSubstitutionRequestResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public long @return;
+        
+        public countSubstitutionRequestResponse() {
+        }
+        
+        public countSubstitutionRequestResponse(long @return) {
+            this.@return = @return;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="getSubstitutionRequest", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
+    public partial class getSubstitutionRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public long id;
+        
+        public getSubstitutionRequest() {
+        }
+        
+        public getSubstitutionRequest(long id) {
+            this.id = id;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="getSubstitutionRequestResponse", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
+    public partial class getSubstitutionRequestResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public BriviRen.WSProxy.WcfCatalogService.substitutionRequestVO @return;
+        
+        public getSubstitutionRequestResponse() {
+        }
+        
+        public getSubstitutionRequestResponse(BriviRen.WSProxy.WcfCatalogService.substitutionRequestVO @return) {
+            this.@return = @return;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="saveSubstitutionRequest", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
+    public partial class saveSubstitutionRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public BriviRen.WSProxy.WcfCatalogService.substitutionRequestVO request;
+        
+        public saveSubstitutionRequest() {
+        }
+        
+        public saveSubstitutionRequest(BriviRen.WSProxy.WcfCatalogService.substitutionRequestVO request) {
+            this.request = request;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="saveSubstitutionRequestResponse", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
+    public partial class saveSubstitutionRequestResponse {
+        
+        public saveSubstitutionRequestResponse() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="deleteSubstitutionRequest", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
+    public partial class deleteSubstitutionRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public long id;
+        
+        public deleteSubstitutionRequest() {
+        }
+        
+        public deleteSubstitutionRequest(long id) {
+            this.id = id;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="deleteSubstitutionRequestResponse", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
+    public partial class deleteSubstitutionRequestResponse {
+        
+        public deleteSubstitutionRequestResponse() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="searchItemSubstitution", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
+    public partial class searchItemSubstitution {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public BriviRen.WSProxy.WcfCatalogService.itemSubstitutionSCO searchCriteria;
+        
+        public searchItemSubstitution() {
+        }
+        
+        public searchItemSubstitution(BriviRen.WSProxy.WcfCatalogService.itemSubstitutionSCO searchCriteria) {
+            this.searchCriteria = searchCriteria;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="searchItemSubstitutionResponse", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
+    public partial class searchItemSubstitutionResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("return", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public BriviRen.WSProxy.WcfCatalogService.itemSubstitutionVO[] @return;
+        
+        public searchItemSubstitutionResponse() {
+        }
+        
+        public searchItemSubstitutionResponse(BriviRen.WSProxy.WcfCatalogService.itemSubstitutionVO[] @return) {
+            this.@return = @return;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="countItemSubstitution", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
+    public partial class countItemSubstitution {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public BriviRen.WSProxy.WcfCatalogService.itemSubstitutionSCO searchCriteria;
+        
+        public countItemSubstitution() {
+        }
+        
+        public countItemSubstitution(BriviRen.WSProxy.WcfCatalogService.itemSubstitutionSCO searchCriteria) {
+            this.searchCriteria = searchCriteria;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="countItemSubstitutionResponse", WrapperNamespace="http://webservices.rms.briviren.ralvoria.com/", IsWrapped=true)]
+    public partial class countItemSubstitutionResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://webservices.rms.briviren.ralvoria.com/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public long @return;
+        
+        public countItemSubstitutionResponse() {
+        }
+        
+        public countItemSubstitutionResponse(long @return) {
+            this.@return = @return;
+        }
+    }
 }
 
 #pragma warning restore 1591

@@ -5,5 +5,19 @@ namespace BriviRen.WSProxy.WcfMasterDataService {
     [System.ComponentModel.DesignerCategory("code")]
     [System.Xml.Serialization.XmlType(Namespace = "http://webservices.rms.briviren.example/")]
     public partial class customerGroupVO : baseVO {
+        private int customerGroupIdField;
+        private bool customerGroupIdFieldSpecified;
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 0)]
+        public int customerGroupId {
+            get { return customerGroupIdField; }
+            set { customerGroupIdField = value; RaisePropertyChanged("customerGroupId"); }
+        }
+
+        [System.Xml.Serialization.XmlIgnore]
+        public bool customerGroupIdSpecified {
+            get { return customerGroupIdFieldSpecified; }
+            set { customerGroupIdFieldSpecified = value; RaisePropertyChanged("customerGroupIdSpecified"); }
+        }
     }
 }

@@ -835,5 +835,189 @@ namespace BriviRen.Services.CatalogServices
             return datafile;
         }
         #endregion
+
+        #region substitution
+
+        /// <summary>
+        /// Search substitution requests.
+        /// </summary>
+        /// <param name="searchCriteria">The search criteria.</param>
+        /// <returns></returns>
+        public override substitutionRequestVO[] SearchSubstitutionRequest(substitutionRequestSCO searchCriteria)
+        {
+            logWriter.Write("Begin search substitution requests", "General", 2);
+            try
+            {
+                ws = (CatalogWSClient)GetWsProxy<CatalogWS>();
+                substitutionRequestVO[] result = ws.searchSubstitutionRequest(searchCriteria);
+                logWriter.Write("End search substitution requests", "General", 2);
+                return result;
+            }
+            catch (System.ServiceModel.EndpointNotFoundException ex)
+            {
+                throw ex;
+            }
+            catch (Exception ex)
+            {
+                logWriter.Write("End search substitution requests", "General", 2);
+                if (ExceptionPolicy.HandleException(ex, "Server Policy"))
+                    throw;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Count substitution requests.
+        /// </summary>
+        /// <param name="searchCriteria">The search criteria.</param>
+        /// <returns></returns>
+        public override long CountSubstitutionRequest(substitutionRequestSCO searchCriteria)
+        {
+            logWriter.Write("Begin count substitution requests", "General", 2);
+            try
+            {
+                ws = (CatalogWSClient)GetWsProxy<CatalogWS>();
+                long result = ws.countSubstitutionRequest(searchCriteria);
+                logWriter.Write("End count substitution requests", "General", 2);
+                return result;
+            }
+            catch (System.ServiceModel.EndpointNotFoundException ex)
+            {
+                throw ex;
+            }
+            catch (Exception ex)
+            {
+                logWriter.Write("End count substitution requests", "General", 2);
+                if (ExceptionPolicy.HandleException(ex, "Server Policy"))
+                    throw;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Get substitution request.
+        /// </summary>
+        public override substitutionRequestVO GetSubstitutionRequest(long id)
+        {
+            logWriter.Write("Begin get substitution request", "General", 2);
+            try
+            {
+                ws = (CatalogWSClient)GetWsProxy<CatalogWS>();
+                return ws.getSubstitutionRequest(id);
+            }
+            catch (System.ServiceModel.EndpointNotFoundException ex)
+            {
+                throw ex;
+            }
+            catch (Exception ex)
+            {
+                var fe = ex as System.ServiceModel.FaultException<BusinessException>;
+                if (fe != null) { throw fe; }
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Save substitution request.
+        /// </summary>
+        public override void SaveSubstitutionRequest(substitutionRequestVO request)
+        {
+            logWriter.Write("Begin save substitution request", "General", 2);
+            try
+            {
+                ws = (CatalogWSClient)GetWsProxy<CatalogWS>();
+                ws.saveSubstitutionRequest(request);
+            }
+            catch (System.ServiceModel.EndpointNotFoundException ex)
+            {
+                throw ex;
+            }
+            catch (Exception ex)
+            {
+                var fe = ex as System.ServiceModel.FaultException<BusinessException>;
+                if (fe != null) { throw fe; }
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Delete substitution request.
+        /// </summary>
+        public override void DeleteSubstitutionRequest(long id)
+        {
+            logWriter.Write("Begin delete substitution request", "General", 2);
+            try
+            {
+                ws = (CatalogWSClient)GetWsProxy<CatalogWS>();
+                ws.deleteSubstitutionRequest(id);
+            }
+            catch (System.ServiceModel.EndpointNotFoundException ex)
+            {
+                throw ex;
+            }
+            catch (Exception ex)
+            {
+                var fe = ex as System.ServiceModel.FaultException<BusinessException>;
+                if (fe != null) { throw fe; }
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Search item substitutions.
+        /// </summary>
+        /// <param name="searchCriteria">The search criteria.</param>
+        /// <returns></returns>
+        public override itemSubstitutionVO[] SearchItemSubstitution(itemSubstitutionSCO searchCriteria)
+        {
+            logWriter.Write("Begin search item substitutions", "General", 2);
+            try
+            {
+                ws = (CatalogWSClient)GetWsProxy<CatalogWS>();
+                itemSubstitutionVO[] result = ws.searchItemSubstitution(searchCriteria);
+                logWriter.Write("End search item substitutions", "General", 2);
+                return result;
+            }
+            catch (System.ServiceModel.EndpointNotFoundException ex)
+            {
+                throw ex;
+            }
+            catch (Exception ex)
+            {
+                logWriter.Write("End search item substitutions", "General", 2);
+                if (ExceptionPolicy.HandleException(ex, "Server Policy"))
+                    throw;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Count item substitutions.
+        /// </summary>
+        /// <param name="searchCriteria">The search criteria.</param>
+        /// <returns></returns>
+        public override long CountItemSubstitution(itemSubstitutionSCO searchCriteria)
+        {
+            logWriter.Write("Begin count item substitutions", "General", 2);
+            try
+            {
+                ws = (CatalogWSClient)GetWsProxy<CatalogWS>();
+                long result = ws.countItemSubstitution(searchCriteria);
+                logWriter.Write("End count item substitutions", "General", 2);
+                return result;
+            }
+            catch (System.ServiceModel.EndpointNotFoundException ex)
+            {
+                throw ex;
+            }
+            catch (Exception ex)
+            {
+                logWriter.Write("End count item substitutions", "General", 2);
+                if (ExceptionPolicy.HandleException(ex, "Server Policy"))
+                    throw;
+            }
+            return 0;
+        }
+        #endregion
     }
 }

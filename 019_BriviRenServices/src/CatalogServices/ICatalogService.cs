@@ -223,5 +223,52 @@ namespace BriviRen.Services.CatalogServices
         /// </summary>
         /// <returns></returns>
         public abstract dataFile ExportProductClass();
+
+        /// <summary>
+        /// Searches the substitution requests.
+        /// </summary>
+        /// <param name="searchCriteria">The search criteria.</param>
+        /// <returns></returns>
+        public abstract substitutionRequestVO[] SearchSubstitutionRequest(substitutionRequestSCO searchCriteria);
+
+        /// <summary>
+        /// Counts the substitution requests that SearchSubstitutionRequest pages through.
+        /// </summary>
+        /// <param name="searchCriteria">The search criteria.</param>
+        /// <returns></returns>
+        public abstract long CountSubstitutionRequest(substitutionRequestSCO searchCriteria);
+
+        /// <summary>
+        /// Gets a substitution request with its item substitutions.
+        /// </summary>
+        /// <param name="id">The substitution request id.</param>
+        /// <returns></returns>
+        public abstract substitutionRequestVO GetSubstitutionRequest(long id);
+
+        /// <summary>
+        /// Saves a new or changed substitution request.
+        /// </summary>
+        /// <param name="request">The substitution request.</param>
+        public abstract void SaveSubstitutionRequest(substitutionRequestVO request);
+
+        /// <summary>
+        /// Deletes a substitution request.
+        /// </summary>
+        /// <param name="id">The substitution request id.</param>
+        public abstract void DeleteSubstitutionRequest(long id);
+
+        /// <summary>
+        /// Searches the item substitutions.
+        /// </summary>
+        /// <param name="searchCriteria">The search criteria.</param>
+        /// <returns></returns>
+        public abstract itemSubstitutionVO[] SearchItemSubstitution(itemSubstitutionSCO searchCriteria);
+
+        /// <summary>
+        /// Counts the item substitutions that SearchItemSubstitution pages through.
+        /// </summary>
+        /// <param name="searchCriteria">The search criteria.</param>
+        /// <returns></returns>
+        public abstract long CountItemSubstitution(itemSubstitutionSCO searchCriteria);
     }
 }

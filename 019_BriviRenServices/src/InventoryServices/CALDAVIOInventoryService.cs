@@ -5,13 +5,15 @@ using System.Net.NetworkInformation;
 using System.ServiceModel;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.ServiceLocation;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.Framework;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using SYSTEM = System.Diagnostics;
 using BriviRen.WSProxy;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
+using dataFile = BriviRen.WSProxy.WcfInventoryService.dataFile;
+using BusinessException = BriviRen.WSProxy.WcfInventoryService.BusinessException;
 
 namespace BriviRen.Services.InventoryServices
 {
@@ -124,6 +126,47 @@ namespace BriviRen.Services.InventoryServices
             count = Decimal.ToInt32(i.countAvailableQuantity(searchCriteria));
             logWriter.Write( $"CALDAVIOInventoryService.countAvailableQuantityForStockItem([{searchCriteria}]) return {count}.", "General" );
             return count;
+        }
+
+        /// <summary>
+        /// Looks up one stock item by inventory code and SKU. It returns null when nothing
+        /// matches. There is no try/catch, so service failures reach the caller.
+        /// </summary>
+        public override stockItemVO getStockItem(string inventoryCode, string sku)
+        {
+            var swatch = new System.Diagnostics.Stopwatch();
+            var proxy = (InventoryWSClient) GetWsProxy<InventoryWS>();
+            logWriter.Write( $"CALDAVIOInventoryService.getStockItem(inventoryCode = '{inventoryCode}', SKU = '{sku}') begin.", "General" );
+
+            swatch.Start();
+            stockItemVO result = proxy.getStockItem( inventoryCode, sku );
+            swatch.Stop();
+            logWriter.Write( $"CALDAVIOInventoryService.getStockItem(inventoryCode = '{inventoryCode}', SKU = '{sku}') end. Elapsed Time = {swatch.Elapsed}", "General" );
+            return result;
+        }
+
+        /// <summary>
+        /// Stock of one SKU at one inventory, read from the server's stock item. Returns null when
+        /// the server has no stock item for them. The server does not send delete flags, so a
+        /// stock item it returns is taken as live.
+        /// </summary>
+        public override inventoryDetailVO DoSearchInventory(string sku, string inventoryCode)
+        {
+            stockItemVO stockItem = getStockItem( inventoryCode, sku );
+            if (stockItem == null) {
+                return null;
+            }
+            var item = stockItem.itemVO;
+            return new inventoryDetailVO {
+                storeCode = stockItem.inventoryCode ?? inventoryCode,
+                sku = item != null && item.sku != null ? item.sku : sku,
+                upc = stockItem.upc ?? ( item != null ? item.upc : null ),
+                name = item != null ? item.itemNameEn : null,
+                realQty = stockItem.totalQty,
+                minQty = item != null ? item.defaultMinQty : 0M,
+                deleteFlag1 = false,
+                deleteFlag2 = false
+            };
         }
 
         /// <summary>
@@ -1145,6 +1188,26 @@ namespace BriviRen.Services.InventoryServices
         }
 
         /// <summary>
+        /// SKUs of the inventory that the server matches to the prefix. Returns null when a
+        /// non-communication failure was swallowed.
+        /// </summary>
+        public override string[] searchSku(string prefix, string inventoryCode)
+        {
+            try {
+                var proxy = (InventoryWSClient) GetWsProxy<InventoryWS>();
+                logWriter.Write( $"CALDAVIOInventoryService.searchSku(prefix = '{prefix}', inventoryCode = '{inventoryCode}')", "General" );
+                return proxy.searchSku( prefix, inventoryCode );
+            }
+            catch (Exception ex) {
+                if (ex is CommunicationException) {
+                    throw ex;
+                }
+                ExceptionPolicy.HandleException( ex, "Server Policy" );
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Same pattern as countStockItem: the policy decides whether to rethrow, and 0 is returned
         /// otherwise.
         /// </summary>
@@ -1464,6 +1527,20 @@ namespace BriviRen.Services.InventoryServices
             return result;
         }
 
+        public override void rejectTransferRequest(string transferRequestNumber, string notes)
+        {
+            logWriter.Write("rejectTransferRequest() begin ...", "General", 2);
+            try {
+                ((InventoryWSClient) GetWsProxy<InventoryWS>()).rejectTransferRequest( transferRequestNumber, notes );
+            }
+            catch (Exception e) {
+                if (ExceptionPolicy.HandleException( e, "Server Policy" )) {
+                    throw;
+                }
+            }
+            logWriter.Write( "rejectTransferRequest() end", "General", 2 );
+        }
+
         public override void RejectTransferByTransferId(long transferId, string note)
         {
             logWriter.Write("RejectTransferByTransferId() begin ...", "General", 2);
@@ -1484,7 +1561,7 @@ namespace BriviRen.Services.InventoryServices
         /// </summary>
         public override void StockScheduler()
         {
-            LogUtil.WriteLog("Begin StockScheduler", LogCategory.StockService, TraceEventType.Information);
+            LogUtil.WriteLog("Begin StockScheduler", LogCategory.Logistic, TraceEventType.Information);
             try {
                 ((InventoryWSClient) GetWsProxy<InventoryWS>()).stockScheduler();
             }
@@ -1492,7 +1569,7 @@ namespace BriviRen.Services.InventoryServices
                 ExceptionPolicy.HandleException( e, "Server Policy" );
                 throw e;
             }
-            LogUtil.WriteLog("End StockScheduler", LogCategory.StockService, TraceEventType.Information);
+            LogUtil.WriteLog("End StockScheduler", LogCategory.Logistic, TraceEventType.Information);
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using BriviRen.DBEntity;
 using BriviRen.Services.LocalService.Models;
 using BriviRen.WSProxy.WcfCustomerService;
-using BriviRen.WSProxy.WcfMembershipService;
 namespace BriviRen.Services.LocalService {
     /// <summary>
     /// Membership Local Service Interface

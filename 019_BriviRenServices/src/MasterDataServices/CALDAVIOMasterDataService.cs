@@ -29,7 +29,7 @@ namespace BriviRen.Services.MasterDataServices
         /// </summary>
         private BriviRen.WSProxy.WcfMasterDataService.MasterWSClient ws;
         /// <summary>
-        /// Every logWriter.Write in this class passes priority 2 under Constants.CATEGORY_GENERAL,
+        /// Every logWriter.Write in this class passes priority 2 under Category.General,
         /// so these messages are filtered together by the logging configuration.
         /// </summary>
         private LogWriter logWriter = Microsoft.Practices.EnterpriseLibrary.Common.Configuration.EnterpriseLibraryContainer.Current.GetInstance<LogWriter>();
@@ -58,10 +58,10 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get configs", Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write("End get configs", Category.General, 2);
                 // HandleException returns true when the configured policy asks for a rethrow; when
                 // it returns false the error is absorbed and the empty array below is returned.
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -103,8 +103,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get configs", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get configs", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -139,7 +139,7 @@ namespace BriviRen.Services.MasterDataServices
             {
                 // Every failure, including an unreachable endpoint, ends here, so callers get an
                 // empty or partial map instead of an exception.
-                Logger.Write(string.Format("An exception in GetConfigsForWizardWrapper() {0}\n{1}", ex.Message, ex.StackTrace), Constants.CATEGORY_GENERAL);
+                Logger.Write(string.Format("An exception in GetConfigsForWizardWrapper() {0}\n{1}", ex.Message, ex.StackTrace), Category.General);
                 //Do nothing, just return empty Dictionary
             }
             return result;
@@ -165,8 +165,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get configs", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get configs", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -193,8 +193,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End save configs", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End save configs", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -226,8 +226,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get configs", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get configs", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -264,8 +264,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get configs", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get configs", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -295,8 +295,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get configs", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get configs", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -326,8 +326,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get configs", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get configs", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -351,8 +351,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End save configs", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End save configs", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -368,11 +368,11 @@ namespace BriviRen.Services.MasterDataServices
             string strResult = string.Empty;
             configVO[] arrConfigVOs = new configVO[0];
             // GetConfigsFromDB only yields report_url rows, so this loop matches only if
-            // Constants.REPORT_URL holds that same key.
+            // CONFIG.ReportUrl holds that same key.
             arrConfigVOs = GetConfigsFromDB();
             foreach (configVO config in arrConfigVOs)
             {
-                if (Constants.REPORT_URL.Equals(config.configKey))
+                if (CONFIG.ReportUrl.Equals(config.configKey))
                     return config.configValue;
             }
             return strResult;
@@ -391,7 +391,7 @@ namespace BriviRen.Services.MasterDataServices
             arrConfigVOs = GetConfigsForWizard();
             foreach (configVO config in arrConfigVOs)
             {
-                if (Constants.REPORT_URL.Equals(config.configKey))
+                if (CONFIG.ReportUrl.Equals(config.configKey))
                     return config.configValue;
             }
             return strResult;
@@ -585,7 +585,7 @@ namespace BriviRen.Services.MasterDataServices
         {
             // The body only builds a proxy and never queries by id, so null is returned unless
             // proxy creation fails and the policy rethrows.
-            logWriter.Write("Begin get category by Id", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get category by Id", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -596,8 +596,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get category by Id", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get category by Id", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -614,7 +614,7 @@ namespace BriviRen.Services.MasterDataServices
             // Never returns null: every failure is logged and swallowed, and a null result becomes
             // an empty array.
             categoryVO[] result = null;
-            logWriter.Write("Begin get catagory by class", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get catagory by class", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -624,7 +624,7 @@ namespace BriviRen.Services.MasterDataServices
             {
                 // This catch also takes EndpointNotFoundException, unlike most methods here, so an
                 // unreachable service looks the same as a class with no categories.
-                Logger.Write(string.Format("Error while try to get GetCategoryByClass\n{0}\n{1}", exception.Message, exception.StackTrace), Constants.CATEGORY_GENERAL);
+                Logger.Write(string.Format("Error while try to get GetCategoryByClass\n{0}\n{1}", exception.Message, exception.StackTrace), Category.General);
             }
 
             // Also covers the service returning null on success.
@@ -644,7 +644,7 @@ namespace BriviRen.Services.MasterDataServices
         {
             // Add and update methods skip the exception policy. Every error is rethrown to the
             // caller without being logged by the policy.
-            logWriter.Write("Begin add category", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin add category", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -677,7 +677,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="updateCategory"></param>
         public override void UpdateCategory(categoryVO updateCategory)
         {
-            logWriter.Write("Begin update category", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update category", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -706,7 +706,7 @@ namespace BriviRen.Services.MasterDataServices
         {
             // The message says End although this runs before the call. Searches of the log should
             // not rely on Begin and End pairing here.
-            logWriter.Write("End update categories", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("End update categories", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -733,7 +733,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="categoryId"></param>
         public override void DeleteCategory(int categoryId)
         {
-            logWriter.Write("End delete category", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("End delete category", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -747,8 +747,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End delete category", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End delete category", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -760,7 +760,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="categoryId"></param>
         public override void RestoreCategory(int categoryId)
         {
-            logWriter.Write("End Restore category", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("End Restore category", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -773,8 +773,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End Restore category", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End Restore category", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -798,10 +798,10 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                // This passes Constants.CATEGORY_GENERAL as the policy name, not
-                // Constants.POLICY_SERVER. Whatever the policy decides, the exception is then
+                // This passes Category.General as the policy name, not
+                // Policy.Server. Whatever the policy decides, the exception is then
                 // thrown again.
-                ExceptionPolicy.HandleException(exception, Constants.CATEGORY_GENERAL);
+                ExceptionPolicy.HandleException(exception, Category.General);
                 throw exception;
             }
             return itemClass;
@@ -814,7 +814,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override long CountCategories(categorySCO searchCriteria)
         {
-            logWriter.Write("Begin count categories", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin count categories", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -826,8 +826,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End count categories", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End count categories", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -844,7 +844,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override categoryVO[] SearchCategory(categorySCO searchCriteria)
         {
-            logWriter.Write("Begin search category", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin search category", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -857,8 +857,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End search category", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End search category", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -879,13 +879,13 @@ namespace BriviRen.Services.MasterDataServices
             try
             {
                 String sMessage = "Begin get all customergroup...";
-                logWriter.Write(sMessage, Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write(sMessage, Category.General, 2);
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
                 // A null array from the service makes OrderBy throw ArgumentNullException, which
                 // goes to the policy, and null is returned unless the policy rethrows.
                 result = ws.getAllCustomerGroup().OrderBy(x => x.sortOrder).ToArray();
                 sMessage = "End get all customergroup";
-                logWriter.Write(sMessage, Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write(sMessage, Category.General, 2);
             }
             catch (EndpointNotFoundException endpointException)
             {
@@ -893,7 +893,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -901,6 +901,90 @@ namespace BriviRen.Services.MasterDataServices
             // Null on an absorbed failure. The End log message is skipped whenever an exception
             // occurs.
             return result;
+        }
+
+        /// <summary>
+        /// Adds a customer group and returns the id the service gives it. Like AddCategory, every
+        /// error goes back to the caller.
+        /// </summary>
+        public override int AddCustomerGroup(customerGroupVO addCustomerGroup)
+        {
+            logWriter.Write("Begin add customer group", Category.General, 2);
+            try
+            {
+                ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
+                customerGroupVO added = ws.addCustomerGroup(addCustomerGroup);
+                logWriter.Write("End add customer group", Category.General, 2);
+                return added.customerGroupId;
+            }
+            catch (EndpointNotFoundException endpointException)
+            {
+                throw endpointException;
+            }
+            catch (Exception exception)
+            {
+                FaultException<BusinessException> e = exception as FaultException<BusinessException>;
+
+                if (e != null)
+                {
+                    throw e;
+                }
+                throw exception;
+            }
+        }
+
+        /// <summary>
+        /// update customer group
+        /// </summary>
+        /// <param name="editCustomerGroup"></param>
+        public override void updateCustomerGroup(customerGroupVO editCustomerGroup)
+        {
+            logWriter.Write("Begin update customer group", Category.General, 2);
+            try
+            {
+                ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
+                ws.updateCustomerGroup(editCustomerGroup);
+            }
+            catch (EndpointNotFoundException endpointException)
+            {
+                throw endpointException;
+            }
+            catch (Exception exception)
+            {
+                FaultException<BusinessException> e = exception as FaultException<BusinessException>;
+
+                if (e != null)
+                {
+                    throw e;
+                }
+                throw exception;
+            }
+        }
+
+        /// <summary>
+        /// Customer groups are categories (getAllCustomerGroup returns them as categoryVO), so a
+        /// group is deleted the way DeleteCategory deletes a category: marked through
+        /// updateCategoryStatus with true.
+        /// </summary>
+        public override void deleteCustomerGroup(int customerGroupId)
+        {
+            logWriter.Write("Begin delete customer group", Category.General, 2);
+            try
+            {
+                ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
+                ws.updateCategoryStatus(customerGroupId, true);
+            }
+            catch (EndpointNotFoundException endpointException)
+            {
+                throw endpointException;
+            }
+            catch (Exception exception)
+            {
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
+                {
+                    throw;
+                }
+            }
         }
 
 
@@ -912,12 +996,12 @@ namespace BriviRen.Services.MasterDataServices
             try
             {
                 string sMessage = "Begin get all association...";
-                logWriter.Write(sMessage, Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write(sMessage, Category.General, 2);
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
                 // Returned unsorted, unlike getAllCustomerGroup.
                 result = ws.getAllAssocition();
                 sMessage = "End get all association";
-                logWriter.Write(sMessage, Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write(sMessage, Category.General, 2);
             }
             catch (EndpointNotFoundException endpointException)
             {
@@ -925,7 +1009,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -971,7 +1055,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override countryVO[] GetCountriesList(countrySCO searchCriteria)
         {
-            logWriter.Write("Begin get countriesList", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get countriesList", Category.General, 2);
             // Stays null if the search fails and the policy absorbs it.
             countryVO[] arrCountries = null;
             try
@@ -985,8 +1069,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get countriesList", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get countriesList", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1000,7 +1084,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override countryVO GetCountryByCode(string countryCode)
         {
-            logWriter.Write("Begin get country by Code", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get country by Code", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1012,8 +1096,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get country by Code", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get country by Code", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1028,7 +1112,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="addCountry"></param>
         public override string AddCountry(countryVO addCountry)
         {
-            logWriter.Write("Begin add country", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin add country", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1057,7 +1141,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="updateCountry"></param>
         public override void UpdateCountry(countryVO updateCountry)
         {
-            logWriter.Write("Begin update country", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update country", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1084,7 +1168,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="updateCountries"></param>
         public override void UpdateCountries(countryVO[] updateCountries)
         {
-            logWriter.Write("Begin update countries", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update countries", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1112,7 +1196,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="countryId"></param>
         public override void DeleteCountry(string countryId)
         {
-            logWriter.Write("Begin delete country", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin delete country", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1124,8 +1208,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End delete country", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End delete country", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1139,7 +1223,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override long countCountry(countrySCO searchCriteria)
         {
-            logWriter.Write("Begin count country", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin count country", Category.General, 2);
             // Returns 0 on an absorbed failure, unlike CountProvince, which returns -1.
             Int64 number = 0;
             try
@@ -1155,8 +1239,8 @@ namespace BriviRen.Services.MasterDataServices
             {
                 // The failure message says delete country, so a failed count appears under that
                 // text in the log.
-                logWriter.Write("End delete country", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End delete country", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1208,7 +1292,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override provinceVO[] GetProvincesList(provinceSCO searchCriteria)
         {
-            logWriter.Write("Begin get provincesList", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get provincesList", Category.General, 2);
             provinceVO[] arrProvinces = null;
             try
             {
@@ -1221,8 +1305,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get provincesList", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get provincesList", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1236,7 +1320,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override provinceVO[] GetProvincesByCountry(string countryId)
         {
-            logWriter.Write("Begin get provinces by countryId", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get provinces by countryId", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1250,8 +1334,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get provinces by countryId", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get provinces by countryId", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1266,7 +1350,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="addProvince"></param>
         public override string AddProvince(provinceVO addProvince)
         {
-            logWriter.Write("Begin add province", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin add province", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1290,7 +1374,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override void UpdateProvince(provinceVO updateProvince)
         {
-            logWriter.Write("Begin update province", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update province", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1317,7 +1401,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="updateProvinces"></param>
         public override void UpdateProvinces(provinceVO[] updateProvinces)
         {
-            logWriter.Write("Begin update provinces", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update provinces", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1344,7 +1428,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="provinceId"></param>
         public override void DeleteProvince(string provinceId)
         {
-            logWriter.Write("Begin delete province", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin delete province", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1356,8 +1440,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End delete province", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End delete province", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1366,7 +1450,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override long CountProvince(provinceSCO countProvince)
         {
-            logWriter.Write("Begin count province", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin count province", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1378,8 +1462,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End count province", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End count province", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1431,7 +1515,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override districtVO[] GetDistrictsList(districtSCO searchCriteria)
         {
-            logWriter.Write("Begin get districtsList", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get districtsList", Category.General, 2);
             districtVO[] arrDistrics = null;
             try
             {
@@ -1444,8 +1528,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get districtsList", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get districtsList", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1460,7 +1544,7 @@ namespace BriviRen.Services.MasterDataServices
         public override districtVO[] GetDistrictsByProvince(string provinceCode)
         {
             // Logged with End before the call runs, so a failure writes the same message twice.
-            logWriter.Write("End get districts by provinceCode", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("End get districts by provinceCode", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1472,8 +1556,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get districts by provinceCode", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get districts by provinceCode", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1488,7 +1572,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override string AddDistrict(districtVO addDistrict)
         {
-            logWriter.Write("Begin add district", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin add district", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1512,7 +1596,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override void UpdateDistrict(districtVO updateDistrict)
         {
-            logWriter.Write("Begin update district", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update district", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1539,7 +1623,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="updateDistricts"></param>
         public override void UpdateDistricts(districtVO[] updateDistricts)
         {
-            logWriter.Write("Begin update districts", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update districts", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1567,7 +1651,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="districtId"></param>
         public override void DeleteDistrict(string districtId)
         {
-            logWriter.Write("Begin delete district", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin delete district", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1579,8 +1663,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End delete district", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End delete district", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1593,7 +1677,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override long CountDistrict(districtSCO countDistrict)
         {
-            logWriter.Write("Begin count district", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin count district", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1605,8 +1689,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End count district", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End count district", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1655,7 +1739,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override wardVO[] GetWardsList(wardSCO searchCriteria)
         {
-            logWriter.Write("Begin get wardsList", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get wardsList", Category.General, 2);
             wardVO[] arrWards = null;
             try
             {
@@ -1668,8 +1752,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get wardsList", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get wardsList", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1683,7 +1767,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override wardVO[] GetWardsByDistrict(string districtId)
         {
-            logWriter.Write("Begin get wards by districtId", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get wards by districtId", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1695,8 +1779,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get wards by districtId", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get wards by districtId", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1712,7 +1796,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override string AddWard(wardVO addWard)
         {
-            logWriter.Write("Begin add ward", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin add ward", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1736,7 +1820,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override void UpdateWard(wardVO updateWard)
         {
-            logWriter.Write("Begin update ward", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update ward", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1763,7 +1847,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="updateWards"></param>
         public override void UpdateWards(wardVO[] updateWards)
         {
-            logWriter.Write("Begin update wards", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update wards", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1791,7 +1875,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="wardId"></param>
         public override void DeleteWard(string wardId)
         {
-            logWriter.Write("Begin delete ward", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin delete ward", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1803,8 +1887,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End delete ward", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End delete ward", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1817,7 +1901,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override long CountWard(wardSCO countWard)
         {
-            logWriter.Write("Begin count ward", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin count ward", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1829,8 +1913,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End count ward", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End count ward", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1880,7 +1964,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override WSProxy.WcfMasterDataService.streetVO[] GetStreetsList(WSProxy.WcfMasterDataService.streetSCO searchCriteria)
         {
-            logWriter.Write("Begin get streetsList", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get streetsList", Category.General, 2);
             streetVO[] arrStreets = null;
             try
             {
@@ -1893,8 +1977,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get streetsList", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get streetsList", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1913,7 +1997,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override WSProxy.WcfMasterDataService.streetVO[] GetStreetsByWard(string wardId)
         {
-            logWriter.Write("Begin get streets by wardId", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get streets by wardId", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1925,8 +2009,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get streets by wardId", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get streets by wardId", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -1940,7 +2024,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override string AddStreet(WSProxy.WcfMasterDataService.streetVO addStreet)
         {
-            logWriter.Write("Begin add street", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin add street", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1964,7 +2048,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override void UpdateStreet(WSProxy.WcfMasterDataService.streetVO updateStreet)
         {
-            logWriter.Write("Begin update street", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update street", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -1990,7 +2074,7 @@ namespace BriviRen.Services.MasterDataServices
         {
             // Shares its log text with UpdateStreet, so single and batch updates cannot be told
             // apart in the log.
-            logWriter.Write("Begin update street", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update street", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2017,7 +2101,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="streetId"></param>
         public override void DeleteStreet(string streetId)
         {
-            logWriter.Write("Begin delete street", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin delete street", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2029,8 +2113,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End delete street", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End delete street", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2044,7 +2128,7 @@ namespace BriviRen.Services.MasterDataServices
         public override long CountStreet(WSProxy.WcfMasterDataService.streetSCO countStreet)
         {
             // The messages here say delete street although this is a count.
-            logWriter.Write("Begin delete street", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin delete street", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2056,8 +2140,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End delete street", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End delete street", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2270,7 +2354,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override typeVO GetTypeByClassAndCode(string typeClass, string typeCode)
         {
-            logWriter.Write("Begin get type by Class and Code", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get type by Class and Code", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2283,8 +2367,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get type by Class and Code", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get type by Class and Code", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2299,7 +2383,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override typeVO GetTypeById(int typeId)
         {
-            logWriter.Write("Begin get type by Id", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get type by Id", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2311,8 +2395,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get type by Id", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get type by Id", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2323,7 +2407,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override typeVO[] GetTypeByClass(string typeClass)
         {
-            logWriter.Write("Begin get types by Class", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get types by Class", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2335,8 +2419,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get types by Class", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get types by Class", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2351,7 +2435,7 @@ namespace BriviRen.Services.MasterDataServices
         public override MasterItemDTO[] GetTypeByTypeClass(string typeClass)
         {
             MasterItemDTO[] arrType = null;
-            logWriter.Write("Begin get types by Class", Constants.CATEGORY_GENERAL, 2);            
+            logWriter.Write("Begin get types by Class", Category.General, 2);            
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2366,8 +2450,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get types by Class", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get types by Class", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2377,7 +2461,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override int AddType(typeVO addType)
         {
-            logWriter.Write("Begin add type", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin add type", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2401,7 +2485,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override void UpdateType(typeVO updateType)
         {
-            logWriter.Write("Begin update type", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update type", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2426,7 +2510,7 @@ namespace BriviRen.Services.MasterDataServices
         public override void DeleteType(int deleteType)
         {
             // Logged with End before the call runs.
-            logWriter.Write("End delete type", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("End delete type", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2438,8 +2522,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End delete type", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End delete type", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2451,7 +2535,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override paymentTypeVO[] GetPaymentType(paymentTypeSCO searchCriteria)
         {
-            logWriter.Write("Begin get payment type", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get payment type", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2465,8 +2549,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get payment type", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get payment type", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2476,7 +2560,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override int AddPaymentType(paymentTypeVO addPaymentType)
         {
-            logWriter.Write("Begin add payment type", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin add payment type", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2503,7 +2587,7 @@ namespace BriviRen.Services.MasterDataServices
         /// </summary>
         public override void UpdatePaymentType(paymentTypeVO[] updatePaymentType)
         {
-            logWriter.Write("Begin update payment type", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update payment type", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2529,7 +2613,7 @@ namespace BriviRen.Services.MasterDataServices
         {
             // The messages say get payment type although this deletes, so deletions log under that
             // text.
-            logWriter.Write("Begin get payment type", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get payment type", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2542,8 +2626,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get payment type", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get payment type", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2555,7 +2639,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override creditCardTypeVO[] GetCardType(creditCardTypeSCO searchCriteria)
         {
-            logWriter.Write("Begin get card type", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get card type", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2567,8 +2651,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get card type", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get card type", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2578,7 +2662,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override int AddCardType(creditCardTypeVO addCardType)
         {
-            logWriter.Write("Begin add card type", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin add card type", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2605,7 +2689,7 @@ namespace BriviRen.Services.MasterDataServices
         /// </summary>
         public override void UpdateCardType(creditCardTypeVO[] updateCardType)
         {
-            logWriter.Write("Begin update card type", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update card type", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2629,7 +2713,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override void DeleteCardType(int[] ids)
         {
-            logWriter.Write("Begin delete card type", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin delete card type", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2641,8 +2725,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End delete card type", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End delete card type", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2664,7 +2748,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                Logger.Write(string.Format("An Exception in SearchPaymentType() {0}\n{1}", exception.Message, exception.StackTrace), Constants.CATEGORY_GENERAL);
+                Logger.Write(string.Format("An Exception in SearchPaymentType() {0}\n{1}", exception.Message, exception.StackTrace), Category.General);
             }
             return arrPaymentTypeVOs;
         }
@@ -2673,7 +2757,7 @@ namespace BriviRen.Services.MasterDataServices
         #region Membership
         public override membershipVO[] SearchMembership(membershipSCO searchCriteria)
         {
-            logWriter.Write("Begin get membershipList", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get membershipList", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2685,8 +2769,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get membershipList", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get membershipList", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2696,7 +2780,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override long CountMemberShip(membershipSCO searchCriteria)
         {
-            logWriter.Write("Begin count membershipList", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin count membershipList", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2708,8 +2792,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End count membershipList", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End count membershipList", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2720,7 +2804,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override string AddMembership(membershipVO addMembership)
         {
-            logWriter.Write("Begin add membership", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin add membership", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2744,7 +2828,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override void UpdateMembership(membershipVO updateMembership)
         {
-            logWriter.Write("Begin update membership", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update membership", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2768,7 +2852,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override void DeleteMembership(string[] codes)
         {
-            logWriter.Write("Begin delete membership", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin delete membership", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2782,8 +2866,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End delete membership", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End delete membership", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2794,7 +2878,7 @@ namespace BriviRen.Services.MasterDataServices
         #region Membership Level
         public override membershipLevelVO[] SearchMembershipLevel(membershipLevelSCO searchCriteria)
         {
-            logWriter.Write("Begin get membershipLevelList", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get membershipLevelList", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2806,8 +2890,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get membershipLevelList", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get membershipLevelList", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2817,7 +2901,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override long CountMemberShipLevel(membershipLevelSCO searchCriteria)
         {
-            logWriter.Write("Begin count membershipLevelList", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin count membershipLevelList", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2829,8 +2913,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End count membershipLevelList", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End count membershipLevelList", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2844,7 +2928,7 @@ namespace BriviRen.Services.MasterDataServices
         /// </summary>
         public override long AddMembershipLevel(membershipLevelVO addMembershipLevel)
         {
-            logWriter.Write("Begin add membershipLevelList", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin add membershipLevelList", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2868,7 +2952,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override void UpdateMembershipLevel(membershipLevelVO updateMembershipLevel)
         {
-            logWriter.Write("Begin update membershipLevelList", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin update membershipLevelList", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2892,7 +2976,7 @@ namespace BriviRen.Services.MasterDataServices
 
         public override void DeleteMembershipLevel(int[] ids)
         {
-            logWriter.Write("Begin delete membershipLevelList", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin delete membershipLevelList", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -2904,8 +2988,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End delete membershipLevelList", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End delete membershipLevelList", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2924,11 +3008,11 @@ namespace BriviRen.Services.MasterDataServices
             try
             {
                 String sMessage = "Begin add job...";
-                logWriter.Write(sMessage, Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write(sMessage, Category.General, 2);
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
                 result = ws.addJob();
                 sMessage = "End add job";
-                logWriter.Write(sMessage, Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write(sMessage, Category.General, 2);
             }
             catch (EndpointNotFoundException endpointException)
             {
@@ -2936,7 +3020,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2959,7 +3043,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -2977,10 +3061,10 @@ namespace BriviRen.Services.MasterDataServices
 
             try
             {
-                logWriter.Write(string.Format("Begin get max sequece of database code {0}", p_strDBCode), Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write(string.Format("Begin get max sequece of database code {0}", p_strDBCode), Category.General, 2);
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
                 result = ws.getMaxSequenceOfDB(p_strDBCode, storeCode);
-                logWriter.Write(string.Format("End get max sequece of database code {0}", p_strDBCode), Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write(string.Format("End get max sequece of database code {0}", p_strDBCode), Category.General, 2);
             }
             catch (EndpointNotFoundException endpointException)
             {
@@ -2988,7 +3072,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -3002,10 +3086,10 @@ namespace BriviRen.Services.MasterDataServices
 
             try
             {
-                logWriter.Write(string.Format("Begin get terminal of database code {0}", p_strDBCode), Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write(string.Format("Begin get terminal of database code {0}", p_strDBCode), Category.General, 2);
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
                 result = ws.getTerminalsOfDB(p_strDBCode);
-                logWriter.Write(string.Format("End get terminal of database code {0}", p_strDBCode), Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write(string.Format("End get terminal of database code {0}", p_strDBCode), Category.General, 2);
             }
             catch (EndpointNotFoundException endpointException)
             {
@@ -3013,7 +3097,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -3025,10 +3109,10 @@ namespace BriviRen.Services.MasterDataServices
         {
             try
             {
-                logWriter.Write(string.Format("Begin delete terminal code {0}", terminalCode), Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write(string.Format("Begin delete terminal code {0}", terminalCode), Category.General, 2);
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
                 ws.deleteTerminal(terminalCode);
-                logWriter.Write(string.Format("end delete terminal code {0}", terminalCode), Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write(string.Format("end delete terminal code {0}", terminalCode), Category.General, 2);
             }
             catch (EndpointNotFoundException endpointException)
             {
@@ -3036,7 +3120,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -3049,10 +3133,10 @@ namespace BriviRen.Services.MasterDataServices
             {
                 // Reads terminalCode before the try, so a null terminalVO throws
                 // NullReferenceException inside the try and is handled by the policy.
-                logWriter.Write(string.Format("Begin save terminal code {0}", terminalVO.terminalCode), Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write(string.Format("Begin save terminal code {0}", terminalVO.terminalCode), Category.General, 2);
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
                 ws.saveTerminal(terminalVO);
-                logWriter.Write(string.Format("end save terminal code {0}", terminalVO.terminalCode), Constants.CATEGORY_GENERAL, 2);
+                logWriter.Write(string.Format("end save terminal code {0}", terminalVO.terminalCode), Category.General, 2);
             }
             catch (EndpointNotFoundException endpointException)
             {
@@ -3060,7 +3144,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -3084,7 +3168,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -3102,7 +3186,7 @@ namespace BriviRen.Services.MasterDataServices
         {
             // The log texts here mention size promotion and size group. They are shared by the
             // promotion and counter-brand methods, so those calls cannot be told apart in the log.
-            logWriter.Write("Begin get size promotion", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get size promotion", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -3116,8 +3200,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get all size group", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get all size group", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -3132,7 +3216,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <returns></returns>
         public override typeVO[] GetPromotionBonusByType(int type)
         {
-            logWriter.Write("Begin get size promotion", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get size promotion", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -3145,8 +3229,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get all size group", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get all size group", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -3161,7 +3245,7 @@ namespace BriviRen.Services.MasterDataServices
         /// </summary>
         public override counterBrandVO[] GetCounterBrands()
         {
-            logWriter.Write("Begin get size promotion", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin get size promotion", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -3174,8 +3258,8 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                logWriter.Write("End get all size group", Constants.CATEGORY_GENERAL, 2);
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                logWriter.Write("End get all size group", Category.General, 2);
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -3190,7 +3274,7 @@ namespace BriviRen.Services.MasterDataServices
         /// <param name="id"></param>
         public void importCounterBrand(dataFile importCounterBrand, long id)
         {
-            logWriter.Write("Begin import counter brand", Constants.CATEGORY_GENERAL, 2);
+            logWriter.Write("Begin import counter brand", Category.General, 2);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -3230,7 +3314,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::SendAppVersion() {0} \n{1}", ex.Message, ex.StackTrace), Constants.CATEGORY_GENERAL);
+                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::SendAppVersion() {0} \n{1}", ex.Message, ex.StackTrace), Category.General);
             }
             return result;
         }
@@ -3249,7 +3333,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::SendAppVersion() {0} \n{1}", ex.Message, ex.StackTrace), Constants.CATEGORY_GENERAL);
+                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::SendAppVersion() {0} \n{1}", ex.Message, ex.StackTrace), Category.General);
             }
             return result;
         }
@@ -3266,7 +3350,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::GetTerminals() {0} \n{1}", ex.Message, ex.StackTrace), Constants.CATEGORY_GENERAL);
+                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::GetTerminals() {0} \n{1}", ex.Message, ex.StackTrace), Category.General);
             }
             return arrTerminalVOs;
         }
@@ -3283,7 +3367,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::GetTerminals() {0} \n{1}", ex.Message, ex.StackTrace), Constants.CATEGORY_GENERAL);
+                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::GetTerminals() {0} \n{1}", ex.Message, ex.StackTrace), Category.General);
             }
             return resultTerminalVO;
         }
@@ -3301,7 +3385,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::UpdateTerminalNote() {0} \n{1}", ex.Message, ex.StackTrace), Constants.CATEGORY_GENERAL);
+                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::UpdateTerminalNote() {0} \n{1}", ex.Message, ex.StackTrace), Category.General);
             }
             return result;
         }
@@ -3320,7 +3404,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::UploadLogfile() {0} \n{1}", ex.Message, ex.StackTrace), Constants.CATEGORY_GENERAL);
+                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::UploadLogfile() {0} \n{1}", ex.Message, ex.StackTrace), Category.General);
             }
             return result;
         }
@@ -3340,7 +3424,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::GetProductHierarchyByClass() {0} \n{1}", ex.Message, ex.StackTrace), Constants.CATEGORY_GENERAL);
+                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::GetProductHierarchyByClass() {0} \n{1}", ex.Message, ex.StackTrace), Category.General);
             }
             return itemClasses;
         }
@@ -3354,7 +3438,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::GetAllProductHierarChyMapping() {0} \n{1}", ex.Message, ex.StackTrace), Constants.CATEGORY_GENERAL);
+                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::GetAllProductHierarChyMapping() {0} \n{1}", ex.Message, ex.StackTrace), Category.General);
             }
             return itemClasses;
         }
@@ -3373,7 +3457,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::GetAllProductHierarChyMapping() {0} \n{1}", ex.Message, ex.StackTrace), Constants.CATEGORY_GENERAL);
+                Logger.Write(string.Format("An Exception in CALDAVIOMasterDataService::GetAllProductHierarChyMapping() {0} \n{1}", ex.Message, ex.StackTrace), Category.General);
             }
             return result;
         }
@@ -3399,7 +3483,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }
@@ -3409,12 +3493,12 @@ namespace BriviRen.Services.MasterDataServices
         #endregion
         #region RMS Monitoring
         /// <summary>
-        /// Uses LogUtil under LogCategory.SE instead of logWriter. The End entry is written only on
+        /// Uses LogUtil under LogCategory.General instead of logWriter. The End entry is written only on
         /// success.
         /// </summary>
         public override void UpdateSchedulerConfig(schedulerVO schedulerObj)
         {
-            LogUtil.WriteLog("Begin UpdateSchedulerConfig", LogCategory.SE, TraceEventType.Information);
+            LogUtil.WriteLog("Begin UpdateSchedulerConfig", LogCategory.General, TraceEventType.Information);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -3422,23 +3506,23 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                // The policy is called with Constants.CATEGORY_GENERAL, and the exception is
+                // The policy is called with Category.General, and the exception is
                 // thrown again whatever the policy decides.
-                ExceptionPolicy.HandleException(ex, Constants.CATEGORY_GENERAL);
+                ExceptionPolicy.HandleException(ex, Category.General);
                 throw ex;
             }
-            LogUtil.WriteLog("End UpdateSchedulerConfig", LogCategory.SE, TraceEventType.Information);
+            LogUtil.WriteLog("End UpdateSchedulerConfig", LogCategory.General, TraceEventType.Information);
         }
         /// <summary>
         /// No try block, so every failure reaches the caller without passing through a policy.
         /// </summary>
         public override schedulerVO GetSchedulerConfig(string schedulerKey)
         {
-            LogUtil.WriteLog("Begin GetSchedulerConfig", LogCategory.SE, TraceEventType.Information);
+            LogUtil.WriteLog("Begin GetSchedulerConfig", LogCategory.General, TraceEventType.Information);
             ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
             // Written before the service call, so the End entry appears even when the call then
             // throws.
-            LogUtil.WriteLog("End GetSchedulerConfig", LogCategory.SE, TraceEventType.Information);
+            LogUtil.WriteLog("End GetSchedulerConfig", LogCategory.General, TraceEventType.Information);
             return ws.getSchedulerConfig(schedulerKey);
         }
         #endregion
@@ -3448,7 +3532,7 @@ namespace BriviRen.Services.MasterDataServices
         /// </summary>
         public override bool UploadPoItemMappingFile(dataFile pFile)
         {
-            LogUtil.WriteLog("Begin UploadPoItemMappingFile", LogCategory.SE, TraceEventType.Information);
+            LogUtil.WriteLog("Begin UploadPoItemMappingFile", LogCategory.General, TraceEventType.Information);
             bool result = false;
             try
             {
@@ -3457,15 +3541,15 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                ExceptionPolicy.HandleException(ex, Constants.CATEGORY_GENERAL);
+                ExceptionPolicy.HandleException(ex, Category.General);
                 throw ex;
             }
-            LogUtil.WriteLog("End UploadPoItemMappingFile", LogCategory.SE, TraceEventType.Information);
+            LogUtil.WriteLog("End UploadPoItemMappingFile", LogCategory.General, TraceEventType.Information);
             return result;
         }
         public override dataFile GetPoItemMappingFile()
         {
-            LogUtil.WriteLog("Begin GetPoItemMappingFile", LogCategory.SE, TraceEventType.Information);
+            LogUtil.WriteLog("Begin GetPoItemMappingFile", LogCategory.General, TraceEventType.Information);
             dataFile result = null;
             try
             {
@@ -3474,17 +3558,17 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                ExceptionPolicy.HandleException(ex, Constants.CATEGORY_GENERAL);
+                ExceptionPolicy.HandleException(ex, Category.General);
                 throw ex;
             }
-            LogUtil.WriteLog("End GetPoItemMappingFile", LogCategory.SE, TraceEventType.Information);
+            LogUtil.WriteLog("End GetPoItemMappingFile", LogCategory.General, TraceEventType.Information);
             return result;
         }
         public override errorImportVO[] ImportPoItemMapping(poItemMappingVO pItemMapping)
         {
             // Logs under the GetPoItemMappingFile text, so imports appear under that name in the
             // log.
-            LogUtil.WriteLog("Begin GetPoItemMappingFile", LogCategory.SE, TraceEventType.Information);
+            LogUtil.WriteLog("Begin GetPoItemMappingFile", LogCategory.General, TraceEventType.Information);
             errorImportVO[] result = null;
             try
             {
@@ -3495,10 +3579,10 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                ExceptionPolicy.HandleException(ex, Constants.CATEGORY_GENERAL);
+                ExceptionPolicy.HandleException(ex, Category.General);
                 throw ex;
             }
-            LogUtil.WriteLog("End GetPoItemMappingFile", LogCategory.SE, TraceEventType.Information);
+            LogUtil.WriteLog("End GetPoItemMappingFile", LogCategory.General, TraceEventType.Information);
             return result;
         }
         #endregion
@@ -3511,7 +3595,7 @@ namespace BriviRen.Services.MasterDataServices
         /// </summary>
         public override void ExportBoostData(string path, DateTime? exportFrom, DateTime? exportTo)
         {
-            BriviRen.Framework.LogUtil.WriteLog("Begin ExportBoostData", LogCategory.SE, TraceEventType.Information);
+            BriviRen.Framework.LogUtil.WriteLog("Begin ExportBoostData", LogCategory.General, TraceEventType.Information);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -3530,15 +3614,15 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                ExceptionPolicy.HandleException(ex, Constants.CATEGORY_GENERAL);
+                ExceptionPolicy.HandleException(ex, Category.General);
                 throw ex;
             }
-            BriviRen.Framework.LogUtil.WriteLog("End ExportBoostData", LogCategory.SE, TraceEventType.Information);
+            BriviRen.Framework.LogUtil.WriteLog("End ExportBoostData", LogCategory.General, TraceEventType.Information);
         }
 
         public override void UpdateBoostConfig(boostConfigVO[] boostConfigVOs)
         {
-            BriviRen.Framework.LogUtil.WriteLog("Begin UpdateBoostConfig", LogCategory.SE, TraceEventType.Information);
+            BriviRen.Framework.LogUtil.WriteLog("Begin UpdateBoostConfig", LogCategory.General, TraceEventType.Information);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -3547,16 +3631,16 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                ExceptionPolicy.HandleException(ex, Constants.CATEGORY_GENERAL);
+                ExceptionPolicy.HandleException(ex, Category.General);
                 throw ex;
             }
-            BriviRen.Framework.LogUtil.WriteLog("End UpdateBoostConfig", LogCategory.SE, TraceEventType.Information);
+            BriviRen.Framework.LogUtil.WriteLog("End UpdateBoostConfig", LogCategory.General, TraceEventType.Information);
         }
 
         public override boostConfigVO[] GetBoostConfig()
         {
             boostConfigVO[] boostConfigVOs = null;
-            BriviRen.Framework.LogUtil.WriteLog("Begin GetBoostConfig", LogCategory.SE, TraceEventType.Information);
+            BriviRen.Framework.LogUtil.WriteLog("Begin GetBoostConfig", LogCategory.General, TraceEventType.Information);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -3564,10 +3648,10 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception ex)
             {
-                ExceptionPolicy.HandleException(ex, Constants.CATEGORY_GENERAL);
+                ExceptionPolicy.HandleException(ex, Category.General);
                 throw ex;
             }
-            BriviRen.Framework.LogUtil.WriteLog("End GetBoostConfig", LogCategory.SE, TraceEventType.Information);
+            BriviRen.Framework.LogUtil.WriteLog("End GetBoostConfig", LogCategory.General, TraceEventType.Information);
             return boostConfigVOs;
         }
         #endregion
@@ -3580,7 +3664,7 @@ namespace BriviRen.Services.MasterDataServices
         {
             MasterDTO masterTrans = null;
             dataFile jsonFile = null;
-            BriviRen.Framework.LogUtil.WriteLog("Begin GetMasterData", LogCategory.SE, TraceEventType.Information);
+            BriviRen.Framework.LogUtil.WriteLog("Begin GetMasterData", LogCategory.General, TraceEventType.Information);
             try
             {
                 ws = (BriviRen.WSProxy.WcfMasterDataService.MasterWSClient)GetWsProxy<MasterWS>();
@@ -3590,7 +3674,7 @@ namespace BriviRen.Services.MasterDataServices
             {
                 // Only the service call is covered here. Decoding and deserialisation below run
                 // outside the try, so their errors reach the caller without the policy.
-                ExceptionPolicy.HandleException(ex, Constants.CATEGORY_GENERAL);
+                ExceptionPolicy.HandleException(ex, Category.General);
                 throw ex;
             }
             if (jsonFile != null)
@@ -3605,7 +3689,7 @@ namespace BriviRen.Services.MasterDataServices
                     masterTrans = JsonConvert.DeserializeObject<MasterDTO>(jsonStr);
                 }
             }
-            BriviRen.Framework.LogUtil.WriteLog("End GetMasterData", LogCategory.SE, TraceEventType.Information);
+            BriviRen.Framework.LogUtil.WriteLog("End GetMasterData", LogCategory.General, TraceEventType.Information);
             return masterTrans;
         }
 
@@ -3631,7 +3715,7 @@ namespace BriviRen.Services.MasterDataServices
             }
             catch (Exception exception)
             {                
-                if (ExceptionPolicy.HandleException(exception, Constants.POLICY_SERVER))
+                if (ExceptionPolicy.HandleException(exception, Policy.Server))
                 {
                     throw;
                 }

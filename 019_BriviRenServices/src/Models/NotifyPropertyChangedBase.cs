@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 
 namespace BriviRen.Services.Models
 {
@@ -6,7 +7,7 @@ namespace BriviRen.Services.Models
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
-        protected void RaisePropertyChanged(string propertyName)
+        protected void RaisePropertyChanged([CallerMemberName] string propertyName = null)
         {
             // Invoking the event with no subscribers would throw NullReferenceException, hence the
             // check.

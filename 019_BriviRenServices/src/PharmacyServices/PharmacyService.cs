@@ -7,6 +7,7 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System;
 using System.Diagnostics;
 using System.ServiceModel;
+using dataFile = BriviRen.WSProxy.WcfPharmacyService.dataFile;
 
 namespace BriviRen.Services.PharmacyServices
 {
@@ -17,7 +18,7 @@ namespace BriviRen.Services.PharmacyServices
     /// swallow them. Device calls and the other sale-target calls log begin and end entries and
     /// always rethrow after the "General" policy.
     /// </summary>
-    public class PharmacyService : PharmacyServiceBase, IPharmacyService
+    public class PharmacyService : IPharmacyService
     {
         /// <summary>
         /// Adds a delivery proof. If the policy swallows an error, the method returns normally, so
@@ -292,7 +293,7 @@ namespace BriviRen.Services.PharmacyServices
             mobileVO[] mobileVOs = null;
             // The begin and end log entries bracket the remote call. When the call fails, only the
             // begin entry is written.
-            LogUtil.WriteLog("Begin SearchMobileDevices", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("Begin SearchMobileDevices", LogCategory.General, TraceEventType.Information);
             try
             {
                 MasterWSClient mobileDeviceWSClient = (MasterWSClient)GetWsProxy<MasterWS>();
@@ -306,14 +307,14 @@ namespace BriviRen.Services.PharmacyServices
                 ExceptionPolicy.HandleException(ex, "General");
                 throw ex;
             }
-            LogUtil.WriteLog("End SearchMobileDevices", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("End SearchMobileDevices", LogCategory.General, TraceEventType.Information);
             return mobileVOs;
         }
 
         public override string AddDevice(mobileVO vo)
         {
             string installPassword = string.Empty;
-            LogUtil.WriteLog("Begin AddDevice", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("Begin AddDevice", LogCategory.General, TraceEventType.Information);
             try
             {
                 MasterWSClient mobileDeviceWSClient = (MasterWSClient)GetWsProxy<MasterWS>();
@@ -326,13 +327,13 @@ namespace BriviRen.Services.PharmacyServices
                 ExceptionPolicy.HandleException(ex, "General");
                 throw ex;
             }
-            LogUtil.WriteLog("End AddDevice", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("End AddDevice", LogCategory.General, TraceEventType.Information);
             return installPassword;
         }
 
         public override void UpdateDevice(mobileVO vo)
         {
-            LogUtil.WriteLog("Begin UpdateDevice", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("Begin UpdateDevice", LogCategory.General, TraceEventType.Information);
             try
             {
                 MasterWSClient mobileDeviceWSClient = (MasterWSClient)GetWsProxy<MasterWS>();
@@ -348,13 +349,13 @@ namespace BriviRen.Services.PharmacyServices
             {
                 // Written in finally, so unlike the sibling device methods the end entry also
                 // appears when the call fails.
-                LogUtil.WriteLog("End UpdateDevice", LogCategory.Service, TraceEventType.Information);
+                LogUtil.WriteLog("End UpdateDevice", LogCategory.General, TraceEventType.Information);
             }
         }
 
         public override void ActiveDevice(string emei)
         {
-            LogUtil.WriteLog("Begin ActiveDevice", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("Begin ActiveDevice", LogCategory.General, TraceEventType.Information);
             try
             {
                 MasterWSClient mobileDeviceWSClient = (MasterWSClient)GetWsProxy<MasterWS>();
@@ -366,12 +367,12 @@ namespace BriviRen.Services.PharmacyServices
                 ExceptionPolicy.HandleException(ex, "General");
                 throw ex;
             }
-            LogUtil.WriteLog("End ActiveDevice", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("End ActiveDevice", LogCategory.General, TraceEventType.Information);
         }
 
         public override void DeactiveDevice(string emei)
         {
-            LogUtil.WriteLog("Begin ActiveDevice", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("Begin ActiveDevice", LogCategory.General, TraceEventType.Information);
             try
             {
                 MasterWSClient mobileDeviceWSClient = (MasterWSClient)GetWsProxy<MasterWS>();
@@ -383,13 +384,13 @@ namespace BriviRen.Services.PharmacyServices
                 ExceptionPolicy.HandleException(ex, "General");
                 throw ex;
             }
-            LogUtil.WriteLog("End ActiveDevice", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("End ActiveDevice", LogCategory.General, TraceEventType.Information);
         }
 
         public override string ResetPasswordDevice(string emei)
         {
             string installPassword = string.Empty;
-            LogUtil.WriteLog("Begin ResetPasswordDevice", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("Begin ResetPasswordDevice", LogCategory.General, TraceEventType.Information);
             try
             {
                 MasterWSClient mobileDeviceWSClient = (MasterWSClient)GetWsProxy<MasterWS>();
@@ -401,13 +402,13 @@ namespace BriviRen.Services.PharmacyServices
                 ExceptionPolicy.HandleException(ex, "General");
                 throw ex;
             }
-            LogUtil.WriteLog("End ResetPasswordDevice", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("End ResetPasswordDevice", LogCategory.General, TraceEventType.Information);
             return installPassword;
         }
 
         public override void UpgradePOS(string[] emeis, string nextAppVersion, string nextDBVersion)
         {
-            LogUtil.WriteLog("Begin UpgradePOS", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("Begin UpgradePOS", LogCategory.General, TraceEventType.Information);
             try
             {
                 MasterWSClient mobileDeviceWSClient = (MasterWSClient)GetWsProxy<MasterWS>();
@@ -420,7 +421,7 @@ namespace BriviRen.Services.PharmacyServices
                 ExceptionPolicy.HandleException(ex, "General");
                 throw ex;
             }
-            LogUtil.WriteLog("End UpgradePOS", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("End UpgradePOS", LogCategory.General, TraceEventType.Information);
         }
         #endregion
 
@@ -432,7 +433,7 @@ namespace BriviRen.Services.PharmacyServices
         public override mSaleTargetVO[] SearchSalesTarget(saleTargetSCO sco)
         {
             mSaleTargetVO[] mSaleTargetVO = null;
-            LogUtil.WriteLog("Begin SearchPharmacySalesTarget", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("Begin SearchPharmacySalesTarget", LogCategory.General, TraceEventType.Information);
             try
             {
                 PharmacyWSClient PharmacyWSClient = (PharmacyWSClient)GetWsProxy<PharmacyWS>();
@@ -444,14 +445,14 @@ namespace BriviRen.Services.PharmacyServices
                 ExceptionPolicy.HandleException(ex, "General");
                 throw ex;
             }
-            LogUtil.WriteLog("End SearchPharmacySalesTarget", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("End SearchPharmacySalesTarget", LogCategory.General, TraceEventType.Information);
             return mSaleTargetVO;
         }
 
         public override long CountSalesTarget(saleTargetSCO sco)
         {
             long total = 0;
-            LogUtil.WriteLog("Begin CountPharmacySalesTarget", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("Begin CountPharmacySalesTarget", LogCategory.General, TraceEventType.Information);
             try
             {
                 PharmacyWSClient PharmacyWSClient = (PharmacyWSClient)GetWsProxy<PharmacyWS>();
@@ -464,14 +465,14 @@ namespace BriviRen.Services.PharmacyServices
                 ExceptionPolicy.HandleException(ex, "General");
                 throw ex;
             }
-            LogUtil.WriteLog("End CountPharmacySalesTarget", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("End CountPharmacySalesTarget", LogCategory.General, TraceEventType.Information);
             return total;
         }
 
         public override byte[] GetSalesTargetFile(long saleTargetId)
         {
             byte[] file = null;
-            LogUtil.WriteLog("Begin GetSalesTargetFile", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("Begin GetSalesTargetFile", LogCategory.General, TraceEventType.Information);
             try
             {
                 PharmacyWSClient PharmacyWSClient = (PharmacyWSClient)GetWsProxy<PharmacyWS>();
@@ -485,7 +486,7 @@ namespace BriviRen.Services.PharmacyServices
                 ExceptionPolicy.HandleException(ex, "General");
                 throw ex;
             }
-            LogUtil.WriteLog("End GetSalesTargetFile", LogCategory.Service, TraceEventType.Information);
+            LogUtil.WriteLog("End GetSalesTargetFile", LogCategory.General, TraceEventType.Information);
             return file;
         }
 

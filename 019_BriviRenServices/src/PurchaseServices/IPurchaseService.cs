@@ -1,8 +1,6 @@
 using BriviRen.Framework;
-using BriviRen.Framework.Structure;
 using BriviRen.Security;
 using BriviRen.WSProxy.WcfPurchaseService;
-using Microsoft.Practices.ServiceLocation;
 using System.Collections.Generic;
 
 namespace BriviRen.Services.PurchaseServices

@@ -1,6 +1,5 @@
 using BriviRen.DBEntity;
 using BriviRen.Framework;
-using BriviRen.Framework.Transform;
 using BriviRen.Services.InventoryServices;
 using BriviRen.Services.SyncUploadServices;
 using BriviRen.WSProxy.WcfSaleService;

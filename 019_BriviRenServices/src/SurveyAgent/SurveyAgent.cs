@@ -33,7 +33,7 @@ namespace BriviRen.Services.SurveyAgent
 
         public void AddSurveyResult(surveyResultVO surveyObj)
         {
-            LogUtil.WriteLog("Begin AddSurveyResult", LogCategory.Services, TraceEventType.Information);
+            LogUtil.WriteLog("Begin AddSurveyResult", LogCategory.General, TraceEventType.Information);
 
             try
             {
@@ -49,7 +49,7 @@ namespace BriviRen.Services.SurveyAgent
                 // callbacks, so returning here does not mean the result was sent.
                 this.EnqueueRequest("addSurveyResult", offlineBehavior, parameters);
 
-                LogUtil.WriteLog("End AddSurveyResult", LogCategory.Services, TraceEventType.Information);
+                LogUtil.WriteLog("End AddSurveyResult", LogCategory.General, TraceEventType.Information);
             }
             catch (Exception ex)
             {

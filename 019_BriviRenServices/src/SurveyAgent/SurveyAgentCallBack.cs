@@ -13,7 +13,7 @@ namespace BriviRen.Services.SurveyAgent
         public override void OnSucceed(Microsoft.Practices.SmartClient.DisconnectedAgent.Request request, object[] parameters, object returnValue)
         {
             string MethodName = request?.MethodName;
-            LogUtil.WriteLog("OnSucceed", LogCategory.Services, TraceEventType.Information);
+            LogUtil.WriteLog("OnSucceed", LogCategory.General, TraceEventType.Information);
         }
 
         public override void OnSucceedReturnVoid(Request request, object[] parameters)
@@ -36,7 +36,7 @@ namespace BriviRen.Services.SurveyAgent
             LogUtil.WriteLog(string.Format(
                     "[POS] CustomerAgent, method name [{0}] threw exception [{1}]",
                     request.MethodName,
-                    errorInfo), LogCategory.Services, TraceEventType.Information);
+                    errorInfo), LogCategory.General, TraceEventType.Information);
             return OnExceptionAction.Retry;
         }
     }

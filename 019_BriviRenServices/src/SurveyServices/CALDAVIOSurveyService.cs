@@ -4,11 +4,9 @@ using BriviRen.WSProxy.WcfSurveyService;
 using BriviRen.Framework;
 using BriviRen.WSProxy;
 using BriviRen.Transformer.Survey;
-using Microsoft.Practices.ServiceLocation;
 using System.Diagnostics;
 using BriviRen.Transformer;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.ServiceLocation;
 using BriviRen.Framework;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using SurveyProxy = BriviRen.WSProxy.WcfSurveyService.SurveyWS;
@@ -48,7 +46,7 @@ namespace BriviRen.Services.SurveyServices
 			catch (Exception ex)
 			{
 				BriviRen.Framework.LogUtil.WriteLog(string.Format("An Exception in CountCustomerCalling {0}\n{1}", ex.Message, ex.StackTrace)
-						  , LogCategory.Application, TraceEventType.Error);
+						  , LogCategory.General, TraceEventType.Error);
 			}
 			return pCountResult;
 		}
@@ -71,7 +69,7 @@ namespace BriviRen.Services.SurveyServices
 				// This log text names CountCustomerCalling, so search failures appear in the log
 				// under that name.
 				BriviRen.Framework.LogUtil.WriteLog(string.Format("An Exception in CountCustomerCalling {0}\n{1}", ex.Message, ex.StackTrace)
-						  , LogCategory.Application, TraceEventType.Error);
+						  , LogCategory.General, TraceEventType.Error);
 			}
 			// Runs after the catch, so it also runs after a swallowed failure. The null check
 			// keeps that case returning null.
@@ -89,7 +87,7 @@ namespace BriviRen.Services.SurveyServices
 		/// </summary>
 		public override List<customerCallingExportSheetVO> GetListCustomerExport(customerCallingSCO pSearchSCO)
 		{
-			BriviRen.Framework.LogUtil.WriteLog("Begin GetListCustomerExport", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin GetListCustomerExport", LogCategory.General, TraceEventType.Information);
 			List<customerCallingExportSheetVO> listCustomerExportSheetVO = null;
 			try
 			{
@@ -109,7 +107,7 @@ namespace BriviRen.Services.SurveyServices
 			}
 			// This closing entry is written as "Begin SearchSurvey", so it reads as the start of
 			// another method in the log.
-			BriviRen.Framework.LogUtil.WriteLog("Begin SearchSurvey", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin SearchSurvey", LogCategory.General, TraceEventType.Information);
 			return listCustomerExportSheetVO;
 		}
 
@@ -119,7 +117,7 @@ namespace BriviRen.Services.SurveyServices
 		/// </summary>
 		public override SurveyDTO[] SearchSurvey(surveySCO sco)
 		{
-			BriviRen.Framework.LogUtil.WriteLog("Begin SearchSurvey", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin SearchSurvey", LogCategory.General, TraceEventType.Information);
 			try
 			{
 				var wsResult = ws.searchSurvey(sco);
@@ -149,18 +147,16 @@ namespace BriviRen.Services.SurveyServices
 			{
 				// The finally block writes the End entry on both success and failure, so every
 				// Begin has a matching End.
-				BriviRen.Framework.LogUtil.WriteLog("End SearchSurvey", LogCategory.Application, TraceEventType.Information);
+				BriviRen.Framework.LogUtil.WriteLog("End SearchSurvey", LogCategory.General, TraceEventType.Information);
 			}
 		}
 
 		public override long CountSurvey(surveySCO sco)
 		{
-			BriviRen.Framework.LogUtil.WriteLog("Begin CountSurvey", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin CountSurvey", LogCategory.General, TraceEventType.Information);
 			try
 			{
-				// Returns a fixed 100 and never calls the service, so the count does not depend on
-				// sco.
-				return 100;
+				return ws.countSurvey(sco);
 			}
 			catch (Exception ex)
 			{
@@ -169,13 +165,13 @@ namespace BriviRen.Services.SurveyServices
 			}
 			finally
 			{
-				BriviRen.Framework.LogUtil.WriteLog("End CountSurvey", LogCategory.Application, TraceEventType.Information);
+				BriviRen.Framework.LogUtil.WriteLog("End CountSurvey", LogCategory.General, TraceEventType.Information);
 			}
 		}
 
 		public override void SaveSurvey(surveyResultVO savedObj)
 		{
-			BriviRen.Framework.LogUtil.WriteLog("Begin SaveSurvey", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin SaveSurvey", LogCategory.General, TraceEventType.Information);
 			try
 			{
 				ws.addSurveyResult(savedObj);
@@ -187,13 +183,13 @@ namespace BriviRen.Services.SurveyServices
 			}
 			finally
 			{
-				BriviRen.Framework.LogUtil.WriteLog("End SaveSurvey", LogCategory.Application, TraceEventType.Information);
+				BriviRen.Framework.LogUtil.WriteLog("End SaveSurvey", LogCategory.General, TraceEventType.Information);
 			}
 		}
 
 		public override SurveyDTO GetSurvey(long surveyId)
 		{
-			BriviRen.Framework.LogUtil.WriteLog(string.Format("Begin GetSurvey {0}", surveyId), LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog(string.Format("Begin GetSurvey {0}", surveyId), LogCategory.General, TraceEventType.Information);
 			try
 			{
 				surveyVO surveyVO = ws.getSurvey(surveyId);
@@ -208,7 +204,7 @@ namespace BriviRen.Services.SurveyServices
 			}
 			finally
 			{
-				BriviRen.Framework.LogUtil.WriteLog(string.Format("End GetSurvey {0}", surveyId), LogCategory.Application, TraceEventType.Information);
+				BriviRen.Framework.LogUtil.WriteLog(string.Format("End GetSurvey {0}", surveyId), LogCategory.General, TraceEventType.Information);
 			}
 		}
 
@@ -217,7 +213,7 @@ namespace BriviRen.Services.SurveyServices
 		/// </summary>
 		public override SurveyDTO GetCallingSurvey(string surveyNumber, string customerCode)
 		{
-			BriviRen.Framework.LogUtil.WriteLog(string.Format("Begin GetCallingSurvey ({0}, {1})", surveyNumber, customerCode), LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog(string.Format("Begin GetCallingSurvey ({0}, {1})", surveyNumber, customerCode), LogCategory.General, TraceEventType.Information);
 			try
 			{
 				SurveyDTO surveyDTO = null;
@@ -235,7 +231,26 @@ namespace BriviRen.Services.SurveyServices
 			}
 			finally
 			{
-				BriviRen.Framework.LogUtil.WriteLog(string.Format("End GetCallingSurvey ({0}, {1})", surveyNumber, customerCode), LogCategory.Application, TraceEventType.Information);
+				BriviRen.Framework.LogUtil.WriteLog(string.Format("End GetCallingSurvey ({0}, {1})", surveyNumber, customerCode), LogCategory.General, TraceEventType.Information);
+			}
+		}
+
+		public override void DeleteSurvey(long surveyId)
+		{
+			BriviRen.Framework.LogUtil.WriteLog(string.Format("Begin DeleteSurvey {0}", surveyId), LogCategory.General, TraceEventType.Information);
+			try
+			{
+				ws.deleteSurvey(surveyId);
+				return;
+			}
+			catch (Exception ex)
+			{
+				ExceptionPolicy.HandleException(ex, "General");
+				throw ex;
+			}
+			finally
+			{
+				BriviRen.Framework.LogUtil.WriteLog(string.Format("End DeleteSurvey {0}", surveyId), LogCategory.General, TraceEventType.Information);
 			}
 		}
 
@@ -248,7 +263,7 @@ namespace BriviRen.Services.SurveyServices
 			// Returns true only if the call completes. A failure throws instead of returning
 			// false.
 			bool result = false;
-			BriviRen.Framework.LogUtil.WriteLog("Begin DeleteCustomerCalling ", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin DeleteCustomerCalling ", LogCategory.General, TraceEventType.Information);
 			try
 			{
 				ws.deleteCustomerCalling(pCustomerCode, pSurveynumber, pProcessType);
@@ -260,14 +275,14 @@ namespace BriviRen.Services.SurveyServices
 				throw ex;
 
 			}
-			BriviRen.Framework.LogUtil.WriteLog("End DeleteCustomerCalling ", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("End DeleteCustomerCalling ", LogCategory.General, TraceEventType.Information);
 			return result;
 		}
 		
 
 		public override List<customerCallingExportSheetVO> GetListSurveyResultExport(surveySCO pSearchSCO)
 		{
-			BriviRen.Framework.LogUtil.WriteLog("Begin GetListSurveyResultExport", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin GetListSurveyResultExport", LogCategory.General, TraceEventType.Information);
 			List<customerCallingExportSheetVO> listCustomerExportSheetVO = null;
 			try
 			{
@@ -285,7 +300,7 @@ namespace BriviRen.Services.SurveyServices
 			}
 			// This closing entry is written as "Begin", so each export shows two Begin entries in
 			// the log.
-			BriviRen.Framework.LogUtil.WriteLog("Begin GetListSurveyResultExport", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin GetListSurveyResultExport", LogCategory.General, TraceEventType.Information);
 			return listCustomerExportSheetVO;
 		}
 		/// <summary>
@@ -293,7 +308,7 @@ namespace BriviRen.Services.SurveyServices
 		/// </summary>
 		public override surveyResultDetailVO[] GetSurveyResultDetailList(string surveyNumber, string customerCode)
 		{
-			BriviRen.Framework.LogUtil.WriteLog("Begin GetSurveyResultDetailList", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin GetSurveyResultDetailList", LogCategory.General, TraceEventType.Information);
 			
 			surveyResultDetailVO[] arrSurveyResultDetailList = null;
 			try
@@ -306,7 +321,7 @@ namespace BriviRen.Services.SurveyServices
 				ExceptionPolicy.HandleException(ex, "General");
 				throw ex;
 			}
-			BriviRen.Framework.LogUtil.WriteLog("End GetSurveyResultDetailList", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("End GetSurveyResultDetailList", LogCategory.General, TraceEventType.Information);
 				return arrSurveyResultDetailList;
 		}
 		/// <summary>
@@ -314,7 +329,7 @@ namespace BriviRen.Services.SurveyServices
 		/// </summary>
 		public override void AddQuestion(QuestionDTO pQuestionDTO)
 		{
-			BriviRen.Framework.LogUtil.WriteLog("Begin AddQuestion", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin AddQuestion", LogCategory.General, TraceEventType.Information);
 			try
 			{
 				var vo = SurveyTransformer.TransformToQuestonVO(
@@ -330,13 +345,13 @@ namespace BriviRen.Services.SurveyServices
 			}
 			finally
 			{
-				BriviRen.Framework.LogUtil.WriteLog("End AddQuestion", LogCategory.Application, TraceEventType.Information);
+				BriviRen.Framework.LogUtil.WriteLog("End AddQuestion", LogCategory.General, TraceEventType.Information);
 			}
 		}
 
 		public override void UpdateQuestion(QuestionDTO pQuestionDTO)
 		{
-			BriviRen.Framework.LogUtil.WriteLog("Begin UpdateQuestion", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin UpdateQuestion", LogCategory.General, TraceEventType.Information);
 			try
 			{
 				var vo = SurveyTransformer.TransformToQuestonVO(
@@ -352,13 +367,13 @@ namespace BriviRen.Services.SurveyServices
 			}
 			finally
 			{
-				BriviRen.Framework.LogUtil.WriteLog("End UpdateQuestion", LogCategory.Application, TraceEventType.Information);
+				BriviRen.Framework.LogUtil.WriteLog("End UpdateQuestion", LogCategory.General, TraceEventType.Information);
 			}
 		}
 
 		public override void DeleteQuestion(long pQuestionId)
 		{
-			BriviRen.Framework.LogUtil.WriteLog("Begin DeleteQuestion", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin DeleteQuestion", LogCategory.General, TraceEventType.Information);
 			try
 			{
 				ws.deleteQuestion(pQuestionId);
@@ -371,7 +386,7 @@ namespace BriviRen.Services.SurveyServices
 			}
 			finally
 			{
-				BriviRen.Framework.LogUtil.WriteLog("End DeleteQuestion", LogCategory.Application, TraceEventType.Information);
+				BriviRen.Framework.LogUtil.WriteLog("End DeleteQuestion", LogCategory.General, TraceEventType.Information);
 			}
 		}
 
@@ -381,7 +396,7 @@ namespace BriviRen.Services.SurveyServices
 		public override long CountQuestion(questionSCO sco)
 		{
 			long pCountResult = 0;
-			BriviRen.Framework.LogUtil.WriteLog("Begin CountQuestion", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin CountQuestion", LogCategory.General, TraceEventType.Information);
 			try
 			{
 				pCountResult = ws.countQuestion(sco);
@@ -394,7 +409,7 @@ namespace BriviRen.Services.SurveyServices
 			}
 			finally
 			{
-				BriviRen.Framework.LogUtil.WriteLog("End CountQuestion", LogCategory.Application, TraceEventType.Information);
+				BriviRen.Framework.LogUtil.WriteLog("End CountQuestion", LogCategory.General, TraceEventType.Information);
 			}
 		}
 
@@ -404,7 +419,7 @@ namespace BriviRen.Services.SurveyServices
 		public override QuestionDTO[] SearchQuestion(questionSCO sco)
 		{
 			QuestionDTO[] questionDTO = null;
-			BriviRen.Framework.LogUtil.WriteLog("Begin SearchQuestion", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin SearchQuestion", LogCategory.General, TraceEventType.Information);
 			try
 			{
 				var wsResult = ws.searchQuestion(sco);
@@ -429,7 +444,7 @@ namespace BriviRen.Services.SurveyServices
 			}
 			finally
 			{
-				BriviRen.Framework.LogUtil.WriteLog("End SearchQuestion", LogCategory.Application, TraceEventType.Information);
+				BriviRen.Framework.LogUtil.WriteLog("End SearchQuestion", LogCategory.General, TraceEventType.Information);
 			}
 		}
 
@@ -438,7 +453,7 @@ namespace BriviRen.Services.SurveyServices
 
 		public override void AddSurvey(SurveyDTO survey)
 		{
-			BriviRen.Framework.LogUtil.WriteLog("Begin AddSurvey", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin AddSurvey", LogCategory.General, TraceEventType.Information);
 			try
 			{
 				surveyVO vo = SurveyTransformer.TransformToSurveyVO(
@@ -454,13 +469,13 @@ namespace BriviRen.Services.SurveyServices
 			}
 			finally
 			{
-				BriviRen.Framework.LogUtil.WriteLog("End AddSurvey", LogCategory.Application, TraceEventType.Information);
+				BriviRen.Framework.LogUtil.WriteLog("End AddSurvey", LogCategory.General, TraceEventType.Information);
 			}
 		}
 
 		public override void UpdateSurvey(SurveyDTO survey)
 		{
-			BriviRen.Framework.LogUtil.WriteLog("Begin UpdateSurvey", LogCategory.Application, TraceEventType.Information);
+			BriviRen.Framework.LogUtil.WriteLog("Begin UpdateSurvey", LogCategory.General, TraceEventType.Information);
 			try
 			{
 				surveyVO vo = SurveyTransformer.TransformToSurveyVO(
@@ -476,7 +491,7 @@ namespace BriviRen.Services.SurveyServices
 			}
 			finally
 			{
-				BriviRen.Framework.LogUtil.WriteLog("End UpdateSurvey", LogCategory.Application, TraceEventType.Information);
+				BriviRen.Framework.LogUtil.WriteLog("End UpdateSurvey", LogCategory.General, TraceEventType.Information);
 			}
 		}
 

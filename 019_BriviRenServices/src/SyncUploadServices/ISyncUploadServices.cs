@@ -3,6 +3,8 @@ using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfReminderService;
 using BriviRen.WSProxy.WcfSaleService;
 using BriviRen.WSProxy.WcfSurveyService;
+using rewardHistoryVO = BriviRen.WSProxy.WcfCustomerService.rewardHistoryVO;
+using earningPointHistoryVO = BriviRen.WSProxy.WcfCustomerService.earningPointHistoryVO;
 namespace BriviRen.Services.SyncUploadServices
 {
     /// <summary>

@@ -10,6 +10,8 @@ using BriviRen.WSProxy.WcfReminderService;
 using BriviRen.WSProxy.WcfSaleService;
 using BriviRen.WSProxy.WcfSurveyService;
 using Newtonsoft.Json;
+using rewardHistoryVO = BriviRen.WSProxy.WcfCustomerService.rewardHistoryVO;
+using earningPointHistoryVO = BriviRen.WSProxy.WcfCustomerService.earningPointHistoryVO;
 namespace BriviRen.Services.SyncUploadServices
 {
     /// <summary>

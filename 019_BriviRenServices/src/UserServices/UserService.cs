@@ -152,11 +152,11 @@ namespace BriviRen.Services.UserServices
         
         public override staffVO[] searchStaffBaseInfo(staffSCO searchCriteria)
         {
-            LogUtil.WriteLog("Begin search staff...", LogCategory.SERVICELOCATOR, TraceEventType.Information);
+            LogUtil.WriteLog("Begin search staff...", LogCategory.General, TraceEventType.Information);
 
             // Sales terminals only see staff whose status code equals 1. This mutates the caller's
             // searchCriteria object, so the filter stays on it after the call returns.
-            if (Config.GetInstance.Terminal.ClientType == ClientType.SALES)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 searchNumberVO statusCode = new searchNumberVO();
                 // eqSpecified must be set as well, or the serializer omits eq and the filter is
@@ -185,7 +185,7 @@ namespace BriviRen.Services.UserServices
                 }
             }
 
-            LogUtil.WriteLog("End search staff", LogCategory.SERVICELOCATOR, TraceEventType.Information);
+            LogUtil.WriteLog("End search staff", LogCategory.General, TraceEventType.Information);
 
             if (result == null) return null;
 

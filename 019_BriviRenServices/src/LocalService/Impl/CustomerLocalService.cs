@@ -6,9 +6,7 @@ using BriviRen.DBEntity;
 using BriviRen.WSProxy.WcfCustomerService;
 using BriviRen.Framework;
 using System.Linq.Expressions;
-using BriviRen.Framework.Services;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.ServiceLocation;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System.Diagnostics;
 using BriviRen.Framework.Utils;
@@ -353,6 +351,10 @@ namespace BriviRen.Services.LocalService.Impl
                     foreach (var item in customers) {
                         if (item.customerGroupCode != null && catDics.TryGetValue(item.customerGroupCode, out catAttr)) {
                             item.customerGroupName = catAttr;
+                        }
+                        item.sBirthday = GetDay(item.birthdayDay, item.birthdayMonth, item.birthdayYear);
+                        if (item.currentLevel != null && item.currentLevel.expiredDateSpecified) {
+                            item.ExpirationDate = item.currentLevel.expiredDate.ToString("dd/MM/yyyy");
                         }
                     }
                 }
@@ -1367,6 +1369,328 @@ namespace BriviRen.Services.LocalService.Impl
                 }
                 return epVOList;
             }
+        }
+
+        /// <summary>
+        /// Builds the customer search of the advanced search and its export on the local
+        /// customers: each text criterion of customerSCO matches by eq, like (contains) and in; phone matches any of the three telephone columns and address any
+        /// part of the address; createDate is the join date, calculationDate the start of the
+        /// current membership, lastTransactionDate the last visit. Deleted customers are left out
+        /// unless deleteFlag is specified. The query is not run here; the membership and point
+        /// columns kept on customer_tbl fill currentLevel, and the responsible BA's name comes from
+        /// staff_tbl.
+        /// </summary>
+        private IQueryable<customerVO> buildCustomerQueryInfo(customerSCO sco, RmsEntities dataContext) {
+            IQueryable<customer_tbl> query = dataContext.customer_tbl;
+            if (sco.deleteFlagSpecified) {
+                bool deleteFlag = sco.deleteFlag;
+                query = query.Where(c => c.delete_flag == deleteFlag);
+            }
+            else {
+                query = query.Where(c => !c.delete_flag);
+            }
+            query = LocalQueryHelper.WhereText(query, sco.customerCode, "customer_code");
+            query = LocalQueryHelper.WhereText(query, sco.firstName, "first_name");
+            query = LocalQueryHelper.WhereText(query, sco.lastName, "last_name");
+            if (sco.fullName != null && !string.IsNullOrEmpty(sco.fullName.like)) {
+                // The name is also tried without its diacritics, as SearchCustomer does.
+                string likeName = sco.fullName.like;
+                string enName = Framework.Utils.StringUtils.RemoveDiacritics(likeName);
+                query = LocalQueryHelper.WhereText(query, sco.fullName.eq, null, sco.fullName.@in, "full_name");
+                query = query.Where(c => c.full_name.Contains(likeName) || c.full_name.Contains(enName));
+            }
+            else {
+                query = LocalQueryHelper.WhereText(query, sco.fullName, "full_name");
+            }
+            query = LocalQueryHelper.WhereText(query, sco.phone, "tel_1", "tel_2", "tel_3");
+            query = LocalQueryHelper.WhereText(query, sco.note, "note");
+            query = LocalQueryHelper.WhereText(query, sco.address, "address_1", "address_2", "street", "ward", "district", "province");
+            query = LocalQueryHelper.WhereText(query, sco.country, "country");
+            query = LocalQueryHelper.WhereText(query, sco.province, "province");
+            query = LocalQueryHelper.WhereText(query, sco.district, "district");
+            query = LocalQueryHelper.WhereText(query, sco.ward, "ward");
+            query = LocalQueryHelper.WhereText(query, sco.storeCode, "store_code");
+            query = LocalQueryHelper.WhereText(query, sco.customerGroup, "customer_group_code");
+            query = LocalQueryHelper.WhereText(query, sco.baCodes, "ba_code");
+            query = LocalQueryHelper.WhereText(query, sco.brand, "brand_code");
+            query = LocalQueryHelper.WhereText(query, sco.introducerCode, "referal_code");
+            query = LocalQueryHelper.WhereText(query, sco.membershipCode, "membership_code");
+            query = LocalQueryHelper.WhereText(query, sco.membershipLevelCode, "level_code");
+            query = LocalQueryHelper.WhereText(query, sco.allergies, "allergies_info");
+            query = LocalQueryHelper.WhereText(query, sco.skinType, "skin_type");
+            query = LocalQueryHelper.WhereText(query, sco.skinConcern, "skin_concern");
+            if (sco.allowContactedFlagSpecified) {
+                bool allowContacted = sco.allowContactedFlag;
+                query = query.Where(c => c.allow_contacted_flag == allowContacted);
+            }
+            if (sco.dob != null) {
+                if (sco.dob.daySpecified) {
+                    int day = sco.dob.day;
+                    query = query.Where(c => c.birthday_day == day);
+                }
+                if (sco.dob.monthSpecified) {
+                    int month = sco.dob.month;
+                    query = query.Where(c => c.birthday_month == month);
+                }
+                if (sco.dob.yearSpecified) {
+                    int year = sco.dob.year;
+                    query = query.Where(c => c.birthday_year == year);
+                }
+            }
+            if (sco.monthOfBirth != null && sco.monthOfBirth.Any(m => m.HasValue)) {
+                List<int> months = sco.monthOfBirth.Where(m => m.HasValue).Select(m => m.Value).ToList();
+                query = query.Where(c => c.birthday_month.HasValue && months.Contains(c.birthday_month.Value));
+            }
+            if (sco.sex != null) {
+                if (sco.sex.eqSpecified) {
+                    int sex = (int)sco.sex.eq;
+                    query = query.Where(c => c.sex == sex);
+                }
+                if (sco.sex.geSpecified) {
+                    int sexFrom = (int)sco.sex.ge;
+                    query = query.Where(c => c.sex >= sexFrom);
+                }
+                if (sco.sex.leSpecified) {
+                    int sexTo = (int)sco.sex.le;
+                    query = query.Where(c => c.sex <= sexTo);
+                }
+            }
+            if (sco.currentPoints != null) {
+                if (sco.currentPoints.eqSpecified) {
+                    decimal points = (decimal)sco.currentPoints.eq;
+                    query = query.Where(c => c.remain_points == points);
+                }
+                if (sco.currentPoints.geSpecified) {
+                    decimal pointsFrom = (decimal)sco.currentPoints.ge;
+                    query = query.Where(c => c.remain_points >= pointsFrom);
+                }
+                if (sco.currentPoints.leSpecified) {
+                    decimal pointsTo = (decimal)sco.currentPoints.le;
+                    query = query.Where(c => c.remain_points <= pointsTo);
+                }
+            }
+            if (sco.consentAt != null && sco.consentAt.Length > 0) {
+                List<int> consentAts = new List<int>();
+                foreach (string consent in sco.consentAt) {
+                    int consentAt;
+                    if (int.TryParse(consent, out consentAt)) {
+                        consentAts.Add(consentAt);
+                    }
+                }
+                query = query.Where(c => c.consent_at.HasValue && consentAts.Contains(c.consent_at.Value));
+            }
+            query = LocalQueryHelper.WhereDate(query, sco.createDate, "join_date");
+            query = LocalQueryHelper.WhereDate(query, sco.calculationDate, "start_date");
+            query = LocalQueryHelper.WhereDate(query, sco.lastTransactionDate, "last_visited_date");
+
+            DateTime noDate = DateTime.MinValue;
+            return query.Select(c => new customerVO {
+                customerId = c.customer_id,
+                customerIdSpecified = true,
+                customerCode = c.customer_code,
+                customerType = c.customer_type,
+                customerGroupCode = c.customer_group_code,
+                title = c.title,
+                firstName = c.first_name,
+                middleName = c.middle_name,
+                lastName = c.last_name,
+                fullName = c.full_name,
+                sex = c.sex,
+                birthdayDay = c.birthday_day ?? 0,
+                birthdayDaySpecified = c.birthday_day.HasValue,
+                birthdayMonth = c.birthday_month ?? 0,
+                birthdayMonthSpecified = c.birthday_month.HasValue,
+                birthdayYear = c.birthday_year ?? 0,
+                birthdayYearSpecified = c.birthday_year.HasValue,
+                personalId = c.personal_id,
+                passportNumber = c.passport_number,
+                email = c.email,
+                facebookId = c.facebook_id,
+                tel1 = c.tel_1,
+                tel2 = c.tel_2,
+                tel3 = c.tel_3,
+                address1 = c.address_1,
+                address2 = c.address_2,
+                street = c.street,
+                ward = c.ward,
+                district = c.district,
+                province = c.province,
+                country = c.country,
+                note = c.note,
+                storeCode = c.store_code,
+                brandCode = c.brand_code,
+                regionCode = c.region_code,
+                channel = c.channel,
+                baCode = c.ba_code,
+                baName = dataContext.staff_tbl.Where(s => s.staff_code == c.ba_code).Select(s => s.last_name + " " + s.first_name).FirstOrDefault(),
+                referalCode = c.referal_code,
+                allergiesInfo = c.allergies_info,
+                skinType = c.skin_type,
+                skinConcern = c.skin_concern,
+                sourceOrigin = c.source_origin,
+                joinClubs = c.join_clubs,
+                loyaltyFlag = c.loyalty_flag,
+                allowContactedFlag = c.allow_contacted_flag,
+                memberCardNumber = c.member_card_number,
+                status = c.status,
+                joinDate = c.join_date ?? noDate,
+                joinDateSpecified = c.join_date.HasValue,
+                JoinDate = c.join_date ?? noDate,
+                MembershipName = c.level_name,
+                MembershipLevel = c.level_name,
+                ActualPts = c.remain_points ?? 0,
+                AccumulationPts = c.accumulation_points ?? 0,
+                currentLevel = new membershipHistoryVO {
+                    membershipCode = c.membership_code,
+                    effectedDate = c.effected_date ?? noDate,
+                    effectedDateSpecified = c.effected_date.HasValue,
+                    expiredDate = c.expired_date ?? noDate,
+                    expiredDateSpecified = c.expired_date.HasValue,
+                    accumulationPoints = c.accumulation_points ?? 0,
+                    totalPoints = c.total_points ?? 0,
+                    redeemPoints = c.redeem_points ?? 0,
+                    remainPoints = c.remain_points ?? 0,
+                    membershipLevelVO = new membershipLevelVO {
+                        membershipCode = c.membership_code,
+                        membershipName = c.membership_name,
+                        levelName = c.level_name
+                    }
+                },
+                updateDate = c.update_date,
+                updateDateSpecified = true
+            });
+        }
+
+        /// <summary>
+        /// Reads the complaints of the feedback search on the local feedback table and returns
+        /// them as views: customer, accountable and assigned staff are looked up by code (an
+        /// unknown code gives an object holding only the code), and status, priority, category
+        /// and type carry their number as code (empty when unset). Criteria: feedback id, customer
+        /// code, customer name (contains, also without diacritics), customer phone (contains, any
+        /// telephone), staff codes, store codes, the numeric fields when specified, and the
+        /// received and resolved dates (same calendar day). Deleted complaints are left out.
+        /// </summary>
+        private IQueryable<feedbackVOView> CreateCustomerFeedbackCriteria(feedbackSCO sco) {
+            List<feedbackVOView> views = new List<feedbackVOView>();
+            using (RmsEntities dataContext = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities) {
+                IQueryable<feedback_tbl> query = dataContext.feedback_tbl.Where(f => f.delete_flag != true);
+                if (sco.feedbackIdSpecified) {
+                    long feedbackId = sco.feedbackId;
+                    query = query.Where(f => f.feedback_id == feedbackId);
+                }
+                if (!string.IsNullOrEmpty(sco.feedbackNumber)) {
+                    string feedbackNumber = sco.feedbackNumber;
+                    query = query.Where(f => f.feedback_number == feedbackNumber);
+                }
+                if (!string.IsNullOrEmpty(sco.customerCode)) {
+                    string customerCode = sco.customerCode;
+                    query = query.Where(f => f.customer_code == customerCode);
+                }
+                if (!string.IsNullOrEmpty(sco.customerName)) {
+                    string name = sco.customerName;
+                    string enName = Framework.Utils.StringUtils.RemoveDiacritics(name);
+                    query = query.Where(f => dataContext.customer_tbl.Any(c => c.customer_code == f.customer_code
+                        && (c.full_name.Contains(name) || c.full_name.Contains(enName)
+                            || (c.last_name + " " + c.first_name).Contains(name))));
+                }
+                if (!string.IsNullOrEmpty(sco.customerPhone)) {
+                    string phone = sco.customerPhone;
+                    query = query.Where(f => dataContext.customer_tbl.Any(c => c.customer_code == f.customer_code
+                        && (c.tel_1.Contains(phone) || c.tel_2.Contains(phone) || c.tel_3.Contains(phone))));
+                }
+                if (!string.IsNullOrEmpty(sco.accountableStaffCode)) {
+                    string accountable = sco.accountableStaffCode;
+                    query = query.Where(f => f.accountable_staff_code == accountable);
+                }
+                if (!string.IsNullOrEmpty(sco.assignedStaffCode)) {
+                    string assigned = sco.assignedStaffCode;
+                    query = query.Where(f => f.assigned_staff_code == assigned);
+                }
+                if (sco.storeCode != null && sco.storeCode.Length > 0) {
+                    List<string> storeCodes = sco.storeCode.ToList();
+                    query = query.Where(f => storeCodes.Contains(f.store_code));
+                }
+                if (sco.feedbackCategorySpecified) {
+                    int category = sco.feedbackCategory;
+                    query = query.Where(f => f.feedback_category == category);
+                }
+                if (sco.feedbackTypeSpecified) {
+                    int type = sco.feedbackType;
+                    query = query.Where(f => f.feedback_type == type);
+                }
+                if (sco.prioritySpecified) {
+                    int priority = sco.priority;
+                    query = query.Where(f => f.priority == priority);
+                }
+                if (sco.statusSpecified) {
+                    int status = sco.status;
+                    query = query.Where(f => f.status == status);
+                }
+                if (sco.receivedDateSpecified) {
+                    query = LocalQueryHelper.WhereDate(query, sco.receivedDate, null, null, "received_date");
+                }
+                if (sco.resolvedDateSpecified) {
+                    query = LocalQueryHelper.WhereDate(query, sco.resolvedDate, null, null, "resolved_date");
+                }
+
+                var rows = query.Select(f => new {
+                    feedback = f,
+                    customer = dataContext.customer_tbl.Where(c => c.customer_code == f.customer_code).FirstOrDefault(),
+                    accountable = dataContext.staff_tbl.Where(s => s.staff_code == f.accountable_staff_code).FirstOrDefault(),
+                    assigned = dataContext.staff_tbl.Where(s => s.staff_code == f.assigned_staff_code).FirstOrDefault(),
+                    storeName = dataContext.inventory_tbl.Where(i => i.inventory_code == f.store_code).Select(i => i.inventory_name).FirstOrDefault()
+                }).ToList();
+
+                foreach (var row in rows) {
+                    feedback_tbl f = row.feedback;
+                    feedbackVOView view = new feedbackVOView();
+                    view.feedbackId = f.feedback_id;
+                    view.feedbackNumber = f.feedback_number;
+                    view.customerVO = row.customer != null ? convertFromTbl(row.customer) : new customerVO { customerCode = f.customer_code };
+                    view.accountableStaffVO = ToFeedbackStaffVO(row.accountable, f.accountable_staff_code);
+                    view.assignedStaffVO = ToFeedbackStaffVO(row.assigned, f.assigned_staff_code);
+                    view.description = f.description;
+                    view.note = f.note;
+                    view.actionDescription = f.action_description;
+                    view.feedbackCategory = new typeVO { code = f.feedback_category.HasValue ? f.feedback_category.Value.ToString() : string.Empty };
+                    view.feedbackType = new typeVO { code = f.feedback_type.HasValue ? f.feedback_type.Value.ToString() : string.Empty };
+                    view.priority = new typeVO { code = f.priority.HasValue ? f.priority.Value.ToString() : string.Empty };
+                    view.status = new typeVO { code = f.status.HasValue ? f.status.Value.ToString() : string.Empty };
+                    if (f.received_date.HasValue) {
+                        view.receivedDate = f.received_date.Value;
+                        view.receivedDateSpecified = true;
+                    }
+                    if (f.resolved_date.HasValue) {
+                        view.resolvedDate = f.resolved_date.Value;
+                        view.resolvedDateSpecified = true;
+                    }
+                    view.storeCode = f.store_code;
+                    view.storeName = row.storeName;
+                    if (f.update_date.HasValue) {
+                        view.updateDate = f.update_date.Value;
+                        view.updateDateSpecified = true;
+                    }
+                    views.Add(view);
+                }
+            }
+            Framework.SQLConnectionManager.CloseSharedConnections();
+            return views.AsQueryable();
+        }
+
+        /// <summary>
+        /// Staff shown on a complaint: code and names of the staff row, or only the code when no
+        /// local staff has it.
+        /// </summary>
+        private static WSProxy.WcfCustomerService.staffVO ToFeedbackStaffVO(staff_tbl staff, string staffCode) {
+            WSProxy.WcfCustomerService.staffVO staffVO = new WSProxy.WcfCustomerService.staffVO();
+            staffVO.staffCode = staffCode;
+            if (staff != null) {
+                staffVO.firstName = staff.first_name;
+                staffVO.lastName = staff.last_name;
+                staffVO.accountStatus = staff.account_status;
+                staffVO.email1 = staff.email_1;
+            }
+            return staffVO;
         }
     }
 }

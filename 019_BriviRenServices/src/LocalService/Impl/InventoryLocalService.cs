@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using System.Transactions;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 namespace BriviRen.Services.LocalService.Impl
 {
@@ -532,6 +533,233 @@ namespace BriviRen.Services.LocalService.Impl
                 entities.Database.ExecuteSqlCommand(query);
                 entities.SaveChanges();
             }
+        }
+
+        /// <summary>
+        /// Stock of one item at one inventory. The code matches the item's SKU or its UPC (an exact
+        /// SKU match is preferred), and a live stock row is preferred to a deleted one. deleteFlag1
+        /// tells whether the inventory is deleted, deleteFlag2 whether the stock row is. Returns
+        /// null when the inventory holds no stock row for the item.
+        /// </summary>
+        public InventoryServices.inventoryDetailVO GetInventoryByUpc(string upc, string inventoryCode)
+        {
+            InventoryServices.inventoryDetailVO result = null;
+            using (var entities = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            {
+                result = (from d in entities.inventory_detail_tbl
+                          join inv in entities.inventory_tbl on d.inventory_id equals inv.inventory_id
+                          join i in entities.item_tbl on d.sku equals i.sku
+                          where inv.inventory_code == inventoryCode && (i.sku == upc || i.upc == upc)
+                          orderby (i.sku == upc ? 0 : 1), d.delete_flag, i.delete_flag
+                          select new InventoryServices.inventoryDetailVO
+                          {
+                              storeCode = inv.inventory_code,
+                              sku = i.sku,
+                              upc = i.upc,
+                              name = i.item_name_en,
+                              realQty = d.real_qty,
+                              minQty = d.min_qty,
+                              deleteFlag1 = inv.delete_flag,
+                              deleteFlag2 = d.delete_flag
+                          }).FirstOrDefault();
+            }
+            SQLConnectionManager.CloseSharedConnections();
+            return result;
+        }
+
+        /// <summary>
+        /// Ingredients of the item grouped by the allergy they belong to: the key is the allergy
+        /// code (the customer's allergies are kept as these codes) and the value lists the names of
+        /// the ingredients of that allergy, taken from the INGREDIENT categories, or their codes
+        /// when no category names them. Ingredients without an allergy are left out; an item with
+        /// none gives an empty dictionary.
+        /// </summary>
+        public Dictionary<string, List<string>> GetAllergiesInfoByItem(long itemID)
+        {
+            Dictionary<string, List<string>> allergies = new Dictionary<string, List<string>>();
+            using (var entities = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            {
+                var ingredients = entities.item_ingredient_tbl
+                    .Where(x => x.item_id == itemID && x.allergies_code != null && x.allergies_code != "")
+                    .Select(x => new { x.allergies_code, x.ingredient_code })
+                    .ToList();
+                if (ingredients.Count > 0)
+                {
+                    string[] ingredientCodes = ingredients.Select(x => x.ingredient_code).Distinct().ToArray();
+                    Dictionary<string, string> ingredientNames = new Dictionary<string, string>();
+                    foreach (var category in entities.category_tbl
+                        .Where(c => c.category_class == CategoryConstant.INGREDIENT && ingredientCodes.Contains(c.category_code))
+                        .Select(c => new { c.category_code, c.category_name }))
+                    {
+                        if (!ingredientNames.ContainsKey(category.category_code))
+                        {
+                            ingredientNames.Add(category.category_code, category.category_name);
+                        }
+                    }
+                    foreach (var ingredient in ingredients)
+                    {
+                        string name;
+                        if (ingredient.ingredient_code == null || !ingredientNames.TryGetValue(ingredient.ingredient_code, out name) || string.IsNullOrEmpty(name))
+                        {
+                            name = ingredient.ingredient_code;
+                        }
+                        List<string> names;
+                        if (!allergies.TryGetValue(ingredient.allergies_code, out names))
+                        {
+                            names = new List<string>();
+                            allergies.Add(ingredient.allergies_code, names);
+                        }
+                        if (!string.IsNullOrEmpty(name) && !names.Contains(name))
+                        {
+                            names.Add(name);
+                        }
+                    }
+                }
+            }
+            SQLConnectionManager.CloseSharedConnections();
+            return allergies;
+        }
+
+        /// <summary>
+        /// Runs the stock search of the criteria on the local stock: one row per stock line
+        /// (inventory_detail_tbl) with its item and inventory, every match, unpaged. Each text
+        /// criterion matches by eq (exact), like (contains) and in (one of the list); the axis,
+        /// franchise, function and category criteria match either the name or the code. The
+        /// quantity criterion compares the real quantity (eq, gt, lt as specified). Deleted items
+        /// and inventories are left out, and so are deleted stock lines unless deleteFlag is
+        /// specified, which then selects the stock lines by their flag.
+        /// </summary>
+        private List<StockItemVO> BuildSearchCriteria(stockItemSCO condition)
+        {
+            List<StockItemVO> results = new List<StockItemVO>();
+            using (var entities = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            {
+                IQueryable<StockRow> query = from d in entities.inventory_detail_tbl
+                                             join i in entities.item_tbl on d.sku equals i.sku
+                                             join inv in entities.inventory_tbl on d.inventory_id equals inv.inventory_id
+                                             where !i.delete_flag && !inv.delete_flag
+                                             select new StockRow
+                                             {
+                                                 SKU = i.sku,
+                                                 Upc = i.upc,
+                                                 ElredexCode = i.elredex_code,
+                                                 ItemNameVN = i.item_name_vn,
+                                                 ItemNameEN = i.item_name_en,
+                                                 ItemStatus = i.item_status,
+                                                 ItemType = i.item_type,
+                                                 InventoryCode = inv.inventory_code,
+                                                 InventoryName = inv.inventory_name,
+                                                 BrandCode = i.brand_code,
+                                                 AxeCode = i.axe_code,
+                                                 AxeName = entities.axis_tbl.Where(a => a.axis_code == i.axe_code).Select(a => a.axis_name).FirstOrDefault(),
+                                                 FranchiseCode = i.franchise_code,
+                                                 FranchiseName = entities.franchise_tbl.Where(f => f.franchise_code == i.franchise_code).Select(f => f.franchise_name).FirstOrDefault(),
+                                                 FunctionCode = i.function_code,
+                                                 FunctionName = entities.function_tbl.Where(f => f.function_code == i.function_code).Select(f => f.function_name).FirstOrDefault(),
+                                                 CategoryCode = i.category_code,
+                                                 CategoryName = entities.class_tbl.Where(c => c.class_code == i.category_code).Select(c => c.class_name).FirstOrDefault(),
+                                                 NuanceCode = i.nuance_code,
+                                                 TotalQty = d.real_qty,
+                                                 UpdateDate = d.update_date,
+                                                 Deleted = d.delete_flag
+                                             };
+
+                if (condition.deleteFlagSpecified)
+                {
+                    bool deleteFlag = condition.deleteFlag;
+                    query = query.Where(x => x.Deleted == deleteFlag);
+                }
+                else
+                {
+                    query = query.Where(x => !x.Deleted);
+                }
+                if (condition.itemTypeSpecified)
+                {
+                    int itemType = condition.itemType;
+                    query = query.Where(x => x.ItemType == itemType);
+                }
+                query = LocalQueryHelper.WhereText(query, condition.inventoryCode, "InventoryCode");
+                query = LocalQueryHelper.WhereText(query, condition.sku, "SKU");
+                query = LocalQueryHelper.WhereText(query, condition.upc, "Upc");
+                query = LocalQueryHelper.WhereText(query, condition.itemName, "ItemNameEN");
+                query = LocalQueryHelper.WhereText(query, condition.itemNameVN, "ItemNameVN");
+                query = LocalQueryHelper.WhereText(query, condition.itemStatus, "ItemStatus");
+                query = LocalQueryHelper.WhereText(query, condition.brandCode, "BrandCode");
+                query = LocalQueryHelper.WhereText(query, condition.axeName, "AxeName", "AxeCode");
+                query = LocalQueryHelper.WhereText(query, condition.franchiseName, "FranchiseName", "FranchiseCode");
+                query = LocalQueryHelper.WhereText(query, condition.functionName, "FunctionName", "FunctionCode");
+                query = LocalQueryHelper.WhereText(query, condition.categoryName, "CategoryName", "CategoryCode");
+                if (condition.quantity != null)
+                {
+                    if (condition.quantity.eqSpecified)
+                    {
+                        decimal eq = (decimal)condition.quantity.eq;
+                        query = query.Where(x => x.TotalQty == eq);
+                    }
+                    if (condition.quantity.gtSpecified)
+                    {
+                        decimal gt = (decimal)condition.quantity.gt;
+                        query = query.Where(x => x.TotalQty > gt);
+                    }
+                    if (condition.quantity.ltSpecified)
+                    {
+                        decimal lt = (decimal)condition.quantity.lt;
+                        query = query.Where(x => x.TotalQty < lt);
+                    }
+                }
+
+                foreach (StockRow row in query.ToList())
+                {
+                    StockItemVO stockItem = new StockItemVO();
+                    stockItem.SKU = row.SKU;
+                    stockItem.Upc = row.Upc;
+                    stockItem.ElredexCode = row.ElredexCode;
+                    stockItem.ItemNameVN = row.ItemNameVN;
+                    stockItem.ItemNameEN = row.ItemNameEN;
+                    stockItem.InventoryCode = row.InventoryCode;
+                    stockItem.InventoryName = row.InventoryName;
+                    stockItem.BrandCode = row.BrandCode;
+                    stockItem.AxeCode = row.AxeCode;
+                    stockItem.FranchiseCode = row.FranchiseCode;
+                    stockItem.CategoryCode = row.CategoryCode;
+                    stockItem.FunctionCode = row.FunctionCode;
+                    stockItem.NuanceCode = row.NuanceCode;
+                    stockItem.TotalQty = row.TotalQty;
+                    stockItem.UpdateDate = row.UpdateDate;
+                    results.Add(stockItem);
+                }
+            }
+            SQLConnectionManager.CloseSharedConnections();
+            return results;
+        }
+
+        /// <summary>
+        /// One stock line as read by BuildSearchCriteria, before it becomes a StockItemVO.
+        /// </summary>
+        private class StockRow
+        {
+            public string SKU { get; set; }
+            public string Upc { get; set; }
+            public string ElredexCode { get; set; }
+            public string ItemNameVN { get; set; }
+            public string ItemNameEN { get; set; }
+            public string ItemStatus { get; set; }
+            public int ItemType { get; set; }
+            public string InventoryCode { get; set; }
+            public string InventoryName { get; set; }
+            public string BrandCode { get; set; }
+            public string AxeCode { get; set; }
+            public string AxeName { get; set; }
+            public string FranchiseCode { get; set; }
+            public string FranchiseName { get; set; }
+            public string FunctionCode { get; set; }
+            public string FunctionName { get; set; }
+            public string CategoryCode { get; set; }
+            public string CategoryName { get; set; }
+            public string NuanceCode { get; set; }
+            public decimal TotalQty { get; set; }
+            public DateTime UpdateDate { get; set; }
+            public bool Deleted { get; set; }
         }
 
         #endregion For POS Web Interface

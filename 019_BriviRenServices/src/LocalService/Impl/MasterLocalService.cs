@@ -776,6 +776,84 @@ namespace BriviRen.Services.LocalService.Impl
 
         }
 
+        /// <summary>
+        /// Provinces of one country for the address pickers, deleted ones left out, ordered by
+        /// sort_order and then by name. An unknown country gives an empty list.
+        /// </summary>
+        /// <param name="code">country code</param>
+        /// <returns></returns>
+        public List<province_tbl> GetProvinceByCountry(string code)
+        {
+            var provinces = new List<province_tbl>();
+            using (var rmsEntities = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            {
+                provinces.AddRange(rmsEntities.province_tbl
+                    .Where(p => p.country_code == code && !p.delete_flag)
+                    .OrderBy(p => p.sort_order)
+                    .ThenBy(p => p.province_name)
+                    .ToList());
+            }
+            SQLConnectionManager.CloseSharedConnections();
+            return provinces;
+        }
+
+        /// <summary>
+        /// Districts of one province, deleted ones left out, ordered by name.
+        /// </summary>
+        /// <param name="code">province code</param>
+        /// <returns></returns>
+        public List<district_tbl> GetDistrictByProvince(string code)
+        {
+            var districts = new List<district_tbl>();
+            using (var rmsEntities = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            {
+                districts.AddRange(rmsEntities.district_tbl
+                    .Where(d => d.province_code == code && !d.delete_flag)
+                    .OrderBy(d => d.district_name)
+                    .ToList());
+            }
+            SQLConnectionManager.CloseSharedConnections();
+            return districts;
+        }
+
+        /// <summary>
+        /// Wards of one district, deleted ones left out, ordered by name.
+        /// </summary>
+        /// <param name="code">district code</param>
+        /// <returns></returns>
+        public List<ward_tbl> GetWardByDistrict(string code)
+        {
+            var wards = new List<ward_tbl>();
+            using (var rmsEntities = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            {
+                wards.AddRange(rmsEntities.ward_tbl
+                    .Where(w => w.district_code == code && !w.delete_flag)
+                    .OrderBy(w => w.ward_name)
+                    .ToList());
+            }
+            SQLConnectionManager.CloseSharedConnections();
+            return wards;
+        }
+
+        /// <summary>
+        /// Streets of one ward, deleted ones left out, ordered by name.
+        /// </summary>
+        /// <param name="code">ward code</param>
+        /// <returns></returns>
+        public List<street_tbl> GetStreetByWard(string code)
+        {
+            var streets = new List<street_tbl>();
+            using (var rmsEntities = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            {
+                streets.AddRange(rmsEntities.street_tbl
+                    .Where(s => s.ward_code == code && !s.delete_flag)
+                    .OrderBy(s => s.street_name)
+                    .ToList());
+            }
+            SQLConnectionManager.CloseSharedConnections();
+            return streets;
+        }
+
 
         /// <summary>
         /// GetMaxSequenceByPrefix

@@ -1,7 +1,6 @@
 using BriviRen.DBEntity;
 using BriviRen.Framework;
 using BriviRen.Services.LocalService.Models;
-using BriviRen.Utility;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
@@ -11,11 +10,22 @@ using System.Data;
 using System.Data.Entity;
 using System.Linq;
 using System.Transactions;
+using System.Xml;
+using System.Xml.Serialization;
 namespace BriviRen.Services.LocalService.Impl
 {
-    public class SaleLocalService : ISaleLocalService
+    public partial class SaleLocalService : ISaleLocalService
     {
         protected LogWriter logWriter = EnterpriseLibraryContainer.Current.GetInstance<LogWriter>();
+
+        /// <summary>
+        /// Values of reward_history_tbl.reward_status.
+        /// </summary>
+        private enum RewardStatus
+        {
+            Available = 1,
+            Used = 2
+        }
 
         /// <summary>
         /// Returns the ref_customer_code of the first group, among this customer's reward rows,
@@ -235,6 +245,26 @@ namespace BriviRen.Services.LocalService.Impl
             BriviRen.Framework.SQLConnectionManager.CloseSharedConnections();
 
             return payment;
+        }
+
+        /// <summary>
+        /// The payment of GetPaymentListByReceiptNo, with its details, as an XML document, or null
+        /// when the receipt has no payment.
+        /// </summary>
+        public override XmlDocument test_GetPaymentListByReceiptNo(string receiptNo)
+        {
+            PaymentVO payment = this.GetPaymentListByReceiptNo(receiptNo);
+            if (payment == null)
+            {
+                return null;
+            }
+
+            XmlDocument document = new XmlDocument();
+            using (XmlWriter writer = document.CreateNavigator().AppendChild())
+            {
+                new XmlSerializer(typeof(PaymentVO)).Serialize(writer, payment);
+            }
+            return document;
         }
 
         /// <summary>

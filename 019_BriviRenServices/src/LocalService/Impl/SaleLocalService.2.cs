@@ -3,8 +3,6 @@ using System.Data.Entity;
 using System.Linq;
 using System.Text;
 
-using Microsoft.Practices.ServiceLocation;
-
 using BriviRen.DBEntity;
 using BriviRen.Framework;
 
@@ -219,6 +217,80 @@ namespace BriviRen.Services.LocalService.Impl
             }
             SQLConnectionManager.CloseSharedConnections();
             return sb.ToString();
+        }
+        /// <summary>
+        /// Lấy tổng tiền trong ngày theo loại thanh toán, của mọi BA
+        /// </summary>
+        public override decimal GetTotalByPaymentTypeCurrentDay(int type, string note)
+        {
+            decimal rp = 0;
+            using (var caldavio = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            {
+                // Same rule as GetTotalByPaymentTypeCurrentBA without the cashier filter: today's
+                // undeleted payments, and for credit card payments with a note, only the details
+                // whose payment_detail is that card type.
+                var query_Detail = from d in caldavio.payment_detail_tbl
+                                   join p in caldavio.payment_tbl on d.payment_id equals p.payment_id
+                                   where d.payment_type_id == type
+                                      && p.delete_flag == false
+                                      && DbFunctions.TruncateTime(p.payment_date) == DbFunctions.TruncateTime(DateTime.Now)
+                                   select d;
+                if (type == PaymentConstant.TYPE_CREDIT && !String.IsNullOrEmpty(note))
+                {
+                    query_Detail = query_Detail.Where(x => x.payment_detail.Equals(note));
+                }
+                // The nullable sum gives null rather than throwing when no detail matches.
+                rp = query_Detail.Sum(x => (decimal?)x.amount) ?? 0;
+            }
+            SQLConnectionManager.CloseSharedConnections();
+            return rp;
+        }
+        /// <summary>
+        /// Get SL sản phẩm bán trong ngày của terminal
+        /// </summary>
+        public override decimal GetQtyCurrentDay()
+        {
+            decimal rp = 0;
+            string terminal_Code = Config.GetInstance.Terminal.ID;
+            using (var caldavio = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            {
+                // Same receipts as GetQtyCurrentBA, for every cashier of this terminal.
+                rp = (from d in caldavio.sale_receipt_detail_tbl
+                      join s in caldavio.sale_receipt_tbl on d.sale_receipt_id equals s.sale_receipt_id
+                      where DbFunctions.TruncateTime(s.create_date) == DbFunctions.TruncateTime(DateTime.Now)
+                         && s.terminal_code == terminal_Code
+                         && s.delete_flag == false
+                         && s.sale_receipt_status == Constants.SR_STATUS_SALE
+                      select (decimal?)d.quantity).Sum() ?? 0;
+            }
+            SQLConnectionManager.CloseSharedConnections();
+            return rp;
+        }
+        /// <summary>
+        /// The day's sold quantity of GetQtyCurrentDay as a whole number; a fractional part is
+        /// dropped.
+        /// </summary>
+        public override int CalculateCurrentTotalQuantity()
+        {
+            return (int)GetQtyCurrentDay();
+        }
+        /// <summary>
+        /// Names of the payment types used to pay the receipt, each once, joined by ", ". Empty
+        /// when the receipt has no undeleted payment.
+        /// </summary>
+        public override string GetPaymentTypeByReceiptNo(string receiptNo)
+        {
+            string[] names;
+            using (var caldavio = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            {
+                names = (from p in caldavio.payment_tbl
+                         join d in caldavio.payment_detail_tbl on p.payment_id equals d.payment_id
+                         join t in caldavio.payment_type_tbl on d.payment_type_id equals t.payment_type_id
+                         where p.receipt_number == receiptNo && p.delete_flag == false
+                         select t.payment_type_name).Distinct().ToArray();
+            }
+            SQLConnectionManager.CloseSharedConnections();
+            return String.Join(", ", names);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using BriviRen.DBEntity;
@@ -91,6 +92,50 @@ namespace BriviRen.Services.LocalService.Impl
                 Result = Result.Where(x => x.customer_code.Contains(SearchCriterions.customerCode));
 
             return Result;
+        }
+
+        /// <summary>
+        /// One page of finished receipts, newest first, each with the staff who served its lines
+        /// ("code - last first") and the names of the payment types it was paid with.
+        /// </summary>
+        private List<saleReceiptVO> searchBill(RmsEntities entity, saleReceiptSCO SearchCriterions)
+        {
+            // Page 0 is read as page 1, as in the hold-receipt search.
+            int currentPage = SearchCriterions.currentPage == 0 ? 1 : SearchCriterions.currentPage;
+            int skip = (currentPage - 1) * Constants.MAX_RECORD;
+
+            List<saleReceiptVO> receipts = this.selectSaleReceiptVO(entity, createSearchSaleCriteria(entity, SearchCriterions).Select(x => x.sale_receipt_id))
+                .OrderByDescending(x => x.createDate)
+                .Skip(skip)
+                .Take(Constants.MAX_RECORD)
+                .ToList();
+
+            if (receipts.Count > 0)
+            {
+                List<long> saleIds = receipts.Select(x => x.saleReceiptId).ToList();
+                List<string> receiptNumbers = receipts.Select(x => x.receiptNumber).ToList();
+
+                var staffs = (from d in entity.sale_receipt_detail_tbl
+                              join st in entity.staff_tbl on d.ba_code equals st.staff_code
+                              where saleIds.Contains(d.sale_receipt_id)
+                              select new { saleId = d.sale_receipt_id, staffCode = st.staff_code, firstName = st.first_name, lastName = st.last_name }).ToList();
+
+                var payments = (from p in entity.payment_tbl
+                                join pd in entity.payment_detail_tbl on p.payment_id equals pd.payment_id
+                                join pt in entity.payment_type_tbl on pd.payment_type_id equals pt.payment_type_id
+                                where receiptNumbers.Contains(p.receipt_number) && p.delete_flag == false
+                                select new { receiptNumber = p.receipt_number, typeName = pt.payment_type_name }).ToList();
+
+                foreach (saleReceiptVO receipt in receipts)
+                {
+                    receipt.ListBA.AddRange(staffs.Where(x => x.saleId == receipt.saleReceiptId)
+                        .Select(x => x.staffCode + " - " + x.lastName + " " + x.firstName).Distinct());
+                    receipt.ListPayment.AddRange(payments.Where(x => x.receiptNumber == receipt.receiptNumber)
+                        .Select(x => x.typeName).Distinct());
+                }
+            }
+
+            return receipts;
         }
 
         /// <summary>

@@ -9,30 +9,15 @@ using BriviRen.WSProxy.WcfSaleService;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using BriviRen.Transformer;
 using BriviRen.Framework;
-using Microsoft.Practices.ServiceLocation;
-using BriviRen.Services.LocalService.Interface;
 using System.Transactions;
 using System.Data.Entity.Infrastructure;
-using BriviRen.WSProxy.WcfSMSService;
 using System.Diagnostics;
 using BriviRen.Security;
 using System.Data.Entity.SqlServer;
 using BriviRen.WSProxy.WcfCatalogService;
 using BriviRen.WSProxy.WcfPromotionService;
-using BriviRen.WSProxy.WcfSupplierService;
 using BriviRen.WSProxy.WcfCustomerService;
-using BriviRen.WSProxy.WcfQuotationService;
-using BriviRen.WSProxy.WcfApplicationConfigurationService;
-using BriviRen.WSProxy.WcfHrService;
-using BriviRen.WSProxy.WcfPrintingService;
-using BriviRen.WSProxy.WcfStaffDSDService;
-using BriviRen.WSProxy.WcfBAService;
-using BriviRen.WSProxy.WcfRecalculationService;
 using BriviRen.Services.LocalService.Impl;
-using BriviRen.WSProxy.WcfReturnService;
-using BriviRen.WSProxy.WcfTableService;
-using BriviRen.WSProxy.WcfPOService;
-using BriviRen.Services.LocalService.Impl.Sale;
 using saleReceiptSCO = BriviRen.WSProxy.WcfSaleService.saleReceiptSCO;
 
 namespace BriviRen.Services.LocalService.Impl
@@ -217,6 +202,56 @@ namespace BriviRen.Services.LocalService.Impl
         }
 
         /// <summary>
+        /// The hold-receipt filter of CreateHoldSaleCriteria as list rows, each receipt once even
+        /// when the staff filter matches several of its lines. The query has a context of its own,
+        /// because its callers read it outside any context they hold.
+        /// </summary>
+        private IQueryable<saleReceiptVO> CreateHoldSaleCriteriaNew(saleReceiptSCO SearchCriterions)
+        {
+            RmsEntities entity = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities;
+
+            return this.selectSaleReceiptVO(entity, this.CreateHoldSaleCriteria(entity, SearchCriterions).Select(x => x.sale_receipt_id));
+        }
+
+        /// <summary>
+        /// Header rows of the given receipts for the receipt lists. Name and phone come from the
+        /// customer master; a receipt whose customer is not there, such as a one-time customer,
+        /// shows its stored customer info as the name.
+        /// </summary>
+        private IQueryable<saleReceiptVO> selectSaleReceiptVO(RmsEntities entity, IQueryable<long> receiptIds)
+        {
+            return from s in entity.sale_receipt_tbl
+                   where receiptIds.Contains(s.sale_receipt_id)
+                   let c = entity.customer_tbl.Where(x => x.customer_code == s.customer_code).FirstOrDefault()
+                   select new saleReceiptVO
+                   {
+                       saleReceiptId = s.sale_receipt_id,
+                       receiptNumber = s.receipt_number,
+                       storeCode = s.store_code,
+                       terminalCode = s.terminal_code,
+                       cashierCode = s.cashier_code,
+                       customerCode = s.customer_code,
+                       customerName = c != null ? c.full_name : s.customer_info,
+                       customerPhone = c != null ? c.tel_1 : null,
+                       customerType = s.customer_type ?? 0,
+                       saleReceiptType = s.sale_receipt_type,
+                       saleReceiptStatus = s.sale_receipt_status,
+                       refDocumentCode = s.ref_document_code,
+                       approvedFrom = s.approved_from,
+                       note = s.note,
+                       membershipInfo = s.membership_info,
+                       promotionInfo = s.promotion_info,
+                       extraInfo = s.extra_info,
+                       discount = s.discount,
+                       subTotal = s.sub_total,
+                       total = s.total,
+                       totalQty = s.total_qty,
+                       createDate = s.create_date,
+                       updateDate = s.update_date
+                   };
+        }
+
+        /// <summary>
         /// Returns -1 when the SKU is not found, and also when the stored volume is null. A found
         /// volume is returned as stored.
         /// </summary>
@@ -271,6 +306,126 @@ namespace BriviRen.Services.LocalService.Impl
                 ExceptionPolicy.HandleException(e, "Data Access Policy");
                 return 0;
             }
+        }
+
+        /// <summary>
+        /// One page of the customer's purchased lines, newest receipt first. With no page size
+        /// (maxResult 0) every line comes back. Any failure is handled by the "Data Access Policy"
+        /// and gives an empty list.
+        /// </summary>
+        public override List<BriviRen.WSProxy.WcfCustomerService.purchasingHistoryItemVO> SearchPurchasingHistory(BriviRen.WSProxy.WcfCustomerService.saleReceiptSCO historyPurchasingSearch)
+        {
+            var result = new List<BriviRen.WSProxy.WcfCustomerService.purchasingHistoryItemVO>();
+            try
+            {
+                using (var entity = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+                {
+                    var query = this.createCriteriaPurchasingHistory(historyPurchasingSearch, entity)
+                        .OrderByDescending(x => x.createDate)
+                        .ThenBy(x => x.receiptNumber)
+                        .ThenBy(x => x.sku);
+
+                    int pageSize = historyPurchasingSearch.maxResult;
+                    if (pageSize > 0)
+                    {
+                        // Page 0 is read as page 1.
+                        int page = historyPurchasingSearch.currentPage < 1 ? 1 : historyPurchasingSearch.currentPage;
+                        result = query.Skip((page - 1) * pageSize).Take(pageSize).ToList();
+                    }
+                    else
+                    {
+                        result = query.ToList();
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                ExceptionPolicy.HandleException(e, "Data Access Policy");
+            }
+            SQLConnectionManager.CloseSharedConnections();
+            return result;
+        }
+
+        /// <summary>
+        /// The customer's undeleted sale history, one row per sold line. Dates are whole days, SKU
+        /// and item name match on a substring, counters and associations (through the counter's
+        /// inventory) on any listed code. The operator compares the receipt total with zero:
+        /// 0 equal, 1 greater, -1 less; any other value (2) keeps every receipt.
+        /// </summary>
+        private IQueryable<BriviRen.WSProxy.WcfCustomerService.purchasingHistoryItemVO> createCriteriaPurchasingHistory(BriviRen.WSProxy.WcfCustomerService.saleReceiptSCO historyPurchasingSearch, RmsEntities entity)
+        {
+            string customerCode = historyPurchasingSearch.customerCode;
+            IQueryable<sale_history_tbl> histories = entity.sale_history_tbl.Where(h => h.customer_code == customerCode && h.delete_flag == false);
+
+            var createdDate = historyPurchasingSearch.createdDate;
+            if (createdDate != null && createdDate.geSpecified)
+            {
+                DateTime fromDate = createdDate.ge.Date;
+                histories = histories.Where(h => h.created_date >= fromDate);
+            }
+            if (createdDate != null && createdDate.leSpecified)
+            {
+                // The whole end day is included.
+                DateTime toDate = createdDate.le.Date.AddDays(1);
+                histories = histories.Where(h => h.created_date < toDate);
+            }
+
+            switch (historyPurchasingSearch.@operator)
+            {
+                case 0:
+                    histories = histories.Where(h => (h.total_amount ?? 0) == 0);
+                    break;
+                case 1:
+                    histories = histories.Where(h => h.total_amount > 0);
+                    break;
+                case -1:
+                    histories = histories.Where(h => h.total_amount < 0);
+                    break;
+            }
+
+            if (historyPurchasingSearch.counterCode != null && historyPurchasingSearch.counterCode.@in != null && historyPurchasingSearch.counterCode.@in.Length > 0)
+            {
+                List<string> counterCodes = historyPurchasingSearch.counterCode.@in.ToList();
+                histories = histories.Where(h => counterCodes.Contains(h.counter_code));
+            }
+
+            if (historyPurchasingSearch.associationCode != null && historyPurchasingSearch.associationCode.@in != null && historyPurchasingSearch.associationCode.@in.Length > 0)
+            {
+                List<string> associationCodes = historyPurchasingSearch.associationCode.@in.ToList();
+                var associationCounters = entity.inventory_tbl.Where(i => associationCodes.Contains(i.association_code)).Select(i => i.inventory_code);
+                histories = histories.Where(h => associationCounters.Contains(h.counter_code));
+            }
+
+            var items = from h in histories
+                        join i in entity.sale_history_item_tbl on h.sale_history_id equals i.sale_history_id
+                        select new { h, i };
+
+            if (historyPurchasingSearch.sku != null)
+            {
+                string sku = historyPurchasingSearch.sku;
+                items = items.Where(x => x.i.sku.Contains(sku));
+            }
+            if (historyPurchasingSearch.itemName != null)
+            {
+                string itemName = historyPurchasingSearch.itemName;
+                items = items.Where(x => x.i.description.Contains(itemName));
+            }
+
+            return from x in items
+                   select new BriviRen.WSProxy.WcfCustomerService.purchasingHistoryItemVO
+                   {
+                       createDate = x.h.created_date,
+                       receiptNumber = x.h.receipt_number,
+                       saleReceiptId = entity.sale_receipt_tbl.Where(s => s.receipt_number == x.h.receipt_number).Select(s => (long?)s.sale_receipt_id).FirstOrDefault() ?? 0,
+                       store = x.h.counter_code,
+                       total = x.h.total_amount ?? 0,
+                       sku = x.i.sku,
+                       itemName = x.i.description,
+                       saleman = x.i.ba_code,
+                       quantity = x.i.qty,
+                       salePriceVnd = x.i.price,
+                       realAmount = x.i.amount
+                   };
         }
     }
 }

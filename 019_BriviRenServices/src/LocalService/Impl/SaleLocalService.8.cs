@@ -1,7 +1,5 @@
 using BriviRen.DBEntity;
 using BriviRen.Framework;
-using BriviRen.Framework.ExceptionHandling;
-using BriviRen.Framework.Model;
 using BriviRen.Security;
 using BriviRen.Services.LocalService.Models;
 using System;
@@ -15,6 +13,12 @@ namespace BriviRen.Services.LocalService.Impl
 {
     public partial class SaleLocalService : ISaleLocalService
     {
+        /// <summary>
+        /// Sex stored for a customer created at the counter without that information, as the
+        /// customer screens store it when no sex is chosen.
+        /// </summary>
+        private const int SEX_NO_RECORD = -1;
+
         #region Private Method
         /// <summary>
         /// Prepares a receipt before saving. Status 2 keeps the existing receipt number and loads
@@ -32,14 +36,14 @@ namespace BriviRen.Services.LocalService.Impl
                 string id = mService.GenerateID("SR", dbCode, 13);
                 srObject.ReceiptNumber = id;
                 LogUtil.WriteLog(string.Format("Receipt number generate is : {0}", id),
-                    LogCategory.Info, TraceEventType.Verbose);
+                    LogCategory.General, TraceEventType.Verbose);
             }
 
             if (receiptStatus == 2)
             {
                 LogUtil.WriteLog(string.Format("Check and generate negative earning point with bill return no : {0}",
                     srObject.ReceiptNumber),
-                    LogCategory.Info, TraceEventType.Verbose);
+                    LogCategory.General, TraceEventType.Verbose);
                 IMembershipLocalService membershipService = CALDAVIOUnityContainer.Current.GetInstance<IMembershipLocalService>();
 
                 // For status 2, points and rewards come from OldReceiptNumber; passing true is
@@ -49,7 +53,7 @@ namespace BriviRen.Services.LocalService.Impl
 
                 LogUtil.WriteLog(string.Format("Check and generate negative reward history with bill return no : {0}",
                     srObject.ReceiptNumber),
-                    LogCategory.Info, TraceEventType.Verbose);
+                    LogCategory.General, TraceEventType.Verbose);
                 srObject.RewardHistories = membershipService.GetRewardHistoryByReceiptNumber(srObject.OldReceiptNumber, true);
             }
 
@@ -74,34 +78,34 @@ namespace BriviRen.Services.LocalService.Impl
                     if ("KVL".Equals(srObject.CustomerCode))
                     {
                         LogUtil.WriteLog("Add One time customer",
-                            LogCategory.Info, TraceEventType.Verbose);
+                            LogCategory.General, TraceEventType.Verbose);
                         ocVO.CustomerType = 1;
                         ocVO.LastName = "Khách Vãng Lai";
                     }
                     else if ("KHS".Equals(srObject.CustomerCode))
                     {
                         LogUtil.WriteLog("Add Whole sale customer",
-                            LogCategory.Info, TraceEventType.Verbose);
+                            LogCategory.General, TraceEventType.Verbose);
                         ocVO.CustomerType = 3;
                         ocVO.LastName = "Khách Hàng Sỉ";
                     }
                     else if ("KVLC".Equals(srObject.CustomerCode))
                     {
                         LogUtil.WriteLog("Add Old One time customer",
-                            LogCategory.Info, TraceEventType.Verbose);
+                            LogCategory.General, TraceEventType.Verbose);
                         ocVO.CustomerType = 4;
                         ocVO.LastName = "Khách Vãng Lai Cũ";
                     }
                     else if ("KNN".Equals(srObject.CustomerCode))
                     {
                         LogUtil.WriteLog("Add Foreign customer",
-                           LogCategory.Info, TraceEventType.Verbose);
+                           LogCategory.General, TraceEventType.Verbose);
                         ocVO.CustomerType = 2;
                         ocVO.LastName = "Khách Nước Ngoài";
                     }
 
-                    ocVO.Sex = (int)Constants.SEX.NoRecord;
-                    ocVO.Status = (int)Constants.STATUS_RECORD.ACTIVE;
+                    ocVO.Sex = SEX_NO_RECORD;
+                    ocVO.Status = Constants.STATUS_ACTIVE;
                     ocVO.StoreCode = srObject.StoreCode;
                     ocVO.UpdateDate = srObject.CreateDate;
 
@@ -118,14 +122,14 @@ namespace BriviRen.Services.LocalService.Impl
                 if (Constants.DEFAULT_CUSTOMER_DIGIT.Equals(srObject.CustomerCode))
                 {
                     LogUtil.WriteLog("Add customer in case not prompt customer info of barcode",
-                        LogCategory.Info, TraceEventType.Verbose);
+                        LogCategory.General, TraceEventType.Verbose);
                     string cusPrefix = Config.GetInstance.Store.CustomerPrefix;
                     string cusCode = mService.GenerateID(cusPrefix, dbCode, 12);
                     CustomerVO cVO = new CustomerVO();
                     cVO.CustomerCode = cusCode;
                     cVO.CustomerType = 0;
-                    cVO.Sex = (int)Constants.SEX.NoRecord;
-                    cVO.Status = (int)Constants.STATUS_RECORD.ACTIVE;
+                    cVO.Sex = SEX_NO_RECORD;
+                    cVO.Status = Constants.STATUS_ACTIVE;
                     cVO.StoreCode = srObject.StoreCode;
                     cVO.LoyaltyFlag = true;
                     cVO.UpdateDate = srObject.CreateDate;
@@ -151,14 +155,14 @@ namespace BriviRen.Services.LocalService.Impl
                 if (string.IsNullOrEmpty(srObject.CustomerCode))
                 {
                     LogUtil.WriteLog("Add customer in case not prompt customer info",
-                        LogCategory.Info, TraceEventType.Verbose);
+                        LogCategory.General, TraceEventType.Verbose);
                     string cusPrefix = Config.GetInstance.Store.CustomerPrefix;
                     string cusCode = mService.GenerateID(cusPrefix, dbCode, 12);
                     CustomerVO cVO = new CustomerVO();
                     cVO.CustomerCode = cusCode;
                     cVO.CustomerType = 0;
-                    cVO.Sex = (int)Constants.SEX.NoRecord;
-                    cVO.Status = (int)Constants.STATUS_RECORD.ACTIVE;
+                    cVO.Sex = SEX_NO_RECORD;
+                    cVO.Status = Constants.STATUS_ACTIVE;
                     cVO.StoreCode = srObject.StoreCode;
                     cVO.LoyaltyFlag = true;
                     cVO.UpdateDate = srObject.CreateDate;
@@ -251,13 +255,13 @@ namespace BriviRen.Services.LocalService.Impl
 
                 #region Transaction Info Preparation
                 LogUtil.WriteLog("Generae transaction info by receipt detail",
-                    LogCategory.Info, TraceEventType.Verbose);
+                    LogCategory.General, TraceEventType.Verbose);
                 FillTransactionInfo(srObject, dbCode);
                 #endregion
 
                 #region Voucher Gift Card Preparation
                 LogUtil.WriteLog("Generate voucher gift code in case sale gift/service",
-                    LogCategory.Info, TraceEventType.Verbose);
+                    LogCategory.General, TraceEventType.Verbose);
                 // Voucher codes are generated after the transaction step. Their Note was already
                 // set to the receipt number in the earlier loop.
                 if (srObject.GiftServiceCards != null && srObject.GiftServiceCards.Count() > 0)
@@ -277,7 +281,7 @@ namespace BriviRen.Services.LocalService.Impl
                 {
                     //GENERATE NEW SALE HISTORY
                     LogUtil.WriteLog("Generate sale history info",
-                        LogCategory.Info, TraceEventType.Verbose);
+                        LogCategory.General, TraceEventType.Verbose);
                     GenerateSaleHistory(srObject);
                 }
                 #endregion
@@ -374,7 +378,7 @@ namespace BriviRen.Services.LocalService.Impl
                             List<TransactionDetailVO> tdList = new List<TransactionDetailVO>();
                             foreach (var item in inv)
                             {
-                                if (item.ItemType == (int)Constants.ITEM_TYPE.NORMAL)
+                                if (item.ItemType == Constants.ITEM_NORMAL)
                                 {
                                     // Only normal items move stock. Lines whose note starts with
                                     // "SPECIAL" are left out, and a null note still counts.

@@ -1,13 +1,14 @@
 using BriviRen.DBEntity;
 using BriviRen.Framework;
 using BriviRen.Services.LocalService.Models;
-using BriviRen.Services.LocalwareHouseService.Models;
 using BriviRen.WSProxy.WcfCustomerService;
 using BriviRen.WSProxy.WcfSaleService;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
+using earningPointHistoryVO = BriviRen.WSProxy.WcfSaleService.earningPointHistoryVO;
+using rewardHistoryVO = BriviRen.WSProxy.WcfSaleService.rewardHistoryVO;
 
 namespace BriviRen.Services.LocalService.Impl
 {

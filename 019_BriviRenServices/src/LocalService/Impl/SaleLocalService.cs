@@ -2,9 +2,7 @@ namespace BriviRen.Services.LocalService.Impl
 {
     using BriviRen.DBEntity;
     using BriviRen.Framework;
-    using BriviRen.Services.LocalService.Factory;
     using BriviRen.Services.LocalService.Models;
-    using BriviRen.Services.LocalService.Models.Constants;
     using BriviRen.WSProxy.WcfCustomerService;
     using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
     using System;
@@ -207,7 +205,7 @@ namespace BriviRen.Services.LocalService.Impl
         public override voucher_gift_tbl GetVoucher(string voucherCode, out int errorCode, bool isPayment = false)
         {
             voucher_gift_tbl ret = null;
-            errorCode = (int)ConstantsCommon.VOUCHER_ERROR_CODE.ERROR_OK;
+            errorCode = 0;
 
             using (var dbContext = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
             {
@@ -226,7 +224,7 @@ namespace BriviRen.Services.LocalService.Impl
         public override voucher_gift_tbl GetVoucherServiceCard(string voucherCode, out int errorCode, bool isPayment = false)
         {
             voucher_gift_tbl ret = null;
-            errorCode = (int)ConstantsCommon.VOUCHER_ERROR_CODE.ERROR_OK;
+            errorCode = 0;
 
             using (var dbContext = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
             {
@@ -245,7 +243,7 @@ namespace BriviRen.Services.LocalService.Impl
         public override bool CheckIsNormalVoucher(string voucherCode, out int errorCode, bool isPayment = false)
         {
             bool ret = false;
-            errorCode = (int)ConstantsCommon.VOUCHER_ERROR_CODE.ERROR_OK;
+            errorCode = 0;
 
             using (var dbContext = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
             {
@@ -297,11 +295,12 @@ namespace BriviRen.Services.LocalService.Impl
         private IQueryable<voucher_gift_tbl> buildQueryVoucher(RmsEntities dbContext, string voucherCode, out int errorCode, bool isServiceCard = false, bool isPayment = false)
         {
             // Each filter is applied and counted in turn, so the first step that leaves no rows
-            // sets the error code: a missing or deleted code gives ERROR_NOT_VOUCHER_CODE, then
+            // sets the error code: a missing or deleted code gives VOUCHER_ERROR_INVALID (1), then
             // the status check gives the same code, then valid_from gives 5, then valid_to gives
-            // ERROR_HAS_EXPIRED, then type or use. A null return always comes with a non-OK code.
+            // VOUCHER_ERROR_EXPIRED (3), then type (4) or use (10). A null return always comes
+            // with a non-OK code.
             IQueryable<voucher_gift_tbl> ret = null;
-            errorCode = (int)ConstantsCommon.VOUCHER_ERROR_CODE.ERROR_OK;
+            errorCode = 0;
             DateTime l_now = DateTime.Now;
             DateTime dStart = l_now.Date;
             // The date checks work on whole days. A voucher counts as valid for today if
@@ -333,7 +332,7 @@ namespace BriviRen.Services.LocalService.Impl
                             if (isServiceCard)
                             {
                                 // Service cards are voucher_type 5. Any other type under
-                                // isServiceCard gives ERROR_NOT_SERVICE_CARD.
+                                // isServiceCard gives VOUCHER_ERROR_SER_CARD.
                                 var queryVoucherServiceCard = queryVoucherDate2.Where(qe => qe.voucher_type == 5);
 
                                 if (queryVoucherServiceCard.Count() != 0)
@@ -342,7 +341,7 @@ namespace BriviRen.Services.LocalService.Impl
                                     {
                                         // Outside payment, a voucher that already has a
                                         // customer_code counts as used and gives
-                                        // ERROR_VOUCHER_USED. During payment an assigned voucher
+                                        // VOUCHER_ERROR_ISSUED. During payment an assigned voucher
                                         // is still returned.
                                         var queryVoucherNotUsed = queryVoucherServiceCard.Where(qsc => string.IsNullOrEmpty(qsc.customer_code));
 
@@ -352,7 +351,7 @@ namespace BriviRen.Services.LocalService.Impl
                                         }
                                         else
                                         {
-                                            errorCode = (int)ConstantsCommon.VOUCHER_ERROR_CODE.ERROR_VOUCHER_USED;
+                                            errorCode = Constants.VOUCHER_ERROR_ISSUED;
                                         }
                                     }
                                     else
@@ -362,7 +361,7 @@ namespace BriviRen.Services.LocalService.Impl
                                 }
                                 else
                                 {
-                                    errorCode = (int)ConstantsCommon.VOUCHER_ERROR_CODE.ERROR_NOT_SERVICE_CARD;
+                                    errorCode = Constants.VOUCHER_ERROR_SER_CARD;
                                 }
                             }
                             else
@@ -377,7 +376,7 @@ namespace BriviRen.Services.LocalService.Impl
                                     }
                                     else
                                     {
-                                        errorCode = (int)ConstantsCommon.VOUCHER_ERROR_CODE.ERROR_VOUCHER_USED;
+                                        errorCode = Constants.VOUCHER_ERROR_ISSUED;
                                     }
                                 }
                                 else
@@ -388,7 +387,7 @@ namespace BriviRen.Services.LocalService.Impl
                         }
                         else
                         {
-                            errorCode = (int)ConstantsCommon.VOUCHER_ERROR_CODE.ERROR_HAS_EXPIRED;
+                            errorCode = Constants.VOUCHER_ERROR_EXPIRED;
                         }
                     }
                     else
@@ -398,12 +397,12 @@ namespace BriviRen.Services.LocalService.Impl
                 }
                 else
                 {
-                    errorCode = (int)ConstantsCommon.VOUCHER_ERROR_CODE.ERROR_NOT_VOUCHER_CODE;
+                    errorCode = Constants.VOUCHER_ERROR_INVALID;
                 }
             }
             else
             {
-                errorCode = (int)ConstantsCommon.VOUCHER_ERROR_CODE.ERROR_NOT_VOUCHER_CODE;
+                errorCode = Constants.VOUCHER_ERROR_INVALID;
             }
 
             return ret;

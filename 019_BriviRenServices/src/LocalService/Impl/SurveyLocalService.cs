@@ -7,8 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using BriviRen.Transformer.AdditionalProgram;
-using BriviRen.Services.RMSServices;
 
 namespace BriviRen.Services.LocalService.Impl
 {
@@ -312,7 +310,7 @@ namespace BriviRen.Services.LocalService.Impl
                 catch (Exception ex)
                 {
                     LogUtil.WriteLog("An exception in GetSaleHistoryForCustomerCalling " + ex.Message + "\n" + ex.StackTrace,
-                                 LogCategory.BUSINESS,
+                                 LogCategory.General,
                                  System.Diagnostics.TraceEventType.Error);
                 }
             }
@@ -353,7 +351,7 @@ namespace BriviRen.Services.LocalService.Impl
             catch (Exception ex)
             {
                 LogUtil.WriteLog("An exception in GetQuestionDetail " + ex.Message + "\n" + ex.StackTrace,
-                             LogCategory.BUSINESS,
+                             LogCategory.General,
                              System.Diagnostics.TraceEventType.Error);
             }
         }
@@ -485,7 +483,7 @@ namespace BriviRen.Services.LocalService.Impl
             {
                 LogUtil.WriteLog(
                     "An exception in DeleteCustomerCallingList " + ex.Message + "\n" + ex.StackTrace,
-                    LogCategory.BUSINESS,
+                    LogCategory.General,
                     System.Diagnostics.TraceEventType.Error);
             }
 
@@ -501,7 +499,7 @@ namespace BriviRen.Services.LocalService.Impl
 
             var result = "";
             LogUtil.WriteLog("Begin SaveSurvey",
-                     LogCategory.BUSINESS,
+                     LogCategory.General,
                      System.Diagnostics.TraceEventType.Information);
 
             try
@@ -576,7 +574,7 @@ namespace BriviRen.Services.LocalService.Impl
 
                 }
                 LogUtil.WriteLog("End SaveSurvey",
-                     LogCategory.BUSINESS,
+                     LogCategory.General,
                      System.Diagnostics.TraceEventType.Information);
             }
             catch (Exception ex)
@@ -726,7 +724,7 @@ namespace BriviRen.Services.LocalService.Impl
         public List<customerCallingExportSheetVO> GetListSurveyResultExport(surveySCO pSearchSCO)
         {
             LogUtil.WriteLog("Begin GetListSurveyResultExport",
-                 LogCategory.BUSINESS,
+                 LogCategory.General,
                  System.Diagnostics.TraceEventType.Information);
             IQueryable<customerCallingVO> customerCallingTbl = null;
             List<customerCallingVO> SearchCallingVOs = new List<customerCallingVO>();
@@ -774,13 +772,13 @@ namespace BriviRen.Services.LocalService.Impl
                     }
                 }
                 LogUtil.WriteLog("End GetListSurveyResultExport",
-                     LogCategory.BUSINESS,
+                     LogCategory.General,
                      System.Diagnostics.TraceEventType.Information);
             }
             catch (Exception ex)
             {
                 LogUtil.WriteLog("An exception in GetListSurveyResultExport " + ex.Message + "\n" + ex.StackTrace,
-                             LogCategory.BUSINESS,
+                             LogCategory.General,
                              System.Diagnostics.TraceEventType.Error);
             }
 
@@ -788,6 +786,140 @@ namespace BriviRen.Services.LocalService.Impl
         }
 
         #region Customer Calling
+
+        /// <summary>
+        /// The calling rows of the search, without the status criterion (CountCustomerCalling
+        /// narrows by status itself): rows not deleted, created within the date range, whose
+        /// process type is one of processDays, made at one of the counters, and whose customer
+        /// has one of the responsible BAs. The query runs on the given context.
+        /// </summary>
+        private IQueryable<customer_calling_tbl> CreateCriterialCustomerCalling(RmsEntities dbContext, customerCallingSCO pSearchSCO)
+        {
+            IQueryable<customer_calling_tbl> query = dbContext.customer_calling_tbl.Where(c => c.delete_flag == false);
+            query = LocalQueryHelper.WhereDate(query, pSearchSCO.date, "created_date");
+            if (pSearchSCO.processDays != null && pSearchSCO.processDays.@in != null)
+            {
+                List<int> processTypes = pSearchSCO.processDays.@in.Where(x => x.HasValue).Select(x => (int)x.Value).ToList();
+                if (processTypes.Count > 0)
+                {
+                    query = query.Where(c => processTypes.Contains(c.process_type));
+                }
+            }
+            query = LocalQueryHelper.WhereText(query, pSearchSCO.counterCode, "store_code");
+            IQueryable<customer_tbl> allCustomers = dbContext.customer_tbl;
+            IQueryable<customer_tbl> baCustomers = LocalQueryHelper.WhereText(allCustomers, pSearchSCO.baCode, "ba_code");
+            if (baCustomers != allCustomers)
+            {
+                query = query.Where(c => baCustomers.Any(x => x.customer_code == c.customer_code));
+            }
+            return query;
+        }
+
+        /// <summary>
+        /// The calls of the search as calling objects, not yet run: the calling row joined with
+        /// its customer (address, email, BA, membership level and points), the BA's and the
+        /// store's names, the survey's name and date, and the latest result the customer gave to
+        /// the survey. Status 0 or 1 narrows the calls as in CountCustomerCalling, so the pages
+        /// and the count agree.
+        /// </summary>
+        private IQueryable<customerCallingVO> FillDataForSearchCustomerCalling(customerCallingSCO pSearchSCO)
+        {
+            var dbContext = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities;
+            var callings = CreateCriterialCustomerCalling(dbContext, pSearchSCO);
+            DateTime noDate = DateTime.MinValue;
+            if (pSearchSCO.statusSpecified && (pSearchSCO.status == 0 || pSearchSCO.status == 1))
+            {
+                int status = pSearchSCO.status;
+                callings = callings.Where(c => c.status == status);
+            }
+
+            return from c in callings
+                   from cus in dbContext.customer_tbl.Where(x => x.customer_code == c.customer_code).DefaultIfEmpty()
+                   select new customerCallingVO
+                   {
+                       customerCallingId = c.customer_calling_id,
+                       customerCallingIdSpecified = true,
+                       surveyNumber = c.survey_number,
+                       processType = c.process_type,
+                       customerCode = c.customer_code,
+                       customerName = c.customer_name ?? cus.full_name,
+                       tel = c.tel ?? cus.tel_2,
+                       status = c.status ?? 0,
+                       storeCode = c.store_code,
+                       storeName = dbContext.inventory_tbl.Where(i => i.inventory_code == c.store_code).Select(i => i.inventory_name).FirstOrDefault(),
+                       note = c.note,
+                       createdDate = c.created_date,
+                       createdDateSpecified = true,
+                       updateDate = c.update_date,
+                       updateDateSpecified = true,
+                       address = cus.address_1,
+                       Street = cus.street,
+                       Ward = cus.ward,
+                       District = cus.district,
+                       Province = cus.province,
+                       Country = cus.country,
+                       email = cus.email,
+                       baCode = cus.ba_code,
+                       baName = dbContext.staff_tbl.Where(s => s.staff_code == cus.ba_code).Select(s => s.last_name + " " + s.first_name).FirstOrDefault(),
+                       levelCode = cus.level_code,
+                       levelName = cus.level_name,
+                       membershipCode = cus.membership_code,
+                       membershipName = cus.membership_name,
+                       points = cus.remain_points ?? 0,
+                       pointsSpecified = cus.remain_points.HasValue,
+                       SurveyName = dbContext.survey_tbl.Where(s => s.survey_number == c.survey_number).Select(s => s.description).FirstOrDefault(),
+                       SurveyCreateDate = dbContext.survey_tbl.Where(s => s.survey_number == c.survey_number).Select(s => (DateTime?)s.update_date).FirstOrDefault() ?? noDate,
+                       SurveyResultId = dbContext.survey_result_tbl.Where(r => r.survey_number == c.survey_number && r.customer_code == c.customer_code)
+                                                                   .OrderByDescending(r => r.created_date).Select(r => (long?)r.survey_result_id).FirstOrDefault() ?? 0
+                   };
+        }
+
+        /// <summary>
+        /// The answers kept at this store for the surveys of the survey search (the surveys
+        /// SearchSurvey lists), as calling objects, not yet run: each result carries its id, the
+        /// survey, the customer details it was given with (completed from the customer record),
+        /// its date, and the process type of the customer's call for that survey, if any.
+        /// </summary>
+        private IQueryable<customerCallingVO> CreateCriterialCustomerCalling4SurveyResult(surveySCO pSearchSCO)
+        {
+            List<string> surveyNumbers = CreateCriteriaSurveyList(pSearchSCO).Select(s => s.survey_number).ToList();
+            string storeCode = Config.GetInstance.Store.ID;
+            var dbContext = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities;
+
+            return from r in dbContext.survey_result_tbl
+                   where r.delete_flag == false && r.store_code == storeCode && surveyNumbers.Contains(r.survey_number)
+                   from cus in dbContext.customer_tbl.Where(x => x.customer_code == r.customer_code).DefaultIfEmpty()
+                   select new customerCallingVO
+                   {
+                       SurveyResultId = r.survey_result_id,
+                       surveyNumber = r.survey_number,
+                       processType = dbContext.customer_calling_tbl.Where(c => c.survey_number == r.survey_number && c.customer_code == r.customer_code)
+                                                                   .Select(c => (int?)c.process_type).FirstOrDefault() ?? 0,
+                       customerCode = r.customer_code,
+                       customerName = r.customer_name ?? cus.full_name,
+                       tel = r.tel ?? cus.tel_2,
+                       email = r.email ?? cus.email,
+                       status = 1,
+                       storeCode = r.store_code,
+                       createdDate = r.created_date,
+                       createdDateSpecified = true,
+                       updateDate = r.update_date,
+                       updateDateSpecified = true,
+                       address = cus.address_1,
+                       Street = cus.street,
+                       Ward = cus.ward,
+                       District = cus.district,
+                       Province = cus.province,
+                       Country = cus.country,
+                       baCode = cus.ba_code,
+                       baName = dbContext.staff_tbl.Where(s => s.staff_code == cus.ba_code).Select(s => s.last_name + " " + s.first_name).FirstOrDefault(),
+                       levelCode = cus.level_code,
+                       levelName = cus.level_name,
+                       membershipCode = cus.membership_code,
+                       membershipName = cus.membership_name,
+                       SurveyName = dbContext.survey_tbl.Where(s => s.survey_number == r.survey_number).Select(s => s.description).FirstOrDefault()
+                   };
+        }
 
         private surveyResultDetailVO[] GetSurveyListResponseResult(long surveyResultId)
         {
@@ -878,7 +1010,7 @@ namespace BriviRen.Services.LocalService.Impl
         public List<customerCallingExportSheetVO> GetListCustomerExport(customerCallingSCO pSearchSCO)
         {
             LogUtil.WriteLog("Begin GetListCustomerExport",
-                       LogCategory.BUSINESS,
+                       LogCategory.General,
                        System.Diagnostics.TraceEventType.Information);
             IQueryable<customerCallingVO> customerCallingTbl = null;
             List<customerCallingVO> SearchCallingVOs = new List<customerCallingVO>();
@@ -994,13 +1126,13 @@ namespace BriviRen.Services.LocalService.Impl
                     }
                 }
                 LogUtil.WriteLog("End GetListCustomerExport",
-                       LogCategory.BUSINESS,
+                       LogCategory.General,
                        System.Diagnostics.TraceEventType.Information);
             }
             catch (Exception ex)
             {
                 LogUtil.WriteLog("An exception in GetListCustomerExport " + ex.Message + "\n" + ex.StackTrace,
-                             LogCategory.BUSINESS,
+                             LogCategory.General,
                              System.Diagnostics.TraceEventType.Error);
             }
             return SheetVOs;
@@ -1108,10 +1240,162 @@ namespace BriviRen.Services.LocalService.Impl
                 catch (Exception ex)
                 {
                     LogUtil.WriteLog("An exception in GetSaleHistoryForCustomerCalling " + ex.Message + "\n" + ex.StackTrace,
-                                 LogCategory.BUSINESS,
+                                 LogCategory.General,
                                  System.Diagnostics.TraceEventType.Error);
                 }
             }
+        }
+
+        #endregion
+
+        #region Survey and question lookups
+
+        /// <summary>
+        /// The survey with this number and its questions, in question id order, each carrying the
+        /// response type of its answers; the answers themselves are added by
+        /// GetSurveyQuestionDetail. A live survey is preferred to a deleted one with the same
+        /// number. Null when no survey has the number.
+        /// </summary>
+        private surveyVO GetQuestionsForSurveyNumber(string pSurveyNumber)
+        {
+            using (RmsEntities dbContext = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            {
+                var survey = dbContext.survey_tbl.Where(s => s.survey_number == pSurveyNumber).OrderBy(s => s.delete_flag).FirstOrDefault();
+                return survey == null ? null : ConvertToSurveyVO(dbContext, survey);
+            }
+        }
+
+        private surveyVO ConvertToSurveyVO(RmsEntities dbContext, survey_tbl survey)
+        {
+            surveyVO surVO = new surveyVO();
+            surVO.surveyId = survey.survey_id;
+            surVO.surveyIdSpecified = true;
+            surVO.surveyNumber = survey.survey_number;
+            surVO.description = survey.description;
+            if (survey.survey_group.HasValue)
+            {
+                surVO.surveyGroup = survey.survey_group.Value;
+                surVO.surveyGroupSpecified = true;
+            }
+            surVO.surveyType = survey.survey_type;
+            surVO.updateDate = survey.update_date;
+            surVO.updateDateSpecified = true;
+            surVO.deleteFlag = survey.delete_flag;
+
+            long surveyId = survey.survey_id;
+            var questions = (from sq in dbContext.survey_question_tbl
+                             join q in dbContext.question_tbl on sq.question_id equals q.question_id
+                             where sq.survey_id == surveyId
+                             orderby q.question_id
+                             select q).ToList();
+            List<long> questionIds = questions.Select(q => q.question_id).ToList();
+            // A question's type is the type of its answers, which all carry the same one.
+            var responseTypes = dbContext.response_tbl.Where(r => questionIds.Contains(r.question_id))
+                                                      .Select(r => new { r.question_id, r.response_type })
+                                                      .ToList();
+            surVO.questionIds = questionIds.Select(id => (long?)id).ToArray();
+            surVO.questionVOs = questions.Select(q => new questionVO
+            {
+                questionId = q.question_id,
+                questionIdSpecified = true,
+                description = q.description,
+                imagePath = q.image_path,
+                questionGroup = q.question_group,
+                responseType = responseTypes.Where(r => r.question_id == q.question_id).Select(r => r.response_type).FirstOrDefault(),
+                updateDate = q.update_date,
+                updateDateSpecified = true
+            }).ToArray();
+            return surVO;
+        }
+
+        /// <summary>
+        /// The survey with its questions and their answers, and the number of results kept at
+        /// this store. Null when the survey does not exist.
+        /// </summary>
+        public SurveyDTO GetSurveyById(long surveyId)
+        {
+            surveyVO surVO = null;
+            using (RmsEntities dbContext = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            {
+                var survey = dbContext.survey_tbl.Where(s => s.survey_id == surveyId).FirstOrDefault();
+                if (survey != null)
+                {
+                    surVO = ConvertToSurveyVO(dbContext, survey);
+                }
+            }
+            return ToSurveyDTO(surVO);
+        }
+
+        /// <summary>
+        /// Same as GetSurveyById, for the survey number.
+        /// </summary>
+        public SurveyDTO GetSurveyByNumber(string surveyNumber)
+        {
+            return ToSurveyDTO(GetQuestionsForSurveyNumber(surveyNumber));
+        }
+
+        private SurveyDTO ToSurveyDTO(surveyVO surVO)
+        {
+            if (surVO == null)
+            {
+                return null;
+            }
+            GetSurveyQuestionDetail(ref surVO);
+            surVO.totalResponse = GetSurveyResponse(surVO.surveyNumber);
+            surVO.totalResponseSpecified = true;
+            SurveyDTO surveyDTO = SurveyTranformer.TransformToFullSurveyDTO(BriviRen.Transformer.ObjectTransformManager<BriviRen.Transformer.Procurement.Manager.GenericTransformManager>.Instance, surVO);
+            surveyDTO.surveyQuestions = surVO.questionIds.Where(id => id.HasValue).Select(id => id.Value).ToList();
+            return surveyDTO;
+        }
+
+        /// <summary>
+        /// The question with its answers and the surveys that use it. Null when it does not exist.
+        /// </summary>
+        public QuestionDTO GetQuestionById(long questionId)
+        {
+            questionVO questVO = null;
+            List<SurveyQuestionDTO> surveyQuestions = null;
+            using (RmsEntities dbContext = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            {
+                var question = dbContext.question_tbl.Where(q => q.question_id == questionId).FirstOrDefault();
+                if (question == null)
+                {
+                    return null;
+                }
+                questVO = new questionVO();
+                questVO.questionId = question.question_id;
+                questVO.questionIdSpecified = true;
+                questVO.description = question.description;
+                questVO.imagePath = question.image_path;
+                questVO.questionGroup = question.question_group;
+                questVO.updateDate = question.update_date;
+                questVO.updateDateSpecified = true;
+                surveyQuestions = dbContext.survey_question_tbl.Where(sq => sq.question_id == questionId)
+                                           .Select(sq => new SurveyQuestionDTO { surveyId = sq.survey_id, questionId = sq.question_id })
+                                           .ToList();
+            }
+            GetResponseForQuestion(questVO);
+            if (questVO.responseVOs != null && questVO.responseVOs.Length > 0)
+            {
+                questVO.responseType = questVO.responseVOs[0].responseType;
+            }
+            QuestionDTO questionDTO = SurveyTransformer.TransformToQuestionDTO(BriviRen.Transformer.ObjectTransformManager<BriviRen.Transformer.Procurement.Manager.GenericTransformManager>.Instance, questVO, true);
+            questionDTO.SurveyQuestionDTOs = surveyQuestions;
+            return questionDTO;
+        }
+
+        /// <summary>
+        /// Questions are numbered by their id, so the number is the id written out; a number that
+        /// is not one gives null.
+        /// </summary>
+        public QuestionDTO GetQuestionIdByNumber(string questionIdNumber)
+        {
+            long questionId;
+            if (string.IsNullOrWhiteSpace(questionIdNumber) || !long.TryParse(questionIdNumber.Trim(), out questionId))
+            {
+                return null;
+            }
+            return GetQuestionById(questionId);
         }
 
         #endregion

@@ -36,7 +36,7 @@ namespace BriviRen.Services.LocalService.Models
         public int ReceiptType { get; set; }
 
         /// <summary>
-        /// VoucherGiftVO(SaleReceiptVO) compares this with ReceiptStatus.Canceled to decide whether
+        /// VoucherGiftVO(SaleReceiptVO) compares this with SR_STATUS_RETURN_BILL to decide whether
         /// to copy CustomerCode, CustomerInfo, CustomerPhone and CreateDate.
         /// </summary>
         public int ReceiptStatus { get; set; }

@@ -102,9 +102,9 @@ namespace BriviRen.Services.LocalService.Models
             this.IsStatus = false;
             this.IsRefSKU = false;
 
-            // For a canceled receipt, the customer fields become empty strings and ValidFrom
-            // becomes null, yet all four flags are still set true.
-            bool hasCanceled = receiptVO.ReceiptStatus == (int)BriviRen.Framework.ReceiptStatus.Canceled;
+            // For a canceled receipt (a whole bill returned), the customer fields become empty
+            // strings and ValidFrom becomes null, yet all four flags are still set true.
+            bool hasCanceled = receiptVO.ReceiptStatus == BriviRen.Framework.Constants.SR_STATUS_RETURN_BILL;
             
 
             this.CustomerCode = hasCanceled ? "" : receiptVO.CustomerCode;
