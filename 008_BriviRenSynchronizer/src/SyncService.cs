@@ -82,7 +82,7 @@ namespace BriviRen.Synchronizer
         public override void OnSyncDataFromServer()
         {
             WSProxy.WcfSyncService.SyncWS wsSync = null;
-            SyncErrorCode retValue = SyncErrorCode.OK; 
+            SyncErrorCode retValue = SyncErrorCode.Successed; 
             string strResult = null;
 
             // Logging: Indicate start of function
@@ -578,22 +578,22 @@ namespace BriviRen.Synchronizer
             {
                 // Only retValue from the master step reaches this switch. The resulting text is
                 // assigned but not logged afterwards.
-                case SyncErrorCode.OK:
+                case SyncErrorCode.Successed:
                     strResult = "Successed";
                     break;
-                case SyncErrorCode.ERROR_GENERAL:
-                case SyncErrorCode.ERROR_SAVE_DATA:
+                case SyncErrorCode.Failed:
+                case SyncErrorCode.SvcErrParsingResult:
                     strResult = "Failed";
                     break;
-                case SyncErrorCode.ERROR_WCF_TERMINATION:
+                case SyncErrorCode.SvcErrAppShutdown:
                     strResult = "Synchronizing Terminated";
                     break;
-                case SyncErrorCode.EXCEPTION_DB:
-                case SyncErrorCode.EXCEPTION_DB_SAVE:
+                case SyncErrorCode.DBErrQueryDownloadInfo:
+                case SyncErrorCode.DBErrSaveToDatabase:
                     strResult = "Database Error";
                     break;
-                case SyncErrorCode.EXCEPTION_WEBSERVICE:
-                case SyncErrorCode.EXCEPTION_WEBSERVICE_CALL:
+                case SyncErrorCode.WSErrInvokeCheckDownload:
+                case SyncErrorCode.WSErrInvokeDownloadData:
                     strResult = "WebService Error";
                     break;
                 default:

@@ -2089,3 +2089,143 @@ IF OBJECT_ID(N'dbo.FK_staff_role_tbl_role_tbl', N'F') IS NULL
     ALTER TABLE [dbo].[staff_role_tbl] ADD CONSTRAINT [FK_staff_role_tbl_role_tbl] FOREIGN KEY ([role_id])
         REFERENCES [dbo].[role_tbl] ([role_id]) ON DELETE CASCADE;
 GO
+
+-- Download list of the sync service (BriviRen.Synchronizer): it asks the server only for the tables
+-- that synchronization_tbl lists under a module with download_flag set, in ascending priority, and
+-- keeps each table's download cursor (last_down_date, last_down_id) in its row. A new store database
+-- gets one row per table that the module's package writes, in the order the module commits them.
+-- member_card_tbl is listed under CUSTOMER only: the cursor is kept per table name.
+-- The PURCHASE package holds no tables, so it has no rows.
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'credit_card_type_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (1, N'credit_card_type_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'payment_type_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (2, N'payment_type_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'category_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (3, N'category_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'country_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (4, N'country_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'province_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (5, N'province_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'district_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (6, N'district_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'ward_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (7, N'ward_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'street_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (8, N'street_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'type_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (9, N'type_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'config_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (10, N'config_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'color_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (11, N'color_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'class_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (12, N'class_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'function_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (13, N'function_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'sub_franchise_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (14, N'sub_franchise_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'franchise_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (15, N'franchise_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'axis_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (16, N'axis_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'brand_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (17, N'brand_tbl', 0, 0, N'MASTER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'item_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (1, N'item_tbl', 0, 0, N'CATALOG', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'item_mapping_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (2, N'item_mapping_tbl', 0, 0, N'CATALOG', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'price_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (3, N'price_tbl', 0, 0, N'CATALOG', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'inventory_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (1, N'inventory_tbl', 0, 0, N'INVENTORY', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'transaction_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (2, N'transaction_tbl', 0, 0, N'INVENTORY', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'inventory_detail_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (3, N'inventory_detail_tbl', 0, 0, N'INVENTORY', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'member_card_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (1, N'member_card_tbl', 0, 0, N'CUSTOMER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'membership_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (2, N'membership_tbl', 0, 0, N'CUSTOMER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'customer_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (3, N'customer_tbl', 0, 0, N'CUSTOMER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'earning_point_history_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (4, N'earning_point_history_tbl', 0, 0, N'CUSTOMER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'reward_history_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (5, N'reward_history_tbl', 0, 0, N'CUSTOMER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'feedback_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (6, N'feedback_tbl', 0, 0, N'CUSTOMER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'operation_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (1, N'operation_tbl', 0, 0, N'USER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'role_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (2, N'role_tbl', 0, 0, N'USER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'staff_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (3, N'staff_tbl', 0, 0, N'USER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'reminder_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (4, N'reminder_tbl', 0, 0, N'USER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'promotion_rule_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (1, N'promotion_rule_tbl', 0, 0, N'PROMOTION', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'promotion_applied_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (2, N'promotion_applied_tbl', 0, 0, N'PROMOTION', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'payment_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (1, N'payment_tbl', 0, 0, N'SALE', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'sale_receipt_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (2, N'sale_receipt_tbl', 0, 0, N'SALE', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'sale_history_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (1, N'sale_history_tbl', 0, 0, N'SALEHISTORY', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'customer_calling_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (1, N'customer_calling_tbl', 0, 0, N'SURVEY', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'question_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (2, N'question_tbl', 0, 0, N'SURVEY', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'survey_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (3, N'survey_tbl', 0, 0, N'SURVEY', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'survey_result_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (4, N'survey_result_tbl', 0, 0, N'SURVEY', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'voucher_gift_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (1, N'voucher_gift_tbl', 0, 0, N'VOUCHER', 0, 0, 1);
+IF NOT EXISTS (SELECT 1 FROM [dbo].[synchronization_tbl] WHERE [table_name] = N'voucher_gift_history_tbl')
+    INSERT INTO [dbo].[synchronization_tbl] ([priority], [table_name], [max_up_record], [max_down_record], [module], [upload_status], [dowload_status], [download_flag])
+    VALUES (2, N'voucher_gift_history_tbl', 0, 0, N'VOUCHER', 0, 0, 1);
+GO

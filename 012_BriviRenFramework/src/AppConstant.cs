@@ -86,13 +86,25 @@ namespace BriviRen.Framework
         Failed = -1,
 
         SvcErrAppShutdown = -101,
-        SvcErrParsingResult = 102,
+        SvcErrParsingResult = -102,
 
-        DBErrQueryDownloadInfo = 1001,
-        DBErrSaveToDatabase = 1002,
+        DBErrQueryDownloadInfo = -1001,
+        DBErrSaveToDatabase = -1002,
 
-        WSErrInvokeCheckDownload = 10001,
-        WSErrInvokeDownloadData = 10002
+        WSErrInvokeCheckDownload = -10001,
+        WSErrInvokeDownloadData = -10002
+    }
+
+    /// <summary>
+    /// Download state of one synchronization_tbl row (its dowload_status column), as the sync
+    /// service writes it: 0 when the table finished, 1 on error (the status it also reports to the
+    /// server), 2 while it is downloading.
+    /// </summary>
+    public enum DowloadStatus
+    {
+        Success = 0,
+        Faild = 1,
+        Started = 2
     }
 
     public enum ApplicationSyncServiceStatus

@@ -817,9 +817,9 @@ namespace BriviRen.Framework
             return bResult;
         }
         /// <summary>
-        /// ConnectTimeout is given in seconds, so 10000 waits nearly three hours on an unreachable
-        /// server. Enlist lets connections join an ambient TransactionScope, and MARS allows
-        /// several open readers at once.
+        /// ConnectTimeout is given in seconds: an unreachable server fails after ten seconds.
+        /// Enlist lets connections join an ambient TransactionScope, and MARS allows several open
+        /// readers at once.
         /// </summary>
         public static string GenerateConnectionString(ITerminalInfo cfgTerminal)
         {
@@ -827,7 +827,7 @@ namespace BriviRen.Framework
             {
                 DataSource = cfgTerminal.DatabaseIP,
                 InitialCatalog = cfgTerminal.DatabaseName,
-                ConnectTimeout = 10000,
+                ConnectTimeout = 10,
                 Enlist = true,
                 Password = cfgTerminal.DatabasePass,
                 UserID = cfgTerminal.DatabaseUser,

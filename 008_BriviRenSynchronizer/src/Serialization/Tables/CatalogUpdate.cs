@@ -232,7 +232,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
             Int32 nErrorCode = 0;
 
 
-            LogUtil.WriteLog("BEGIN - Enter committing data of 'CATALOG' module to database", LogCategory.Trace, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN - Enter committing data of 'CATALOG' module to database", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             using (RmsEntities p_Entity = DBEntities)
             {
                 // RequiresNew keeps this commit independent of any ambient transaction the caller
@@ -263,7 +263,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                     trans.Complete();
                 }
             }
-            LogUtil.WriteLog("END - Enter committing data of 'CATALOG' module to database", LogCategory.Trace, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END - Enter committing data of 'CATALOG' module to database", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return nErrorCode;
         }
 

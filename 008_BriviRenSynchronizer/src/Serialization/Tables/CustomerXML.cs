@@ -191,7 +191,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
         public int DoUpdateToDatabase(ref lastDownload infLastUpdate, LogSyncInfo logSyncReport)
         {
             var nResult = 0;
-            LogUtil.WriteLog("BEGIN - Enter committing data of 'CUSTOMER' module to database", LogCategory.Program,
+            LogUtil.WriteLog("BEGIN - Enter committing data of 'CUSTOMER' module to database", LogCategory.General,
                 TraceEventType.Information);
             using (var entitydb = DBEntities)
             {
@@ -248,7 +248,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                     scope.Complete();
                 }
             }
-            LogUtil.WriteLog("END - Enter committing data of 'CUSTOMER' module to database", LogCategory.Program,
+            LogUtil.WriteLog("END - Enter committing data of 'CUSTOMER' module to database", LogCategory.General,
                 TraceEventType.Information);
             return nResult;
         }

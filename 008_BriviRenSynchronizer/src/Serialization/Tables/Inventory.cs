@@ -135,7 +135,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
         public int DoUpdateToDatabase(ref WSProxy.WcfSyncService.lastDownload infLastUpdate, LogSyncInfo logSyncReport)
         {
             var l_DoUpdateToDatabase = 0;
-            LogUtil.WriteLog("BEGIN - Enter committing data of 'INVENTORY' module to database", LogCategory.Synchronizer, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN - Enter committing data of 'INVENTORY' module to database", LogCategory.Sync, TraceEventType.Information);
             using (var objSender = TableUpdate.DBEntities)
             {
                 // RequiresNew gives this package its own transaction, separate from any ambient
@@ -164,7 +164,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
 
                 }
             }
-            LogUtil.WriteLog("END - Leave committing data of 'INVENTORY' module to database", LogCategory.Synchronizer, TraceEventType.Information);
+            LogUtil.WriteLog("END - Leave committing data of 'INVENTORY' module to database", LogCategory.Sync, TraceEventType.Information);
             return l_DoUpdateToDatabase;
         }
 

@@ -130,7 +130,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
             // row was not copied. Wards must therefore be applied before streets.
             if (pEntity.ward_tbl.Where(o => o.ward_code == wardCode).Count() <= 0)
             {
-                LogUtil.WriteLog(string.Format("The ward code [{0}] does not exist in database", wardCode), LogCategory.Synchronizer, TraceEventType.Error);
+                LogUtil.WriteLog(string.Format("The ward code [{0}] does not exist in database", wardCode), LogCategory.Sync, TraceEventType.Error);
                 return false;
             }
             obj.street_code = streetCode;
@@ -360,7 +360,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
             // therefore be applied before provinces.
             if (pEntity.country_tbl.Where(o => o.country_code == countryCode).Count() <= 0)
             {
-                LogUtil.WriteLog(string.Format("The country code [{0}] does not exist in database", countryCode), LogCategory.Synchronizer, TraceEventType.Error);
+                LogUtil.WriteLog(string.Format("The country code [{0}] does not exist in database", countryCode), LogCategory.Sync, TraceEventType.Error);
                 return false;
             }
             obj.province_code = provinceCode;
@@ -409,7 +409,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
             // before wards.
             if (pEntity.district_tbl.Where(o => o.district_code == districtCode).Count() <= 0)
             {
-                LogUtil.WriteLog(string.Format("The district code [{0}] does not exist in database", districtCode), LogCategory.Synchronizer, TraceEventType.Error);
+                LogUtil.WriteLog(string.Format("The district code [{0}] does not exist in database", districtCode), LogCategory.Sync, TraceEventType.Error);
                 return false;
             }
             obj.ward_code = wardCode;
@@ -457,7 +457,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
             // applied before districts.
             if (pEntity.province_tbl.Where(o => o.province_code == provinceCode).Count() <= 0)
             {
-                LogUtil.WriteLog(string.Format("The city code [{0}] does not exist in database", provinceCode), LogCategory.Synchronizer, TraceEventType.Error);
+                LogUtil.WriteLog(string.Format("The city code [{0}] does not exist in database", provinceCode), LogCategory.Sync, TraceEventType.Error);
                 return false;
             }
             obj.district_code = districtCode;

@@ -22,7 +22,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
         public int DoUpdateToDatabase(ref BriviRen.WSProxy.WcfSyncService.lastDownload infLastUpdate, LogSyncInfo logSyncReport)
         {
             int processedRecords = 0;
-            LogUtil.WriteLog("BEGIN - Enter committing data of 'MASTER' module to database", LogCategory.ServerCache, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN - Enter committing data of 'MASTER' module to database", LogCategory.Sync, System.Diagnostics.TraceEventType.Information);
             // The context is disposed after the scope, so all its SaveChanges calls run under the
             // transaction opened next.
             using (BriviRen.DBEntity.RmsEntities entity = DBEntities)
@@ -151,7 +151,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
 
             }
             // This END entry is skipped when an exception escapes the transaction block.
-            LogUtil.WriteLog("END - Leave committing data of 'MASTER' module to database", LogCategory.ServerCache, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END - Leave committing data of 'MASTER' module to database", LogCategory.Sync, System.Diagnostics.TraceEventType.Information);
             return processedRecords;
         }
 

@@ -164,7 +164,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
         {
             int iResult = 0;
 
-            LogUtil.WriteLog("BEGIN - Enter committing data of 'PROMOTION' module to database", LogCategory.INFO, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN - Enter committing data of 'PROMOTION' module to database", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             // One context serves both tables, so everything written below joins the same
             // transaction scope.
             using (BriviRen.DBEntity.RmsEntities dbEntities = TableUpdate.DBEntities)
@@ -198,7 +198,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                     ts.Complete();
                 }
             }
-            LogUtil.WriteLog("END - Leave committing data of 'PROMOTION' module to database ", LogCategory.INFO, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END - Leave committing data of 'PROMOTION' module to database ", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return iResult;
         }
 

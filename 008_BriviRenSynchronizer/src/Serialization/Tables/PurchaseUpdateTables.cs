@@ -29,13 +29,13 @@ namespace BriviRen.Synchronizer.Serialization.Tables
         public int DoUpdateToDatabase(ref BriviRen.WSProxy.WcfSyncService.lastDownload infLastUpdate, LogSyncInfo logSyncReport)
         {
             int iResult = 0;
-            LogUtil.WriteLog("BEGIN - Enter committing data of 'PURCHASE' module to database", LogCategory.INFO, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN - Enter committing data of 'PURCHASE' module to database", LogCategory.General, System.Diagnostics.TraceEventType.Information);
 
             // The context is opened and disposed without writing anything.
             using (BriviRen.DBEntity.RmsEntities dbEntities = TableUpdate.DBEntities)
             {
             }
-            LogUtil.WriteLog("END - Leave committing data of 'PURCHASE' module to database", LogCategory.INFO, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END - Leave committing data of 'PURCHASE' module to database", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             // This always returns 0, the value the caller reads as success.
             return iResult; //means without error
         }

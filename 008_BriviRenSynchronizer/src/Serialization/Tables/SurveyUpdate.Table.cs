@@ -1,6 +1,5 @@
 using System;
 using BriviRen.Synchronizer.Serialization;
-using BriviRen.Framework.Message;
 using System.Xml.Serialization;
 using BriviRen.Framework;
 using BriviRen.Security;
@@ -9,7 +8,7 @@ using BriviRen.DBEntity;
 using BriviRen.Synchronizer.SyncTables.Tables;
 using System.Collections.Generic;
 
-using BriviRen.Framework.Util;
+using BriviRen.Framework.Utils;
 using System.Data.Entity;
 using System.IO; using BriviRen.WSProxy.WcfSyncService;
 
@@ -120,7 +119,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
         public int DoUpdateToDatabase(ref lastDownload infLastUpdate, LogSyncInfo logSyncReport)
         {
             int iResult = 0;
-            LogUtil.WriteLog("BEGIN - Enter committing data of 'SURVEY' module to database", LogCategory.Application, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN - Enter committing data of 'SURVEY' module to database", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             using (RmsEntities p_Entity = DBEntities)
             {
                 // One new transaction covers all four tables with a 20 minute timeout, so a
@@ -170,7 +169,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                     transactionscope.Complete();
                 }
             }
-            LogUtil.WriteLog("END - Leave committing data of 'SURVEY' module to database", LogCategory.Application, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END - Leave committing data of 'SURVEY' module to database", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return iResult;
         }
 

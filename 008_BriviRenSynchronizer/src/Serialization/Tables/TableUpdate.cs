@@ -18,6 +18,7 @@ using System.Data;
 using System.Runtime.Caching;
 using System.Data.Entity.Core.EntityClient;
 using System.Transactions;
+using EntityState = System.Data.Entity.EntityState;
 
 namespace BriviRen.Synchronizer.Serialization.Tables
 {
@@ -403,7 +404,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                 if (search_condition.searchCriteria == null)
                 {
                     LogUtil.WriteLog("An error occurred when retreiving download status from database", LogCategory.Sync, TraceEventType.Information);
-                    return SyncErrorCode.QueryDownloadInfoError;
+                    return SyncErrorCode.DBErrQueryDownloadInfo;
                 }
 
                 if (search_condition.searchCriteria.lastDownload.Count() <= 0)
@@ -411,7 +412,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                     LogUtil.WriteLog(string.Format("There is no downloadable info for '{0}' module", strModuleName), LogCategory.Sync, TraceEventType.Information);
                     // Having no flagged tables is reported with the same code as a failed database
                     // read.
-                    return SyncErrorCode.QueryDownloadInfoError;
+                    return SyncErrorCode.DBErrQueryDownloadInfo;
                 }
 
                 #region Check to get downloadable tables
@@ -424,7 +425,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
             {
                 ExceptionPolicy.HandleException(ex, "Sync");
 
-                return SyncErrorCode.CheckDownloadsError;
+                return SyncErrorCode.WSErrInvokeCheckDownload;
             }
 
 
@@ -444,7 +445,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                 catch (Exception ex)
                 {
                     ExceptionPolicy.HandleException(ex, "Sync");
-                    return SyncErrorCode.SaveDataToFileError;
+                    return SyncErrorCode.SvcErrParsingResult;
                 }
 
                 #endregion
@@ -465,7 +466,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                     foreach (lastDownload downloadInfo in search_condition.searchCriteria.lastDownload)
                     {
                         if (!pfnIsRunning())
-                            return SyncErrorCode.Stopped;
+                            return SyncErrorCode.SvcErrAppShutdown;
 
                         int nRecordsCount = tblAvailableInfo.GetNumberOfRecord(downloadInfo.tableName);
 
@@ -506,7 +507,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                                     wsSync.updateDownloadStatus(stsSync);
 
                                     ExceptionPolicy.HandleException(ex, "Sync");
-                                    return SyncErrorCode.DownloadDataError;
+                                    return SyncErrorCode.WSErrInvokeDownloadData;
                                 }
 
                                 #region Deserialize response info
@@ -526,7 +527,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                                     ExceptionPolicy.HandleException(ex, "Sync");
 
                                     UpdateSyncInfo(l_lastInfo.tableName, (int)DowloadStatus.Faild);
-                                    return SyncErrorCode.SaveDataToFileError;
+                                    return SyncErrorCode.SvcErrParsingResult;
                                 }
 
                                 #endregion
@@ -578,7 +579,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                                 {
                                     ExceptionPolicy.HandleException(ex, "Sync");
                                     UpdateSyncInfo(l_lastInfo.tableName, (int)DowloadStatus.Faild);
-                                    return SyncErrorCode.UpdateDatabaseError;
+                                    return SyncErrorCode.DBErrSaveToDatabase;
                                 }
 
                                 #endregion

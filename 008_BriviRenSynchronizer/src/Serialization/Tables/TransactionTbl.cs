@@ -41,7 +41,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
             var inv = pEntity.inventory_tbl.Where(o => o.inventory_code == inventoryCode);
             if (inv.Count() <= 0)
             {
-                LogUtil.WriteLog(String.Format("The inventory code [{0}] does not exist in database", inventoryCode), LogCategory.INFO, System.Diagnostics.TraceEventType.Error);
+                LogUtil.WriteLog(String.Format("The inventory code [{0}] does not exist in database", inventoryCode), LogCategory.General, System.Diagnostics.TraceEventType.Error);
 
                 // Returning false logs the missing code and leaves the row unfilled.
                 return false;

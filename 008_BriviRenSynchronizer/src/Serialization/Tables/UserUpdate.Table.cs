@@ -1,6 +1,5 @@
 using System;
 using BriviRen.Synchronizer.Serialization;
-using BriviRen.Framework.Message;
 using System.Xml.Serialization;
 using BriviRen.Framework;
 using System.Transactions;
@@ -12,10 +11,9 @@ using System.Collections;
 using System.Diagnostics;
 using System.Linq;
 
-using BriviRen.Framework.Util;
+using BriviRen.Framework.Utils;
 using System.Data.Entity;
 using System.IO; using BriviRen.WSProxy.WcfSyncService;
-using BriviRen.DBEntity.Interface;
 using System.Data.Entity.Core;
 
 namespace BriviRen.Synchronizer.Serialization.Tables
@@ -61,7 +59,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                         }
                         else
                         {
-                            LogUtil.WriteLog(string.Format("Operation '{0}' does not exist in database.", operationName), LogCategory.Application, TraceEventType.Information);
+                            LogUtil.WriteLog(string.Format("Operation '{0}' does not exist in database.", operationName), LogCategory.General, TraceEventType.Information);
                         }
                     }
 
@@ -69,7 +67,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                 }
                 catch (UpdateException exc)
                 {
-                    LogUtil.WriteLog(string.Format("An error when commiting data to database [{0}]", exc.InnerException != null ? exc.InnerException.Message : exc.Message), LogCategory.Application, TraceEventType.Error);            
+                    LogUtil.WriteLog(string.Format("An error when commiting data to database [{0}]", exc.InnerException != null ? exc.InnerException.Message : exc.Message), LogCategory.General, TraceEventType.Error);            
                     p_Entity.Entry(dbObj).Reload();
                 }
 
@@ -123,7 +121,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                 else
                 {
                     //obj role not exsit
-                    LogUtil.WriteLog(string.Format("Role '{0}' does not exist in database.", staffTbl.roles), LogCategory.Application, TraceEventType.Information);
+                    LogUtil.WriteLog(string.Format("Role '{0}' does not exist in database.", staffTbl.roles), LogCategory.General, TraceEventType.Information);
 
                    
                 }
@@ -272,7 +270,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
             }
             catch (UpdateException exc)
             {
-                LogUtil.WriteLog(string.Format("An error when commiting data to database [{0}]", exc.InnerException != null ? exc.InnerException.Message : exc.Message), LogCategory.Application, TraceEventType.Error);
+                LogUtil.WriteLog(string.Format("An error when commiting data to database [{0}]", exc.InnerException != null ? exc.InnerException.Message : exc.Message), LogCategory.General, TraceEventType.Error);
                 p_Entity.Entry(dbObj).Reload();
             }
             catch (Exception exc)
@@ -315,7 +313,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
         public int DoUpdateToDatabase(ref lastDownload infLastUpdate, LogSyncInfo logSyncReport)
         {
             
-            LogUtil.WriteLog("BEGIN - Enter committing data of 'USER' module to database", LogCategory.Application, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN - Enter committing data of 'USER' module to database", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             int iResult = 0;
             using (RmsEntities p_Entity = DBEntities)
             {
@@ -367,7 +365,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                 }
             }
             
-            LogUtil.WriteLog("END - Leave committing data of 'USER' module to database", LogCategory.Application, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END - Leave committing data of 'USER' module to database", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             
                 return iResult;
             

@@ -4,7 +4,7 @@ using System;
 using System.Data.Entity; 
 using System.Linq;
 using System.Xml.Serialization;
-using BriviRen.Framework.Util;
+using BriviRen.Framework.Utils;
 
 namespace BriviRen.Synchronizer.SyncTables.Tables
 {
