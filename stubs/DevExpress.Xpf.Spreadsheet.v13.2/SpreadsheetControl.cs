@@ -11,14 +11,29 @@ namespace DevExpress.Xpf.Spreadsheet
 {
     public class SpreadsheetControl : Control
     {
+        private readonly DevExpress.Spreadsheet.Workbook document = new DevExpress.Spreadsheet.Workbook();
+
+        /// <summary>The workbook the control shows.</summary>
+        public DevExpress.Spreadsheet.IWorkbook Document
+        {
+            get { return document; }
+        }
+
+        public DevExpress.Spreadsheet.Worksheet ActiveWorksheet
+        {
+            get { return document.Worksheets.ActiveWorksheet; }
+        }
+
         /// <summary>Loads a workbook file into the control.</summary>
         public void LoadDocument(string fileName)
         {
+            document.LoadDocument(fileName);
         }
 
         /// <summary>Saves the control's workbook to a file.</summary>
         public void SaveDocument(string fileName)
         {
+            document.SaveDocument(fileName);
         }
 
         /// <summary>Ends the edit of the active cell, keeping or dropping the typed value by mode.</summary>

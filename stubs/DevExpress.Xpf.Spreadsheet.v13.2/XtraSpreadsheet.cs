@@ -23,6 +23,8 @@ namespace DevExpress.XtraSpreadsheet
         public int ColumnIndex { get; private set; }
 
         public int RowIndex { get; private set; }
+
+        public DevExpress.Spreadsheet.CellValue Value { get; set; }
     }
 
     public delegate void CellValueChangedEventHandler(object sender, SpreadsheetCellEventArgs e);
