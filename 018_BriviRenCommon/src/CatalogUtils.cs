@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
 using BriviRen.Cache.MemCache;
 using BriviRen.Common.FileUtils;
@@ -216,7 +215,7 @@ namespace BriviRen.Common
                 freeItem = GetFreeQty(item, Code);
             }
             stopWatcher.Stop();
-            LogUtil.WriteLog(string.Format("CatalogUtils.GetFreeQty execute with time: {0}, Promotion Code: {1} , SKU: {2}", stopWatcher.ElapsedMilliseconds, Code, item.SKU), LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog(string.Format("CatalogUtils.GetFreeQty execute with time: {0}, Promotion Code: {1} , SKU: {2}", stopWatcher.ElapsedMilliseconds, Code, item.SKU), LogCategory.General, TraceEventType.Information);
             stopWatcher.Reset();
 
             stopWatcher.Start();
@@ -225,7 +224,7 @@ namespace BriviRen.Common
                 avaiableItem = GetAvaiableQty(item);
             }
             stopWatcher.Stop();
-            LogUtil.WriteLog(string.Format("CatalogUtils.GetAvaiableQty execute with time: {0}, Promotion Code: {1}, SKU: {2}", stopWatcher.ElapsedMilliseconds, Code, item.SKU), LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog(string.Format("CatalogUtils.GetAvaiableQty execute with time: {0}, Promotion Code: {1}, SKU: {2}", stopWatcher.ElapsedMilliseconds, Code, item.SKU), LogCategory.General, TraceEventType.Information);
             stopWatcher.Reset();
 
             stopWatcher.Start();
@@ -234,7 +233,7 @@ namespace BriviRen.Common
                 allocated = GetMaxQty(item, Code);
             }
             stopWatcher.Stop();
-            LogUtil.WriteLog(string.Format("CatalogUtils.GetMaxQty execute with time: {0}, Promotion Code: {1}, SKU: {2}", stopWatcher.ElapsedMilliseconds, Code, item.SKU), LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog(string.Format("CatalogUtils.GetMaxQty execute with time: {0}, Promotion Code: {1}, SKU: {2}", stopWatcher.ElapsedMilliseconds, Code, item.SKU), LogCategory.General, TraceEventType.Information);
 
             var result = false;
             // All four limits must hold. Fewer units already given away than the allocation, the
@@ -247,7 +246,7 @@ namespace BriviRen.Common
 
             // The logged expression text does not mirror the condition tested above. Read the
             // result, not the operators.
-            LogUtil.WriteLog(string.Format("{0} <= {1} && {2} <= {3} && {3} >=0 && {1} >= 0, result is : {4}", freeItem, allocated, Qty, avaiableItem, result), LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog(string.Format("{0} <= {1} && {2} <= {3} && {3} >=0 && {1} >= 0, result is : {4}", freeItem, allocated, Qty, avaiableItem, result), LogCategory.General, TraceEventType.Information);
             return result;
         }
 
@@ -281,7 +280,7 @@ namespace BriviRen.Common
             }
 
             stopWatcher.Stop();
-            LogUtil.WriteLog(string.Format("CatalogUtils.GetMaxQty execute with time: {0}, Promotion Code: {1}, SKU: {2}", stopWatcher.ElapsedMilliseconds, Code, item.SKU), LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog(string.Format("CatalogUtils.GetMaxQty execute with time: {0}, Promotion Code: {1}, SKU: {2}", stopWatcher.ElapsedMilliseconds, Code, item.SKU), LogCategory.General, TraceEventType.Information);
             return allocated;
         }
 

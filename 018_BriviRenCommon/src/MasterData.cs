@@ -7,6 +7,8 @@ using BriviRen.WSProxy.WcfUserService;
 using Caliburn.Micro;
 using System.Collections.Generic;
 using System.Linq;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
+using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
 
 
 
@@ -177,7 +179,7 @@ namespace BriviRen.Common
                     // so that the WCF proxy serialises the eq and deleteFlag values.
                     inventorySCO sco = new inventorySCO()
                     {
-                        inventoryType = new searchNumberVO() { eq = (int)Framework.InventoryType.Counter, eqSpecified = true },
+                        inventoryType = new searchNumberVO() { eq = 1, eqSpecified = true }, // inventory type 1 is the counter
                         deleteFlag = false,
                         deleteFlagSpecified = true
                     };

@@ -20,11 +20,13 @@ namespace BriviRen.Common.Procurement
             return code1.Equals(code2);
         }
 
+        /// <summary>
+        /// Hashes the Code, so hash-based lookups (Except, Distinct) treat equal codes as equal.
+        /// </summary>
         public int GetHashCode(ClassVO obj)
         {
-            // Hashes the object itself rather than Code, so hash-based lookups may not treat equal
-            // codes as equal.
-            return obj.GetHashCode();
+            string code = (obj.GetType().GetProperty("Code").GetValue(obj, null)) as string;
+            return code == null ? 0 : code.GetHashCode();
         }
     }
 }

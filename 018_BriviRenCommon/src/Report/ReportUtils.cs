@@ -14,6 +14,8 @@ using System.Windows.Controls;
 
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System.Drawing;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
+using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
 
 namespace BriviRen.Common.Report
 {

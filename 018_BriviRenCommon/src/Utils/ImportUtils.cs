@@ -27,7 +27,7 @@ namespace BriviRen.Common.Utils
         public static List<Promotion.Item> GetItems(string filePath)
         {
             // The lookup is told whether the code is a SKU, which holds only on POS terminals.
-            var isSku = (int)BriviRen.Framework.Config.GetInstance.Terminal.ClientType == (int)BriviRen.Framework.ClientType.POS;
+            var isSku = (int)BriviRen.Framework.Config.GetInstance.Terminal.ClientType == (int)BriviRen.Framework.ClientType.Counter;
             List<Promotion.Item> result = null;
 
             FileInfo fi = new FileInfo(filePath);
@@ -49,7 +49,7 @@ namespace BriviRen.Common.Utils
                         item.ItemCode = sheet["A" + i.ToString()].Value.ToString();
                         if (item.ItemCode != null && !string.IsNullOrEmpty(item.ItemCode))
                         {
-                            var itemDetailVO= BriviRen.Common.Utils.CatalogUtils.SearchItemBySku(item.ItemCode,isSku);                    
+                            var itemDetailVO= BriviRen.Common.CatalogUtils.SearchItemBySku(item.ItemCode,isSku);                    
                             if (itemDetailVO != null)
                             {
                                 item.ItemName = itemDetailVO.itemNameEn;
