@@ -159,11 +159,7 @@ namespace BriviRen.ServicesInterface.MDITab
             UIDispatcher.BeginInvoke(
                 new Action(() =>
                 {
-                    // BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowErrorMessage(error), reached by
-                    // name: BriviRen.UserCtrls is built after this library and lies beside the program.
-                    Type.GetType("BriviRen.UserCtrls.DialogHelper.DialogHelper, BriviRen.UserCtrls", true)
-                        .GetMethod("ShowErrorMessage", new[] { typeof(string) })
-                        .Invoke(null, new object[] { error });
+                    BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowErrorMessage(error);
                 })
               );
             return error;

@@ -50,7 +50,7 @@ namespace BriviRen.UserCtrls.ChoosingBox
                 if (CheckType(checkItems))
                 {
                     DialogHelper.DialogHelper.ShowErrorMessage(string.Format(LanguageManager.GetResource("Message_Selected_Item_Exceed"), this.MaxItem));
-                    BusyChange(false);
+                    dynamic.BusyChange(false);
                     return true;
                 }
 

@@ -1,10 +1,8 @@
-using BriviRen.Common.Enums;
 using BriviRen.Common.Promotion;
 using BriviRen.Framework;
 using BriviRen.Language;
 using BriviRen.Services.CatalogServices;
 using BriviRen.Services.MasterDataServices;
-using BriviRen.Services.SessionServices;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfCatalogService;
 using Microsoft.Practices.EnterpriseLibrary.Logging;

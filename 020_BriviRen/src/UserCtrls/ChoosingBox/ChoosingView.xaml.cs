@@ -1,7 +1,6 @@
 using Caliburn.Micro;
 using BriviRen.Framework;
 using BriviRen.Language;
-using Microsoft.Practices.ServiceLocation;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -18,6 +18,7 @@ using BriviRen.Common;
 using BriviRen.Common.PoS;
 using System.Dynamic;
 using BriviRen.WSProxy.WcfCatalogService;
+using searchTextVO = BriviRen.WSProxy.WcfInventoryService.searchTextVO;
 
 namespace BriviRen.UserCtrls.ChoosingBox
 {
@@ -350,10 +351,10 @@ namespace BriviRen.UserCtrls.ChoosingBox
 
                     productCheckList.Apply((x) => {
 
-                        // A row whose EnableGroup is No is expanded into its ListItem members,
-                        // each given the row's quantity. Such a row must have ListItem set, which
-                        // GroupItem does only for rows built from a multi-product group.
-                        if (x.EnableGroup == EnableGroup.No)
+                        // A group row (EnableGroup Visible: GroupItem built it from a
+                        // multi-product group and set its ListItem) is expanded into its members,
+                        // each given the row's quantity.
+                        if (x.EnableGroup == Visibility.Visible)
                             x.ListItem.Apply(y => { y.Quantity = x.Quantity; selectItems.Add(y); });
                         else
                             selectItems.Add(x);

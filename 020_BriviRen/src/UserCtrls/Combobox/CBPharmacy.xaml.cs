@@ -5,14 +5,9 @@ using System.Windows.Controls;
 
 using Caliburn.Micro;
 using DevExpress.Xpf.Editors;
-using BriviRen.DBEntity.Enviroment;
-using BriviRen.DBEntity.Pharmacy;
 using BriviRen.Framework;
 using BriviRen.Services;
 using BriviRen.Services.MasterDataServices;
-using BriviRen.Transformer.Configuration;
-using BriviRen.Transformer.Material;
-using BriviRen.Transformer.Datacontroller;
 using BriviRen.Transformer.MasterData;
 using BriviRen.WSProxy;
 using BriviRen.WSProxy.WcfInventoryService;

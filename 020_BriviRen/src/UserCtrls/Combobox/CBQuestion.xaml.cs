@@ -3,10 +3,7 @@ using System.Windows;
 
 using DevExpress.Xpf.Editors;
 using Caliburn.Micro;
-using BriviRen.DBEntity.KPI;
 using BriviRen.Framework;
-using BriviRen.Transformer.Configuration;
-using BriviRen.Transformer.Material;
 using BriviRen.Transformer.Survey;
 using BriviRen.Transformer.MasterData;
 

@@ -5,6 +5,8 @@ using BriviRen.Services.MasterDataServices;
 using BriviRen.Transformer.MasterData;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.WSProxy.WcfMasterDataService;
+using inventorySCO = BriviRen.WSProxy.WcfMasterDataService.inventorySCO;
+using searchNumberVO = BriviRen.WSProxy.WcfMasterDataService.searchNumberVO;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -120,7 +122,8 @@ namespace BriviRen.UserCtrls.Combobox {
             var param = new inventorySCO {
                 channel = "P",
                 inventoryType = new searchNumberVO {
-                    eq = 1
+                    eq = 1,
+                    eqSpecified = true
                 }
             };
 

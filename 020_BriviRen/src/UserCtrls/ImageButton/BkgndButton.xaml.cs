@@ -34,22 +34,22 @@ namespace BriviRen.UserCtrls.ImageButton
         /// </summary>
         public double LeftImageWidth
         {
-            get { return (double)GetValue(ImageWidthProperty); }
-            set { SetValue(ImageWidthProperty, value); }
+            get { return (double)GetValue(LeftImageWidthProperty); }
+            set { SetValue(LeftImageWidthProperty, value); }
         }
         /// <summary>
         /// Registered as "LeftImageWidth" to match the wrapper property, even though the field has
         /// a different name.
         /// </summary>
-        public static readonly DependencyProperty ImageWidthProperty =
+        public static readonly DependencyProperty LeftImageWidthProperty =
             DependencyProperty.Register("LeftImageWidth", typeof(double), typeof(BkgndButton), new UIPropertyMetadata(0.0));
 
         public double LeftImageHeight
         {
-            get { return (double)GetValue(ImageHeightProperty); }
-            set { SetValue(ImageHeightProperty, value); }
+            get { return (double)GetValue(LeftImageHeightProperty); }
+            set { SetValue(LeftImageHeightProperty, value); }
         }
-        public static readonly DependencyProperty ImageHeightProperty =
+        public static readonly DependencyProperty LeftImageHeightProperty =
             DependencyProperty.Register("LeftImageHeight", typeof(double), typeof(BkgndButton), new UIPropertyMetadata(0.0));
 
         public ImageSource LeftImage
@@ -116,13 +116,13 @@ namespace BriviRen.UserCtrls.ImageButton
         /// <summary>
         /// Drawn at the bottom centre over the background, separately from the centred Text.
         /// </summary>
-        public static readonly DependencyProperty TextPropertyAlignButtom =
+        public static readonly DependencyProperty TextBottomProperty =
             DependencyProperty.Register("TextBottom", typeof(string),
                 typeof(BkgndButton), new UIPropertyMetadata(""));
         public string TextBottom
         {
-            get { return (string)GetValue(TextPropertyAlignButtom); }
-            set { SetValue(TextPropertyAlignButtom, value); }
+            get { return (string)GetValue(TextBottomProperty); }
+            set { SetValue(TextBottomProperty, value); }
         }
 
         public static readonly DependencyProperty PaddingText =

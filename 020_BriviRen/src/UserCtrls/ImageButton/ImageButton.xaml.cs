@@ -22,22 +22,22 @@ namespace BriviRen.UserCtrls.ImageButton
         #endregion
 
         #region Dependency Properties
-        public static readonly DependencyProperty ImageWidthProperty =
+        public static readonly DependencyProperty LeftImageWidthProperty =
            DependencyProperty.Register("LeftImageWidth", typeof(double), typeof(ImageButton), new UIPropertyMetadata(0.0));
 
         public double LeftImageWidth
         {
-            get { return (double)GetValue(ImageWidthProperty); }
-            set { SetValue(ImageWidthProperty, value); }
+            get { return (double)GetValue(LeftImageWidthProperty); }
+            set { SetValue(LeftImageWidthProperty, value); }
         }
 
-        public static readonly DependencyProperty ImageHeightProperty =
+        public static readonly DependencyProperty LeftImageHeightProperty =
             DependencyProperty.Register("LeftImageHeight", typeof(double), typeof(ImageButton), new UIPropertyMetadata(0.0));
 
         public double LeftImageHeight
         {
-            get { return (double)GetValue(ImageHeightProperty); }
-            set { SetValue(ImageHeightProperty, value); }
+            get { return (double)GetValue(LeftImageHeightProperty); }
+            set { SetValue(LeftImageHeightProperty, value); }
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace BriviRen.UserCtrls.Import
                                                               && vc.status != 2 && vc.delete_flag == false
                                                               && (null == vc.valid_from || vc.valid_from <= dEnd)
                                                               && (null == vc.valid_to || vc.valid_to >= dStart)
-                                                              && vc.voucher_gift_type == (int)VOUCHER_GIFT_TYPE.VOUCHER
+                                                              && vc.voucher_gift_type == Constants.COUPON_VOUCHER
                                                              );
                     // Count() and FirstOrDefault() each run the query against the database.
                     if (null != lstVC && lstVC.Count() > 0)
@@ -58,7 +58,7 @@ namespace BriviRen.UserCtrls.Import
                         // Only vouchers applied at item level that carry a reference SKU are
                         // accepted; any other voucher gives the MSG_VOU_003 error and keeps the
                         // window open.
-                        if(lstVoucherCode.voucher_type == (int)VOUCHER_APPLY_LEVEL_TYPE.ITEM && !string.IsNullOrEmpty(lstVoucherCode.ref_sku))
+                        if(lstVoucherCode.voucher_type == Constants.VOUCHER_SPECIAL && !string.IsNullOrEmpty(lstVoucherCode.ref_sku))
                         {
                             this.VoucherCodeAplly = lstVoucherCode.voucher_gift_code;
                             this.ItemSpecialSku = lstVoucherCode.ref_sku.Trim();

@@ -45,8 +45,8 @@ namespace BriviRen.UserCtrls.Import
                 using (RmsEntities rms = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
                 {
                     // Unlike the special voucher dialog, there is no date range, type or
-                    // apply-level check: any code that is not deleted and not voided is accepted.
-                    var voucher = rms.voucher_gift_tbl.Where(it => it.voucher_gift_code.Equals(code) && !it.delete_flag && it.status != (int)DOC_STATUS.VOIDED)
+                    // apply-level check: any code that is not deleted and not redeemed is accepted.
+                    var voucher = rms.voucher_gift_tbl.Where(it => it.voucher_gift_code.Equals(code) && !it.delete_flag && it.status != Constants.VOUCHER_STATUS_REDEEM)
                                                                                             .FirstOrDefault();
                     if (voucher == null)
                     {

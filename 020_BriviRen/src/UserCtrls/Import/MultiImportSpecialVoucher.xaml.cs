@@ -154,7 +154,7 @@ namespace BriviRen.UserCtrls.Import
         }
 
         /// <summary>
-        /// A code matches when it is a Special gift voucher, not Abnormal, not deleted, and its
+        /// A code matches when it is a special (item) voucher, not redeemed, not deleted, and its
         /// validity window touches today. Null valid_from or valid_to means open-ended. Today runs
         /// from 00:00:00 to 23:59:59.9999999, so a voucher valid_to today at any time still passes.
         /// </summary>
@@ -168,10 +168,10 @@ namespace BriviRen.UserCtrls.Import
             using (var entities = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
             {
                 var voucher = entities.voucher_gift_tbl.Where(vc => vc.voucher_gift_code.Equals(sku) &&
-                    vc.status != (int)GiftState.Abnormal && vc.delete_flag == false &&
+                    vc.status != Constants.VOUCHER_STATUS_REDEEM && vc.delete_flag == false &&
                     (vc.valid_from == null || vc.valid_from <= dEnd) &&
                     (vc.valid_to == null || vc.valid_to >= dStart) &&
-                    vc.voucher_gift_type == (int)GiftType.Special)
+                    vc.voucher_type == Constants.VOUCHER_SPECIAL)
                     .FirstOrDefault();
                 if (voucher != null)
                 {

@@ -43,7 +43,7 @@ namespace BriviRen.UserCtrls.Survey
             {
                 foreach (ResponseDTO responseDTO in dto.ResponseDTOs)
                 {
-                    if (responseDTO.ResponseType == SurveyQuestionResponseType.SINGLE)
+                    if (responseDTO.ResponseType == BriviRen.Framework.Constants.RESPONSE_TYPE_SINGE)
                     {
                         ResponseTemplate responseTemplate = new SingleResponse(responseDTO, str);
                         if (surveyResults != null)
@@ -69,7 +69,7 @@ namespace BriviRen.UserCtrls.Survey
                         }
                         response.Children.Add(responseTemplate);
                     }
-                    if (responseDTO.ResponseType == SurveyQuestionResponseType.MULTI)
+                    if (responseDTO.ResponseType == BriviRen.Framework.Constants.RESPONSE_TYPE_MULTIPLE)
                     {
                         ResponseTemplate responseTemplate = new MultiResponse(responseDTO);
                         if (surveyResults != null)

@@ -1,4 +1,3 @@
-using BriviRen.Report.Template.Common;
 using DevExpress.XtraReports.UI;
 
 namespace BriviRen.Report.Template.A4Sticker
