@@ -10,7 +10,7 @@ packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages:
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 assemblies=$(ls tests/*/bin/Release/*.Tests.dll)
 
-mono "$runner" $assemblies -noshadow -xml results.xml
+mono "$runner" $assemblies -noshadow -parallel none -xml results.xml
 status=$?
 
 passed=$(grep -o '<assembly [^>]*' results.xml | grep -o ' passed="[0-9]*"' | grep -o '[0-9]*' | awk '{s+=$1} END {print s+0}')
