@@ -30,7 +30,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
             id = joResponse["id"].ToString();
             string param = joResponse["params"].ToString();
 
-            gpName.Header = Language.LanguageManager.GetResource("BA_OPERATING_DAY");
+            gpName.Header = LanguageManager.GetResource("BA_OPERATING_DAY");
             ParseParamsString(param);
             gpName.Foreground = groupHeaderColor;
         }

@@ -3,7 +3,6 @@ using BriviRen.Common.Report;
 using BriviRen.Common.Report.Template;
 using BriviRen.Framework;
 using BriviRen.Report.Condition.ConditionTemplate.Master;
-using BriviRen.WSProxy.WcfRpt;
 using System;
 using System.Collections.Generic;
 using System.Linq;

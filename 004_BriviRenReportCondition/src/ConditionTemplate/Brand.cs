@@ -11,6 +11,8 @@ using BriviRen.Services.MasterDataServices;
 using BriviRen.Security;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.WSProxy.WcfMasterDataService;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
+using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,7 +7,6 @@ using BriviRen.Common.Report.Template;
 using BriviRen.Framework;
 using BriviRen.Report.Condition.ConditionTemplate.Master;
 using BriviRen.Services.MasterDataServices;
-using BriviRen.WSProxy.WcfCommonService;
 using BriviRen.WSProxy.WcfMasterDataService;
 using System;
 using System.Collections;

@@ -246,7 +246,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
 
             ItemMap item = null;
 
-            if (Config.GetInstance.Terminal.ClientType == ClientType.BO)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
             {
                 var counterCode = Config.GetInstance.Store.ID;
                 item = this.Items.Where(x => x.Code.Equals(counterCode)).FirstOrDefault();

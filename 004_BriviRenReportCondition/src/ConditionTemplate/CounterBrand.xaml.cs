@@ -205,7 +205,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
             counterBrandVO[] data = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetCounterBrands();
             // Retail users are narrowed to the brand codes on their staff record; other client
             // types see every brand.
-            if (data != null && Config.GetInstance.Terminal.ClientType == ClientType.RETAIL)
+            if (data != null && Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 var userService = CALDAVIOUnityContainer.Current.GetInstance<IUserService>();
                 var security = CALDAVIOUnityContainer.Current.GetInstance<CALDAVIOSecurityService>();
@@ -239,7 +239,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
             });
 
             ItemMap selectedItem = null;
-            if (Config.GetInstance.Terminal.ClientType == ClientType.RETAIL)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 var code = Config.GetInstance.Store.ID;
                 // A retail client preselects the item whose code equals the store ID, if there is

@@ -2,7 +2,7 @@ using System.Text;
 using Caliburn.Micro;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
-using BriviRen.Common.Extensions;
+using BriviRen.Common.Aggregator;
 using BriviRen.Common.Report;
 using BriviRen.Common.Report.Template;
 using BriviRen.Framework;

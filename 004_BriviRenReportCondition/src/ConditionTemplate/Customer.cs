@@ -4,7 +4,6 @@ namespace BriviRen.Report.Condition.ConditionTemplate
     using BriviRen.Common.Aggregator;
     using BriviRen.Common.Report;
     using BriviRen.Framework;
-    using BriviRen.Language.Common;
     using BriviRen.Report.Condition.ConditionTemplate.Master;
     using BriviRen.Services.CustomerServices;
     using BriviRen.UserCtrls.ChoosingBox;

@@ -3,13 +3,13 @@ using System.Text;
 using Caliburn.Micro;
 using BriviRen.Security;
 using BriviRen.Framework;
+using BriviRen.Common.Aggregator;
 using BriviRen.Common.Report.Template;
 using BriviRen.Report.Condition.ConditionTemplate.Master;
 using Newtonsoft.Json.Linq;
 using BriviRen.Common.Report;
 using BriviRen.Services.ReportServices;
 using BriviRen.Transformer.Report.VO;
-using BriviRen.Common.Extensions;
 using DevExpress.Xpf.Editors;
 
 namespace BriviRen.Report.Condition.ConditionTemplate

@@ -3,10 +3,8 @@ namespace BriviRen.Report.Condition.ConditionTemplate
     using System.Windows;
     using System.Windows.Controls;
     using DevExpress.Xpf.Editors;
-    using BriviRen.Services.Promotion;
     using BriviRen.UserCtrls.DialogHelper;
     using BriviRen.UserCtrls.ChoosingBox;
-    using BriviRen.Common.WorkContext;
     using BriviRen.Common.Report;
     using BriviRen.Common.Promotion;    
 

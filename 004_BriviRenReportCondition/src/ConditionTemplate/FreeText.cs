@@ -53,13 +53,13 @@ namespace BriviRen.Report.Condition.ConditionTemplate
         /// </summary>
         public override object GetResult()
         {
-            LogUtil.WriteLog(string.Format("{0}:{1}", FieldName, InputValue), LogCategory.Error, TraceEventType.Warning);
+            LogUtil.WriteLog(string.Format("{0}:{1}", FieldName, InputValue), LogCategory.General, TraceEventType.Warning);
             object ret = null;
             // A non-null but empty InputValue still yields "field:", with nothing after the colon.
             if (InputValue != null)
             {
                 ret = string.Format("{0}:{1}", FieldName, InputValue);
-                LogUtil.WriteLog(ret.ToString(), LogCategory.Error, TraceEventType.Warning);
+                LogUtil.WriteLog(ret.ToString(), LogCategory.General, TraceEventType.Warning);
             }
             return ret;
         }

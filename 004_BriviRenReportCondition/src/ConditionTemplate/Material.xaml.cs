@@ -148,6 +148,26 @@ namespace BriviRen.Report.Condition.ConditionTemplate
         }
 
         /// <summary>
+        /// The checked SKUs as a material-code filter, e.g. "mt:SKU1;SKU2"; null when nothing is
+        /// checked.
+        /// </summary>
+        public override object GetResult()
+        {
+            if (cbChoose.SelectedItems == null || !cbChoose.SelectedItems.Any())
+                return null;
+
+            List<string> codes = new List<string>();
+            foreach (var item in cbChoose.SelectedItems)
+            {
+                codes.Add((item as ItemMap).Code);
+            }
+
+            StringBuilder sb = new StringBuilder();
+            sb.AppendFormat("{0}:{1}", "mt", string.Join(";", codes));
+            return sb.ToString();
+        }
+
+        /// <summary>
         /// Server wins if both flags were set. With neither flag set, nothing is loaded and the
         /// list stays as it was.
         /// </summary>

@@ -8,7 +8,6 @@ using BriviRen.DBEntity;
 using BriviRen.Framework;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.Transformer.Report.VO;
-using BriviRen.UserCtrls.EntityField;
 using BriviRen.WSProxy.WcfMasterDataService;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -10,7 +10,6 @@ using System.Windows.Controls;
 using System.Windows;
 using BriviRen.Framework;
 using BriviRen.Services.UserServices;
-using BriviRen.UserCtrls.EntityField;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.WSProxy.WcfUserService;
 using BriviRen.WSProxy.WcfMasterDataService;

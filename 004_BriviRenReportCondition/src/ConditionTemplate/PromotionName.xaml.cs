@@ -7,7 +7,6 @@ using BriviRen.Framework;
 using System.Threading;
 using BriviRen.Common.Report;
 using BriviRen.WSProxy.WcfPromotionService;
-using BriviRen.UserCtrls.EntityField;
 
 namespace BriviRen.Report.Condition.ConditionTemplate
 {
@@ -49,9 +48,9 @@ namespace BriviRen.Report.Condition.ConditionTemplate
             // wholesale ones only.
             if (Config.GetInstance.Terminal.Channel == "R")
             {
-                sco.promotionType = PromotionType.STORE;
+                sco.promotionType = (int)PromotionType.Promotion;
                 var storePromoSet = dataService.searchPromotion(sco);
-                sco.promotionType = PromotionType.GLOBAL;
+                sco.promotionType = (int)PromotionType.CRM;
                 var globalPromoSet = dataService.searchPromotion(sco);
                 if (storePromoSet != null)
                 {
@@ -65,7 +64,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
             }
             else
             {
-                sco.promotionType = PromotionType.WHOLESALE;
+                sco.promotionType = (int)PromotionType.PharmacyPromotion;
                 var wholeSalePromoSet = dataService.searchPromotion(sco);
                 if (wholeSalePromoSet != null)
                 {

@@ -1,5 +1,4 @@
 using BriviRen.Transformer.Report.VO;
-using FormLanguage;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,3 @@
-using BriviRen.Framework.Util;
-using BriviRen.Report.Condition.Base.PivotCtrl;
 using BriviRen.Report.Condition.Infrastructure.VO;
 using BriviRen.Services.ReportServices;
 using Microsoft.Practices.Unity;

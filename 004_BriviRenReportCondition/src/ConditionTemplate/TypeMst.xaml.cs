@@ -10,7 +10,6 @@ using BriviRen.Common.Aggregator;
 using BriviRen.Common.Report;
 using BriviRen.Common.Report.Template;
 using BriviRen.Framework;
-using BriviRen.Report.Cond;
 using BriviRen.Report.Condition.ConditionTemplate.Master;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.WSProxy.WcfMasterDataService;
@@ -51,7 +50,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
         public override void SetDetail(string json)
         {
             // The raw detail JSON is logged at Warning level each call.
-            BriviRen.Framework.LogUtil.WriteLog(json, BriviRen.Framework.LogCategory.Service, System.Diagnostics.TraceEventType.Warning);
+            BriviRen.Framework.LogUtil.WriteLog(json, BriviRen.Framework.LogCategory.General, System.Diagnostics.TraceEventType.Warning);
             JObject jo = JObject.Parse(json);
             name = jo["name"].ToString();
             id = jo["id"].ToString();

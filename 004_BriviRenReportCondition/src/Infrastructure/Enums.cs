@@ -1,5 +1,3 @@
-using BriviRen.Common.CommonWS;
-
 namespace BriviRen.Report.Condition.Infrastructure
 {
     /// <summary>

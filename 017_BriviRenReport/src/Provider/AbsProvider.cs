@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Diagnostics;
 using DevExpress.Spreadsheet;
-using DevExpress.Xpf.XtraTreeList;
 using BriviRen.Framework;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Common.Report;
@@ -14,7 +13,6 @@ using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Caliburn.Micro;
 using BriviRen.Transformer.Report;
 using BriviRen.Common.Report.Template;
-using BriviRen.Common.Template;
 
 namespace BriviRen.Report.Provider
 {
@@ -37,13 +35,36 @@ namespace BriviRen.Report.Provider
         protected string MTD = "MTD";
         protected string YTD = "YTD";
         protected string ROLLING = "ROLLING";
+
+        /// <summary>
+        /// Column letters of the template sheets, read by the providers that write fixed columns.
+        /// </summary>
+        protected const string COLUNM_A = "A";
+        protected const string COLUNM_B = "B";
+        protected const string COLUNM_C = "C";
+        protected const string COLUNM_D = "D";
+        protected const string COLUNM_E = "E";
+        protected const string COLUNM_F = "F";
+        protected const string COLUNM_G = "G";
+        protected const string COLUNM_H = "H";
+        protected const string COLUNM_I = "I";
+        protected const string COLUNM_J = "J";
+        protected const string COLUNM_K = "K";
+        protected const string COLUNM_L = "L";
+        protected const string COLUNM_M = "M";
+        protected const string COLUNM_N = "N";
+        protected const string COLUNM_O = "O";
+        protected const string COLUNM_P = "P";
+        protected const string COLUNM_Q = "Q";
+        protected const string COLUNM_R = "R";
+        protected const string COLUNM_S = "S";
         #endregion
 
         #region constructor
 
         public AbsProvider()
         {
-            reportService = CALDAVIOUnityContainer.Current.GetInstance<Services.ReportServices.IReportService>();
+            reportService = CALDAVIOUnityContainer.Current.GetInstance<BriviRen.Services.ReportServices.IReportService>();
         }
 
         public AbsProvider(List<ReportDTOClass> listDTOObject) : this()
@@ -134,9 +155,9 @@ namespace BriviRen.Report.Provider
                         return null;
                     }
                     string sendCmd = JsonConvert.SerializeObject(sco);
-                    Framework.LogUtil.WriteLog(string.Format("Parse sco to json : {0}", sendCmd), Framework.LogCategory.APP, System.Diagnostics.TraceEventType.Information);
+                    Framework.LogUtil.WriteLog(string.Format("Parse sco to json : {0}", sendCmd), Framework.LogCategory.General, System.Diagnostics.TraceEventType.Information);
                     string jsonResult = reportService.Submit(command, sendCmd);
-                    Framework.LogUtil.WriteLog(string.Format("Server return json : {0}", jsonResult), Framework.LogCategory.APP, System.Diagnostics.TraceEventType.Information);
+                    Framework.LogUtil.WriteLog(string.Format("Server return json : {0}", jsonResult), Framework.LogCategory.General, System.Diagnostics.TraceEventType.Information);
                     if (!string.IsNullOrEmpty(jsonResult))
                     {
                         dtoList = ParseJson(jsonResult);
@@ -181,7 +202,7 @@ namespace BriviRen.Report.Provider
 
         public virtual bool FillData(IWorkbook workbook, List<ReportDTOClass> _objectDTOs)
         {
-            LogUtil.WriteLog("Begin fill data", LogCategory.APP, TraceEventType.Information);
+            LogUtil.WriteLog("Begin fill data", LogCategory.General, TraceEventType.Information);
             Stopwatch time = new Stopwatch();
             time.Start();
             bool result = false;
@@ -209,7 +230,7 @@ namespace BriviRen.Report.Provider
                 }
             }
             time.Stop();
-            LogUtil.WriteLog("End fill data :" + time.Elapsed.ToString(), LogCategory.APP, TraceEventType.Information);
+            LogUtil.WriteLog("End fill data :" + time.Elapsed.ToString(), LogCategory.General, TraceEventType.Information);
             Console.WriteLine("Elapsed={0}",time.Elapsed);
             return result;
         }
@@ -241,7 +262,7 @@ namespace BriviRen.Report.Provider
         /// </summary>
         protected Range range { get; set; }
         protected bool IsTest { get; set; }
-        Services.ReportServices.IReportService reportService { get; set; }
+        BriviRen.Services.ReportServices.IReportService reportService { get; set; }
 
 
 

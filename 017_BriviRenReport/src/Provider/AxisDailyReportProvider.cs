@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BriviRen.WSProxy.WcfReportService;
 using BriviRen.Framework;
-using BriviRen.Framework.Command;
 using BriviRen.Transformer.Report.SCO;
 using BriviRen.Language;
 using BriviRen.Common.Report;

@@ -1,7 +1,6 @@
 using DevExpress.Spreadsheet;
 using BriviRen.Common.Report;
 using BriviRen.Common.Report.Template;
-using BriviRen.Common.ViewModel;
 using BriviRen.Framework;
 using BriviRen.ServicesInterface;
 using BriviRen.Transformer.Report.DTO;
@@ -77,7 +76,7 @@ namespace BriviRen.Report.Provider
                 }
             }
             stopWatch.Stop();
-            LogUtil.WriteLog("End fill data :" + stopWatch.Elapsed.ToString(), LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("End fill data :" + stopWatch.Elapsed.ToString(), LogCategory.General, TraceEventType.Information);
             Console.WriteLine("Elapsed={0}", stopWatch.Elapsed);
 
             return true;

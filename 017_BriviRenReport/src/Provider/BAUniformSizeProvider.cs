@@ -1,6 +1,5 @@
 using DevExpress.Spreadsheet;
 using BriviRen.Common.Report;
-using BriviRen.Common.ViewModel;
 using BriviRen.ServicesInterface;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Transformer.Report.SCO;

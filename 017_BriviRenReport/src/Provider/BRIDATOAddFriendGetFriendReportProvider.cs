@@ -5,7 +5,6 @@ using BriviRen.Framework;
 using BriviRen.Report.Provider;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Transformer.Report.SCO;
-using BriviRen.Transformer.Tranformer;
 using BriviRen.WSProxy.WcfReportService;
 using System;
 using System.Collections.Generic;
@@ -51,7 +50,7 @@ namespace BriviRen.Report.Provider
             // Shared part
             this.FillTotalData(workbook, list);
             watch.Stop();
-            LogUtil.WriteLog("End fill data :" + watch.Elapsed.ToString(), LogCategory.BusinessLogic, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("End fill data :" + watch.Elapsed.ToString(), LogCategory.General, System.Diagnostics.TraceEventType.Information);
             Console.WriteLine("Elapsed={0}", watch.Elapsed);
             return true;
         }

@@ -5,7 +5,6 @@ using BriviRen.Common.Report;
 using BriviRen.Common.Report.Template;
 using BriviRen.Framework;
 using BriviRen.Language;
-using BriviRen.Report.Controls;
 using BriviRen.Services;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Transformer.Report.SCO;

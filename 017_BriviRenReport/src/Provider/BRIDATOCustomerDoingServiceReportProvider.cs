@@ -5,7 +5,6 @@ using BriviRen.Common.Report;
 using BriviRen.Common.Report.Template;
 using BriviRen.Framework;
 using BriviRen.Language;
-using BriviRen.Report.Controls;
 using BriviRen.Services;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Transformer.Report.SCO;
@@ -51,7 +50,7 @@ namespace BriviRen.Report.Provider
             clock.Start();
             base.FillData(workbook, list);
             clock.Stop();
-            LogUtil.WriteLog("End fill data :" + clock.Elapsed.ToString(), LogCategory.System, TraceEventType.Information);
+            LogUtil.WriteLog("End fill data :" + clock.Elapsed.ToString(), LogCategory.General, TraceEventType.Information);
             Console.WriteLine("Elapsed={0}",
                         clock.Elapsed);
             return true;

@@ -1,16 +1,15 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Xpf.PivotGrid;
-using DevExpress.XtraPivotGrid;
 using BriviRen.Common.Report;
 using BriviRen.Transformer.Report.DTO;
 using DevExpress.Spreadsheet;
 using DevExpress.Xpf.Spreadsheet;
-using BriviRen.Common.Report.Config;
 using BriviRen.WSProxy.WcfReportService;
 using System.Drawing;
 using BriviRen.Transformer.Report;
 using BriviRen.Common.Report.Template;
+using ReportUtils = BriviRen.Common.Report.ReportUtils;
 
 namespace BriviRen.Report.Provider
 {

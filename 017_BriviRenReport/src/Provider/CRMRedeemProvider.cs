@@ -8,6 +8,7 @@ using DevExpress.Spreadsheet;
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using ReportUtils = BriviRen.Common.Report.ReportUtils;
 
 namespace BriviRen.Report.Provider
 {

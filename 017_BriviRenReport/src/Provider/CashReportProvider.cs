@@ -1,6 +1,5 @@
 using DevExpress.Spreadsheet;
 using BriviRen.Transformer.Report.DTO;
-using BriviRen.Transformer.Report.ENT;
 using BriviRen.Transformer.Report.SCO;
 using System.Collections.Generic;
 using System.Drawing;
@@ -10,6 +9,7 @@ using BriviRen.WSProxy.WcfReportService;
 using BriviRen.Common.Report.Template;
 using BriviRen.Common.Report;
 using BriviRen.Transformer.Report;
+using ReportUtils = BriviRen.Common.Report.ReportUtils;
 
 namespace BriviRen.Report.Provider
 {

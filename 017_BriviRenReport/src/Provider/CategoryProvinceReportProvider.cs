@@ -1,4 +1,3 @@
-using DevExpress.Office;
 using DevExpress.Spreadsheet;
 using BriviRen.Common.Report;
 using BriviRen.Framework.Utils;

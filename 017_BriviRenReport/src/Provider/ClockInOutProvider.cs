@@ -1,19 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BriviRen.Report.Template;
 using BriviRen.Transformer.Report.DTO;
 using DevExpress.Spreadsheet;
 using System.Drawing;
 using BriviRen.Common.Report;
-using DevExpress.XtraPivotGrid;
 using BriviRen.Common.Report.Template;
 using BriviRen.WSProxy.WcfReportService;
-using BriviRen.Framework.Report;
-using BriviRen.Report.Component.Template;
-using BriviRen.Framework.Report.SCO;
 using BriviRen.Transformer.Report.SCO;
-using DevExpress.Office;
 
 namespace BriviRen.Report.Provider
 {

@@ -4,7 +4,6 @@ using BriviRen.Common.Report.Template;
 using BriviRen.Report.Provider;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Transformer.Report.SCO;
-using BriviRen.Transformer.Tranformer;
 using BriviRen.WSProxy.WcfReportService;
 using System;
 using System.Collections.Generic;

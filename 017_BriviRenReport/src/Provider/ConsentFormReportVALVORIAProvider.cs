@@ -1,5 +1,4 @@
 using DevExpress.Spreadsheet;
-using BriviRen.Common.ViewModel;
 using BriviRen.ServicesInterface;
 using BriviRen.Transformer.Report.DTO;
 using System.Drawing;

@@ -9,6 +9,7 @@ using BriviRen.WSProxy.WcfReportService;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ReportUtils = BriviRen.Common.Report.ReportUtils;
 
 namespace BriviRen.Report.Provider
 {

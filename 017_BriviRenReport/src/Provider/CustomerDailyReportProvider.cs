@@ -8,8 +8,7 @@ using BriviRen.Common.Report;
 using BriviRen.Common.Report.Template;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Transformer.Report.SCO;
-using BriviRen.UserCtrls.CustomControl;
-using BriviRen.WSProxy;
+using WcfReportService = BriviRen.WSProxy.WcfReportService;
 using DevExpress.Spreadsheet;
 using System.Drawing;
 
@@ -385,7 +384,7 @@ namespace BriviRen.Report.Provider
             setFormulaSumAll(mainSheet, "O", sumAll, "#,##0 \"VND\"", index);
             setFormulaSumAll(mainSheet, "P", sumAll, "#,##0 \"VND\"", index);
 
-            var range = mainSheet[string.Format("A{0}:P{0}", index)];
+            range = mainSheet[string.Format("A{0}:P{0}", index)];
             range.Fill.BackgroundColor = Color.LightGray;
 
             range = mainSheet[string.Format("A7:P{0}", index)];

@@ -4,12 +4,8 @@ using System.Linq;
 using DevExpress.Spreadsheet;
 using BriviRen.Transformer.Report.DTO;
 using System.Drawing;
-using DevExpress.Data.PivotGrid;
-using DevExpress.Office.Utils;
-using DevExpress.Spreadsheet.Functions;
 using BriviRen.Common.Report;
 using BriviRen.Framework;
-using DevExpress.Data.Access.Native;
 using DevExpress.Xpf.Spreadsheet;
 
 namespace BriviRen.Report.Provider

@@ -1,8 +1,6 @@
-using DevExpress.Office;
 using DevExpress.Spreadsheet;
 using BriviRen.Common;
 using BriviRen.Common.Report;
-using BriviRen.Common.Report.Cell;
 using BriviRen.Common.Report.Template;
 using BriviRen.Framework;
 using BriviRen.Transformer.Report.DTO;

@@ -1,22 +1,19 @@
 using DevExpress.Spreadsheet;
 using BriviRen.Transformer.Report.DTO;
-using DevExpress.Office.Utils;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Drawing;
 using System.Linq;
-using BriviRen.Framework.Constant;
 using System.Windows;
 using DevExpress.Xpf.Core;
-using BriviRen.Services.Interface;
 using BriviRen.Transformer.Report;
 using BriviRen.Common;
 using BriviRen.Common.Report;
 using BriviRen.Common.Report.Template;
 using BriviRen.WSProxy.WcfReportService;
-using BriviRen.Framework.XpfCore.Model;
 using BriviRen.Transformer.Report.SCO;
+using ReportUtils = BriviRen.Common.Report.ReportUtils;
 
 namespace BriviRen.Report.Provider
 {

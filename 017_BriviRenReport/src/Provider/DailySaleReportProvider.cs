@@ -1,12 +1,10 @@
 using DevExpress.Spreadsheet;
 using BriviRen.Common.Report;
-using BriviRen.Common.Report.Controller;
 using BriviRen.Common.Report.Template;
-using BriviRen.Report.Manager;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Transformer.Report.DTO.DailySaleReport;
 using BriviRen.Transformer.Report.SCO;
-using BriviRen.WSProxy;
+using WcfReportService = BriviRen.WSProxy.WcfReportService;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

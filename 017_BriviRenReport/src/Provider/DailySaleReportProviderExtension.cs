@@ -186,7 +186,7 @@ namespace BriviRen.Report.Provider
             ReportUtils.FormatAlignment(mainSheet, (string.Format("A5:{0}5;{1}5:{2}5",
                 ReportUtils.ConvertIndexToColunmName(splitColumnNumber - 2),
                 ReportUtils.ConvertIndexToColunmName(splitColumnNumber + 1),
-                ReportUtils.ConvertIndexToColunmName(startColumn - 2)).Split(';')));
+                ReportUtils.ConvertIndexToColunmName(startColumn - 2)).Split(';')), SpreadsheetVerticalAlignment.Center, SpreadsheetHorizontalAlignment.Center);
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace BriviRen.Report.Provider
                         sheet.Cells[columnname3 + row.ToString()].SetValue("Unit");
                         sheet.Cells[columnname4 + row.ToString()].SetValue("Trans");
                         sheet.Cells[columnname5 + row.ToString()].SetValue("New Customer");
-                        ReportUtils.FormatAlignment(sheet, new string[] { columnname3 + row.ToString(), columnname4 + row.ToString(), columnname5 + row.ToString() });
+                        ReportUtils.FormatAlignment(sheet, new string[] { columnname3 + row.ToString(), columnname4 + row.ToString(), columnname5 + row.ToString() }, SpreadsheetVerticalAlignment.Center, SpreadsheetHorizontalAlignment.Center);
                         if (srvList != null && srvList.Count > 0)
                         {
                             for (int i = 0; i < srvList.Count; i++)
@@ -250,19 +250,19 @@ namespace BriviRen.Report.Provider
                         columnname6 = ReportUtils.ConvertIndexToColunmName(col + servicenum + listcount);
                         columnname = columnname6;
                         sheet.Cells[columnname6 + row.ToString()].SetValue("Total");
-                        ReportUtils.FormatAlignment(sheet, new string[] { columnname6 + row.ToString() });
+                        ReportUtils.FormatAlignment(sheet, new string[] { columnname6 + row.ToString() }, SpreadsheetVerticalAlignment.Center, SpreadsheetHorizontalAlignment.Center);
                         columnname6 = ReportUtils.ConvertIndexToColunmName(col + servicenum + listcount + 1);
                         sheet.Cells[columnname6 + row.ToString()].SetValue("No VAT");
-                        ReportUtils.FormatAlignment(sheet, new string[] { columnname6 + row.ToString() });
+                        ReportUtils.FormatAlignment(sheet, new string[] { columnname6 + row.ToString() }, SpreadsheetVerticalAlignment.Center, SpreadsheetHorizontalAlignment.Center);
                         columnname6 = ReportUtils.ConvertIndexToColunmName(col + servicenum + listcount + 2);
                         sheet.Cells[columnname6 + row.ToString()].SetValue("Total Unit");
-                        ReportUtils.FormatAlignment(sheet, new string[] { columnname6 + row.ToString() });
+                        ReportUtils.FormatAlignment(sheet, new string[] { columnname6 + row.ToString() }, SpreadsheetVerticalAlignment.Center, SpreadsheetHorizontalAlignment.Center);
                         columnname6 = ReportUtils.ConvertIndexToColunmName(col + servicenum + listcount + 3);
                         sheet.Cells[columnname6 + row.ToString()].SetValue("Total Trans");
-                        ReportUtils.FormatAlignment(sheet, new string[] { columnname6 + row.ToString() });
+                        ReportUtils.FormatAlignment(sheet, new string[] { columnname6 + row.ToString() }, SpreadsheetVerticalAlignment.Center, SpreadsheetHorizontalAlignment.Center);
                         columnname6 = ReportUtils.ConvertIndexToColunmName(col + servicenum + listcount + 4);
                         sheet.Cells[columnname6 + row.ToString()].SetValue("Total New Customer");
-                        ReportUtils.FormatAlignment(sheet, new string[] { columnname6 + row.ToString() });
+                        ReportUtils.FormatAlignment(sheet, new string[] { columnname6 + row.ToString() }, SpreadsheetVerticalAlignment.Center, SpreadsheetHorizontalAlignment.Center);
                         if (srvList != null && srvList.Count > 0)
                         {
                             for (int i = 0; i < srvList.Count; i++)

@@ -1,6 +1,5 @@
 using DevExpress.Spreadsheet;
 using BriviRen.Transformer.Report.DTO;
-using DevExpress.Office.Utils;
 using ReportRender.Provider;
 using System;
 using System.Collections.Generic;

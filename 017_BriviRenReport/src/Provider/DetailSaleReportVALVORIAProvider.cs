@@ -1,10 +1,7 @@
 using DevExpress.Spreadsheet;
 using BriviRen.Common.Report;
-using BriviRen.Common.Report.Common;
 using BriviRen.Common.Report.Template;
 using BriviRen.Framework;
-using BriviRen.Report.CL;
-using BriviRen.Report.Common;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Transformer.Report.SCO;
 using BriviRen.WSProxy.WcfReportService;

@@ -1,7 +1,5 @@
-using DevExpress.Office;
 using DevExpress.Spreadsheet;
 using BriviRen.Common.Report;
-using BriviRen.Common.Report.Cell;
 using BriviRen.Common.Report.Template;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.WSProxy.WcfReportService;

@@ -3,17 +3,12 @@ using System.Linq;
 using System.Collections.Generic;
 using BriviRen.Transformer.Report.SCO;
 using DevExpress.Spreadsheet;
-using BriviRen.Common.Constant;
 using System.Text;
-using BriviRen.Transformer.Report.SCO.Impl;
-using BriviRen.Common.Util;
 using BriviRen.Common.Report;
-using BriviRen.Language.LocalizeHelper;
 using BriviRen.Common.Report.Template;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Services;
 using BriviRen.WSProxy.WcfReportService;
-using BriviRen.Transformer.Report.Transform;
 
 namespace BriviRen.Report.Provider
 {

@@ -7,7 +7,6 @@ using BriviRen.Transformer.Report;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.WSProxy.WcfReportService;
 using System.Drawing;
-using BriviRen.Localization;
 using BriviRen.Common.Report;
 using BriviRen.Common.Report.Template;
 

@@ -3,14 +3,9 @@ using BriviRen.Common;
 using BriviRen.Common.Report;
 using BriviRen.Common.Report.Template;
 using BriviRen.Report;
-using BriviRen.Transformer.Manager.Report.PreProcessing;
-using BriviRen.Transformer.Manager.Report.PreProcessing.PreProcessingHelper;
-using BriviRen.Transformer.Manager.Report.Transformer;
-using BriviRen.Transformer.Manager.Report.Transformer.Helper;
 using BriviRen.Transformer.Report;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Transformer.Report.SCO;
-using BriviRen.Transformer.Report.Utility;
 using BriviRen.WSProxy.WcfReportService;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Newtonsoft.Json;
@@ -18,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using ReportUtils = BriviRen.Common.Report.ReportUtils;
 
 namespace BriviRen.Report.Provider
 {

@@ -1,15 +1,10 @@
-using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using BriviRen.Common.Constant;
 using BriviRen.Common.Report;
 using BriviRen.Common.Report.Template;
-using BriviRen.Report.Common;
 using BriviRen.Report.Provider;
-using BriviRen.Transformer.Common;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Transformer.Report.SCO;
 using BriviRen.UserCtrls;
-using BriviRen.WSProxy.WcfExceptionService;
 using BriviRen.WSProxy.WcfReportService;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using DevExpress.Spreadsheet;
 using BriviRen.Common.Report;
 using BriviRen.Transformer.Report.SCO;
 using BriviRen.Transformer.Report.DTO;
-using BriviRen.Transformer.Report.BL;
 using System.Drawing;
 using BriviRen.Common.Report.Template;
 using System.Linq;

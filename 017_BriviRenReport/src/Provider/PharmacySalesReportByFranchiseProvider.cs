@@ -4,7 +4,6 @@ using Caliburn.Micro;
 using DevExpress.Spreadsheet;
 using BriviRen.Common.Report;
 using BriviRen.Common.Report.Template;
-using BriviRen.Language.Report;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Transformer.Report.SCO;
 using BriviRen.WSProxy.WcfReportService;

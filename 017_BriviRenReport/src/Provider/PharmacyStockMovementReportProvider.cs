@@ -5,8 +5,6 @@ using System.Linq;
 using DevExpress.Spreadsheet;
 using BriviRen.Common.Report;
 using BriviRen.Common.Report.Template;
-using BriviRen.Common.Report.Template.Chart;
-using BriviRen.Services.Implementation;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Transformer.Report.SCO;
 using BriviRen.Transformer.Report.VO;
@@ -81,7 +79,7 @@ namespace BriviRen.Report.Provider
                 {
                     CounterCode = x.CounterCode,
                     CounterName = x.CounterName,
-                    CALDARENCode = x.CALDARENCode
+                    DKSHCode = x.DKSHCode
                 }).ToList());
             }
 
@@ -215,13 +213,13 @@ namespace BriviRen.Report.Provider
 
                 foreach (var pharmacy in pharmacyList)
                 {
-                    // Each outlet's code goes in row 5, its code from the CALDARENCode field in
+                    // Each outlet's code goes in row 5, its code from the DKSHCode field in
                     // row 6, its name in row 7, and the labels in row 8. Each of rows 5–7 is
                     // merged across the outlet's 7 columns.
                     mainSheet.Cells[colIndex, rowIndex].SetValue(pharmacy.CounterCode);
                     var range = mainSheet[string.Format("{0}{1}:{2}{1}", mainSheet.Columns[rowIndex].Heading, colIndex + 1, mainSheet.Columns[rowIndex + 6].Heading)];
                     range.Merge();
-                    mainSheet.Cells[colIndex + 1, rowIndex].SetValue(pharmacy.CALDARENCode);
+                    mainSheet.Cells[colIndex + 1, rowIndex].SetValue(pharmacy.DKSHCode);
                     range = mainSheet[string.Format("{0}{1}:{2}{1}", mainSheet.Columns[rowIndex].Heading, colIndex + 2, mainSheet.Columns[rowIndex + 6].Heading)];
                     range.Merge();
                     mainSheet.Cells[colIndex + 2, rowIndex].SetValue(pharmacy.CounterName);

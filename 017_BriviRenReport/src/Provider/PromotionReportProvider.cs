@@ -1,6 +1,5 @@
 using DevExpress.Spreadsheet;
 using BriviRen.Common.Report;
-using BriviRen.Common.Report.Sco.Template;
 using BriviRen.Common.Report.Template;
 using BriviRen.Transformer.Report.DTO;
 using BriviRen.Transformer.Report.SCO;

@@ -8,6 +8,7 @@ namespace BriviRen.Report.Provider
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using ReportUtils = BriviRen.Common.Report.ReportUtils;
 
     /// <summary>
     /// Writes return requests for one date range and counter into a copy of the template sheet,

@@ -10,6 +10,8 @@ namespace BriviRen.Report.Provider
     using System.Collections.Generic;
     using System.Drawing;
     using System.Linq;
+    using ReportUtils = BriviRen.Common.Report.ReportUtils;
+    using ReportConstants = BriviRen.Report.Infrastructure.ReportConstants;
 
     /// <summary>
     /// Builds a staff-by-service grid grouped into counters and regions, with SUM subtotals per

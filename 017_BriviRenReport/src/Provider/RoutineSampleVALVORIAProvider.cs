@@ -9,6 +9,7 @@ using System.Drawing;
 using System.Linq;
 using BriviRen.Transformer.Report.DTO.RoutineSampleReport;
 using BriviRen.WSProxy.WcfReportService;
+using ReportConstants = BriviRen.Report.Infrastructure.ReportConstants;
 
 namespace BriviRen.Report.Provider
 {

@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BriviRen.Common.Report;
-using DevExpress.Spreadsheet.Function;
 using System.Drawing;
 
 namespace BriviRen.Report.Provider

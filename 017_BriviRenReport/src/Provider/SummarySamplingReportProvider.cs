@@ -1,13 +1,9 @@
 using DevExpress.Spreadsheet;
-using BriviRen.Common.AppCtx.Report;
 using BriviRen.Common.Report;
 using BriviRen.Common.Report.Template;
-using BriviRen.Language.Manager.Common;
 using BriviRen.Services;
 using BriviRen.Transformer.Report.DTO;
-using BriviRen.Transformer.Report.JsonParser;
 using BriviRen.Transformer.Report.SCO;
-using BriviRen.WSProxy.DTO;
 using BriviRen.WSProxy.WcfReportService;
 using System;
 using System.Collections.Generic;

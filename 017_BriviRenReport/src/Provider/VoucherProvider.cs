@@ -218,16 +218,16 @@ namespace BriviRen.Report.Provider
                 {
                     statusCode = item1.statusCode;
 
-                    if (statusCode == (int)voucherOpertion.ISSUED) // status is ISSUED
+                    if (statusCode == Framework.Constants.VOUCHER_STATUS_ISSUED) // status is ISSUED
                     {
                         item.IssuedDate = item1.Date;
                     }
-                    if ((int)voucherOpertion.OPEN == statusCode) // status is OPEN
+                    if (Framework.Constants.VOUCHER_STATUS_OPEN == statusCode) // status is OPEN
                     {
                         item.OpenDate = item1.Date;
                         item.CterIssued = item1.CterIssued;
                     }
-                    if ((int)voucherOpertion.USED == statusCode) // status is USED/REDEEM
+                    if (Framework.Constants.VOUCHER_STATUS_REDEEM == statusCode) // status is USED/REDEEM
                     {
                         item.RedeemDate = item1.Date;
                         item.CterRedeem = item1.CterRedeem;

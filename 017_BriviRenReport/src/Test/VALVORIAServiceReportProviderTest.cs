@@ -75,7 +75,7 @@ namespace BriviRen.Report.Test
                 var columnHeader = ReportUtils.ConvertIndexToColunmName(i);
                 // For rows [10, 20, 30] in column C, this builds SUM(C10,C20,C30).
                 mainSheet.Cells[columnHeader + row_total.ToString()].Formula = string.Format("SUM({0})",
-                    lstTotalRow.Select(x => x.ToString()).Aggregate((x, y) => columnHeader + x + "," + columnHeader + y));
+                    lstTotalRow.Select(x => columnHeader + x).Aggregate((x, y) => x + "," + y));
             }
 
             mainSheet.Cells["A" + row_total.ToString()].SetValue("ALL REGION");
@@ -152,7 +152,7 @@ namespace BriviRen.Report.Test
             {
                 var columnHeader = ReportUtils.ConvertIndexToColunmName(i);
                 worksheet.Cells[columnHeader + row.ToString()].Formula = string.Format("SUM({0})",
-                    lstTotalRow.Select(x => x.ToString()).Aggregate((x, y) => columnHeader + x + "," + columnHeader + y));
+                    lstTotalRow.Select(x => columnHeader + x).Aggregate((x, y) => x + "," + y));
             }
 
             row++;

@@ -12,7 +12,6 @@ using BriviRen.Language;
 using System.Threading;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.Framework;
-using BriviRen.Services.SystemServices;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.Services.MasterDataServices;

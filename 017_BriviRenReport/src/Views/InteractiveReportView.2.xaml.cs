@@ -10,7 +10,6 @@ using BriviRen.Report.Infrastructure.VO;
 using BriviRen.Report.Services;
 using BriviRen.Report.Services.Impl;
 using BriviRen.Report.Views.MasterPages;
-using BriviRen.ServicesInterface.MasterDataServices;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.ServicesInterface.Report;
 using BriviRen.Services.MasterDataServices;

@@ -11,16 +11,12 @@ using BriviRen.Framework;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.Common;
-using BriviRen.ServicesInterface.CommonInfo;
 using DevExpress.Xpf.Spreadsheet;
 using BriviRen.WSProxy.WcfReportService;
-using BriviRen.Framework.CommunicationService;
 using BriviRen.Language;
-using BriviRen.Common.Constants;
 using Newtonsoft.Json;
 using BriviRen.Common.Report;
 using ReportRender.Provider;
-using DevExpress.XtraSpreadsheet.Commands;
 
 
 namespace BriviRen.Report.Views

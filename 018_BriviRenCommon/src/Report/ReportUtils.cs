@@ -24,7 +24,7 @@ namespace BriviRen.Common.Report
     /// data and inventory services, so the first use of this class needs those services registered
     /// and reachable, and any failure there surfaces as a type initialization error.
     /// </summary>
-    public class ReportUtils
+    public static class ReportUtils
     {
         /// <summary>
         /// Dictionary khách hàng cho Repeat Report
@@ -216,7 +216,7 @@ namespace BriviRen.Common.Report
         /// Pastes the source's used range starting at A2 into the target. With row -1 the end row
         /// equals the source row count, so a 5-row source gives A2:{EndColLable}5.
         /// </summary>
-        public static void CopyFrom(Worksheet targetSheet, Worksheet sourceSheet, String EndColLable, int row = -1)
+        public static void CopyFrom(this Worksheet targetSheet, Worksheet sourceSheet, String EndColLable, int row = -1)
         {
             Range range = sourceSheet.GetDataRange();
             if (row == -1)

@@ -468,15 +468,26 @@ namespace SpreadsheetModel
                     style.FontColor = PaletteColor(npoi, font.Color, true);
                 }
             }
-            style.Pattern = (int)s.FillPattern;
+            // A fill whose patternType is left out (as some writers give the default fill) has no
+            // pattern: NPOI throws on reading it.
+            FillPattern pattern;
+            try
+            {
+                pattern = s.FillPattern;
+            }
+            catch (InvalidOperationException)
+            {
+                pattern = FillPattern.NoFill;
+            }
+            style.Pattern = (int)pattern;
             var xs = s as XSSFCellStyle;
             if (xs != null)
             {
-                if (s.FillPattern == FillPattern.SolidForeground)
+                if (pattern == FillPattern.SolidForeground)
                 {
                     style.FillColor = ToArgb(xs.FillForegroundXSSFColor);
                 }
-                else if (s.FillPattern != FillPattern.NoFill)
+                else if (pattern != FillPattern.NoFill)
                 {
                     style.FillColor = ToArgb(xs.FillBackgroundXSSFColor);
                     style.PatternColor = ToArgb(xs.FillForegroundXSSFColor);
@@ -489,11 +500,11 @@ namespace SpreadsheetModel
             }
             else
             {
-                if (s.FillPattern == FillPattern.SolidForeground)
+                if (pattern == FillPattern.SolidForeground)
                 {
                     style.FillColor = PaletteColor(npoi, s.FillForegroundColor, false);
                 }
-                else if (s.FillPattern != FillPattern.NoFill)
+                else if (pattern != FillPattern.NoFill)
                 {
                     style.FillColor = PaletteColor(npoi, s.FillBackgroundColor, false);
                     style.PatternColor = PaletteColor(npoi, s.FillForegroundColor, false);

@@ -241,7 +241,7 @@ private void Abstract_PreviewMouseMove(object sender, MouseEventArgs e, SenderTy
                 var dd = new DataObject(DATA, d);
                 // Finds the field under the press point by display text; if two fields share a
                 // Display, the first one wins.
-                TextBlock element = lstBox.TryFindFromPoint<TextBlock>(startPoint);
+                TextBlock element = UIHelpers.TryFindFromPoint<TextBlock>(lstBox, startPoint);
                 if (element != null)
                 {
                     var disPlay = element.Text;
@@ -279,7 +279,7 @@ private void Abstract_PreviewMouseMove(object sender, MouseEventArgs e, SenderTy
             {                
                 var lstBox = sender as ListBox;               
                 Point p = e.GetPosition(lstBox);              
-                var element = lstBox.TryFindFromPoint<TextBlock>(p);                
+                var element = UIHelpers.TryFindFromPoint<TextBlock>(lstBox, p);                
                 if (element !=null)
                 {
                     var disPlay = element.Text;

@@ -10,13 +10,16 @@ namespace BriviRen.Report.Condition.ConditionTemplate.Master
     /// </summary>
     public partial class ItemCodeMaster : AbsConditionTemplate
     {
-        /// <summary>
-        /// The code lookup button handler and value handling come from the AbsConditionTemplate
-        /// base class.
-        /// </summary>
         public ItemCodeMaster()
         {
             InitializeComponent();        
+        }
+
+        /// <summary>
+        /// Empty here; derived panels override it to open their code lookup.
+        /// </summary>
+        protected virtual void ButtonEdit_DefaultButtonClick(object sender, RoutedEventArgs e)
+        {
         }
     }
 }

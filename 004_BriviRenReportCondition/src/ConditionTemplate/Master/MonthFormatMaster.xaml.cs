@@ -21,5 +21,13 @@ public partial class MonthFormatMaster : AbsConditionTemplate
     {
         e.Handled = true;
     }
+
+    /// <summary>
+    /// Empty here; both text edits are wired to it in the XAML, and MonthFormat overrides it to
+    /// publish the changed offsets.
+    /// </summary>
+    protected virtual void ValueChanged(object sender, DevExpress.Xpf.Editors.EditValueChangedEventArgs e)
+    {
+    }
 }
 }

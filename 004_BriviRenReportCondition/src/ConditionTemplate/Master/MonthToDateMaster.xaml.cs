@@ -29,5 +29,16 @@ public MonthToDateMaster()
 
     }
 
+    /// <summary>
+    /// Empty here; MTD overrides both to publish the chosen year and months.
+    /// </summary>
+    protected virtual void cbxYTD_SelectedIndexChanged(object sender, RoutedEventArgs e)
+    {
+    }
+
+    protected virtual void cbxMTD_SelectedIndexChanged(object sender, RoutedEventArgs e)
+    {
+    }
+
 }
 }

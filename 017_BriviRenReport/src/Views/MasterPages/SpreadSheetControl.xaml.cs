@@ -4,12 +4,9 @@ using Caliburn.Micro;
 using DevExpress.Xpf.Spreadsheet;
 using DevExpress.Spreadsheet;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using DevExpress.Office.History;
 using DevExpress.Spreadsheet.Export;
 using FBA = BriviRen.Transformer;
-using DevExpress.Xpf.Office.Commands;
 using BriviRen.Transformer;
-using BriviRen.Report.ViewModels.MasterPages;
 
 namespace BriviRen.Report.Views.MasterPages
 {
