@@ -6,7 +6,12 @@ using System.Runtime.Serialization;
 
 namespace Caliburn.Micro
 {
-    [DataContract]
+    /// <summary>
+    /// Serializable, as Caliburn.Micro 1.x marks it on WPF: the properties of derived models are
+    /// written by Json.NET and the XML serializer (a DataContract would make Json.NET write only
+    /// DataMember members, that is nothing).
+    /// </summary>
+    [Serializable]
     public class PropertyChangedBase : INotifyPropertyChangedEx
     {
         public PropertyChangedBase()
@@ -14,6 +19,7 @@ namespace Caliburn.Micro
             IsNotifying = true;
         }
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged = delegate { };
 
         public bool IsNotifying { get; set; }
@@ -37,6 +43,18 @@ namespace Caliburn.Micro
         public virtual void NotifyOfPropertyChange<TProperty>(Expression<Func<TProperty>> property)
         {
             NotifyOfPropertyChange(property.GetMemberInfo().Name);
+        }
+
+        /// <summary>
+        /// Raises PropertyChanged at once on the calling thread, without going through the UI
+        /// thread.
+        /// </summary>
+        public virtual void RaisePropertyChangedEventImmediately(string propertyName)
+        {
+            if (IsNotifying)
+            {
+                OnPropertyChanged(new PropertyChangedEventArgs(propertyName));
+            }
         }
 
         protected void OnPropertyChanged(PropertyChangedEventArgs e)

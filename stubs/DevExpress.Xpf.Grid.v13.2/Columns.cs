@@ -38,6 +38,9 @@ namespace DevExpress.Xpf.Grid
         }
 
         public double Width { get; set; }
+
+        /// <summary>Position of the column among the visible ones; -1 hides it.</summary>
+        public int VisibleIndex { get; set; }
     }
 
     public abstract class GridColumnBase : ColumnBase
@@ -45,6 +48,10 @@ namespace DevExpress.Xpf.Grid
     }
 
     public class GridColumn : GridColumnBase
+    {
+    }
+
+    public class TreeListColumn : ColumnBase
     {
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.Xpf.Grid.v13.2(.Core), namespace DevExpress.Xpf.Grid: the data
-// controls (DataControlBase, GridControl) with the properties, methods and events this code base
-// uses. Compile-only: they hold their values; no rows are shown.
+// controls (DataControlBase, GridControl, TreeListControl) with the properties, methods and
+// events this code base uses. Compile-only: they hold their values; no rows are shown.
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Windows;
@@ -53,6 +53,11 @@ namespace DevExpress.Xpf.Grid
             return false;
         }
 
+        /// <summary>Removes the sorting applied to every column.</summary>
+        public void ClearSorting()
+        {
+        }
+
         public void RefreshData()
         {
         }
@@ -100,6 +105,37 @@ namespace DevExpress.Xpf.Grid
         /// <summary>Recomputes the total summaries shown in the footer.</summary>
         public void UpdateTotalSummary()
         {
+        }
+    }
+
+    public class TreeListColumnCollection : ObservableCollection<TreeListColumn>
+    {
+        /// <summary>The column bound to the given field, or null.</summary>
+        public TreeListColumn this[string fieldName]
+        {
+            get
+            {
+                foreach (TreeListColumn column in this)
+                {
+                    if (column.FieldName == fieldName)
+                    {
+                        return column;
+                    }
+                }
+
+                return null;
+            }
+        }
+    }
+
+    /// <summary>Data control that shows its rows as a tree through a TreeListView.</summary>
+    public class TreeListControl : DataControlBase
+    {
+        private readonly TreeListColumnCollection columns = new TreeListColumnCollection();
+
+        public TreeListColumnCollection Columns
+        {
+            get { return columns; }
         }
     }
 }

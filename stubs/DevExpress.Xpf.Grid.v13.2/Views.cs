@@ -34,4 +34,18 @@ namespace DevExpress.Xpf.Grid
     {
         public bool AutoWidth { get; set; }
     }
+
+    /// <summary>
+    /// Tree view of a TreeListControl: rows are nested by KeyFieldName and ParentFieldName.
+    /// </summary>
+    public class TreeListView : DataViewBase
+    {
+        public string KeyFieldName { get; set; }
+
+        public string ParentFieldName { get; set; }
+
+        public void ExpandAllNodes()
+        {
+        }
+    }
 }

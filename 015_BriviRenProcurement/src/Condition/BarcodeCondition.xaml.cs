@@ -8,7 +8,6 @@ using System.Windows;
 using DevExpress.Spreadsheet;
 using BriviRen.Language;
 using DevExpress.XtraSpreadsheet;
-using BriviRen.Common.Catalog;
 using Caliburn.Micro;
 using BriviRen.Cache.MemCache;
 using BriviRen.Common.Promotion;

@@ -1,11 +1,9 @@
 using Caliburn.Micro;
 using DevExpress.Xpf.Grid;
-using BriviRen.Language.Label;
 using BriviRen.Procurement.Condition.Base;
 using BriviRen.Procurement.Infrastructure.Utils;
 using BriviRen.Procurement.Infrastructure.VO.Variance;
 using BriviRen.WSProxy.WcfMasterDataService;
-using Microsoft.Practices.EnterpriseLibrary.Logging.ExtraInformation;
 using System;
 using System.Linq;
 using System.Windows;

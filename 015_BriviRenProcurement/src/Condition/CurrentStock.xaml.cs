@@ -1,7 +1,6 @@
 using System.Windows;
 using Caliburn.Micro;
 using BriviRen.Common.Procurement;
-using BriviRen.Language.Resource;
 using BriviRen.Procurement.Condition.Base;
 
 namespace BriviRen.Procurement.Condition

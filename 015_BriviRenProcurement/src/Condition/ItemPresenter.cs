@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Linq;
 using Caliburn.Micro;
 using BriviRen.Framework;
-using BriviRen.Language.Resource;
 using BriviRen.Procurement.Infrastructure.VO.Variance;
 using BriviRen.Services.MasterDataServices;
 using System;

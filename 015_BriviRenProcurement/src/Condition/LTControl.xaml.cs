@@ -1,9 +1,7 @@
 using Caliburn.Micro;
 using DevExpress.Xpf.Editors;
-using BriviRen.Language.Label;
 using BriviRen.Procurement.Condition.Base;
 using BriviRen.Procurement.Infrastructure.Utils;
-using BriviRen.WSProxy.WcfProcService;
 using System;
 using System.Windows;
 using System.Windows.Controls;

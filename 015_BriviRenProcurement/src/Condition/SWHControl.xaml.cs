@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using BriviRen.Language.Label;
 using BriviRen.Procurement.Condition.Base;
 using BriviRen.Procurement.Infrastructure.Utils;
 using System.Windows;

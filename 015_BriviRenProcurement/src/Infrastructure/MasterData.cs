@@ -13,6 +13,8 @@ using BriviRen.Services.UserServices;
 using BriviRen.Services.PurchaseServices;
 using BriviRen.Procurement.Infrastructure.VO.Variance;
 using BriviRen.Language;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
+using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
 
 namespace BriviRen.Procurement.Infrastructure
 {

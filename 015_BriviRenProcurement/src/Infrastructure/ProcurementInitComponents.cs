@@ -25,15 +25,15 @@ namespace BriviRen.Procurement.Infrastructure
             // local values are discarded, only the reads matter.
             Thread thread = new Thread(delegate ()
             {
-                var brands = global::BriviRen.Procurement.MasterData.Brands;
-                var countCls = global::BriviRen.Procurement.MasterData.CounterClasses;
-                var counters = global::BriviRen.Procurement.MasterData.Counters;
-                var distributors = global::BriviRen.Procurement.MasterData.Distributors;
-                var ordertypes = global::BriviRen.Procurement.MasterData.OrderTypes;
-                var status = global::BriviRen.Procurement.MasterData.POStatus;
-                var priStats = global::BriviRen.Procurement.MasterData.PRStatus;
-                var regions = global::BriviRen.Procurement.MasterData.Regions;
-                var mainDataStatus = global::BriviRen.Procurement.MasterData.Status;
+                var brands = global::BriviRen.Procurement.Infrastructure.MasterData.Brands;
+                var countCls = global::BriviRen.Procurement.Infrastructure.MasterData.CounterClasses;
+                var counters = global::BriviRen.Procurement.Infrastructure.MasterData.Counters;
+                var distributors = global::BriviRen.Procurement.Infrastructure.MasterData.Distributors;
+                var ordertypes = global::BriviRen.Procurement.Infrastructure.MasterData.OrderTypes;
+                var status = global::BriviRen.Procurement.Infrastructure.MasterData.POStatus;
+                var priStats = global::BriviRen.Procurement.Infrastructure.MasterData.PRStatus;
+                var regions = global::BriviRen.Procurement.Infrastructure.MasterData.Regions;
+                var mainDataStatus = global::BriviRen.Procurement.Infrastructure.MasterData.Status;
             });
             // The thread is not joined and has no exception handling here.
             thread.Start();

@@ -1,6 +1,5 @@
 using BriviRen.Procurement.Infrastructure.Utils;
 using BriviRen.Procurement.Views.Replenishment;
-using BriviRen.Services.Replenishment;
 
 namespace BriviRen.Procurement.Infrastructure
 {

@@ -12,19 +12,14 @@ using BriviRen.Procurement.Infrastructure.Utils;
 namespace BriviRen.Procurement.Services.Impl
 {
     /// <summary>
-    /// Exported under its own contract name; it rebuilds the sheet with a fixed column layout
-    /// instead of the base class's layout that depends on how many stores there are.
+    /// The IDS distributor export, also exported under the planning contract name; it rebuilds
+    /// the sheet with a fixed column layout instead of the base class's layout that depends on how
+    /// many stores there are. It raises the base class's OnError and OnSuccess.
     /// </summary>
+    [Export("IDS")]
     [Export("PPExportIDSValidationService")]
     public class ExportIDSServicesImpl : ExportIDSValidationServicesImpl
     {
-        /// <summary>
-        /// These hide the base class events of the same name, so a handler attached through a base
-        /// class reference never hears from this class's export.
-        /// </summary>
-        public EventHandler<ExportIOViolation> OnError { get; set; }
-        public EventHandler<EventArgs> OnSuccess { get; set; }
-
         /// <summary>
         /// Nothing is written, and neither event fires, when data is null or empty.
         /// </summary>

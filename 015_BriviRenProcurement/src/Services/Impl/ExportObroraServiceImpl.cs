@@ -2,7 +2,6 @@ using DevExpress.Spreadsheet;
 using DevExpress.Xpf.PivotGrid;
 using BriviRen.Common.Report;
 using BriviRen.Procurement.Infrastructure.Utils;
-using BriviRen.ServicesInterface.Client.Controller;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -43,78 +42,7 @@ namespace BriviRen.Procurement.Services.Impl
 				workBook.LoadDocument(templatePath);
 
 				Worksheet worksheet = workBook.Worksheets.ElementAtOrDefault(0);
-				if (worksheet != null)
-				{
-					List<Object> details = new List<Object>();
-					for (int i = 0; i < data.Count; i++)
-					{
-						var row = data[i];
-						// Every top-level row must expose a "details" property, or GetProperty
-						// returns null and this line throws.
-						var detail = row.GetType().GetProperty("details").GetValue(row, null);
-						if(detail != null)
-						{
-							var ls = detail as IList;
-							if (ls != null)
-							{
-								for (int x = 0; x < ls.Count; x++)
-								{
-									var row1 = ls[x];
-									details.Add(row1);
-								}
-							}
-						}
-					}
-
-					if(details.Count > 0)
-					{
-						// Lines from all orders are merged into one row per sku; a null sku forms
-						// its own group.
-						var grouping = details.GroupBy(x =>
-						{
-							return x.GetType().GetProperty("sku").GetValue(x, null) as string;
-						});
-						int count = grouping.Count();
-						for (int i = 0; i < count; i++)
-						{
-							// Rows 1 and 2 belong to the template header, so the first group lands
-							// on row 3 (group 0 goes to row 3, group 4 to row 7).
-							int _row = i + 3;
-							// Product columns come from the first line of each group; only the
-							// quantity is summed across the group.
-							var row = grouping.ElementAtOrDefault(i).ElementAtOrDefault(0);
-							if (row != null)
-							{
-								// Props
-								var sku = row.GetType().GetProperty("sku").GetValue(row, null) as string;
-								var mc = row.GetType().GetProperty("elredexCode").GetValue(row, null);
-								var itemNameEn = row.GetType().GetProperty("itemNameEn").GetValue(row, null) as string;
-								var price = row.GetType().GetProperty("price").GetValue(row, null) as decimal?;
-								var upc = row.GetType().GetProperty("upc").GetValue(row, null) as string;
-								var coo = row.GetType().GetProperty("countryOrg").GetValue(row, null) as string;
-
-								//Write new
-								worksheet.Cells[string.Format("B{0}", _row)].SetValue(sku);
-								worksheet.Cells[string.Format("C{0}", _row)].SetValue(itemNameEn);
-								worksheet.Cells[string.Format("D{0}", _row)].SetValue(upc);
-								worksheet.Cells[string.Format("E{0}", _row)].SetValue(coo);
-								worksheet.Cells[string.Format("F{0}", _row)].SetValue(price);
-								// Column G holds the price with a factor of 1.1 divided out, so a
-								// price of 110 shows 100.
-								worksheet.Cells[string.Format("G{0}", _row)].Formula = string.Format("F{0}/1.1", _row);
-								// H starts at zero, which makes the J total zero until someone
-								// fills H in the sheet.
-								worksheet.Cells[string.Format("H{0}", _row)].SetValue(0);
-								worksheet.Cells[string.Format("I{0}", _row)].SetValue(GetTotalQty(grouping.ElementAtOrDefault(i)));
-								worksheet.Cells[string.Format("J{0}", _row)].Formula = string.Format("H{0}*I{0}", _row);
-                                //Decorator cells
-                                ReportUtils.DecoratorRange(worksheet, new string[] { string.Format("B{0}:J{0}", _row) }, Color.WhiteSmoke);
-                                //Format cell
-                                ReportUtils.FormatRange(worksheet, new string[] { string.Format("F{0}:J{0}", _row) }, "_(* #,##0_);_(* (#,##0);_(* \" - \"_);_(@_)");
-							}
-						}
-					}
-				}
+				ExportData(data, worksheet, sortOrder);
 
 				// Callback
 				if (callBack != null)
@@ -141,6 +69,91 @@ namespace BriviRen.Procurement.Services.Impl
 				if (OnSuccess != null)
 				{
 					OnSuccess(this, EventArgs.Empty);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Fills the given sheet in the layout of the template's first sheet; the file overload
+		/// fills the template this way before saving it.
+		/// </summary>
+		public void ExportData(IList data, Worksheet worksheet, FieldSortOrder sortOrder = FieldSortOrder.Ascending, Action callBack = null)
+		{
+			if (data != null && data.Count > 0 && worksheet != null)
+			{
+				List<Object> details = new List<Object>();
+				for (int i = 0; i < data.Count; i++)
+				{
+					var row = data[i];
+					// Every top-level row must expose a "details" property, or GetProperty
+					// returns null and this line throws.
+					var detail = row.GetType().GetProperty("details").GetValue(row, null);
+					if(detail != null)
+					{
+						var ls = detail as IList;
+						if (ls != null)
+						{
+							for (int x = 0; x < ls.Count; x++)
+							{
+								var row1 = ls[x];
+								details.Add(row1);
+							}
+						}
+					}
+				}
+
+				if(details.Count > 0)
+				{
+					// Lines from all orders are merged into one row per sku; a null sku forms
+					// its own group.
+					var grouping = details.GroupBy(x =>
+					{
+						return x.GetType().GetProperty("sku").GetValue(x, null) as string;
+					});
+					int count = grouping.Count();
+					for (int i = 0; i < count; i++)
+					{
+						// Rows 1 and 2 belong to the template header, so the first group lands
+						// on row 3 (group 0 goes to row 3, group 4 to row 7).
+						int _row = i + 3;
+						// Product columns come from the first line of each group; only the
+						// quantity is summed across the group.
+						var row = grouping.ElementAtOrDefault(i).ElementAtOrDefault(0);
+						if (row != null)
+						{
+							// Props
+							var sku = row.GetType().GetProperty("sku").GetValue(row, null) as string;
+							var mc = row.GetType().GetProperty("elredexCode").GetValue(row, null);
+							var itemNameEn = row.GetType().GetProperty("itemNameEn").GetValue(row, null) as string;
+							var price = row.GetType().GetProperty("price").GetValue(row, null) as decimal?;
+							var upc = row.GetType().GetProperty("upc").GetValue(row, null) as string;
+							var coo = row.GetType().GetProperty("countryOrg").GetValue(row, null) as string;
+
+							//Write new
+							worksheet.Cells[string.Format("B{0}", _row)].SetValue(sku);
+							worksheet.Cells[string.Format("C{0}", _row)].SetValue(itemNameEn);
+							worksheet.Cells[string.Format("D{0}", _row)].SetValue(upc);
+							worksheet.Cells[string.Format("E{0}", _row)].SetValue(coo);
+							worksheet.Cells[string.Format("F{0}", _row)].SetValue(price);
+							// Column G holds the price with a factor of 1.1 divided out, so a
+							// price of 110 shows 100.
+							worksheet.Cells[string.Format("G{0}", _row)].Formula = string.Format("F{0}/1.1", _row);
+							// H starts at zero, which makes the J total zero until someone
+							// fills H in the sheet.
+							worksheet.Cells[string.Format("H{0}", _row)].SetValue(0);
+							worksheet.Cells[string.Format("I{0}", _row)].SetValue(GetTotalQty(grouping.ElementAtOrDefault(i)));
+							worksheet.Cells[string.Format("J{0}", _row)].Formula = string.Format("H{0}*I{0}", _row);
+                            //Decorator cells
+                            ReportUtils.DecoratorRange(worksheet, new string[] { string.Format("B{0}:J{0}", _row) }, Color.WhiteSmoke);
+                            //Format cell
+                            ReportUtils.FormatRange(worksheet, new string[] { string.Format("F{0}:J{0}", _row) }, "_(* #,##0_);_(* (#,##0);_(* \" - \"_);_(@_)");
+						}
+					}
+				}
+
+				if (callBack != null)
+				{
+					callBack();
 				}
 			}
 		}

@@ -1,4 +1,5 @@
 using BriviRen.Procurement.Infrastructure.Utils;
+using DevExpress.Spreadsheet;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
@@ -15,6 +16,12 @@ namespace BriviRen.Procurement.Services.Impl
 		{
 			this.fileName = fileName;
 			Init();
+			return null;
+		}
+
+		public override IList ReadData(Worksheet worksheet, string CounterCode = null)
+		{
+			Init(worksheet);
 			return null;
 		}
 	}

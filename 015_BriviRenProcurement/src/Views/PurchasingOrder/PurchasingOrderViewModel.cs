@@ -602,12 +602,12 @@ namespace BriviRen.Procurement.Views.PurchasingOrder
                     }
 
                 }
-                else if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.POS)
+                else if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Counter)
                 {
                     scoCounter.brandCodes = new string[] { BriviRen.Framework.Config.GetInstance.Store.BrandCode };
                 }
             }
-            else if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.POS)
+            else if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Counter)
             {
                 scoCounter.inventoryCodes = new string[] { BriviRen.Framework.Config.GetInstance.Store.ID };
             }

@@ -7,15 +7,9 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
 
     using BriviRen.Framework;
     using BriviRen.Procurement.Infrastructure;
-    using BriviRen.Procurement.Infrastructure.Order.Domains;
-    using BriviRen.Procurement.Infrastructure.Purchasing.Domains;
-    using BriviRen.Procurement.Infrastructure.Purchasing.SCOs;
-    using BriviRen.Procurement.Infrastructure.VO.Replenishment;
     using BriviRen.Procurement.Services;
     using BriviRen.Procurement.Views.PurchasingRequest;
     using BriviRen.ServicesInterface;
-    using BriviRen.ServicesInterface.ResourceManager;
-    using BriviRen.Services.BusinessService;
     using BriviRen.Procurement.Views.Replenishment;
     using BriviRen.Procurement.Infrastructure.VO.PurchasingPlanning;
     using BriviRen.WSProxy.WcfUserService;

@@ -197,7 +197,7 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
 
             // Paging calls the service methods by these names: one fetches a page of up to
             // MAX_ITEM_PER_PAGE items, the other returns the total count.
-            this.PagingObject = new PagingFunction<poPlanningVO, IPurchaseService, object>(Constant.MAX_ITEM_PER_PAGE, "searchPoPlanning", "countPoPlanning");
+            this.PagingObject = new PagingFunction<poPlanningVO, IPurchaseService, baseSCO>(Constant.MAX_ITEM_PER_PAGE, "searchPoPlanning", "countPoPlanning");
 
             PagingObject.BusyChange += new BusyChange(BusyChange);
 
@@ -275,7 +275,7 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
         }
         
         #region Generic Paging
-        public PagingFunction<poPlanningVO, IPurchaseService, object> PagingObject
+        public PagingFunction<poPlanningVO, IPurchaseService, baseSCO> PagingObject
         {
             get { return _pagingObj; }
             set
@@ -285,7 +285,7 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
             }
         }
 
-        private PagingFunction<poPlanningVO, IPurchaseService, object> _pagingObj;
+        private PagingFunction<poPlanningVO, IPurchaseService, baseSCO> _pagingObj;
 
         /// <summary>
         /// Each page replaces the whole list instead of appending to it. A null list means nothing

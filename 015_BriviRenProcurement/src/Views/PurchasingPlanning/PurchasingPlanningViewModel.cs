@@ -30,11 +30,9 @@ using BriviRen.Procurement.Infrastructure.VO;
 using System.Windows.Forms;
 using System.IO;
 using DevExpress.Xpf.Grid;
-using BriviRen.Procurement.Infrastructure.VO.PivotGrid;
 using DevExpress.Xpf.PivotGrid;
 using BriviRen.UserCtrls;
 using BriviRen.Transformer;
-using BriviRen.Procurement.Models;
 
 namespace BriviRen.Procurement.Views.PurchasingPlanning
 {
@@ -79,6 +77,14 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
             {
                 ConstructAsync(param);
             }).Start();
+        }
+
+        /// <summary>
+        /// The plan is opened with no argument or with one; a call with several builds nothing,
+        /// as on the other procurement screens.
+        /// </summary>
+        public void Construct(params object[] param)
+        {
         }
         #endregion MDITab        
 

@@ -1,10 +1,7 @@
 using BriviRen.Procurement.Condition;
 using BriviRen.Procurement.Condition.Base;
 using BriviRen.Procurement.Infrastructure;
-using BriviRen.Procurement.Infrastructure.DependenceProperty;
 using BriviRen.Procurement.Infrastructure.Utils;
-using BriviRen.Procurement.Infrastructure.VO.Compilant;
-using BriviRen.Procurement.Infrastructure.VO.Validation;
 using BriviRen.Procurement.Services;
 using System.Dynamic;
 using System.Windows.Controls;

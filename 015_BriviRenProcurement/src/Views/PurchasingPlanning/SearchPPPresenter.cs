@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using DevExpress.Xpf.Core.RichEdit.Extensions;
 using BriviRen.Framework;
 using BriviRen.Procurement.Infrastructure;
 using BriviRen.Procurement.Infrastructure.VO;
@@ -14,6 +13,7 @@ using System.Linq.Expressions;
 using System.Threading;
 
 using BriviRen.Procurement.Infrastructure.Utils;
+using searchTextVO = BriviRen.WSProxy.WcfUserService.searchTextVO;
 
 namespace BriviRen.Procurement.Views.PurchasingPlanning
 {

@@ -17,6 +17,7 @@ using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfUserService;
 using BriviRen.Framework;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 namespace BriviRen.Procurement.Views.PurchasingRequest
 {
@@ -423,7 +424,7 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
                 }
                 else
                 {
-                    if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.STORE)
+                    if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Counter)
                     {
                         sco.brandCodes = new string[] { BriviRen.Framework.Config.GetInstance.Store.BrandCode };
                     }
@@ -431,7 +432,7 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
             }
             else
             {
-                if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.STORE)
+                if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Counter)
                 {
                     sco.inventoryCodes = new string[] { BriviRen.Framework.Config.GetInstance.Store.ID };
                 }

@@ -10,22 +10,15 @@ using BriviRen.Procurement.Views.Replenishment;
 using BriviRen.UserCtrls.DialogHelper;
 using Caliburn.Micro;
 using System.Windows;
-using Caliburn.Micro.Logging;
 using BriviRen.ServicesInterface.Procurement;
 using Omu.ValueInjecter;
-using BriviRen.Procurement.Infrastructure.VO.PurchaseOrder;
 using DevExpress.Xpf.Core;
-using DevExpress.XtraRichEdit;
 using DevExpress.XtraSpreadsheet;
-using BriviRen.Services.Reports;
 using BriviRen.Framework;
 using DevExpress.Xpf.PivotGrid;
-using BriviRen.ViewModel;
 using BriviRen.UserCtrls;
 using BriviRen.Procurement.Infrastructure.Utils;
 using System.Collections;
-using BriviRen.Contract;
-using BriviRen.ViewModel.Common;
 using BriviRen.Procurement.Infrastructure.VO.PurchasingRequest;
 using BriviRen.Services.PurchaseServices;
 using DevExpress.Spreadsheet;
@@ -34,9 +27,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Controls;
 using BriviRen.UserCtrls.Import;
 using DevExpress.Xpf.Grid;
-using BriviRen.Procurement.Infrastructure.VO.Package;
 using BriviRen.WSProxy.WcfPurchaseService;
-using BriviRen.UserCtrls.Messages;
 using BriviRen.Common;
 using BriviRen.Transformer;
 using BriviRen.Transformer.Procurement.Manager;
@@ -85,7 +76,7 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
         /// </summary>
         public void GroupClick()
         {
-            if (Config.GetInstance.Terminal.ClientType == ClientType.Client)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 Group = Visibility.Visible;
                 UnGroup = Visibility.Collapsed;
@@ -94,7 +85,7 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
 
         public void UnGroupClick()
         {
-            if (Config.GetInstance.Terminal.ClientType == ClientType.Client)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 UnGroup = Visibility.Visible;
                 Group = Visibility.Collapsed;
@@ -274,12 +265,12 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
 
             // The starting view follows the terminal type: client shows the grouped tree, central
             // shows the flat list.
-            if(Config.GetInstance.Terminal.ClientType == ClientType.Client)
+            if(Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 Group = Visibility.Visible;
                 UnGroup = Visibility.Hidden;
             }
-            else if (Config.GetInstance.Terminal.ClientType == ClientType.Central)
+            else if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
             {
                 Group = Visibility.Hidden;
                 UnGroup = Visibility.Visible;
@@ -515,11 +506,11 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
 
                 // A central terminal shows the page as a flat list; a client terminal groups it by
                 // programId into a tree below.
-                if (Config.GetInstance.Terminal.ClientType == ClientType.Central)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
                 {
                     ListItem.AddRange(lst);
                 }
-                else if (Config.GetInstance.Terminal.ClientType == ClientType.Client)
+                else if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     // nodeArray and the tree IDs are built together under the lock, so two page
                     // loads on different threads cannot interleave their numbering.
@@ -883,11 +874,11 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
                 view.CreatePR = Visibility.Collapsed;
                 view.VisibilityAddPRTextBox = Visibility.Collapsed;
                 // Approval toolbars differ by terminal type: EW on central and EWHO on client.
-                if (Config.GetInstance.Terminal.ClientType == ClientType.Central)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
                 {
                     view.action = "PurchasingRequest_EW";
                 }
-                else if (Config.GetInstance.Terminal.ClientType == ClientType.Client)
+                else if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     view.action = "PurchasingRequest_EWHO";
                 }
@@ -972,7 +963,7 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
             // path was taken.
             if (this.SelectedPurchasingRequest != null && this.SelectedPurchasingRequest.Count > 0 && DialogHelper.ShowConfirmMessage(LanguageManager.GetResource(LanguageKeys.DELETE_PR_CONFIRM)) == MessageBoxResult.Yes)
             {
-                if (Config.GetInstance.Terminal.ClientType == ClientType.Central)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
                 {
                     dataService.deletePoRequests(this.SelectedPurchasingRequest.Select(x => x.poRequestId).ToArray());
                 }

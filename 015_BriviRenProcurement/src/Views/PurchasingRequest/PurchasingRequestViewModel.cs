@@ -1398,7 +1398,7 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
                                         // call inside Execute.OnUIThread.
                                         var sheet = new Workbook().Worksheets.ActiveWorksheet;
                                         exporter.ExportData(data, sheet,
-                                                            callback: () =>
+                                                            callBack: () =>
                                                                           {
                                                                               BusyChange(false);
                                                                               Execute.OnUIThread(()=>{
@@ -1512,7 +1512,7 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
             // the ranges end at row 1.
             index--;
             ReportUtils.FormatRange(worksheet, new[] { "E2:P" + index }, "#,##0;-#,##0;-");
-            ReportUtils.DecoratorRange(worksheet, new[]{"A2:Q"+index});
+            ReportUtils.DecoratorRange(worksheet, new[]{"A2:Q"+index}, System.Drawing.Color.WhiteSmoke);
         }
 
         public void ImportDPNote()

@@ -6,9 +6,6 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
     using System.Windows;
 
     using BriviRen.Framework;
-    using BriviRen.ServicesInterface.ResourceManager;
-    using BriviRen.Services.MasterDataService;
-    using BriviRen.Services.UserService;
     using BriviRen.Procurement.Views.Replenishment;
     using BriviRen.WSProxy.WcfPurchaseService;
     using BriviRen.WSProxy.WcfInventoryService;
@@ -70,7 +67,7 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
 
             // On a store terminal, requesters are limited to the current store; the reviewer
             // lookup is never limited this way.
-            if (Config.GetInstance.Terminal.ClientType == ClientType.STORE)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 staffSCOCondition.counterCodes = new[] { Config.GetInstance.Store.ID };
             }

@@ -20,7 +20,6 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
     using BriviRen.Framework;
     using BriviRen.Procurement.Infrastructure.VO.PurchasingOrder;
     using BriviRen.Procurement.Infrastructure.VO.PurchasingRequest;
-    using BriviRen.ServicesInterface.ResourceManager;
     using BriviRen.Procurement.Services.Impl;
     using BriviRen.ServicesInterface.Promotion.CustomEvent;
     using BriviRen.Services.PurchaseServices;

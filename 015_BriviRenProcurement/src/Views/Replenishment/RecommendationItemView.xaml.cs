@@ -1,4 +1,3 @@
-using BriviRen.Procurement.Views.Replenishment.VOs;
 
 namespace BriviRen.Procurement.Views.Replenishment
 {

@@ -25,7 +25,7 @@ namespace BriviRen.Procurement.Views.Replenishment
     /// through that interface rather than by the concrete type.
     /// </summary>
     [Export(typeof(IReplenishmentProgramList))]
-    public class ReplenishmentProgramListViewModel : MDITabViewBase<Services.PurchaseServices.IPurchaseService>, IReplenishmentProgramList, IGenericInterface
+    public class ReplenishmentProgramListViewModel : MDITabViewBase<BriviRen.Services.PurchaseServices.IPurchaseService>, IReplenishmentProgramList, IGenericInterface
     {
 
 
@@ -126,8 +126,8 @@ namespace BriviRen.Procurement.Views.Replenishment
 
 
         #region Paging
-        private PagingFunction<replenishmentProgramVO, Services.PurchaseServices.IPurchaseService, replenishmentProgramSCO> _pagingObject;
-        public PagingFunction<replenishmentProgramVO, Services.PurchaseServices.IPurchaseService, replenishmentProgramSCO> PagingObject
+        private PagingFunction<replenishmentProgramVO, BriviRen.Services.PurchaseServices.IPurchaseService, replenishmentProgramSCO> _pagingObject;
+        public PagingFunction<replenishmentProgramVO, BriviRen.Services.PurchaseServices.IPurchaseService, replenishmentProgramSCO> PagingObject
         {
             get
             {
@@ -237,7 +237,7 @@ namespace BriviRen.Procurement.Views.Replenishment
             // HasData is set before any loading work starts, so a second ViewLoad arriving during
             // this load does not start another thread.
             HasData = true;
-            this.DisplayName = BriviRen.Language.LanguageManager.GetResource(BriviRen.Language.LanguageKeys.REPLENISHMENT_PROGRAM);
+            this.DisplayName = BriviRen.Language.LanguageManager.GetResource(BriviRen.Language.LanguageKeys.ReplenishmentProgram_L);
             this.CheckPermission(ListOperationName_New.V_Rep_Program_L);
 
             // These are only the raw permission flags. Edit, copy and delete also require a
@@ -252,7 +252,7 @@ namespace BriviRen.Procurement.Views.Replenishment
                 // The paging helper calls the service operations named by these two strings: one
                 // fetches a page and the other counts the rows. A page holds at most
                 // MAX_ITEM_PER_PAGE rows.
-                PagingObject = new PagingFunction<replenishmentProgramVO, Services.PurchaseServices.IPurchaseService, replenishmentProgramSCO>
+                PagingObject = new PagingFunction<replenishmentProgramVO, BriviRen.Services.PurchaseServices.IPurchaseService, replenishmentProgramSCO>
                     (Common.Constant.MAX_ITEM_PER_PAGE, "searchReplenishmentProgram", "countReplenishmentProgram");
                 NotifyOfPropertyChange(() => PagingObject);
             }

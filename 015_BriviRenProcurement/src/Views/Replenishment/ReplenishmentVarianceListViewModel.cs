@@ -6,6 +6,7 @@ using Caliburn.Micro;
 using System.ComponentModel.Composition;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.ServicesInterface.Promotion;
+using CustomEvent = BriviRen.ServicesInterface.Promotion.CustomEvent;
 using BriviRen.Services.PurchaseServices;
 using BriviRen.WSProxy.WcfPurchaseService;
 using BriviRen.UserCtrls.DialogHelper;

@@ -45,6 +45,10 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using WcfCatalog = BriviRen.WSProxy.WcfCatalogService;
 using WcfPurchase = BriviRen.WSProxy.WcfPurchaseService;
+using ProcurementUtils = BriviRen.Common.Procurement.ProcurementUtils;
+using BusinessException = BriviRen.WSProxy.WcfPurchaseService.BusinessException;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
+using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
 
 namespace BriviRen.Procurement.Views.Replenishment
 {

@@ -5,6 +5,7 @@ using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.Language;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfPurchaseService;
+using searchNumberVO = BriviRen.WSProxy.WcfPurchaseService.searchNumberVO;
 
 namespace BriviRen.Procurement.Views.Replenishment
 {

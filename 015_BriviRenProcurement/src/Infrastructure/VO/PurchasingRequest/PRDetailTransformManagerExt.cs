@@ -2,7 +2,6 @@ using System.Linq;
 using Omu.ValueInjecter;
 using BriviRen.WSProxy.WcfPurchaseService;
 using BriviRen.Transformer.Procurement.Manager;
-using BriviRen.Transformer.Procurement.Component;
 using BriviRen.Common;
 
 namespace BriviRen.Procurement.Infrastructure.VO.PurchasingRequest

@@ -8,7 +8,6 @@ using BriviRen.Framework;
 using BriviRen.Security;
 using BriviRen.WSProxy.WcfPurchaseService;
 using BriviRen.WSProxy.WcfMasterDataService;
-using BriviRen.WSProxy.WcfSettingService;
 using BriviRen.Common.Procurement;
 using BriviRen.WSProxy.WcfInventoryService;
 using System.Collections;
@@ -101,13 +100,13 @@ namespace BriviRen.Procurement.Infrastructure.VO.Variance
         private void UpdateDatePeriods()
         {
             Periods = new BindableCollection<string>((
-                                                         from x in MasterData.DaysOfMonth
+                                                         from x in BriviRen.Common.MasterData.DaysOfMonth
                                                          select x.ToString()));
         }
 
         private void UpdateWeekPeriods()
         {
-            Periods = new BindableCollection<string>(MasterData.DaysOfWeek);
+            Periods = new BindableCollection<string>(BriviRen.Common.MasterData.DaysOfWeek);
         }
 
         public BindableCollection<string> Periods

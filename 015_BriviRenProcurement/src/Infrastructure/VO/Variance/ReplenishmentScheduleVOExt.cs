@@ -49,11 +49,11 @@ namespace BriviRen.Procurement.Infrastructure.VO.Variance
                     // DaysOfWeek throws.
                     if (vo.day > 1)
                     {
-                        dto.SelectedPeriod = MasterData.DaysOfWeek[vo.day - 1];
+                        dto.SelectedPeriod = BriviRen.Common.MasterData.DaysOfWeek[vo.day - 1];
                     }
                     else
                     {
-                        dto.SelectedPeriod = MasterData.DaysOfWeek[0];
+                        dto.SelectedPeriod = BriviRen.Common.MasterData.DaysOfWeek[0];
                     }
                 }
                 // runType 0 is "Master"; any other value is "Special".
@@ -102,7 +102,7 @@ namespace BriviRen.Procurement.Infrastructure.VO.Variance
                 else
                 {
                     // IndexOf returns -1 for an unknown period, which sends day 0.
-                    vo.day = MasterData.DaysOfWeek.IndexOf(dto.SelectedPeriod) + 1;
+                    vo.day = BriviRen.Common.MasterData.DaysOfWeek.IndexOf(dto.SelectedPeriod) + 1;
                 }
                 vo.runType = dto.Type.Equals("Master") ? 0 : 1;
             }

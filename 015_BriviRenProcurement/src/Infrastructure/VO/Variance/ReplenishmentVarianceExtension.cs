@@ -1,6 +1,5 @@
 using System;
 using BriviRen.WSProxy.WcfPurchaseService;
-using BriviRen.Common.Variance;
 using BriviRen.Transformer.Procurement.Manager;
 
 using BriviRen.Common;

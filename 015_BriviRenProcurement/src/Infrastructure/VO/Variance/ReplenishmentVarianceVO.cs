@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Data;
 using BriviRen.WSProxy.WcfPurchaseService;
-using BriviRen.Common.Variance;
 using System.Collections.Generic;
 using System;
 
@@ -89,8 +88,8 @@ namespace BriviRen.Procurement.Infrastructure.VO.Variance
 
         public ReplenishmentVarianceVO()
         {
-            // AllowCM defaults to true only on ETERM clients; otherwise it stays false.
-            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.ETERM)
+            // AllowCM defaults to true only on counter terminals; otherwise it stays false.
+            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 AllowCM = true;
 

@@ -1,0 +1,12 @@
+using BriviRen.ServicesInterface.MDITab;
+
+namespace BriviRen.ServicesInterface.Procurement
+{
+    /// <summary>
+    /// Purchase order list screen; the shell opens it through the tab contract and a reopened list
+    /// reloads after ClearAllData.
+    /// </summary>
+    public interface IPurchasingOrderList : IGenericInterface
+    {
+    }
+}
