@@ -218,7 +218,7 @@ namespace MivoLix
             }
             // Check and upgrade synchronization tool
 
-            if (Config.GetInstance.Terminal.ClientType == ClientType.Client) UpgradeSyncTool();
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Counter) UpgradeSyncTool();
             var mdi = IoC.Get<IBriviRenShell>();
             // The shell is modal; the application shuts down when it closes.
             windowManager.ShowDialog(mdi, null);
@@ -228,7 +228,7 @@ namespace MivoLix
 
         private void UpgradeSyncTool()
         {
-            LogUtil.WriteLog("Check to upgrade the synchronization tool...");
+            LogUtil.WriteLog("Check to upgrade the synchronization tool...", LogCategory.General, TraceEventType.Information);
             var service = CALDAVIOUnityContainer.Current.GetInstance<IMasterLocalService>();
             string currentVersion = string.Empty;
             // POS_VERSION holds the last registered version. A missing key is stored as empty, so
@@ -240,11 +240,11 @@ namespace MivoLix
                 service.AddConfig(ConfigKey.POS_VERSION, requiredVersion);
             }
             currentVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
-            LogUtil.WriteLog(String.Format("Current version {0} VS required version {1}", currentVersion, requiredVersion));
+            LogUtil.WriteLog(String.Format("Current version {0} VS required version {1}", currentVersion, requiredVersion), LogCategory.General, TraceEventType.Information);
             var syncService = SynchronizationModel.getSyncServices();
             if (requiredVersion != currentVersion || syncService == null)
             {
-                if (Config.GetInstance.Terminal.ClientType == ClientType.Client)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     string workHome = System.IO.Path.Combine((System.IO.Directory.GetCurrentDirectory()));
                     string toolPath = System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "BriviRen.Synchronizer.exe");
@@ -255,7 +255,7 @@ namespace MivoLix
                     System.IO.File.WriteAllText(registerCmdPath, cmdLine);
             
                     ExecuteCmd(workHome, "register_sync_tool.bat", toolPath);
-                    LogUtil.WriteLog(String.Format("Mark sync version {0} into database", currentVersion));
+                    LogUtil.WriteLog(String.Format("Mark sync version {0} into database", currentVersion), LogCategory.General, TraceEventType.Information);
                     // The version is recorded only after the batch exits. If elevation is refused,
                     // Process.Start throws and the next start tries again.
                     service.UpdateConfig(ConfigKey.POS_VERSION, currentVersion);

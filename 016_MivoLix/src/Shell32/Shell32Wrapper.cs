@@ -63,4 +63,30 @@ namespace Shell32
         [return: MarshalAs(UnmanagedType.Interface)]
         Folder BrowseForFolder([In] int Hwnd, [In, MarshalAs(UnmanagedType.BStr)] string Title, [In] int Options, [Optional, In, MarshalAs(UnmanagedType.Struct)] object RootFolder);
     }
+
+    /// <summary>
+    /// The shell dispatch interface that IShellDispatch6 extends; none of its own members are
+    /// called here.
+    /// </summary>
+    [ComImport, Guid("866738B9-6CF2-4DE8-8767-F794EBE74F4E")]
+    public interface IShellDispatch5
+    {
+    }
+
+    /// <summary>
+    /// The Shell.Application object: "new Shell()" creates the ShellClass coclass and hands back
+    /// its IShellDispatch6 interface.
+    /// </summary>
+    [ComImport, Guid("286E6F1B-7113-4355-9562-96B7E9D64C54"), CoClass(typeof(ShellClass))]
+    public interface Shell : IShellDispatch6
+    {
+    }
+
+    /// <summary>
+    /// The registered Shell.Application class.
+    /// </summary>
+    [ComImport, Guid("13709620-C279-11CE-A49E-444553540000"), ClassInterface(ClassInterfaceType.None)]
+    public class ShellClass
+    {
+    }
 }

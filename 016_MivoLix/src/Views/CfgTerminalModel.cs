@@ -24,7 +24,6 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using BriviRen.Security;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.WSProxy.WcfMasterDataService;
-using Microsoft.Practices.ServiceLocation;
 using BriviRen.Cache;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.WSProxy;
@@ -198,7 +197,7 @@ namespace MivoLix.Views
                 NotifyOfPropertyChange(() => WSPassVisibility);
                 // Every assignment sets the client type to POS, whatever the value; ProcessStep1
                 // sets the final type from PosMode.
-                this.MainView.Terminal.ClientType = ClientType.POS;
+                this.MainView.Terminal.ClientType = ClientType.Counter;
             }
         }
         public Visibility ShowStep1
@@ -252,7 +251,7 @@ namespace MivoLix.Views
                 XmlNode rootNode = xmlDoc.DocumentElement;
                 // The division list is chosen by the client type saved before this page opens, not
                 // by the mode picked on this page.
-                if (Config.GetInstance.Terminal.ClientType == ClientType.OFFICE)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
                 {
                     divisionNodeList = rootNode.SelectNodes("Office/Divisions/Division");
                     str_emailSmsCampaign = rootNode.SelectSingleNode("Office/emailSMSCampaign").InnerText;
@@ -319,7 +318,7 @@ namespace MivoLix.Views
                 NotifyOfPropertyChange(() => ServiceReportUrl);
                 // Office clients pick no store, so the store field is only checked for till
                 // clients.
-                if (MainView.Terminal.ClientType != ClientType.OFFICE)
+                if (MainView.Terminal.ClientType != ClientType.Office)
                 {
                     NotifyOfPropertyChange(() => SelectedStore);
                 }
@@ -354,7 +353,7 @@ namespace MivoLix.Views
                             MainView.Terminal.ID = vo.terminalCode;
                             _store.DBCode = vo.dbCode;
 
-                            if (MainView.Terminal.ClientType == ClientType.OFFICE)
+                            if (MainView.Terminal.ClientType == ClientType.Office)
                             {
                                 _store.ImagePath = MainView.ImagePath;
                                 // Head-office terminals are saved on the server with no store
@@ -400,7 +399,7 @@ namespace MivoLix.Views
 
                 // This reads the saved config, not MainView, so it reflects what UpdateConfigInfo
                 // just stored.
-                if (Config.GetInstance.Terminal.ClientType == ClientType.POS)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
 
                     DownloadSequence();
@@ -555,7 +554,7 @@ namespace MivoLix.Views
                 _hoMode = value;
                 NotifyOfPropertyChange(() => HOMode);
                 // Every assignment sets the client type to OFFICE, whatever the value.
-                MainView.Terminal.ClientType = ClientType.OFFICE;
+                MainView.Terminal.ClientType = ClientType.Office;
                 NotifyOfPropertyChange(() => WSPassVisibility);
             }
         }
@@ -656,7 +655,7 @@ namespace MivoLix.Views
             string format = Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
             if (SaveConfig())
             {
-                if (Config.GetInstance.Terminal.ClientType == ClientType.POS)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     {
                         // If the synchronizer exe is absent, registration is skipped and the
@@ -692,7 +691,7 @@ namespace MivoLix.Views
                             }
                             catch (Exception exError)
                             {
-                                LogUtil.WriteLog("Error Starting app " + exError, LogCategory.EXCEPTION, TraceEventType.Error);
+                                LogUtil.WriteLog("Error Starting app " + exError, LogCategory.General, TraceEventType.Error);
                                 DialogHelper.ShowErrorMessage(string.Format("Lỗi Đăng kí đồng bộ service BriviRen-DataSync", ""));
                                 // Returning here leaves the wizard open so the user sees that sync
                                 // registration failed.
@@ -730,7 +729,7 @@ namespace MivoLix.Views
             if (PosMode)
             {
                 MainView.Terminal.DatabaseIP = DatabaseIP;
-                MainView.Terminal.ClientType = ClientType.POS;
+                MainView.Terminal.ClientType = ClientType.Counter;
                 if (OverwriteDB)
                 {
                     result = GenerateDB();
@@ -738,7 +737,7 @@ namespace MivoLix.Views
             }
             else
             {
-                MainView.Terminal.ClientType = ClientType.OFFICE;
+                MainView.Terminal.ClientType = ClientType.Office;
             }
             if (result)
             {
@@ -776,7 +775,7 @@ namespace MivoLix.Views
                 }
                 catch (Exception exError)
                 {
-                    LogUtil.WriteLog("Error Starting app " + exError, LogCategory.EXCEPTION, TraceEventType.Error);
+                    LogUtil.WriteLog("Error Starting app " + exError, LogCategory.General, TraceEventType.Error);
                     DialogHelper.ShowErrorMessage(string.Format("Lỗi tạo Database! Vui Lòng xem log {0}\\db_log.txt", workdir));
                     result = false;
                 }

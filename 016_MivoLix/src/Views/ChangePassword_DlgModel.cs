@@ -1,5 +1,4 @@
 using BriviRen.Framework;
-using BriviRen.ServicesInterface.MDI;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.UserCtrls.DialogHelper;
 using MivoLix.Views.Common;
@@ -142,7 +141,7 @@ namespace MivoLix.Views
 
             if (success)
             {
-                if (Config.GetInstance.Terminal.ClientType == ClientType.Client)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     updatePasswordLocal();
                 }

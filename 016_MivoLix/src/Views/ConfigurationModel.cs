@@ -22,12 +22,12 @@ using BriviRen.UserCtrls;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Win32;
-using Microsoft.Practices.ServiceLocation;
 using Shell32;
 using BriviRen.ServicesInterface.MDITab;
 using System.ComponentModel;
 using ConfigVO = BriviRen.WSProxy.WcfMasterDataService.configVO;
 using BriviRen.WSProxy.WcfCustomerService;
+using dataFile = BriviRen.WSProxy.WcfSyncService.dataFile;
 
 namespace MivoLix.Views
 {
@@ -93,7 +93,7 @@ namespace MivoLix.Views
         {
             try
             {
-                if (Config.GetInstance.Terminal.ClientType == ClientType.CALDAVIO)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
                 {
                     IsReadOnlyServerURL = true;
                 }
@@ -125,7 +125,7 @@ namespace MivoLix.Views
             ConfirmPassword = m_cfgPOS.ExportCustomerPassword;
             // An CALDAVIO client never starts with sync from the server allowed. SaveSetting reads this
             // flag to decide whether to push configs to the server.
-            if (Config.GetInstance.Terminal.ClientType == ClientType.CALDAVIO)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
             {
                 // Không cho coi config cho data tại local.
                 m_cfgPOS.IsAllowSyncDataFromserver = false;
@@ -134,7 +134,7 @@ namespace MivoLix.Views
             {
                 m_cfgPOS.IsAllowSyncDataFromserver = true;
             }
-            int nNumberOfBill = Config.GetInstance.POS.NumberOfBill;
+            int nNumberOfBill = (int)Config.GetInstance.POS.NumberOfBill;
             // Config report url 
             ISSMMasterDataService masterDataService = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>();
             ReportUrl = BriviRen.Framework.Config.GetInstance.Terminal.URLReport;
@@ -430,18 +430,18 @@ namespace MivoLix.Views
 
         public bool IsUploadImmediately
         {
-            get { return m_cfgPOS.UploadType == BriviRen.Framework.UploadType.IMMEDIATELY; }
-            set { _uploadSet(value, BriviRen.Framework.UploadType.IMMEDIATELY); }
+            get { return m_cfgPOS.UploadType == BriviRen.Framework.UploadType.Immediately; }
+            set { _uploadSet(value, BriviRen.Framework.UploadType.Immediately); }
         }
         public bool IsUploadWhenClosing
         {
-            get { return BriviRen.Framework.UploadType.WHEN_CLOSING == m_cfgPOS.UploadType; }
-            set { _uploadSet(value, BriviRen.Framework.UploadType.WHEN_CLOSING); }
+            get { return BriviRen.Framework.UploadType.WhenClosing == m_cfgPOS.UploadType; }
+            set { _uploadSet(value, BriviRen.Framework.UploadType.WhenClosing); }
         }
         public bool IsUploadManual
         {
-            get { return BriviRen.Framework.UploadType.MANUAL == m_cfgPOS.UploadType; }
-            set { _uploadSet(value, BriviRen.Framework.UploadType.MANUAL); }
+            get { return BriviRen.Framework.UploadType.Manual == m_cfgPOS.UploadType; }
+            set { _uploadSet(value, BriviRen.Framework.UploadType.Manual); }
         }
 
         /// <summary>
@@ -498,7 +498,7 @@ namespace MivoLix.Views
         {
             get
             {
-                if (m_config.Terminal.ClientType == ClientType.LOCAL)
+                if (m_config.Terminal.ClientType == ClientType.Counter)
                             {
                                 return Visibility.Visible;
                             }
@@ -510,7 +510,7 @@ namespace MivoLix.Views
         {
             get
             {
-                if (ClientType.CALDAVIO == m_config.Terminal.ClientType)
+                if (ClientType.Office == m_config.Terminal.ClientType)
                 {
                     return Visibility.Visible;
                 }
@@ -521,7 +521,7 @@ namespace MivoLix.Views
         {
             get
             {
-                if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.LOCAL)
+                if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     return Visibility.Visible;
                 }
@@ -533,7 +533,7 @@ namespace MivoLix.Views
         {
             get
             {
-                if (m_config.Terminal.ClientType == ClientType.CALDAVIO)
+                if (m_config.Terminal.ClientType == ClientType.Office)
                 {
                     return Visibility.Collapsed;
                 }
@@ -548,8 +548,8 @@ namespace MivoLix.Views
         {
             get
             {
-                if (ClientType.CALDAVIO == m_config.Terminal.ClientType ||
-                    roleList.Contains(UserRole.DISTRICT_MANAGER.ToString()))
+                if (ClientType.Office == m_config.Terminal.ClientType ||
+                    roleList.Contains(UserRole.Manager.ToString()))
                 {
                     return Visibility.Visible;
                 }
@@ -561,7 +561,7 @@ namespace MivoLix.Views
         {
             get
             {
-                if (ClientType.CALDAVIO == m_config.Terminal.ClientType)
+                if (ClientType.Office == m_config.Terminal.ClientType)
                 {
                     return Visibility.Visible;
                 }
@@ -583,7 +583,7 @@ namespace MivoLix.Views
         {
             get
             {
-                if (roleList.Contains(UserRole.BARCODE_PRINTER.ToString()))
+                if (roleList.Contains(UserRole.Warehouse.ToString()))
                 {
                     return Visibility.Visible;
                 }
@@ -617,7 +617,7 @@ namespace MivoLix.Views
         {
             get
             {
-                if (roleList.Contains(UserRole.ADMIN.ToString()))
+                if (roleList.Contains(UserRole.Admin.ToString()))
                 {
                     return Visibility.Visible;
                 }
@@ -770,7 +770,7 @@ namespace MivoLix.Views
 
             // If Terminal is null, the error dialog above is shown but execution still reaches
             // this line.
-            if (ClientType.CALDAVIO == Terminal.ClientType)
+            if (ClientType.Office == Terminal.ClientType)
             {
                 string strResult = DoTestSyncWSConnection(Terminal.ServerURL, Terminal.ServerUser, Terminal.ServerPass, null);
 
@@ -792,9 +792,9 @@ namespace MivoLix.Views
         /// </summary>
         private void InitReportTypes()
         {
-            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType != BriviRen.Framework.ClientType.HEADOFFICE ||
-                (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.HEADOFFICE &&
-                    !roleList.Contains(UserRole.ADMIN.ToString())))
+            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType != BriviRen.Framework.ClientType.Office ||
+                (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Office &&
+                    !roleList.Contains(UserRole.Admin.ToString())))
             {
                 return;
             }
@@ -955,7 +955,7 @@ namespace MivoLix.Views
                 bool bLanguageChanged = false;
                 XmlDataProvider accessor = (XmlDataProvider)Application.Current.Resources["Language"];
                 string strCaption = LanguageDOM.GetLanguageInstance(accessor).GetLanguageByTagName("Configuration");
-                if (ClientType.CALDAVIO == BriviRen.Framework.Config.GetInstance.Terminal.ClientType)
+                if (ClientType.Office == BriviRen.Framework.Config.GetInstance.Terminal.ClientType)
                 {
                     if ((string.IsNullOrEmpty(m_cfgStore.ID) == true) || (string.IsNullOrEmpty(m_cfgStore.DBCode) == true))
                     {
@@ -976,7 +976,7 @@ namespace MivoLix.Views
                 // Builds the configs once from POS.MapConfigs. The same array goes to the server
                 // and to the local database, so both receive the same key/value set.
                 ConfigVO[] configs = GetConfigsKey_Mapping_With_UI();
-                if (ClientType.CALDAVIO == BriviRen.Framework.Config.GetInstance.Terminal.ClientType)
+                if (ClientType.Office == BriviRen.Framework.Config.GetInstance.Terminal.ClientType)
                 {
                     // lưu vào server
                     if (POS.IsAllowSyncDataFromserver)
@@ -1049,7 +1049,7 @@ namespace MivoLix.Views
                 m_cfgTerminal.URLReport = ReportUrl;
                 ((TerminalInfo)Config.GetInstance.Terminal).URLReport = ReportUrl;
                 // Save config info.
-                if (m_config.UpdateConfigInfo(m_cfgTerminal, m_cfgStore, m_cfgPOS, true, out bRestartNeeded) == false)
+                if (m_config.UpdateConfigInfo(m_cfgTerminal, m_cfgStore, m_cfgPOS, true, out bRestartNeeded, false) == false)
                 {
                     string strContent = LanguageDOM.GetLanguageInstance(accessor).GetLanguageByTagName("DBUpdateErrorMessage");
                     BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowErrorMessage(strContent);
@@ -1075,7 +1075,7 @@ namespace MivoLix.Views
                     ConfigVO installCode = new ConfigVO();
                     installCode.configKey = "installation_code";
                     installCode.configValue = InstallCode;
-                    if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.HEADOFFICE)
+                    if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.Office)
                     {
                         ISSMMasterDataService masterDataService = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>();
                         masterDataService.SaveConfigs(new ConfigVO[] { installCode });
@@ -1242,9 +1242,9 @@ namespace MivoLix.Views
         /// </summary>
         protected void ParseReportTypes(string strReportTypes)
         {
-            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType != BriviRen.Framework.ClientType.HEADOFFICE ||
-                (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.HEADOFFICE &&
-                    !roleList.Contains(UserRole.ADMIN.ToString())))
+            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType != BriviRen.Framework.ClientType.Office ||
+                (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Office &&
+                    !roleList.Contains(UserRole.Admin.ToString())))
             {
                 m_strReportTypesBak = strReportTypes;
                 return;
@@ -1278,9 +1278,9 @@ namespace MivoLix.Views
         {
             string strTypes = null;
 
-            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType != BriviRen.Framework.ClientType.HEADOFFICE ||
-                (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.HEADOFFICE &&
-                    !roleList.Contains(UserRole.ADMIN.ToString())))
+            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType != BriviRen.Framework.ClientType.Office ||
+                (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Office &&
+                    !roleList.Contains(UserRole.Admin.ToString())))
             {
                 return m_strReportTypesBak;
             }

@@ -16,7 +16,6 @@ using DialogHelper = BriviRen.UserCtrls.DialogHelper.DialogHelper;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
-using BriviRen.WSProxy.WcfT1ClientService;
 using System.ServiceProcess;
 using System.Transactions;
 using Newtonsoft.Json;
@@ -165,11 +164,11 @@ namespace MivoLix.Views
 
             switch (eCltType)
             {
-                case ClientType.RMS_Server:
+                case ClientType.Office:
                 default:
                     return;
-                case ClientType.NA:
-                case ClientType.POS:
+                case ClientType.Other:
+                case ClientType.Counter:
                     break;
             }
 
@@ -493,10 +492,10 @@ namespace MivoLix.Views
             // Only POS clients proceed. NA, RMS_Server and any other type leave the page as it is.
             switch (eCltType)
             {
-                case ClientType.POS:
+                case ClientType.Counter:
                     break;
-                case ClientType.NA:
-                case ClientType.RMS_Server:
+                case ClientType.Other:
+                case ClientType.Office:
                 default:
                     return;
             }
@@ -564,10 +563,10 @@ namespace MivoLix.Views
 
             switch (eCltType)
             {
-                case ClientType.POS:
+                case ClientType.Counter:
                     break;
-                case ClientType.NA:
-                case ClientType.RMS_Server:
+                case ClientType.Other:
+                case ClientType.Office:
                 default:
                     return;
             }
@@ -859,5 +858,16 @@ namespace MivoLix.Views
             m_currView.OnDone();
         }
         #endregion
+    }
+
+    /// <summary>
+    /// The view of InstallingMainModel (InstallingMainView.xaml).
+    /// </summary>
+    public partial class InstallingMain : Window
+    {
+        public InstallingMain()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -17,26 +17,6 @@ using BriviRen.UserCtrls.DialogHelper;
 
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
-using MivoLix.ARReceiving;
-using MivoLix.Claiming;
-using MivoLix.CustomerService;
-using MivoLix.CycleCount;
-using MivoLix.ExceptionProcessing;
-using MivoLix.FlexMetro;
-using MivoLix.Gift_Certificate;
-using MivoLix.Hotline;
-using MivoLix.Inventory;
-using MivoLix.Master;
-using MivoLix.Payment;
-using MivoLix.POS;
-using MivoLix.Promotion;
-using MivoLix.ReceiptTransaction;
-using MivoLix.Rebate_Credit;
-using MivoLix.Report;
-using MivoLix.Report.ReportRequest;
-using MivoLix.Replenishment;
-using MivoLix.Services.LocalService;
-using MivoLix.SupplierServices;
 
 #endregion Reference namespaces
 

@@ -5,19 +5,14 @@ using BriviRen.Framework;
 using BriviRen.Language;
 using BriviRen.Security;
 using BriviRen.ServicesInterface;
-using BriviRen.ServicesInterface.AbilityQueue;
 using BriviRen.ServicesInterface.MDITab;
-using BriviRen.ServicesInterface.NextKey;
 using BriviRen.Services;
 using BriviRen.Services.LocalService;
-using MivoLix.Properties;
-using MivoLix.ViewModelTORMENEX;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Practices.SmartClient.ConnectionMonitor;
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using Squirrel;
 using System;
 using System.ComponentModel.Composition;
 using System.IO;
@@ -94,7 +89,7 @@ namespace MivoLix.Views
                     this.IsOnline = false;
                 }
                 this.Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-                this.ListScreen = this.GetChildren();
+                ListScreen = this.GetChildren();
                 Microsoft.Win32.SystemEvents.PowerModeChanged += new PowerModeChangedEventHandler(OnPowerChange);
             })
             { IsBackground = true };
@@ -109,7 +104,7 @@ namespace MivoLix.Views
             bool jsonChanged = false;
             // Only a central terminal reconciles sequences; other terminals leave both the file
             // and the database untouched.
-            if (Config.GetInstance.Terminal.ClientType == ClientType.Central)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
             {
                 IMasterLocalService MasterService = CALDAVIOUnityContainer.Current.GetInstance<IMasterLocalService>();
                 int valueInFile = 0;
@@ -130,7 +125,7 @@ namespace MivoLix.Views
                             }
                             else
                             {
-                                int valueInDatabase;
+                                int valueInDatabase = 0;
                                 // The file value wins only when both sides parse as integers and
                                 // the file is ahead, e.g. file "120" and database "95" stores 120;
                                 // non-numeric values never overwrite the database.

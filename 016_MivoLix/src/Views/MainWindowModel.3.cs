@@ -26,11 +26,9 @@ using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.Security;
 using BriviRen.Language;
 using BriviRen.Services.MasterDataServices;
-using BriviRen.Exceptions;
+using static BriviRen.Framework.Config;
 using BriviRen.ServicesInterface;
 using BriviRen.ServicesInterface.MDITab;
-using BriviRen.Services.Utility;
-using BriviRen.Framework.Config;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
 namespace MivoLix.Views
@@ -70,7 +68,7 @@ namespace MivoLix.Views
         public void CheckSyncToolStatus(object sender, ElapsedEventArgs e)
 		{
 			//handle when it's store application
-			if (m_ClientType == ClientType.Store)
+			if (m_ClientType == ClientType.Counter)
 			{
 				ServiceController objSyncService = SynchronizationModel.getSyncServices();
 
@@ -138,7 +136,7 @@ namespace MivoLix.Views
                 {
                     m_QueryConectionStatusTimer.Stop();
                 }
-                LogUtil.WriteLog("PowerModes = suspend", LogCategory.Error, TraceEventType.Information);
+                LogUtil.WriteLog("PowerModes = suspend", LogCategory.General, TraceEventType.Information);
             }
             else if (e.Mode == PowerModes.Resume)
             {
@@ -147,7 +145,7 @@ namespace MivoLix.Views
                 {
                     m_QueryConectionStatusTimer.Start();
                 }
-                LogUtil.WriteLog("PowerModes = Resume", LogCategory.Error, TraceEventType.Information);
+                LogUtil.WriteLog("PowerModes = Resume", LogCategory.General, TraceEventType.Information);
             }
         }
         #endregion Check Online/Offline
@@ -180,7 +178,7 @@ namespace MivoLix.Views
            
             // HO clients hide the counter area and show only the division. Store clients hide the
             // office area and also show the store ID and name, e.g. ": 001 - Main".
-            if (ti.ClientType == ClientType.HO)
+            if (ti.ClientType == ClientType.Office)
             {
                 CounterVisibility = System.Windows.Visibility.Collapsed;
                 Execute.OnUIThread(() => ViewPage.txt_Division.Text = ": " + ti.Division);
@@ -237,70 +235,6 @@ namespace MivoLix.Views
 			// OnUserLogon itself marshals the dialog back to the UI thread.
 			new System.Threading.Thread(new System.Threading.ThreadStart(() => OnUserLogon())).Start();
 			ActivateItem(item);
-        }
-
-        public override void CanClose(System.Action<bool> callback)
-        {
-			Logger.Write("Try close all children...", "General");
-			var children = GetChildren();
-
-            //Displaying confirm exit message
-            if (m_bIsLogined)
-            {
-                var resourceProvider = System.Windows.Application.Current.Resources["Language"] as XmlDataProvider;
-                string sMessage = LanguageDOM.GetLanguageInstance(resourceProvider).GetLanguageByTagName("ExitMessage");
-                string sTitle = LanguageDOM.GetLanguageInstance(resourceProvider).GetLanguageByTagName("Exit_Title");
-                // Any answer other than Yes returns without calling the callback, which leaves the
-                // window open. The prompt is shown only while a user is signed in.
-                if (DialogHelper.ShowMessage(sMessage, sTitle, MessageBoxButton.YesNo, MessageBoxImage.Exclamation) != System.Windows.MessageBoxResult.Yes)
-                    return;
-            }
-
-            // Walks children from last to first and stops before index 0, so the first tab (Home)
-            // stays open. Closing a tab can shrink the child list, so counting down keeps the
-            // remaining indexes valid.
-            for (int i = children.Count() - 1; i > 0; i--)
-            {
-				children.ElementAt(i).TryClose();
-			}
-
-			// Continues only if exactly one child remains. If any tab refused to close, CanClose
-			// returns without calling the callback, so the window stays open.
-			if  (children != null)
-            {
-				if (children.Count() == 1)
-				{
-					var MainTab = children.ElementAt(0);
-					if (MainTab is MDITabViewBase)
-						(MainTab as MDITabViewBase).Closable = true;
-				}
-				else return;
-            }
-			
-			Logger.Write("Get security service...", "General");
-			var ss = CALDAVIOUnityContainer.Current.GetInstance<CALDAVIOSecurityService>();
-            // Logout time is recorded only for store terminals with a signed-in user.
-            if (ss.CurrentUser != null && ClientType.Store == BriviRen.Framework.Config.Config.GetInstance.Terminal.ClientType)
-            {
-				Logger.Write("Get security service done...>>" + ss.GetHashCode().ToString(), "General");
-				BriviRen.Services.UserServices.CALDAVIOUserInfoProvider.RecordLogoutDateTime(ss.CurrentUser.UserLogId, ss.CurrentUser.UserName, DateTime.Now);
-            }
-
-            //---force stop printing on exit
-            if (PrintingManager.GetInstance != null)
-            {
-				Logger.Write("Force stop printing...", "General");
-
-				PrintingManager.GetInstance.ForceStopPrintingThread();
-
-				Logger.Write("Force stop printing done >>...", "General");
-			}
-
-			Logger.Write("Call can close of caliburn...", "General");
-
-			// Reached only after all tabs except Home have closed. Caliburn then decides the final
-			// close.
-			base.CanClose(callback);
         }
 
         public void OnLogout()
@@ -454,7 +388,7 @@ namespace MivoLix.Views
                                {
                                    if (l_dlg == null)
                                    {
-                                       if (Config.GetInstance.Terminal.ClientType == ClientType.Store)
+                                       if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                                        {
                                            l_dlg = new LoginDlgModel();
                                        }
@@ -503,7 +437,7 @@ namespace MivoLix.Views
 			}
 
 			CALDAVIOSecurityService ss = CALDAVIOUnityContainer.Current.GetInstance<CALDAVIOSecurityService>();
-            if (ss.CurrentUser != null && ClientType.Store == BriviRen.Framework.Config.Config.GetInstance.Terminal.ClientType)
+            if (ss.CurrentUser != null && ClientType.Counter == BriviRen.Framework.Config.GetInstance.Terminal.ClientType)
             {
 				BriviRen.Services.UserServices.CALDAVIOUserInfoProvider.RecordLogoutDateTime(ss.CurrentUser.UserLogId, ss.CurrentUser.UserName, DateTime.Now);
             }
@@ -519,7 +453,7 @@ namespace MivoLix.Views
         public void LoadToCache()
         {
             
-            if (Config.GetInstance.Terminal.ClientType ==  ClientType.HO)
+            if (Config.GetInstance.Terminal.ClientType ==  ClientType.Office)
             {
                 string division ;
                 ISSMMasterDataService ms = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>();

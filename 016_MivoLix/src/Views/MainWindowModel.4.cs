@@ -7,47 +7,21 @@ namespace MivoLix.Views
     using Caliburn.Micro;
     using BriviRen.ServicesInterface.MDITab;
     using System.ComponentModel.Composition;
-    using MivoLix.Views.Staff;
-    using MivoLix.Views.Product;
-    using MivoLix.Views.Counter.ReplenishmentProgram;
-    using MivoLix.Views.Customer;
     using BriviRen.Framework;
     using System.Threading;
     using BriviRen.Security;
-    using MivoLix.Views.Price;
-    using MivoLix.Views.Product.StockInventory;
-    using MivoLix.Views.Customer.Promotion;
     using BriviRen.Language;
     using System.Diagnostics;
-    using MivoLix.Views.Policy;
 	using System.Reflection;
     using MivoLix.Utilities;
     using System.Windows.Data;
-    using BriviRen.UserCtrls.TheDialog;
-    using BriviRen.DBEntity.BusinessLogic;
     using BriviRen.UserCtrls.DialogHelper;
-    using MivoLix.Views.Master_Data.Counter_Terminal;
-    using MivoLix.Views.Counter;
     using BriviRen.ServicesInterface.Procurement;
-    using MivoLix.Views.Procurement;
-    using MivoLix.Views.StockInventory;
-    using MivoLix.Views.StockInventory.PhysicalCount_N;
-    using MivoLix.Views.StockInventory.TransferRequest;
     using BriviRen.Services.UserServices;
     using BriviRenMessage = BriviRen.Language.LanguageManager;
-    using MivoLix.Views.Master_Data;
-    using MivoLix.Views.Customer.SMSCampaign;
-    using MivoLix.Views.Customer.Email;
-    using MivoLix.Views.Customer.Common;
     using MivoLix.Views.Common;
-    using MivoLix.Views.Sale;
-    using MivoLix.Report;
-    using BriviRen.UserCtrls.GenericReport;
-    using MivoLix.Views.Survey;
     using System.Dynamic;
-    using MivoLix.Report.Transfer;
     using BriviRen.Cache;
-    using MivoLix.Views.Transfer;
 
     public partial class MainWindowModel : Conductor<IScreen>.Collection.OneActive, IBriviRenShell, IHandle<object>
     {
@@ -114,7 +88,7 @@ namespace MivoLix.Views
                 homeViewModel.AllowAddSaleReceipt = objectUserInfo.Authorize(ListOperationName_New.A_Sales_Receipt);
                 // The permission alone is not enough. Receipts can be added only on a
                 // Counter_Terminal or a Management_Station client, whatever role the user has.
-                if (Config.GetInstance.Terminal.ClientType != ClientType.Counter_Terminal && Config.GetInstance.Terminal.ClientType != ClientType.Management_Station)
+                if (Config.GetInstance.Terminal.ClientType != ClientType.Counter && Config.GetInstance.Terminal.ClientType != ClientType.Counter)
                 {
                     homeViewModel.AllowAddSaleReceipt = false;
                 }
@@ -122,7 +96,7 @@ namespace MivoLix.Views
                 homeViewModel.AllowClosing = objectUserInfo.Authorize(ListOperationName_New.Closing);
                 // The same client-type rule as for sales receipts. Closing is withheld on any
                 // other client type, even with the Closing right.
-                if (Config.GetInstance.Terminal.ClientType != ClientType.Counter_Terminal && Config.GetInstance.Terminal.ClientType != ClientType.Management_Station)
+                if (Config.GetInstance.Terminal.ClientType != ClientType.Counter && Config.GetInstance.Terminal.ClientType != ClientType.Counter)
                 {
                     homeViewModel.AllowClosing = false;
                 }
@@ -304,7 +278,7 @@ namespace MivoLix.Views
 
                 // This value comes from the shell's own client type, m_ClientType, not from
                 // Config.Terminal.ClientType used for the sales checks above.
-                if (m_ClientType == ClientType.Server)
+                if (m_ClientType == ClientType.Office)
                 {
                     // Reset of local inventory is withheld on a Server client. On every other
                     // client type it is granted without any permission check.
@@ -558,13 +532,13 @@ namespace MivoLix.Views
             // The same service is fetched again. objectUserInfo is still used below, so the login
             // record on a Management_Station depends on the same instance being returned.
             CALDAVIOSecurityService securityInfo = CALDAVIOUnityContainer.Current.GetInstance<CALDAVIOSecurityService>();
-            if (m_ClientType == ClientType.Server)
+            if (m_ClientType == ClientType.Office)
             {
                 // A Server client pulls new configuration on every login, whether or not menu
                 // rights were granted.
                 HeadOfficeUtils.UpdateNewConfigFromServer();
             }
-            else if (m_ClientType == ClientType.Management_Station)
+            else if (m_ClientType == ClientType.Counter)
             {
                 // The login time is recorded only when a user is logged in. The returned log id is
                 // stored on the user so the session can be matched to that record later.
@@ -735,13 +709,6 @@ namespace MivoLix.Views
         }
         #endregion Open_AddSaleOrder
 
-        #region Open_ReturnRequestList
-        public void Open_ReturnRequestList()
-        {
-            DisplayMDIView<ReturnRequestListViewModel>("ReturnRequestListTitle");
-        }
-        #endregion Open_ReturnRequestList
-
         #region Open_SaleOrderList
         public void Open_SaleOrderList()
         {
@@ -749,105 +716,6 @@ namespace MivoLix.Views
         }
         #endregion Open_SaleOrderList
 
-        #region Open_AddSaleReceipt
-        public void Open_AddSaleReceipt()
-        {
-            // The named cache entry is cleared before the receipt screen is shown, so both a
-            // reused screen and a new one start without leftover temporary data.
-            LogUtil.WriteLog("OPEN ADD SALES RECEIPT SCREEN", BriviRen.Framework.LogCategory.General, TraceEventType.Information);
-            // clear cache form add sales receipt
-
-            IoC.Get<BriviRen.Cache.MemCache.ICache>().Clear("__.__temp");
-            // The toolbar is hidden whether an existing receipt screen is reused or a new one is
-            // created.
-            ToolbarVisibility = Visibility.Collapsed;
-            IScreen iSalesReceiptScreen = null;
-            IEnumerable<IScreen> iListScreen = GetChildren();
-            iListScreen.Apply((x) =>
-            {
-                // Exact type match: a subclass of AddSalesReceiptModel is not reused.
-                if (x.GetType() == typeof(AddSalesReceiptModel))
-                {
-                    // Only the tab tagged "POS_TAG" is reused, so there is at most one POS receipt
-                    // tab. If several match, the last one found wins.
-                    if ((x as AddSalesReceiptModel).ScreenName == "POS_TAG")
-                    {
-                        iSalesReceiptScreen = x;
-                    }
-                }
-                ;
-            });
-            // A new receipt screen gets the same tag, so the next call finds and reuses it.
-            if (iSalesReceiptScreen == null)
-            {
-                //add new sales receipt form
-                iSalesReceiptScreen = new AddSalesReceiptModel(false);
-                (iSalesReceiptScreen as AddSalesReceiptModel).ScreenName = "POS_TAG";
-            }
-            // Adds the screen if it is new, and brings it to the front either way.
-            ActivateItem(iSalesReceiptScreen);
-        }
-        #endregion Open_AddSaleReceipt
-
-        #region Open_SalesHistory
-        public void Open_SalesHistory()
-        {
-            DisplayMDIView<SalesHistoryViewModel>("SalesHistory");
-        }
-        #endregion Open_SalesHistory
-
-        #region Open_CustomersList
-        public void Open_CustomersList()
-        {
-            DisplayMDIView<CustomersListViewModel>("CustomersList");
-        }
-        #endregion Open_CustomersList
-
-        #region Open_SurveyList
-        public void Open_SurveyList()
-        {
-            DisplayMDIView<SurveyListViewModel>("SurveyList");
-        }
-        #endregion Open_SurveyList
-     
-        #region Open_AddSurvey
-        public void OpenAddSurvey()
-        {
-            // The key contains a path separator; it is passed as a single resource key.
-            DisplayMDIView<AddSurveyViewModel>("AddSurvey/Title");
-        }
-        #endregion Open_AddSurvey
-
-        #region Open_AddQuestion
-        public void OpenAddQuestion()
-        {
-            DisplayMDIView<AddQuestionViewModel>("AddQuestion");
-        }
-        #endregion Open_AddQuestion
-
-      
-
-        #region Open_CustomerCallingList
-        public void Open_CustomerCallingList()
-        {
-            DisplayMDIView<CustomerCallingListViewModel>("CustomerCalling/CustomerCallingList");
-            // The toolbar is hidden after the tab is shown, even if the screen could not be
-            // created.
-            ToolbarVisibility = Visibility.Collapsed;
-        }
-        #endregion Open_CustomerCallingList
-        #region OpenIngredientList
-        public void Open_IngredientList()
-        {
-            DisplayMDIView<MivoLix.Views.Master_Data.Ingredient.IngredientListViewModel>("TitleIngredientList");
-        }
-        #endregion
-        #region Open_AddIngredient
-        public void Open_AddIngredient()
-        {
-            DisplayMDIView<MivoLix.Views.Master_Data.Ingredient.AddIngredientViewModel>("TitleAddIngredient");
-        }
-        #endregion
         #region Open_AddReplenishmentVariance
         public void Open_AddReplenishmentVariance()
         {

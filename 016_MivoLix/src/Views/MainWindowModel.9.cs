@@ -48,7 +48,7 @@ namespace MivoLix.Views
         {
             try
             {
-                if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Client)
+                if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Counter)
                 {
                     bool bIsSMTriggerStopOk = false;
                     ServiceController syncService;
@@ -279,7 +279,7 @@ namespace MivoLix.Views
             catch (Exception ex)
             {
                 // The message uses the object's ToString, not its serialized content.
-                LogUtil.WriteLog("Error of ProcessCommandForReminder " + pCommand, LogCategory.SERVICE_PROXY_LOG, TraceEventType.Error);
+                LogUtil.WriteLog("Error of ProcessCommandForReminder " + pCommand, LogCategory.General, TraceEventType.Error);
                 ExceptionPolicy.HandleException(ex, "Unhandled Policy");
             }
             return bSuccess;
@@ -402,7 +402,7 @@ namespace MivoLix.Views
                                 reminder.Status = ReminderStatus.Old;
                             }
 
-                            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Client)
+                            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Counter)
                             {
                                 // Only a Client keeps reminders in a local store. The server copy
                                 // is set to Old in all cases.
@@ -419,7 +419,7 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog(String.Format("An exception in ParseCommandForterminal : {0}", pJsonObject), LogCategory.SERVICE_PROXY_LOG, TraceEventType.Error);
+                LogUtil.WriteLog(String.Format("An exception in ParseCommandForterminal : {0}", pJsonObject), LogCategory.General, TraceEventType.Error);
                 ExceptionPolicy.HandleException(ex, "General");
             }
         }
@@ -438,7 +438,7 @@ namespace MivoLix.Views
 
             try
             {
-                LogUtil.WriteLog("Begin CheckNewReminder with Thread ID = " + threadID, LogCategory.SERVICE_PROXY_LOG, TraceEventType.Verbose);
+                LogUtil.WriteLog("Begin CheckNewReminder with Thread ID = " + threadID, LogCategory.General, TraceEventType.Verbose);
 
                 // The lock keeps overlapping ticks from processing the same reminders twice.
                 lock (locker_checkNewReminder)
@@ -446,7 +446,7 @@ namespace MivoLix.Views
                     var proxyCommon = BriviRen.Framework.CALDAVIOCommonServicesProvider.Current;
                     var staffAuth = CALDAVIOUnityContainer.Current.GetInstance<CALDAVIOSecurityService>();
 
-                    if (m_ClientType == BriviRen.Framework.ClientType.Client)
+                    if (m_ClientType == BriviRen.Framework.ClientType.Counter)
                     {
                         try
                         {
@@ -476,7 +476,7 @@ namespace MivoLix.Views
                         // The queue status report runs even when the reminder search above failed.
                         commitRequestQueueToServer();
                     }
-                    else if (m_ClientType == BriviRen.Framework.ClientType.HO)
+                    else if (m_ClientType == BriviRen.Framework.ClientType.Office)
                     {
 
                         reminderSCO reminderSearchOnlineSCO = new reminderSCO();
@@ -508,7 +508,7 @@ namespace MivoLix.Views
             {
                 Logger.Write(string.Format("An exception in HasNewReminder() : {0}\n{1}", ex.Message, ex.StackTrace), "General");
             }
-            LogUtil.WriteLog("End CheckNewReminder with Thread ID = " + threadID, LogCategory.SERVICE_PROXY_LOG, TraceEventType.Verbose);
+            LogUtil.WriteLog("End CheckNewReminder with Thread ID = " + threadID, LogCategory.General, TraceEventType.Verbose);
         }
 
         /// <summary>
@@ -696,74 +696,6 @@ namespace MivoLix.Views
             // gives "ffffffffffffffff".
             return String.Format("{0:x}", i - DateTime.Now.Ticks);
         }
-        /// <summary>
-        /// re-add sales receipt
-        /// </summary>
-        public void Open_ReAddSaleReceipt(object sender)
-        {
-            // sender must be an AddSalesReceiptModel. A null here throws at ModeSaleGiftCard, but
-            // only when a new screen is created.
-            AddSalesReceiptModel currentModel = sender as AddSalesReceiptModel;
-            AddSalesReceiptModel addSaleModel = null;
-
-            GetChildren().Apply(p =>
-            {
-                // At most one re-add screen is kept, found by its ScreenName tag and reused on
-                // later calls.
-                if (p.GetType() == typeof(AddSalesReceiptModel) && "READD_POS_TAG".Equals((p as AddSalesReceiptModel).ScreenName))
-                {
-                    addSaleModel = p as AddSalesReceiptModel;
-                }
-            });
-            if (addSaleModel == null)
-            {
-                // The new screen takes its mode from the screen that raised the request.
-                addSaleModel = new AddSalesReceiptModel(true);
-
-                addSaleModel.ScreenName = "READD_POS_TAG";
-                String strDisplayName = null;
-                if (currentModel.ModeSaleGiftCard)
-                {
-                    strDisplayName = LanguageResource.RE_ADD_SALE_RECEIPT;
-                    addSaleModel.ModeSaleGiftCard = true;
-                    addSaleModel.ModeSaleItem = false;
-                    addSaleModel.IsSellProduct = true;
-                }
-                else
-                {
-                    strDisplayName = LanguageResource.RE_SALE_GIFT_SERVICE;
-                    // Only this branch sets DisplayName and the icon on the new screen.
-                    addSaleModel.DisplayName = strDisplayName;
-                    addSaleModel.IconLogo = "../../../images/NavigatorIcon/NewIcon/sale_gift_card.png";
-                    addSaleModel.ModeSaleGiftCard = false;
-                    addSaleModel.ModeSaleItem = true;
-                    addSaleModel.IsSellProduct = false;
-                }
-            }
-            else
-            {
-                // An existing screen is switched with ChangeMode when CheckBoolean rejects the
-                // pair of IsSellProduct values.
-                if (!ValidateUtils.CheckBoolean(currentModel.IsSellProduct, addSaleModel.IsSellProduct))
-                {
-                    addSaleModel.ChangeMode(true);
-                }
-            }
-            // Either the reused screen or the new one becomes the active tab.
-            ActivateItem(addSaleModel);
-        }
-
-        public void ShowImportError(List<BriviRen.Common.Model.ErrorImportDTO> errorList)
-        {
-            // The DTO list overload passes an explicitly typed null table to pick the matching
-            // constructor.
-            WindowManager.ShowDialog(new ErrorImportDlgModel(errorList, (DataTable)null), null);
-        }
-
-        public void ShowImportError(errorImportVO[] errorList)
-        {
-            WindowManager.ShowDialog(new ErrorImportDlgModel(errorList), null);
-        }
 
         public void Handle(object message)
         {
@@ -777,7 +709,7 @@ namespace MivoLix.Views
         /// </summary>
         internal void RunUpdateDB()
         {
-            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Client)
+            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Counter)
             {
                 var mdlPrivate = new MivoLix.Views.MainView.StartingFormModel(false);
                  m_wndManager.ShowDialog(mdlPrivate, null);

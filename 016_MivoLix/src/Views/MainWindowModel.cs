@@ -10,7 +10,7 @@ using BriviRen.Framework;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.Security;
 
-using MivoLix.Views.Catalog.ValueObject;
+using MivoLix.Views.Sale.Objects;
 
 namespace MivoLix.Views
 {

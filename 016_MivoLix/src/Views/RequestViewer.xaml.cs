@@ -1,10 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using BriviRen.Framework;
-using BriviRen.Master;
-using MivoLix.Exception_Classes;
 using MivoLix;
-using MivoLix.Master;
 using System.Data.SqlClient;
 using BriviRen.DBEntity;
 

@@ -8,10 +8,7 @@ using Microsoft.Practices.SmartClient.DisconnectedAgent;
 using Caliburn.Micro;
 
 using BriviRen.Framework;
-using BriviRen.Services.Common;
-using BriviRen.Master;
 using BriviRen.Report;
-using BriviRen.Expense;
 
 using MivoLix;
 using BriviRen.Security;

@@ -14,7 +14,7 @@ using Caliburn.Micro;
 using System.Timers;
 using System.Threading;
 using System.Data.Entity;
-using Microsoft.Practices.EnterpriseLibrary.Logging.Formatters;
+using System.Diagnostics;
 
 
 namespace MivoLix.Views
@@ -75,7 +75,7 @@ namespace MivoLix.Views
             if (!m_timerUpdateStatus.IsEnabled)
             {
                 m_timerUpdateStatus.IsEnabled = true;
-                LogUtil.WriteLog("Create new Timer is stop -> start it", LogCategory.Admin);
+                LogUtil.WriteLog("Create new Timer is stop -> start it", LogCategory.General, TraceEventType.Information);
                 m_timerUpdateStatus.Start();
             }
         }
@@ -111,9 +111,9 @@ namespace MivoLix.Views
             {
                 switch (m_nStatus)
                 {
-                    case BriviRen.Framework.SyncStatus.Stop          : return "Stopped";
-                    case BriviRen.Framework.SyncStatus.Run           : return "Idle";
-                    case BriviRen.Framework.SyncStatus.Syncing       : return "Synchronizing";
+                    case BriviRen.Framework.SyncStatus.NotRunning    : return "Stopped";
+                    case BriviRen.Framework.SyncStatus.Running       : return "Idle";
+                    case BriviRen.Framework.SyncStatus.Synchronizing : return "Synchronizing";
                     default                                        : return "Unknown";
                 }
             }
@@ -295,7 +295,7 @@ namespace MivoLix.Views
         {
             try
             {
-                LogUtil.WriteLog(string.Format("Create new timer tick with thread ID: {0}", Thread.CurrentThread.ManagedThreadId), LogCategory.Admin);
+                LogUtil.WriteLog(string.Format("Create new timer tick with thread ID: {0}", Thread.CurrentThread.ManagedThreadId), LogCategory.General, TraceEventType.Information);
                 // The same pattern applies: the provider's context is disposed after each refresh.
                 using (RmsEntities entity = DBEntity)
                 {
@@ -423,7 +423,7 @@ namespace MivoLix.Views
         {
             m_timerUpdateStatus.IsEnabled = false;
             m_timerUpdateStatus.Stop();
-            LogUtil.WriteLog("Create new: stop timer", LogCategory.Admin);
+            LogUtil.WriteLog("Create new: stop timer", LogCategory.General, TraceEventType.Information);
             TryClose(false);
         }
         public void OnRestartService()

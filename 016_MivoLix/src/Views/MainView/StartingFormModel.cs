@@ -6,7 +6,6 @@ using System.Threading;
 using Caliburn.Micro;
 using BriviRen.Framework;
 using BriviRen.Services.LocalService;
-using MivoLix.Properties;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Timers;
@@ -49,7 +48,7 @@ namespace MivoLix.Views.MainView
         /// </summary>
         public StartingFormModel(bool cleanDB)
         {
-            if (Config.GetInstance.Terminal.ClientType == ClientType.DesktopApp)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 // Must be set before the timer starts, otherwise the first tick could see false
                 // and close before the worker begins.

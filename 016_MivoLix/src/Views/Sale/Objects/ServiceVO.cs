@@ -1,5 +1,4 @@
 using System;
-using MivoLix.Properties;
 
 namespace MivoLix.Views.Sale.Objects
 {
