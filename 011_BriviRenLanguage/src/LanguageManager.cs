@@ -64,7 +64,7 @@ namespace BriviRen.Language
         /// resources are skipped, so the result can be shorter than keys and its positions need not
         /// line up with them.
         /// </summary>
-        public static List<string> GetResources(string[] keys)
+        public static List<string> GetResources(params string[] keys)
         {
             List<string> result = new List<string>();
             if (keys != null && keys.Length > 0)

@@ -1,10 +1,6 @@
 using BriviRen.Promotion.Infrastructure.VO;
-using BriviRen.Promotion.Model.Action;
 using BriviRen.Promotion.Model.Condition;
-using BriviRen.Promotion.Models.Action;
 using BriviRen.Promotion.Models.Condition;
-using BriviRen.Promotion.ViewModel.Action;
-using BriviRen.Promotion.ViewModel.Condition;
 using System;
 using System.ComponentModel.Composition;
 

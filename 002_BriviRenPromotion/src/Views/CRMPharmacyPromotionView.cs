@@ -54,7 +54,7 @@ namespace BriviRen.Promotion.Views
             }
         }
 
-        protected override void Commit(Services.PromotionServices.IPromotionService ws, Infrastructure.VO.PromotionVO promotionVO, WSProxy.WcfPromotionService.dataFile data)
+        protected override void Commit(BriviRen.Services.PromotionServices.IPromotionService ws, Infrastructure.VO.PromotionVO promotionVO, WSProxy.WcfPromotionService.dataFile data)
         {
             // Both scripts are built and stored on the VO before base.Commit, so the committed
             // promotion carries them.

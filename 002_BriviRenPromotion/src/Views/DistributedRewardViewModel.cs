@@ -281,9 +281,10 @@ namespace BriviRen.Promotion.Views
 
             if (val != null)
             {
-                // A DoNotAllow condition counts only with a greater-than comparison. Any other
-                // element type counts whenever the condition is a CustomerEarningPoint.
-                valid = vo.Type == ConditionElementType.DoNotAllow ? (val.Comparison == (int)ConditionInvolve.GreaterThan || val.Comparison == (int)ConditionInvolve.GreaterThanOrEqualTo) : true;
+                // An element of the customer earning point type counts only with a greater-than
+                // comparison. An element of another type that holds a CustomerEarningPoint always
+                // counts.
+                valid = vo.Type == ConditionType.Customer_Earning_Point_Type ? (val.Comparison == (int)ConditionInvolve.GreaterThan || val.Comparison == (int)ConditionInvolve.GreaterThanOrEqualTo) : true;
             }
 
             return valid;

@@ -29,7 +29,7 @@ namespace BriviRen.Promotion.Views
             base.ConstructPromotion(type);
             if (IsPharmacy == false)
             {
-                this.type = PromotionType.CRMPROGRAM;
+                this.type = (int)BriviRen.Framework.PromotionType.CRM;
 
             }
             else

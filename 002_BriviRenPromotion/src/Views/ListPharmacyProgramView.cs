@@ -1,14 +1,7 @@
 using System.ComponentModel.Composition;
 using System.Linq.Expressions;
-using BriviRen.Promotion.InjectConfiguration;
 using BriviRen.Promotion.Infrastructure.VO;
-using BriviRen.Promotion.ModuleServices;
-using BriviRen.Promotion.Service;
 using BriviRen.Promotion.View;
-using BriviRen.UserCtrls.ProviderBase;
-using MivoLix.Context;
-using MivoLix.Enums;
-using MivoLix.Logic.Context;
 using MivoLix.Views;
 
 namespace BriviRen.Promotion.Views

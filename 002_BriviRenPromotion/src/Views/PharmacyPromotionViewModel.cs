@@ -14,6 +14,7 @@ using BriviRen.Common;
 using BriviRen.Common.Promotion;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfPromotionService;
+using dataFile = BriviRen.WSProxy.WcfPromotionService.dataFile;
 
 namespace BriviRen.Promotion.Views
 {
@@ -29,7 +30,7 @@ namespace BriviRen.Promotion.Views
         {
             // The type is set before the base construct runs, so the base sees the pharmacy type
             // while loading.
-            type = PromotionType.PharmacyPromotion;
+            type = (int)PromotionType.PharmacyPromotion;
             // Read before the base call; a null or non-PromotionVO argument makes the SchemaGroup
             // and ProductBrands reads below throw.
             BriviRen.Promotion.Infrastructure.VO.PromotionVO promotionObject = obj as BriviRen.Promotion.Infrastructure.VO.PromotionVO;

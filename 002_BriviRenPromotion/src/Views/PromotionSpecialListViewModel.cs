@@ -29,7 +29,7 @@ namespace BriviRen.Promotion.Views
         {
             base.ConstructPromotion(type);
             // Runs after the base setup, so the special type replaces whatever the base assigned.
-            this.type = PromotionType.SpecialPromotion;
+            this.type = (int)PromotionType.Special;
             PromotionListTemplate = "PromotionSpecialListView";
         }
 

@@ -24,7 +24,7 @@ namespace BriviRen.Promotion.Views
         {
             // The type is set before the base construct so the base loads the special promotion
             // settings.
-            this.type = PromotionType.SpecialPromotion;
+            this.type = (int)PromotionType.Special;
             base.ConstructAsync(obj);
 
             if (isEdit)

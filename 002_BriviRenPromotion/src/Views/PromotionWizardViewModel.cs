@@ -1,25 +1,20 @@
 using Caliburn.Micro;
 using BriviRen.Cache;
 using BriviRen.Common;
-using BriviRen.Framework.Cache;
 using BriviRen.Language;
 using BriviRen.Promotion.Services;
 using BriviRen.UserCtrls.ChoosingBox;
 using BriviRen.ServicesInterface;
-using BriviRen.ServicesInterface.Constants;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.ServicesInterface.Promotion;
-using BriviRen.ServicesInterface.Promotion.Constant;
 using BriviRen.UserCtrls.Import;
 using BriviRen.WSProxy;
 using System;
 using System.Collections.Generic;
-using BriviRen.ServicesInterface.Promotion.NotApply;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using BriviRen.ServicesInterface.Helper;
 
 namespace BriviRen.Promotion.Views
 {

@@ -5,9 +5,6 @@ using BriviRen.Promotion.Infrastructure.Utils;
 using BriviRen.Promotion.Infrastructure.VO;
 using BriviRen.PromotionEngine.Parser;
 using BriviRen.Services;
-using BriviRen.Services.CustomService;
-using BriviRen.Services.TransactionServices;
-using BriviRen.Services.SalesServices;
 
 namespace BriviRen.Promotion.Infrastructure.Utils
 {

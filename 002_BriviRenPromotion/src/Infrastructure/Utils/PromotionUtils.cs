@@ -19,7 +19,6 @@ using BriviRen.Promotion.Models.Bonus;
 using BriviRen.Promotion.Models.Condition;
 using BriviRen.Promotion.Services;
 using BriviRen.PromotionEngine.Parser;
-using BriviRen.Services.CustomService;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Newtonsoft.Json;
 using BriviRen.Language;
@@ -307,11 +306,11 @@ namespace BriviRen.Promotion.Infrastructure.Utils
         {
             if (value == 0)
             {
-                return EarningpointMethod.By_Customer;
+                return EarningpointMethod.Sales_Value;
             }
             else
             {
-                return EarningpointMethod.By_Item;
+                return EarningpointMethod.Specific_Value;
             }
         }
         public static IEnumerable<Item> ConvertToItem(IEnumerable<Product> sources)
@@ -476,7 +475,7 @@ namespace BriviRen.Promotion.Infrastructure.Utils
                 if (!javaScript)
                 {
                     expresionText.Append("&&");
-                    if (vo.Type == PromotionType.Coupon)
+                    if (vo.Type == (int)PromotionType.Promotion)
                     {
                         expresionText.Append(String.Format("{0}.CheckRules()&&", "this.PromotionEngine"));
                     }

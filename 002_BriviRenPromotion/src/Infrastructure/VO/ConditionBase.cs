@@ -5,7 +5,6 @@ using BriviRen.Promotion.Infrastructure.Utils;
 using BriviRen.Promotion.Model.Condition;
 using BriviRen.Promotion.Models.Condition;
 using BriviRen.Services;
-using BriviRen.Services.CustomService;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.Framework;
 using BriviRen.DBEntity;

@@ -1,10 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using MivoLix.Services;
 using BriviRen.Framework;
-using MivoLix.Utility;
-using MivoLix.UserCTRL;
-using MivoLix.DataGridColumns;
 using BriviRen.DBEntity;
 using BriviRen.Common;
 using BriviRen.UserCtrls.Combobox;

@@ -28,6 +28,7 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using searchTextVO = BriviRen.WSProxy.WcfPromotionService.searchTextVO;
 using searchNumberVO = BriviRen.WSProxy.WcfPromotionService.searchNumberVO;
 using searchDateVO = BriviRen.WSProxy.WcfPromotionService.searchDateVO;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 #endregion
 

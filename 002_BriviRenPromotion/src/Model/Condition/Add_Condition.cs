@@ -13,6 +13,7 @@ using System.Collections.ObjectModel;
 using System.Xml.Serialization;
 using System.Linq;
 using BriviRen.Common;
+using BriviRen.DBEntity;
 
 namespace BriviRen.Promotion.Model.Condition
 {
@@ -145,7 +146,7 @@ namespace BriviRen.Promotion.Model.Condition
                 typeVO[] types = null;
                 // Only a CLIENT terminal that is not asked to load from the server reads the local
                 // type table; every other case goes to the master-data service.
-                if (LoadServer == false && Config.GetInstance.Terminal.ClientType == ClientType.CLIENT)
+                if (LoadServer == false && Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
 
                     System.Collections.Generic.IEnumerable<type_tbl> localdata = CALDAVIOUnityContainer.Current.GetInstance<IMasterLocalService>().SearchType(Common.Constant.PROMOTION_CATEGORY, false);

@@ -6,7 +6,7 @@ using BriviRen.UserCtrls.ChoosingBox;
 using BriviRen.UserCtrls.DialogHelper;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Common = BriviRen.Common.Promotion;
+using BriviRen.Common.Promotion;
 
 namespace BriviRen.Promotion.Model.Condition
 {
@@ -24,19 +24,19 @@ namespace BriviRen.Promotion.Model.Condition
         {
             ItemLookupView view = new ItemLookupView(LanguageManager.GetResource(LanguageKeys.AXIS), Load(), ListItem, SetIdentication);
             DialogHelper.ShowImportDialog(view);
-            IEnumerable<Common.Item> lstItem = view.ViewModelContext.Source.GetAllSelectedItem();
+            IEnumerable<Item> lstItem = view.ViewModelContext.Source.GetAllSelectedItem();
             // The selection replaces ListItem wholesale, so an empty dialog result clears the
             // condition.
-            ListItem = new ObservableCollection<Common.Item>(lstItem);
+            ListItem = new ObservableCollection<Item>(lstItem);
         }
 
-        public static List<Common.Item> Load()
+        public static List<Item> Load()
         {
             var classes = dataService.GetProductHierarchyByClass("AXE");
-            List<Common.Item> items = new List<Common.Item>();
+            List<Item> items = new List<Item>();
             foreach (var axe in classes)
             {
-                items.Add(new Common.Item { ItemCode = axe.sapCode, ItemName = axe.posName });
+                items.Add(new Item { ItemCode = axe.sapCode, ItemName = axe.posName });
             }
             return items;
         }

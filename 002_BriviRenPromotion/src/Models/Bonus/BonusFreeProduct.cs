@@ -1,6 +1,5 @@
 using Caliburn.Micro;
 using BriviRen.Common.Promotion;
-using BriviRen.Common.Transaction;
 using BriviRen.Language;
 using BriviRen.Promotion.Infrastructure.VO;
 using Newtonsoft.Json;

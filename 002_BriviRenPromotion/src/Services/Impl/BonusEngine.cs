@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BriviRen.ServicesInterface.Promotion;
 using BriviRen.Promotion.Models.Bonus;
-using BriviRen.Promotion.Services.Impl.BonusAction;
 using BriviRen.Services.LocalService;
 using BriviRen.Services.LocalService.Models;
 using BriviRen.Common.Promotion;
@@ -15,18 +14,14 @@ using BriviRen.Language;
 using BriviRen.Common.PoS;
 using BriviRen.Promotion.Infrastructure.Utils;
 using BriviRen.DBEntity;
-using BriviRen.Promotion.Infrastructure.ServiceBase;
 using Newtonsoft.Json;
 using Caliburn.Micro;
 using BriviRen.UserCtrls.Import;
 using System.Collections;
 using BriviRen.Common.Utils;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using BriviRen.Framework.ExceptionHandling;
-using BriviRen.Security.Authorization;
 using BriviRen.Common;
 using BriviRen.Promotion.Infrastructure.VO;
-using BriviRen.Common.Entities;
 
 namespace BriviRen.Promotion.Services.Impl
 {
@@ -194,7 +189,7 @@ namespace BriviRen.Promotion.Services.Impl
                 display = string.Format(LanguageManager.GetResource("BONUS_APPLIED_NAME"), time, promotionName, result);
                 this.Model.NotifyMessage = string.Format("{0} {1}", promotionName, result);
             }
-            LogUtil.WriteLog(display, LogCategory.General);
+            LogUtil.WriteLog(display, LogCategory.General, System.Diagnostics.TraceEventType.Information);
             // Each promotion code is listed only once; a second run with the same code keeps the
             // first display text and result.
             if (this.Model.ListPromotionApplied.Where(x => x.Code.Equals(this.PromotionCode)).FirstOrDefault() == null)
@@ -225,7 +220,7 @@ namespace BriviRen.Promotion.Services.Impl
             decimal discount = bonusDiscount.Discount;
             int discountType = PromotionUtils.GetDiscountType(bonusDiscount.DiscountType);
 
-            BriviRen.Framework.LogUtil.WriteLog(string.Format("Discount on bill with promotion code: {0}", this.PromotionCode), Framework.LogCategory.General);
+            BriviRen.Framework.LogUtil.WriteLog(string.Format("Discount on bill with promotion code: {0}", this.PromotionCode), Framework.LogCategory.General, System.Diagnostics.TraceEventType.Information);
 
             if (this.Model.BillInfo.BillPromotions == null)
             {
@@ -323,7 +318,7 @@ namespace BriviRen.Promotion.Services.Impl
             }
             int discountType = PromotionUtils.GetDiscountType(bonusDiscount.DiscountType);
 
-            BriviRen.Framework.LogUtil.WriteLog(string.Format("Discount on bill with promotion code: {0}", this.PromotionCode), Framework.LogCategory.General);
+            BriviRen.Framework.LogUtil.WriteLog(string.Format("Discount on bill with promotion code: {0}", this.PromotionCode), Framework.LogCategory.General, System.Diagnostics.TraceEventType.Information);
 
             if (this.Model.BillInfo.BillPromotions == null)
             {
@@ -973,7 +968,7 @@ namespace BriviRen.Promotion.Services.Impl
             {
                 //set init value
                 string earningFormula = GenerateExpression(bonusEarningPointForItem);
-                if (bonusEarningPointForItem.ListItem.CheckCollection())
+                if (PromotionUtils.CheckCollection(bonusEarningPointForItem.ListItem))
                 {
                     bonusEarningPointForItem.ListItem.Apply(x =>
                     {
@@ -986,7 +981,7 @@ namespace BriviRen.Promotion.Services.Impl
                 }
                 else if (bonusEarningPointForItem.DiscountType == 1)
                 {
-                    ChooseItemForDiscount(bonusEarningPointForItem.ListItem.ConvertToProduct(), (int)bonusEarningPointForItem.DiscountValue, new ChoosingComplete(choosingItemEarningPointComplete));
+                    ChooseItemForDiscount(PromotionUtils.ConvertToProduct(bonusEarningPointForItem.ListItem), (int)bonusEarningPointForItem.DiscountValue, new ChoosingComplete(choosingItemEarningPointComplete));
                 }
                 else
                 {
@@ -1013,7 +1008,7 @@ namespace BriviRen.Promotion.Services.Impl
 
         public void AddItemEarningPoint(IList list)
         {
-            if (list.CheckCollection())
+            if (PromotionUtils.CheckCollection(list))
             {
                 for (int index = 0; index < list.Count; index++)
                 {
@@ -1021,7 +1016,7 @@ namespace BriviRen.Promotion.Services.Impl
                     if (item != null)
                     {
                         var matchedItems = this.Model.ItemsSource.Where(x => x.SKU.Equals(item.ItemCode));
-                        if (matchedItems.CheckCollection())
+                        if (PromotionUtils.CheckCollection(matchedItems))
                         {
                             this.matchAllOther.Add(true);
                             matchedItems.Apply(x =>
@@ -1128,7 +1123,7 @@ namespace BriviRen.Promotion.Services.Impl
                     if (item != null)
                     {
                         var SKUitem = this.Model.ItemsSource.Where(x => x.SKU.Equals(item.ItemCode));
-                        if (SKUitem.CheckCollection())
+                        if (PromotionUtils.CheckCollection(SKUitem))
                         {
                             int count = 0;
                             if (discountFor == 0)

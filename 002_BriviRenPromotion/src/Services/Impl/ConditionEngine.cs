@@ -3,12 +3,9 @@ using BriviRen.Common.PoS;
 using BriviRen.Common.Promotion;
 using BriviRen.DBEntity;
 using BriviRen.Framework;
-using BriviRen.Promotion.Engine.BillInfo;
-using BriviRen.Promotion.Infrastructure.Rule;
 using BriviRen.Promotion.Infrastructure.VO;
 using BriviRen.Promotion.Model.Condition;
 using BriviRen.Promotion.Models.Condition;
-using BriviRen.ServicesInterface.Agent;
 using BriviRen.ServicesInterface.Promotion;
 using BriviRen.Transformer;
 using BriviRen.WSProxy.WcfCustomerService;
@@ -1276,12 +1273,12 @@ namespace BriviRen.Promotion.Services.Impl
                 {
                     string sql = query.ToString() + string.Format(" AND sr.created_date < '{0}' ", fromDate.ToString("yyyyMMdd"));
                     int beforeCount = db.Database.SqlQuery<int>(sql.ToString(), new SqlParameter("@customerCode", Model.CustomerID ?? string.Empty)).FirstOrDefault();
-                    LogUtil.WriteLog(sql, LogCategory.UI, TraceEventType.Information);
+                    LogUtil.WriteLog(sql, LogCategory.Promotion, TraceEventType.Information);
                     sql = query.ToString() + string.Format(" AND sr.created_date >= '{0}' ", fromDate.ToString("yyyyMMdd"));
                     sql += string.Format(" AND sr.created_date < '{0}' ", currentDate.AddDays(1).ToString("yyyyMMdd"));
-                    LogUtil.WriteLog(sql, LogCategory.UI, TraceEventType.Information);
+                    LogUtil.WriteLog(sql, LogCategory.Promotion, TraceEventType.Information);
                     int afterCount = db.Database.SqlQuery<int>(sql.ToString(), new SqlParameter("@customerCode", Model.CustomerID ?? string.Empty)).FirstOrDefault();
-                    LogUtil.WriteLog(beforeCount.ToString() + ">>" + afterCount.ToString(), LogCategory.UI, TraceEventType.Information);
+                    LogUtil.WriteLog(beforeCount.ToString() + ">>" + afterCount.ToString(), LogCategory.Promotion, TraceEventType.Information);
                     result = beforeCount != 0 && afterCount == 0;
                 }
             }

@@ -11,7 +11,6 @@ using BriviRen.Promotion.Model.Condition;
 using BriviRen.Promotion.Services.Impl.Parser;
 using BriviRen.ServicesInterface.Promotion;
 using BriviRen.Services.LocalService;
-using BriviRen.Transformer.PromotionV2;
 using Omu.ValueInjecter;
 using System;
 using System.Collections.Generic;
@@ -93,7 +92,7 @@ namespace BriviRen.Promotion.Services.Impl
                 if (models != null)
                 {
                     LogUtil.WriteLog("Promotion pool count: " + models.Count + " item, type (true: CRM, false: Promotion): " + type,
-                                   LogCategory.Info, TraceEventType.Information);
+                                   LogCategory.Promotion, TraceEventType.Information);
                     RuleSet rule = new RuleSet();
 
                     // The three voucher rules are always added, ahead of any promotion rule. Their
@@ -116,7 +115,7 @@ namespace BriviRen.Promotion.Services.Impl
                             if (rule_temp == null)
                             {
                                 LogUtil.WriteLog("Cache is null, Process item: " + item_.coupon_code + " - " + item_.promotion_name,
-                                    LogCategory.Info, TraceEventType.Information);
+                                    LogCategory.Promotion, TraceEventType.Information);
                                 var Model = PromotionVO.ConvertToDTO(item_);
                                 rule_temp = PromotionUtils.ToPromotionRule(Model, 1, false);
                                 // When allocation data is present it is written to a workbook file
@@ -126,13 +125,13 @@ namespace BriviRen.Promotion.Services.Impl
                                 {
                                     string FilePath = Model.Code + ".xlsx";
                                     FilePath = BriviRen.Common.FileUtils.FileUtils.GetFileFrombyte(Model.allocatedData, FilePath);
-                                    LogUtil.WriteLog("Save allocated in file: " + FilePath, LogCategory.Info, TraceEventType.Information);
+                                    LogUtil.WriteLog("Save allocated in file: " + FilePath, LogCategory.Promotion, TraceEventType.Information);
                                 }       
                                 cache.Push(key, rule_temp);
                             }
                             else
                             {
-                                LogUtil.WriteLog("Get success from cache with key: " + key, LogCategory.Info, TraceEventType.Information);
+                                LogUtil.WriteLog("Get success from cache with key: " + key, LogCategory.Promotion, TraceEventType.Information);
                             }
                             // A cached object that is not a Rule is added as null.
                             rule.Rules.Add(rule_temp as Rule);
@@ -296,7 +295,7 @@ namespace BriviRen.Promotion.Services.Impl
         /// </summary>
         public void Handle(object message)
         {
-            if (Config.GetInstance.Terminal.ClientType == ClientType.POS)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 if (message.GetType() == typeof(PromotionLoadToCache))
                 {
