@@ -526,5 +526,60 @@ namespace BriviRen.Language
         public static string UPDATE_DEVICE = "UpgradeMobileMessage";
         public static string ERR_UPDATE_DEVICE = "ErrUpgradeMobileMessage";
 
+        #region Stock, prices and goods receipt (shell tab titles)
+        public const string PriceList = "PriceList";
+        public const string PriceDetail = "PriceDetail";
+        public const string PriceCode = "PriceCode";
+        public const string AddGoodsReceipt_Title = "AddGoodsReceipt_Title";
+        public const string PharmacyAddGR_Title = "PharmacyAddGR_Title";
+        public const string DisplayGoodsReceipt_Title = "DisplayGoodsReceipt_Title";
+        public const string ReceiptsHistory_Title = "ReceiptsHistory_Title";
+        #endregion
+
+        #region Master data, locations, goals and monitoring (shell tab titles)
+        public const string AddUserRole_Title = "AddUserRole_Title";
+        public const string EditUserRole_Title = "EditUserRole_Title";
+        public const string DisplayUserRole_Title = "DisplayUserRole_Title";
+        public const string AddLoyaltyLevelTitle = "AddLoyaltyLevelTitle";
+        public const string EditLoyaltyLevelTitle = "EditLoyaltyLevelTitle";
+        public const string LoyaltyLevelListTitle = "LoyaltyLevelListTitle";
+        public const string AddCountry = "AddCountry";
+        public const string CountriesList = "CountriesList";
+        public const string AddProvince = "AddProvince";
+        public const string ProvincesList = "ProvincesList";
+        public const string AddDistrict = "AddDistrict";
+        public const string DistrictsList = "DistrictsList";
+        public const string AddWard = "AddWard";
+        public const string WardsList = "WardsList";
+        public const string AddStreet = "AddStreet";
+        public const string StreetsList = "StreetsList";
+        public const string GoalMetric_Title = "GoalMetric_Title";
+        public const string SalesTarget_Title = "SalesTarget_Title";
+        public const string SalesTargetList_Title = "SalesTargetList_Title";
+        public const string SalesTargetEdit_Title = "SalesTargetEdit_Title";
+        public const string DisplayStaff_Title = "DisplayStaff_Title";
+        public const string TerminalList = "TerminalList";
+        public const string ProductHierarchyMappingFileTitle = "ProductHierarchyMappingFileTitle";
+        public const string ApprovalList = "ApprovalList";
+        public const string ElredexCodeConversionTitle = "ElredexCodeConversionTitle";
+        public const string CounterMappingTitle = "CounterMappingTitle";
+        public const string CounterBrandTitle = "CounterBrandTitle";
+        public const string AddMetric = "AddMetric";
+        public const string MetricList = "MetricList";
+        #endregion
+
+        #region Sales back office
+        public const string HeldReceipt_Title = "HeldReceipt_Title";
+        public const string AddLoyaltyProgramTitle = "AddLoyaltyProgramTitle";
+        public const string LoyaltyProgramListTitle = "LoyaltyProgramListTitle";
+        public const string AddCustomerPayment = "AddCustomerPayment";
+        public const string CustomerPaymentList = "CustomerPaymentList";
+        public const string ListVoucher = "ListVoucher";
+        public const string ListMasterVoucher = "ListMasterVoucher";
+        public const string GenerateVoucher = "GenerateVoucher";
+        public const string NewVoucherList = "NewVoucherList";
+        public const string CheckDuplicationFields = "CheckDuplicationFields";
+        #endregion Sales back office
+
     }
 }

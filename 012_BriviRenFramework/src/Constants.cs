@@ -744,6 +744,11 @@ namespace BriviRen.Framework
 
         public static string ENABLE_FOR_EDIT_CUSTOMER = "1";
 
+        /// <summary>
+        /// Language tag of the message shown when the terminal has no e-mail/SMS campaign address.
+        /// </summary>
+        public const string ERROR_URL_SMS_CAMPAIGN_NOT_FOUND = "ERROR_URL_SMS_CAMPAIGN_NOT_FOUND";
+
         public static string STAFF_TITLE = "STAFF_TITLE";
 
         public static string STATUS = "STATUS";
@@ -763,5 +768,15 @@ namespace BriviRen.Framework
         public static int FEEDBACK_STATUS_OPEN = 0;
 
         public static int FEEDBACK_STATUS_MAIL_SENT = 3;
+
+        /// <summary>
+        /// Mode of the stock list (DisplayInventoryStockViewModel.StockMode): the stock menu's list
+        /// reads the server (0); opened from a sale it reads the local store (1).
+        /// </summary>
+        public enum StockMode
+        {
+            STOCK_DEFAULT_LIST = 0,
+            STOCK_SALE_VIEW_LIST = 1
+        }
     }
 }

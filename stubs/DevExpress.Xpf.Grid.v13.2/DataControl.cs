@@ -62,6 +62,16 @@ namespace DevExpress.Xpf.Grid
         {
         }
 
+        public void SelectAll()
+        {
+        }
+
+        public void UnselectAll()
+        {
+        }
+
+        public event GridSelectionChangedEventHandler SelectionChanged;
+
         public event AutoGeneratingColumnEventHandler AutoGeneratingColumn;
 
         public event CurrentItemChangedEventHandler CurrentItemChanged;

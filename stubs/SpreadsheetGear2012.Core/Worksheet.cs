@@ -6,9 +6,15 @@ using SpreadsheetModel;
 
 namespace SpreadsheetGear
 {
-    public interface IWorksheet
+    /// <summary>A sheet of a workbook (the base of IWorksheet): its name.</summary>
+    public interface ISheet
     {
         string Name { get; set; }
+    }
+
+    public interface IWorksheet : ISheet
+    {
+        new string Name { get; set; }
 
         int Index { get; }
 

@@ -1338,6 +1338,48 @@ namespace BriviRen.WSProxy.WcfCustomerService {
     [System.ComponentModel.DesignerCategory("code")]
     [System.Xml.Serialization.XmlType(Namespace = "http://webservices.rms.briviren.ralvoria.com/")]
     public partial class earningPointHistorySCO : baseSCO {
+        private searchTextVO associationCodeField;
+        private searchDateVO createdDateField;
+        private string customerCodeField;
+        private int earningTypeField;
+        private bool earningTypeFieldSpecified;
+        private searchTextVO storeCodeField;
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 0)]
+        public searchTextVO associationCode {
+            get { return associationCodeField; }
+            set { associationCodeField = value; RaisePropertyChanged("associationCode"); }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 1)]
+        public searchDateVO createdDate {
+            get { return createdDateField; }
+            set { createdDateField = value; RaisePropertyChanged("createdDate"); }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 2)]
+        public string customerCode {
+            get { return customerCodeField; }
+            set { customerCodeField = value; RaisePropertyChanged("customerCode"); }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 3)]
+        public int earningType {
+            get { return earningTypeField; }
+            set { earningTypeField = value; RaisePropertyChanged("earningType"); }
+        }
+
+        [System.Xml.Serialization.XmlIgnore]
+        public bool earningTypeSpecified {
+            get { return earningTypeFieldSpecified; }
+            set { earningTypeFieldSpecified = value; RaisePropertyChanged("earningTypeSpecified"); }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 4)]
+        public searchTextVO storeCode {
+            get { return storeCodeField; }
+            set { storeCodeField = value; RaisePropertyChanged("storeCode"); }
+        }
     }
 
     [System.Serializable]

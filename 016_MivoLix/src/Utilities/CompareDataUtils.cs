@@ -121,7 +121,7 @@ namespace MivoLix.Utilities
             var saleSco = new saleReceiptSCO();
             var dateTimeYesterday = DateTime.Today.AddDays(-1);
             // The window runs from 00:00:00 to 23:59:59 of the day before today, in local time.
-            var searchDate = new searchDateVO()
+            var searchDate = new BriviRen.WSProxy.WcfSaleService.searchDateVO()
             {
                 ge = new DateTime(dateTimeYesterday.Year, dateTimeYesterday.Month, dateTimeYesterday.Day, 0, 0, 0),
                 geSpecified = true,

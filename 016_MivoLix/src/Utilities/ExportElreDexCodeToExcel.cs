@@ -1,7 +1,5 @@
 using DevExpress.Spreadsheet;
-using BriviRen.Services.ProductServices;
 using BriviRen.UserCtrls.DialogHelper;
-using BriviRen.WSProxy.WcfProductService;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Win32;

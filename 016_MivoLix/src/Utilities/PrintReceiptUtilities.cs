@@ -11,8 +11,6 @@ using System.Windows.Data;
 using BriviRen.Common.PoS;
 using BriviRen.DBEntity;
 using BriviRen.Framework;
-using BriviRen.Framework.Exceptions;
-using BriviRen.Report.Template.PrintModels;
 using BriviRen.Services.CatalogServices;
 using BriviRen.Services.CustomerServices;
 using BriviRen.Services.LocalService;
@@ -235,6 +233,72 @@ namespace MivoLix.Utilities
         }
 
         /// <summary>
+        /// Fills the lines and payment lines of a receipt saved on this terminal from the local
+        /// database, in the same shapes as the online path of DisplaySalesReceiptModel: a line's
+        /// quantity is taken as a whole number, discount type 0 is a percent and 1 an amount, and
+        /// only the first payment's details are listed. Errors are logged; lines read before the
+        /// failure stay.
+        /// </summary>
+        public static void LoadSaleReceiptLocal(BriviRen.WSProxy.WcfSaleService.saleReceiptVO SaleReceiptInfo, ref ObservableCollection<ItemWrapper> ItemsSource, ref ObservableCollection<PaymentParam> PaymentList)
+        {
+            if (ItemsSource == null)
+                ItemsSource = new ObservableCollection<ItemWrapper>();
+            if (PaymentList == null)
+                PaymentList = new ObservableCollection<PaymentParam>();
+            if (SaleReceiptInfo == null)
+                return;
+            try
+            {
+                ISaleLocalService saleLocalService = CALDAVIOUnityContainer.Current.GetInstance<ISaleLocalService>();
+                var receipt = saleLocalService.GetSRByReceiptNumber(SaleReceiptInfo.receiptNumber);
+                long saleReceiptId = receipt != null ? receipt.sale_receipt_id : SaleReceiptInfo.saleReceiptId;
+                var details = saleLocalService.GetSaleItemsByReceiptNo(saleReceiptId);
+                if (details != null)
+                {
+                    int sequence = 0;
+                    foreach (var detail in details)
+                    {
+                        var itemWrapper = new ItemWrapper();
+                        itemWrapper.SKU = detail.SKU;
+                        itemWrapper.Upc = detail.UPC;
+                        itemWrapper.Sequence = ++sequence;
+                        itemWrapper.OrgPriceVND = detail.SalePriceVND;
+                        itemWrapper.OrgPriceUSD = detail.SalePriceUSD;
+                        itemWrapper.CostVND = detail.CostVND;
+                        itemWrapper.CostUSD = detail.CostUSD;
+                        itemWrapper.ListBA = detail.BACode;
+                        itemWrapper.ItemName = detail.Description;
+                        itemWrapper.SellPriceVND = detail.ChangePriceVND;
+                        itemWrapper.Quantity = (decimal)(long)detail.Quantity;
+                        if (detail.DiscountType == 0)
+                        {
+                            itemWrapper.DiscountPercent = detail.Discount;
+                        }
+                        else if (detail.DiscountType == 1)
+                        {
+                            itemWrapper.DiscountAmount = detail.Discount;
+                        }
+                        itemWrapper.Note = detail.Note;
+                        ItemsSource.Add(itemWrapper);
+                    }
+                }
+
+                var payment = saleLocalService.GetPaymentListByReceiptNo(SaleReceiptInfo.receiptNumber);
+                if (payment != null && payment.PaymentDetails != null)
+                {
+                    foreach (var paymentDetail in payment.PaymentDetails)
+                    {
+                        PaymentList.Add(new PaymentParam { Amount = paymentDetail.Amount, Description = "", Note = paymentDetail.PaymentDetail, PaymentTypeID = paymentDetail.PaymentTypeID });
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Write(String.Format("An exception in LoadSaleReceiptLocal() {0}\n{1}", ex.Message, ex.StackTrace), "General");
+            }
+        }
+
+        /// <summary>
         /// Builds a ReceiptSchema dataset from the receipt, item lines and payments, then queues it
         /// for printing. Nothing is queued if the user answers No or NumberOfBill is 0.
         /// </summary>
@@ -275,7 +339,7 @@ namespace MivoLix.Utilities
                 {
                     // Online clients query the server. Every other client type queries the local
                     // database.
-                    if (Config.GetInstance.Terminal.ClientType == ClientType.ONLINE)
+                    if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
                     {
                         EarningPointInfo = GetEarningPointOfCustomerOnline(SaleReceiptInfo.customerCode, SaleReceiptInfo.createDate);
                         IsLoyaltyCustomer = CheckLoyaltyCustomerOnline(SaleReceiptInfo.customerCode);
@@ -395,7 +459,7 @@ namespace MivoLix.Utilities
                 if (PaymentList != null && PaymentList.Count() > 0)
                 {
                     List<PaymentParam> listPaymentWrapper = PaymentList.ToList();
-                    if (Config.GetInstance.Terminal.ClientType == ClientType.ONLINE)
+                    if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
                     {
                         BriviRen.WSProxy.WcfMasterDataService.paymentTypeSCO paymentTypeSCO = new BriviRen.WSProxy.WcfMasterDataService.paymentTypeSCO();
                         BriviRen.WSProxy.WcfMasterDataService.paymentTypeVO[] paymentTypeVO = MasterServerService.SearchPaymentType(paymentTypeSCO);
@@ -496,7 +560,7 @@ namespace MivoLix.Utilities
                 // The full staff list is loaded once per receipt. It is null if loading failed,
                 // and then every BACodeName stays empty.
                 Dictionary<string, string> objstaff_cache = null;
-                if (Config.GetInstance.Terminal.ClientType == ClientType.ONLINE)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
                 {
                     objstaff_cache = GetFullListBAOnline();
                 }
@@ -511,7 +575,7 @@ namespace MivoLix.Utilities
 
                 //nếu la Local thi phai lấy RedeemValue
                 int iSequence = 1;
-                if (Config.GetInstance.Terminal.ClientType == ClientType.OFFLINE)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     // Only offline clients read RedeemValue, taken from the first history entry of
                     // type 3 for this receipt number. It is written into the Receipt row that was
@@ -656,7 +720,7 @@ namespace MivoLix.Utilities
         private static VoucherGiftVO GetVoucher(String voucherCode)
         {
             VoucherGiftVO result = null;
-            if (Config.GetInstance.Terminal.ClientType != ClientType.ONLINE)
+            if (Config.GetInstance.Terminal.ClientType != ClientType.Office)
                 result = SaleLocalService.GetVoucher(voucherCode);
             return result;
         }

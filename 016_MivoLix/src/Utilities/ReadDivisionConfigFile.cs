@@ -50,7 +50,7 @@ namespace MivoLix.Utilities
                 xmldoc.Load(fileConfig);
 
                 Node = xmldoc.DocumentElement;
-                if (Config.GetInstance.Terminal.ClientType == ClientType.HO)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
                 {
                     if (brand == BriviRen.Common.Constant.BRIDATO_STORE)
                     {
@@ -67,7 +67,7 @@ namespace MivoLix.Utilities
                         NodeList = Node.SelectSingleNode("Office/MailConfig/" + brand).ChildNodes;
                     }
                 }
-                else if (Config.GetInstance.Terminal.ClientType == ClientType.CNT)
+                else if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     if (brand == BriviRen.Common.Constant.BRIDATO_STORE)
                     {

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using MivoLix.PurchaseManagement;
 using DevExpress.Xpf.Grid;
 
 namespace MivoLix.Views

@@ -11,18 +11,15 @@ using MivoLix.Views.Purchasing;
 using DevExpress.Xpf.Grid;
 using BriviRen.WSProxy.WcfPurchaseService;
 using DevExpress.Xpf.Editors;
-using BriviRen.WSProxy.WcfDeliveryService;
 using System.Windows;
 using System.Collections;
 using MivoLix.Views.Common;
 using Newtonsoft.Json;
-using DevExpress.Xpf.Printing;
 using DevExpress.XtraPrinting;
 using System.IO;
 using DevExpress.Spreadsheet;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System.Windows.Controls;
-using MivoLix.Common.Utilities;
 
 
 using BriviRen.WSProxy.WcfUserService;
@@ -35,7 +32,6 @@ using System.Data.OleDb;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Docking;
 using BriviRen.Services.CatalogServices;
-using BriviRen.Services.DeliveryServices;
 using BriviRen.Services.InventoryServices;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.Services.PurchaseServices;
@@ -43,13 +39,10 @@ using BriviRen.Services.UserServices;
 using Caliburn.Micro;
 using MivoLix.ViewModels;
 using MivoLix.Utilities;
-using BriviRen.Common.Constants;
 using BriviRen.WSProxy.WcfCatalogService;
-using BriviRen.WSProxy.WcfDeliveryService;
 using BriviRen.WSProxy.WcfPurchaseService;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.Language;
-using BriviRen.UserCtrls.Message;
 using Newtonsoft.Json;
 using SpreadsheetGear;
 using BriviRen.Language;
@@ -62,8 +55,6 @@ using DevExpress.Xpf.Grid;
 using SpreadsheetGear;
 using Microsoft.Win32;
 using System.Collections;
-using MivoLix.Views.Salesman;
-using SpreadsheetGear.Advanced.Cells;
 using System.Drawing;
 using DevExpress.Spreadsheet;
 using System.Windows.Documents;
@@ -1264,11 +1255,11 @@ namespace MivoLix.Views
             {
                 ISSMInventoryService inventoryCtrl = CALDAVIOUnityContainer.Current.GetInstance<ISSMInventoryService>();
 
-                if (Config.GetInstance.Terminal.ClientType == ClientType.Store)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     belongCounterCodes = new string[] { Config.GetInstance.Store.ID };
                 }
-                else if (Config.GetInstance.Terminal.ClientType == ClientType.Headquarter)
+                else if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
                 {
                     belongCounterCodes = new string[] { };
                 }
@@ -1424,7 +1415,7 @@ namespace MivoLix.Views
                 {
                     @in = (GoodsReceipt.DONumber as IList<object>).Select(x => x.ToString()).ToArray()
                 };
-                _asnSco.status = new searchNumberVO() { eq = 1, eqSpecified = true };
+                _asnSco.status = new BriviRen.WSProxy.WcfPurchaseService.searchNumberVO() { eq = 1, eqSpecified = true };
                 asnVO[] listASN = dataService.searchAsn(_asnSco);
                 if (listASN != null)
                 {
@@ -1466,7 +1457,7 @@ namespace MivoLix.Views
 
                 };
 
-                if (Config.GetInstance.Terminal.ClientType == ClientType.Store)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     _staffSco.counterCodes = new string[] { Config.GetInstance.Store.ID };
                 }

@@ -1,26 +1,13 @@
 using System.ComponentModel.Composition;
-using MivoLix.Properties;
 using System.Windows;
 using System.Windows.Controls;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.ServicesInterface;
-using EbpBusiness.Entity.Constant;
-using BriviRen.Services.OutboundRequestService;
 using BriviRen.Services.InventoryServices;
-using EbpBusiness.Entity.ComplexType;
-using EbpBusiness.Entity.StoredProcedure;
-using EbpBusiness.Entity.Constant.Reference;
 using System.Transactions;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
-using EbpBusiness.Entity.DBEntities;
-using EbpBusiness.Entity.DBEntities.Views;
 using BriviRen.Services;
 using DevExpress.Xpf.Grid;
-using EbpBusiness.Entity.ComplexType.RMSOutboundRequest;
-using BriviRen.ServicesInterface.ReportHelper;
-using BriviRen.WSProxy.EbpClient;
-using BriviRen.UserCtrls.Message;
-using BriviRen.Services.ReverseService;
 
 
 namespace MivoLix.Views

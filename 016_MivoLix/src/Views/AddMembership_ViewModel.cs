@@ -12,20 +12,14 @@ using BriviRen.Services.MasterDataServices;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfMasterDataService;
 using MivoLix.ViewModels;
-using BriviRen.UserCtrls.UserControls.Grid;
-using BriviRen.Security.Service;
 using MivoLix.Views.Common;
 using System.Windows;
-using BriviRen.BusinessProcess.Forms.Common;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using MivoLix.CustomException;
 using System.ComponentModel.Composition;
-using BriviRen.Promotion.Collections.ProductSelection;
 using System.Windows.Input;
-using MivoLix.ViewModels.RMSCommands;
 using System.Windows.Data;
 using DevExpress.Xpf.Spreadsheet;
-using BriviRen.UserCtrls.DialogHelper.ExceptionReport;
 
 namespace MivoLix.Views
 {
@@ -178,9 +172,9 @@ namespace MivoLix.Views
         #region Constructor
         public AddMembership_ViewModel()
         {
-            LogUtil.WriteLog(@"BEGIN AddMembership_ViewModel", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"BEGIN AddMembership_ViewModel", LogCategory.General, TraceEventType.Information);
 
-            LogUtil.WriteLog(@"Clear Add Membership screen", LogCategory.Action, TraceEventType.Verbose);
+            LogUtil.WriteLog(@"Clear Add Membership screen", LogCategory.General, TraceEventType.Verbose);
             //Init default parameters
             Clear();
 
@@ -190,7 +184,7 @@ namespace MivoLix.Views
             if (securityService != null)
             {
                 #region Security
-                LogUtil.WriteLog(@"Check Authorize", LogCategory.Action, TraceEventType.Verbose);
+                LogUtil.WriteLog(@"Check Authorize", LogCategory.General, TraceEventType.Verbose);
                 this._CanAddMembership = securityService.Authorize(ListOperationName_New.A_Loyalty_Program);
 
                 if (!_CanAddMembership)
@@ -200,7 +194,7 @@ namespace MivoLix.Views
                 #endregion
             }
 
-            LogUtil.WriteLog(@"Get Counter Brands", LogCategory.Action, TraceEventType.Verbose);
+            LogUtil.WriteLog(@"Get Counter Brands", LogCategory.General, TraceEventType.Verbose);
             // Brands are loaded before LoadData, because LoadData picks BrandList[0] as the
             // default.
             BrandList = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetCounterBrands();
@@ -210,7 +204,7 @@ namespace MivoLix.Views
 
             LoadData();
 
-            LogUtil.WriteLog(@"END AddMembership_ViewModel", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"END AddMembership_ViewModel", LogCategory.General, TraceEventType.Information);
         }
         #endregion
 
@@ -219,8 +213,8 @@ namespace MivoLix.Views
         /// </summary>
         public void Save()
         {
-            LogUtil.WriteLog(@"BEGIN Save", LogCategory.Action, TraceEventType.Information);
-            LogUtil.WriteLog(@"Clone InventorieSiteSelected to temp list", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"BEGIN Save", LogCategory.General, TraceEventType.Information);
+            LogUtil.WriteLog(@"Clone InventorieSiteSelected to temp list", LogCategory.General, TraceEventType.Information);
             List<string> Err = new List<string>();
 
             // A new record is added and the tab closes on success. In edit mode the record is
@@ -247,12 +241,12 @@ namespace MivoLix.Views
 
                     if (this._success)
                     {
-                        LogUtil.WriteLog(@"Close Addmembership screen", LogCategory.Action, TraceEventType.Verbose);
+                        LogUtil.WriteLog(@"Close Addmembership screen", LogCategory.General, TraceEventType.Verbose);
                         base.TryClose();
                     }
                     else
                     {
-                        LogUtil.WriteLog(@"Addmembership Failed", LogCategory.Action, TraceEventType.Verbose);
+                        LogUtil.WriteLog(@"Addmembership Failed", LogCategory.General, TraceEventType.Verbose);
                     }
                 }
 
@@ -284,12 +278,12 @@ namespace MivoLix.Views
                     }
                 }
             }
-            LogUtil.WriteLog(@"END Save", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"END Save", LogCategory.General, TraceEventType.Information);
         }
 
         public void SaveNew()
         {
-            LogUtil.WriteLog(@"BEGIN SaveNew", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"BEGIN SaveNew", LogCategory.General, TraceEventType.Information);
             List<string> Err = new List<string>();
 
             flag = true;
@@ -326,7 +320,7 @@ namespace MivoLix.Views
             }
 
 
-            LogUtil.WriteLog(@"END SaveNew", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"END SaveNew", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -334,7 +328,7 @@ namespace MivoLix.Views
         /// </summary>
         public void AddMembership()
         {
-            LogUtil.WriteLog(@"BEGIN AddMembership", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"BEGIN AddMembership", LogCategory.General, TraceEventType.Information);
             try
             {
                 NewMembership.pointRuleAmountSpecified = true;
@@ -350,17 +344,17 @@ namespace MivoLix.Views
                 NewMembership.updateDate = DateTime.Today;
 
 
-                LogUtil.WriteLog(@"AddMembership", LogCategory.Action, TraceEventType.Verbose);
+                LogUtil.WriteLog(@"AddMembership", LogCategory.General, TraceEventType.Verbose);
                 // A null result from the service counts as failure. Note that _success is not
                 // reset on this path, so an earlier success in the same screen stays true.
                 if (base.dataService.AddMembership(NewMembership) == null)
                 {
-                    LogUtil.WriteLog(@"AddMembership Failed", LogCategory.Action, TraceEventType.Verbose);
+                    LogUtil.WriteLog(@"AddMembership Failed", LogCategory.General, TraceEventType.Verbose);
                     base.CurrentTaskStatus = LanguageResource.Failed;
                 }
                 else
                 {
-                    LogUtil.WriteLog(@"AddMembership Success", LogCategory.Action, TraceEventType.Verbose);
+                    LogUtil.WriteLog(@"AddMembership Success", LogCategory.General, TraceEventType.Verbose);
                     base.CurrentTaskStatus = LanguageResource.DataSavedSuccess;
                     _success = true;
                 }
@@ -375,12 +369,12 @@ namespace MivoLix.Views
                     ExceptionPolicy.HandleException(exp, "General");
 
             }
-            LogUtil.WriteLog(@"END AddMembership", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"END AddMembership", LogCategory.General, TraceEventType.Information);
         }
 
         public void SearchMember()
         {
-            LogUtil.WriteLog(@"BEGIN SearchMember", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"BEGIN SearchMember", LogCategory.General, TraceEventType.Information);
             try
             {
                 DisplayMembership_ViewModel storeSelectionScreen = base.MainView.GetMDIView<DisplayMembership_ViewModel>();
@@ -406,14 +400,14 @@ namespace MivoLix.Views
             {
                 ExceptionPolicy.HandleException(exp, "General");
             }
-            LogUtil.WriteLog(@"END SearchMember", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"END SearchMember", LogCategory.General, TraceEventType.Information);
         }
 
         public void Close()
         {
-            LogUtil.WriteLog(@"BEGIN Close", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"BEGIN Close", LogCategory.General, TraceEventType.Information);
             base.TryClose();
-            LogUtil.WriteLog(@"END Close", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"END Close", LogCategory.General, TraceEventType.Information);
         }
 
         public void OpenStoreSelectionDlg()
@@ -634,7 +628,7 @@ namespace MivoLix.Views
 
         public void LoadData()
         {
-            LogUtil.WriteLog(@"BEGIN LoadData", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"BEGIN LoadData", LogCategory.General, TraceEventType.Information);
             if (this.isEdit == false)
             {
                 XmlDataProvider dp = (System.Windows.Data.XmlDataProvider)System.Windows.Application.Current.Resources["Language"];
@@ -648,7 +642,7 @@ namespace MivoLix.Views
                 }
                 NewMembership = new membershipVO();
                 SearchCmd = new DelegateCommand(SearchMember);
-                LogUtil.WriteLog(@"END LoadData", LogCategory.Action, TraceEventType.Information);
+                LogUtil.WriteLog(@"END LoadData", LogCategory.General, TraceEventType.Information);
             }
             else
             {
@@ -689,7 +683,7 @@ namespace MivoLix.Views
 
         public void UpdateMembership()
         {
-            LogUtil.WriteLog(@"BEGIN UpdateMembership", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"BEGIN UpdateMembership", LogCategory.General, TraceEventType.Information);
             try
             {
                 NotifyOfPropertyChange(() => PointRule);
@@ -704,7 +698,7 @@ namespace MivoLix.Views
                 NewMembership.storeCodes = "";
 
 
-                LogUtil.WriteLog(@"UpdateMembership", LogCategory.Action, TraceEventType.Verbose);
+                LogUtil.WriteLog(@"UpdateMembership", LogCategory.General, TraceEventType.Verbose);
                 base.dataService.UpdateMembership(NewMembership);
                 base.CurrentTaskStatus = LanguageResource.DataSavedSuccess;
 
@@ -712,7 +706,7 @@ namespace MivoLix.Views
 
                 _success = true;
 
-                LogUtil.WriteLog(@"END UpdateMembership", LogCategory.Action, TraceEventType.Information);
+                LogUtil.WriteLog(@"END UpdateMembership", LogCategory.General, TraceEventType.Information);
             }
             catch(Exception exp)
             {
@@ -727,7 +721,7 @@ namespace MivoLix.Views
         /// </summary>
         public void Clear()
         {
-            LogUtil.WriteLog(@"BEGIN Clear", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"BEGIN Clear", LogCategory.General, TraceEventType.Information);
             this.MembershipCode = string.Empty;
             this.MembershipName = string.Empty;
             this.Description = string.Empty;
@@ -739,7 +733,7 @@ namespace MivoLix.Views
             this.SaveNew_Visibility = Visibility.Visible;
             NotifyOfPropertyChange(() => SaveNew_Visibility);
             flag = false;
-            LogUtil.WriteLog(@"END Clear", LogCategory.Action, TraceEventType.Information);
+            LogUtil.WriteLog(@"END Clear", LogCategory.General, TraceEventType.Information);
         }//end clear
     }
 }

@@ -20,6 +20,8 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using MivoLix.Models.Service;
 using BriviRen.ServicesInterface.MDITab;
 using MivoLix.Views.Common;
+using ItemDTO = MivoLix.Models.Service.ItemDTO;
+using BusinessException = BriviRen.WSProxy.WcfCatalogService.BusinessException;
 
 namespace MivoLix.Views
 {

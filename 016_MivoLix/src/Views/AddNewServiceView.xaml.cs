@@ -13,6 +13,7 @@ namespace MivoLix.Views
     {
         public AddNewServiceView()
         {
+            InitializeComponent();
         }
     }
 }

@@ -34,7 +34,6 @@ using MivoLix.Views.Common;
 using MivoLix.Views.Sale.Objects;
 using MivoLix.Views.Sale.PoS;
 using MivoLix.Views.Sale.PoS.PoSHelper;
-using Microsoft.Practices.EnterpriseLibrary.Caching;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
@@ -61,11 +60,11 @@ namespace MivoLix.Views
         public AddSalesReceipt()
         {
             InitializeComponent();
-            CustomerCodeSuggestion = new SuggestionProvider(AutoCompleteType.CustomerCode);
+            CustomerCodeSuggestion = new SuggestionProvider(AutoCompleteType.CustomerID);
             CustomerNameSuggestion = new SuggestionProvider(AutoCompleteType.CustomerName);
             CustomerPhoneSuggestion = new SuggestionProvider(AutoCompleteType.CustomerPhone);
             ItemNameSuggestion = new SuggestionProvider(AutoCompleteType.ItemName);
-            ItemNoSuggestion = new SuggestionProvider(AutoCompleteType.ItemNo);
+            ItemNoSuggestion = new SuggestionProvider(AutoCompleteType.ItemID);
         }
 
         private void UserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
@@ -132,7 +131,7 @@ namespace MivoLix.Views
         {
             switch (p_SuggestionData)
             {
-                case AutoCompleteType.CustomerCode:
+                case AutoCompleteType.CustomerID:
                     _acmCustomerCodeSuggestion.DataProvider = (p_bolStatus) ? CustomerCodeSuggestion : null;
                     break;
                 case AutoCompleteType.CustomerName:
@@ -141,7 +140,7 @@ namespace MivoLix.Views
                 case AutoCompleteType.CustomerPhone:
                     _acmCustomerPhoneSuggestion.DataProvider = (p_bolStatus) ? CustomerPhoneSuggestion : null;
                     break;
-                case AutoCompleteType.ItemNo:
+                case AutoCompleteType.ItemID:
                     _acmItemNoSuggestion.DataProvider = (p_bolStatus) ? ItemNoSuggestion : null;
                     break;
                 case AutoCompleteType.ItemName:
@@ -371,7 +370,7 @@ namespace MivoLix.Views
                     }
                     // Only members carry the model's loyalty flag. Every other customer type
                     // prints false.
-                    if (model.CustomerType == (int)CUSTOMER_TYPE.Member)
+                    if (model.CustomerType == Constants.CUSTOMER_TYPE_NORMAL)
                         receiptRow["LoyaltyFlag"] = model.LoyaltyFlag;
                     else
                         receiptRow["LoyaltyFlag"] = false;
@@ -397,7 +396,7 @@ namespace MivoLix.Views
                         receiptRow["CustomerName"] = GetCustomerInfoOfKVL(model.ReceiptNumber);
                     else
                         receiptRow["CustomerName"] = model.CustomerName;
-                    if (model.CustomerType == (int)CUSTOMER_TYPE.Member)
+                    if (model.CustomerType == Constants.CUSTOMER_TYPE_NORMAL)
                     {
                         string memberTitle = model.PreviousMembershipLevel;
                         // This tests whether the title is a substring of "VIP", not whether the
@@ -462,7 +461,7 @@ namespace MivoLix.Views
                             List<PaymentParam> paymentList = model.PaymentList.ToList();
                             foreach (PaymentParam param in paymentList)
                             {
-                                if (param.PaymentTypeID == (int)PAYMENT_TYPE.VoucherGift)
+                                if (param.PaymentTypeID == PaymentConstant.TYPE_VOUCHER)
                                 {
                                     DataRow voucherRow = ds.Tables["UsedVoucher"].NewRow();
                                     voucherRow["Amount"] = param.Amount;
@@ -532,9 +531,9 @@ namespace MivoLix.Views
                     ds.Tables["Receipt"].Rows.Add(receiptRow);
                     // Only FASTEST clients print the redeem value. It is taken from the first
                     // sale-receipt history entry of this receipt.
-                    if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.FASTEST)
+                    if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                     {
-                        var earningPointHistroyList = customerService.GetEarningPointHistory(model.ReceiptNumber, (sbyte)ActionType.SaleReceipt);
+                        var earningPointHistroyList = customerService.GetEarningPointHistory(model.ReceiptNumber, (sbyte)Constants.EP_TYPE_SALE);
                         if (earningPointHistroyList.Count > 0)
                             receiptRow["RedeemValue"] = earningPointHistroyList.FirstOrDefault().value;
                     }
@@ -916,7 +915,7 @@ namespace MivoLix.Views
             }
             if (m_Model != null)
             {
-                model_SetAutoCompleteStatus(AutoCompleteType.ItemNo, m_Model.CanAutoCompletedItem);
+                model_SetAutoCompleteStatus(AutoCompleteType.ItemID, m_Model.CanAutoCompletedItem);
                 model_SetAutoCompleteStatus(AutoCompleteType.ItemName, m_Model.CanAutoCompletedItem);
             }
         }
@@ -1418,7 +1417,7 @@ namespace MivoLix.Views
             {
                 model.RemoveItemBySKU(failItem);
             }
-            model.CustomerType = (int)CUSTOMER_TYPE.Member;
+            model.CustomerType = Constants.CUSTOMER_TYPE_NORMAL;
         }
 
 

@@ -13,7 +13,6 @@ using BriviRen.Common.PoS;
 using BriviRen.Common.Promotion;
 using BriviRen.Framework;
 using BriviRen.Framework.Configurable;
-using BriviRen.Framework.DataTransfer;
 using BriviRen.Promotion.Views;
 using BriviRen.Report;
 using BriviRen.Services.CatalogServices;
@@ -22,7 +21,6 @@ using BriviRen.Services.LocalService;
 using BriviRen.Services.LocalService.Models;
 using BriviRen.Services.PromotionServices;
 using BriviRen.Services.SaleServices;
-using BriviRen.Services.StoreServices;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.ServicesInterface.Promotion;
 using BriviRen.ServicesInterface.Promotion.CustomEvent;
@@ -34,7 +32,6 @@ using BriviRen.WSProxy.WcfCatalogService;
 using MivoLix.CommonEventArgs;
 using MivoLix.Models;
 using MivoLix.Models.EventObject;
-using MivoLix.PromotionRules;
 using MivoLix.Views.Common;
 using MivoLix.Views.Customer;
 using MivoLix.Views.Customer.Model;
@@ -44,7 +41,6 @@ using BriviRen.DBEntity;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using BriviRen.WSProxy.WcfStoreService;
 
 #endregion
 
@@ -190,7 +186,7 @@ namespace MivoLix.Views
             // With no customer selected, the dialog is not opened.
             if (!string.IsNullOrWhiteSpace(this.CustomerID))
             {
-                CustomerInfo_DlgModel cusDlgModel = new CustomerInfo_DlgModel(CustomerID);
+                Customer.CustomerInfo_DlgModel cusDlgModel = new Customer.CustomerInfo_DlgModel(CustomerID);
                 cusDlgModel.OnCustomerUpdated = this.OnCustomerUpdated;
                 cusDlgModel.ServiceCardModel.OnSelectedServiceEvent += DoSearchService;
                 (MainView as MainWindowModel).WindowManager.ShowDialog(cusDlgModel);
@@ -413,7 +409,7 @@ namespace MivoLix.Views
 
         #region Discount Amount for each item.
         private void SellGood(itemVO item, inventoryDetailVO iv,
-            PoSHelper.ItemSellStatus iStatus, ref bool IsForceAsReturnItem, ref bool IsSellOutOfStock)
+            Sale.PoS.PoSHelper.ItemSellStatus iStatus, ref bool IsForceAsReturnItem, ref bool IsSellOutOfStock)
         {
             // When not in sell-product mode the user must choose how to handle the current bill,
             // and the stock check below is skipped.
@@ -563,8 +559,8 @@ namespace MivoLix.Views
                     // Autocomplete is turned off while the fields are filled in, so setting them
                     // does not start new searches; it is turned back on afterwards.
                     CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, false);
-                    CallSetAutoCompleteStatus(AutoCompleteType.CustomerFirstName, false);
-                    CallSetAutoCompleteStatus(AutoCompleteType.CustomerLastName, false);
+                    CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, false);
+                    CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, false);
 
                     // The old customer is cleared before the new ID is searched, so no stale data
                     // is mixed in.
@@ -582,8 +578,8 @@ namespace MivoLix.Views
 
                     IsClear = true;
                     CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, true);
-                    CallSetAutoCompleteStatus(AutoCompleteType.CustomerFirstName, true);
-                    CallSetAutoCompleteStatus(AutoCompleteType.CustomerLastName, true);
+                    CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, true);
+                    CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, true);
                     if (OnFinishSearchCustomer != null)
                         OnFinishSearchCustomer(this, null);
                 }

@@ -12,7 +12,6 @@ namespace MivoLix.Views
     using Newtonsoft.Json;
     using BriviRen.Common.PoS;
     using BriviRen.WSProxy.WcfSaleService;
-    using BriviRen.WSProxy.WcfSyncUpload;
     using BriviRen.Framework;
 
     using BriviRen.WSProxy.WcfInventoryService;
@@ -22,14 +21,11 @@ namespace MivoLix.Views
     using BriviRen.UserCtrls.DialogHelper;
     using BriviRen.DBEntity;
     using BriviRen.ServicesInterface.MDITab;
-    using BriviRen.ServicesInterface.Membership;
     using BriviRen.Services.PromotionServices;
 
     using BriviRen.Services.LocalService;
     using BriviRen.Services.LocalService.Models;
 
-    using PromotionHelpers;
-    using BriviRen.Framework.Exceptions;
 
     using MivoLix.Views.Common;
 
@@ -39,7 +35,6 @@ namespace MivoLix.Views
     using BriviRen.Common;
     using BriviRen.UserCtrls.AutoComplete;
     using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
-    using BriviRen.Printing.FlexReport;
     using System.ServiceModel;
     using Caliburn.Micro;
 
@@ -53,7 +48,7 @@ namespace MivoLix.Views
                 // This variable holds a receipt number from purchase history, not a customer code.
                 string custCode = "";
 
-                LogUtil.WriteLog(string.Format("Return bill : {0}", receiptNumber), LogCategory.Info, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog(string.Format("Return bill : {0}", receiptNumber), LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 // oldReceiptNumber must be set first. GetReceiptInfo reads it to load the stored
                 // receipt and to build the "R" number.
                 this.oldReceiptNumber = receiptNumber;
@@ -61,17 +56,17 @@ namespace MivoLix.Views
                 //get bill by receipt number
                 ReceiptVO[] receiptsList = saleLocalService.GetReceiptByReceiptNumber(this.oldReceiptNumber);
                 // load receipt to screen
-                AddReceiptToScreen(receiptsList, (int)SaleReceiptStatus.ReturnBill);
+                AddReceiptToScreen(receiptsList, Constants.SR_STATUS_RETURN_BILL);
                 //update payment param
                 this.UpdatePaymentParam(oldReceiptNumber);
 
                 saleReceiptVO receipt = null;
 
                 //get rescipt vo
-                this.GetReceiptInfo((int)SaleReceiptStatus.ReturnBill);
+                this.GetReceiptInfo(Constants.SR_STATUS_RETURN_BILL);
 
                 //save sale receipt to local database
-                saleLocalService.AddSaleReceipt(this.receiptVO, (int)SaleReceiptStatus.ReturnBill);
+                saleLocalService.AddSaleReceipt(this.receiptVO, Constants.SR_STATUS_RETURN_BILL);
 
                 //parse sale receipt
                 receipt = saleLocalService.ConvertToSRWSVO(this.receiptVO);
@@ -115,7 +110,7 @@ namespace MivoLix.Views
                 }
                 else if (this.receiptVO.DownLevelInfo != null && this.receiptVO.DownLevelInfo.Count() == 2)
                 {
-                    LogUtil.WriteLog(string.Format("Down level customer {0} to {1}", this.receiptVO.CustomerCode, this.receiptVO.DownLevelInfo[1]), LogCategory.Info, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog(string.Format("Down level customer {0} to {1}", this.receiptVO.CustomerCode, this.receiptVO.DownLevelInfo[1]), LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     if (DialogHelper.ShowQuestionMessage(string.Format(LanguageResource.GetLanguage("DownLevelMessageContent"), this.receiptVO.CustomerCode, this.receiptVO.CustomerInfo), MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                     {
                         membershipLocalService.UpdateMembershipLevel(this.receiptVO.DownLevelInfo[0], this.receiptVO.DownLevelInfo[1]);
@@ -134,6 +129,39 @@ namespace MivoLix.Views
         }
 
         /// <summary>
+        /// Loads the payment lines stored with a receipt into PaymentList, so the return bill
+        /// records the same tenders, amounts and vouchers as the bill it returns. A receipt with no
+        /// stored payment leaves the list empty.
+        /// </summary>
+        private void UpdatePaymentParam(string receiptNumber)
+        {
+            if (PaymentList == null)
+            {
+                PaymentList = new BindableCollection<PaymentParam>();
+            }
+            PaymentList.Clear();
+
+            var payment = saleLocalService.GetPaymentListByReceiptNo(receiptNumber);
+            if (payment == null || payment.PaymentDetails == null)
+            {
+                return;
+            }
+
+            foreach (var detail in payment.PaymentDetails)
+            {
+                PaymentList.Add(new PaymentParam
+                {
+                    PaymentTypeID = detail.PaymentTypeID,
+                    Amount = detail.Amount,
+                    VoucherGiftCode = detail.VoucherGiftCode,
+                    RefSku = detail.RefSKU,
+                    Note = detail.PaymentDetail,
+                    Description = detail.PaymentDetail
+                });
+            }
+        }
+
+        /// <summary>
         /// Clone current bill
         /// </summary>
         public void CloneBill(string receiptNumber)
@@ -142,19 +170,19 @@ namespace MivoLix.Views
             {
                 // Customer and item autocomplete are turned off while the old bill loads and
                 // turned back on afterwards. If loading throws, they stay off.
-                CallSetAutoCompleteStatus(AutoCompleteType.Customer, false);
-                CallSetAutoCompleteStatus(AutoCompleteType.Item, false);
+                CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, false);
+                CallSetAutoCompleteStatus(AutoCompleteType.ItemID, false);
                 //Get receipt by receipt number
-                LogUtil.WriteLog(string.Format("Clone bill : {0}", receiptNumber), LogCategory.Info, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog(string.Format("Clone bill : {0}", receiptNumber), LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 ReceiptVO[] receiptsList = saleLocalService.GetReceiptByReceiptNumber(receiptNumber);
-                AddReceiptToScreen(receiptsList, (int)SaleReceiptStatus.PaymentPaidNormal); //0
+                AddReceiptToScreen(receiptsList, Constants.SR_STATUS_SALE); //0
                 isCloneReceipt = true;
                 // The clone takes the first line's create date. GetReceiptInfo later stamps that
                 // date on the new receipt because isCloneReceipt is set.
                 this.CurrentDateTime = receiptsList[0].CreatedDate;
 
                 // check when clone the bill in day
-                LogUtil.WriteLog("Check date time of bill clone", LogCategory.Info, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("Check date time of bill clone", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 DateTime currentDate = DateTime.Now;
                 // Only the day and month are compared with today. The year is not part of this
                 // check.
@@ -173,8 +201,8 @@ namespace MivoLix.Views
                 this.NotifyOfPropertyChange(() => CanViewReward);
                 this.NotifyOfPropertyChange(() => CanHoldReceipt);
 
-                CallSetAutoCompleteStatus(AutoCompleteType.Customer, true);
-                CallSetAutoCompleteStatus(AutoCompleteType.Item, true);
+                CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, true);
+                CallSetAutoCompleteStatus(AutoCompleteType.ItemID, true);
 
                 Execute.OnUIThread(() => DoActivate());
             }
@@ -190,9 +218,9 @@ namespace MivoLix.Views
             bool result = true;
             // The requested receipt type is turned into a flag, which is then compared with the
             // current gift-card mode to decide whether the screen must switch modes.
-            bool isSaleProduct = receiptType == (int)ReceiptType.Product ? true : false;
+            bool isSaleProduct = receiptType == (int)Sale.Objects.ReceiptType.Product ? true : false;
             // check current sale receipt screen
-            LogUtil.WriteLog("Check sale receipt screen before clone bill", LogCategory.Info, System.Diagnostics.TraceEventType.Verbose);
+            LogUtil.WriteLog("Check sale receipt screen before clone bill", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
             // When the screen already holds a bill, the cashier chooses to hold it, void it or
             // cancel. Cancel returns false and stops the clone before any mode change.
             if (this.checkExistBill())
@@ -217,10 +245,10 @@ namespace MivoLix.Views
                 if (conff.IsHold)
                 {
                     //get info for hold bill
-                    this.GetReceiptInfo((int)SaleReceiptStatus.Hold);
+                    this.GetReceiptInfo(Constants.SR_STATUS_HOLD);
 
                     //save sale receipt to local database
-                    saleLocalService.AddSaleReceipt(this.receiptVO, (int)SaleReceiptStatus.Hold);
+                    saleLocalService.AddSaleReceipt(this.receiptVO, Constants.SR_STATUS_HOLD);
                 }
                 else if (!conff.IsVoid)
                 {
@@ -230,7 +258,7 @@ namespace MivoLix.Views
             }
 
             // The mode is switched only when the requested type does not match the current mode.
-            if (!isSaleProduct.CheckBoolean(ModeSaleGiftCard))
+            if (!BriviRen.Common.Utils.ValidateUtils.CheckBoolean(isSaleProduct, ModeSaleGiftCard))
             {
                 this.ChangeMode();
             }
@@ -294,7 +322,7 @@ namespace MivoLix.Views
             string sql = @"UPDATE voucher_gift_tbl SET available_value = available_value - {0}, status = {1}, ref_sku = {2} ";
             sql += " WHERE voucher_gift_code={3}";
 
-            entity.Database.ExecuteSqlCommand(sql, value, (int)VoucherGiftStatus.Using, string.Empty, param.VoucherGiftCode);
+            entity.Database.ExecuteSqlCommand(sql, value, Constants.VOUCHER_STATUS_OPEN, string.Empty, param.VoucherGiftCode);
 
             return sql;
         }
@@ -331,7 +359,7 @@ namespace MivoLix.Views
                 wrapperItem.Store = item.StoreCode;
                 // Vouchers and gift cards take no line note. Every line still gets its Reason from
                 // the stored notes.
-                if (wrapperItem.itemType != (int)ItemWrapper.ItemType.Voucher && wrapperItem.itemType != (int)ItemWrapper.ItemType.GiftCard)
+                if (wrapperItem.itemType != Constants.ITEM_VOUCHER_MONEY && wrapperItem.itemType != Constants.ITEM_GIFT)
                     wrapperItem.Note = item.Notes;
 
                 wrapperItem.Reason = item.Notes;
@@ -350,7 +378,7 @@ namespace MivoLix.Views
 
                 // For a return, each line is booked back to its own store and its quantity becomes
                 // negative. For example, 2 becomes -2.
-                if ((int)SaleReceiptStatus.ReturnBill == type)
+                if (Constants.SR_STATUS_RETURN_BILL == type)
                 {
                     wrapperItem.ReturnInventory = wrapperItem.Store;
                     wrapperItem.Quantity = item.Qty * -1;
@@ -366,7 +394,7 @@ namespace MivoLix.Views
                     wrapperItem.hasPromotion = false;
                     wrapperItem.ItemPromotions = new List<ItemPromotion>();
                     // Set value promotion discount
-                    if (item.DiscountType.Value == (int)PromotionHelpers.PromotionDiscountValueType.By_Money)
+                    if (item.DiscountType.Value == Constants.DISCOUNT_TYPE_AMOUNT)
                     {
                         wrapperItem.ItemPromotions.Add(
                             new ItemPromotion(wrapperItem.PromotionCode,
@@ -376,7 +404,7 @@ namespace MivoLix.Views
                     }
                     else
                     {
-                        if (item.DiscountType.Value == (int)PromotionHelpers.PromotionDiscountValueType.By_Percentage)
+                        if (item.DiscountType.Value == Constants.DISCOUNT_TYPE_PERCENT)
                         {
                             wrapperItem.ItemPromotions.Add(
                                 new ItemPromotion(wrapperItem.PromotionCode,
@@ -598,7 +626,7 @@ namespace MivoLix.Views
         //save receipt to receipt
         public SaleReceiptVO GetReceiptInfo(int receiptStatus)
         {
-            LogUtil.WriteLog("Begin Get Receipt Info", LogCategory.Info, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("Begin Get Receipt Info", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             
             // A new, empty receipt record is built on every call. Any earlier one is discarded.
             this.ReceiptCreateDate = PoSHelper.GetCurrentDateTime();
@@ -609,7 +637,7 @@ namespace MivoLix.Views
             {
                 if (this.BillInfo.Total < 0)
                 {
-                    LogUtil.WriteLog("Generate price in case manual return bill", LogCategory.Info, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog("Generate price in case manual return bill", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     GenerateDueAmountForManualReturnBill();
                 }
             }
@@ -618,9 +646,9 @@ namespace MivoLix.Views
             // compared against it.
             PreviousMembershipLevel = this.CustomerMembershipLevel;
 
-            if ((int)SaleReceiptStatus.ReturnBill == receiptStatus)
+            if (Constants.SR_STATUS_RETURN_BILL == receiptStatus)
             {
-                LogUtil.WriteLog("Receipt status : return bill", LogCategory.Info, System.Diagnostics.TraceEventType.Information);
+                LogUtil.WriteLog("Receipt status : return bill", LogCategory.General, System.Diagnostics.TraceEventType.Information);
                 this.receiptVO = saleLocalService.GetSRVOByReceiptNumber(this.oldReceiptNumber);
                 // The return receipt number is the old number with "R" appended, for example
                 // "HD001" becomes "HD001R". The old number is also kept in OldReceiptNumber, so
@@ -656,27 +684,27 @@ namespace MivoLix.Views
                 if ((int)Sale.Objects.PaymentType.CUSTOMER_TYPE.OnTime == this.CustomerType
                     || (this.CustomerID != null && this.CustomerID.Equals("KVL")))
                 {
-                    LogUtil.WriteLog(string.Format("Customer type : Onetime with ID = {0}", this.CustomerID), LogCategory.Info, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog(string.Format("Customer type : Onetime with ID = {0}", this.CustomerID), LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     this.receiptVO.CustomerInfo = "Khách Vãng Lai";
                     this.receiptVO.CustomerType = (int)Sale.Objects.PaymentType.CUSTOMER_TYPE.OnTime;
                 }
                 if ((int)Sale.Objects.PaymentType.CUSTOMER_TYPE.Wholesale == this.CustomerType
                     || (this.CustomerID != null && this.CustomerID.Equals("KHS")))
                 {
-                    LogUtil.WriteLog(string.Format("Customer type : Whole sale with ID = {0}", this.CustomerID), LogCategory.Info, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog(string.Format("Customer type : Whole sale with ID = {0}", this.CustomerID), LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     this.receiptVO.CustomerInfo = "Khách Hàng Sỉ";
                     this.receiptVO.CustomerType = (int)Sale.Objects.PaymentType.CUSTOMER_TYPE.Wholesale;
                 }
                 if ((int)Sale.Objects.PaymentType.CUSTOMER_TYPE.Onetime_old == this.CustomerType
                     || (this.CustomerID != null && this.CustomerID.Equals("KVLC")))
                 {
-                    LogUtil.WriteLog(string.Format("Customer type : Old Onetime with ID = {0}", this.CustomerID), LogCategory.Info, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog(string.Format("Customer type : Old Onetime with ID = {0}", this.CustomerID), LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     this.receiptVO.CustomerInfo = "Khách Vãng Lai Cũ";
                     this.receiptVO.CustomerType = (int)Sale.Objects.PaymentType.CUSTOMER_TYPE.Onetime_old;
                 }
                 if ((int)Sale.Objects.PaymentType.CUSTOMER_TYPE.Foreigner == this.CustomerType)
                 {
-                    LogUtil.WriteLog(string.Format("Customer type : Foreigner with ID = {0}", this.CustomerID), LogCategory.Info, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog(string.Format("Customer type : Foreigner with ID = {0}", this.CustomerID), LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     this.receiptVO.CustomerType = (int)Sale.Objects.PaymentType.CUSTOMER_TYPE.Foreigner;
                     // A foreign customer gets the fixed name only under the code "KNN". Any other
                     // ID keeps the name from the screen.
@@ -691,12 +719,12 @@ namespace MivoLix.Views
 
                 if (IsSellProduct)
                 {
-                    LogUtil.WriteLog("Sale receipt type : Product", LogCategory.Info, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog("Sale receipt type : Product", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     this.receiptVO.ReceiptType = (int)Sale.Objects.ReceiptType.Product;
                 }
                 else
                 {
-                    LogUtil.WriteLog("Sale receipt type : Gift service card", LogCategory.Info, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog("Sale receipt type : Gift service card", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     this.receiptVO.ReceiptType = (int)Sale.Objects.ReceiptType.GiftService;
                 }
 
@@ -716,7 +744,7 @@ namespace MivoLix.Views
             // the stored receipt.
             if (Re_AddSaleReceipt == Visibility.Collapsed || isCloneReceipt)
             {
-                LogUtil.WriteLog(string.Format("Re-add Sale receipt with date : {0}", this.CurrentDateTime), LogCategory.Info, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog(string.Format("Re-add Sale receipt with date : {0}", this.CurrentDateTime), LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 this.receiptVO.CreateDate = this.CurrentDateTime;
                 this.receiptVO.UpdateDate = this.CurrentDateTime;
 
@@ -740,13 +768,13 @@ namespace MivoLix.Views
             this.receiptVO.SaleReceiptDetails = GetReceiptDetailVO(receiptStatus);
 
             //Start get earning point history
-            if ((int)SaleReceiptStatus.Hold != receiptStatus)
+            if (Constants.SR_STATUS_HOLD != receiptStatus)
             {
                 // Points and referral rewards apply only to a normal customer with a customer ID
                 // on a normally paid bill. Returns and other statuses fall into the log-only
                 // branch.
                 if ((int)PaymentType.CUSTOMER_TYPE.Normal == this.CustomerType
-                    && !string.IsNullOrEmpty(this.CustomerID) && (int)SaleReceiptStatus.PaymentPaidNormal == receiptStatus)
+                    && !string.IsNullOrEmpty(this.CustomerID) && Constants.SR_STATUS_SALE == receiptStatus)
                 {
 
                     if (LoyaltyFlag)
@@ -770,7 +798,7 @@ namespace MivoLix.Views
                                 earningPoint.CustomerCode = this.receiptVO.CustomerCode;
                                 earningPoint.CreateDate = this.receiptVO.CreateDate;
                                 earningPoint.UpdateDate = this.receiptVO.CreateDate;
-                                earningPoint.EarningType = (sbyte)BriviRen.Framework.EarningPointTransType.Shopping;
+                                earningPoint.EarningType = (sbyte)Constants.EP_TYPE_SALE;
                                 earningPoint.PointValue = -totalPoint;
                                 if (earningPoint.PointValue != decimal.Zero)
                                 {
@@ -830,7 +858,7 @@ namespace MivoLix.Views
                 }
                 else
                 {
-                    LogUtil.WriteLog(string.Format("Customer not have condition to add earning point history with ID = {0}", this.CustomerID), LogCategory.Info, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog(string.Format("Customer not have condition to add earning point history with ID = {0}", this.CustomerID), LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 }
 
                 receiptVO.PaymentInfo = this.GetPaymentInfo();
@@ -840,7 +868,7 @@ namespace MivoLix.Views
 
             // Applied promotions are attached only to normally paid bills. Held and returned bills
             // save none.
-            if ((int)SaleReceiptStatus.PaymentPaidNormal == receiptStatus)
+            if (Constants.SR_STATUS_SALE == receiptStatus)
             {
                 this.receiptVO.PromotionApplieds = this.GetPromotionAppliedVO();
             }
@@ -852,7 +880,7 @@ namespace MivoLix.Views
                 this.receiptVO.ExtraInfo = JsonConvert.SerializeObject(this.extraInfoModel);
             }
 
-            LogUtil.WriteLog("End Get Sale Receipt Info", LogCategory.Info, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("End Get Sale Receipt Info", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return this.receiptVO;
         }
     }

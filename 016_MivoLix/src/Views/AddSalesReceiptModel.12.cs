@@ -3,7 +3,6 @@ using BriviRen.Common;
 using BriviRen.Common.PoS;
 using BriviRen.Framework;
 using BriviRen.Framework.Configurable;
-using BriviRen.Framework.Exceptions;
 using BriviRen.Services;
 using BriviRen.Services.LocalService;
 using BriviRen.Services.LocalService.Models;
@@ -13,7 +12,6 @@ using BriviRen.ServicesInterface.Promotion;
 using BriviRen.WSProxy.WcfCatalogService;
 using MivoLix.Views.Sale.PoS;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.ServiceLocation;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -32,7 +30,7 @@ namespace MivoLix.Views
             SaleReceiptDetailVO[] receiptDetailVO = null;
             if (ItemsSource != null && ItemsSource.Count > 0)
             {
-                LogUtil.WriteLog("Get Sale Receipt Detail, BA", LogCategory.CUSTOMER_TRACE, TraceEventType.Verbose);
+                LogUtil.WriteLog("Get Sale Receipt Detail, BA", LogCategory.General, TraceEventType.Verbose);
                 receiptDetailVO = new SaleReceiptDetailVO[ItemsSource.Count];
                 int i = 0;
 
@@ -142,7 +140,7 @@ namespace MivoLix.Views
                             receiptDetail.SalePriceUSD = item.OrgPriceUSD;
                         }
                     }
-                    PoSHelper.PaymentItem paymentItem;
+                    Sale.PoS.PoSHelper.PaymentItem paymentItem;
 
                     // RealPrice and the payment-level percent are taken only for lines that have
                     // an entry in PaymentItems keyed by Sequence and a positive original price.
@@ -174,7 +172,7 @@ namespace MivoLix.Views
                         {
                             VoucherGiftVO free_voucher = new VoucherGiftVO(receiptVO);
                             free_voucher.VoucherGiftCode = item.Note;
-                            free_voucher.Status = (int)VoucherGiftStatusEnum.INUSE;
+                            free_voucher.Status = Constants.VOUCHER_STATUS_OPEN;
                             free_voucher.IsStatus = true;
                             free_voucher.UpdateDate = receiptVO.CreateDate;
                             receiptVO.FreeVouchers.Add(free_voucher);
@@ -194,14 +192,14 @@ namespace MivoLix.Views
                         // "SV01S" gives "SV01". On an exchange the reference SKU is blank.
                         if (item.itemType == 1 && item.SKU.EndsWith("S"))
                         {
-                            LogUtil.WriteLog(string.Format("Collect serial number {0} for service S {1}", item.Note, item.SKU), LogCategory.CUSTOMER_TRACE, TraceEventType.Verbose);
+                            LogUtil.WriteLog(string.Format("Collect serial number {0} for service S {1}", item.Note, item.SKU), LogCategory.General, TraceEventType.Verbose);
                             var serialS = item.Note.Split(',');
                             var refSKUSAll = item.SKU.Substring(0, item.SKU.Length - 1);
                             foreach (var s in serialS)
                             {
                                 VoucherGiftVO free_voucher = new VoucherGiftVO(receiptVO);
                                 free_voucher.VoucherGiftCode = s;
-                                free_voucher.Status = (int)VoucherGiftStatusEnum.INUSE;
+                                free_voucher.Status = Constants.VOUCHER_STATUS_OPEN;
                                 free_voucher.IsStatus = true;
                                 free_voucher.AvailableValue = 1;
                                 free_voucher.TotalValue = 1;                                
@@ -231,11 +229,11 @@ namespace MivoLix.Views
                             // as a voucher marked used.
                             if (item.Note != null && item.Note.StartsWith("SPECIAL"))
                             {
-                                LogUtil.WriteLog("Create payment detail for voucher special", LogCategory.CUSTOMER_TRACE, TraceEventType.Verbose);
+                                LogUtil.WriteLog("Create payment detail for voucher special", LogCategory.General, TraceEventType.Verbose);
                                 var serial = item.Note.Split(':')[1];
                                 var vpDetail = new PaymentDetailVO();
                                 vpDetail.Amount = decimal.Zero;
-                                vpDetail.PaymentTypeID = (int)PaymentTypeIDEnum.Voucher;
+                                vpDetail.PaymentTypeID = PaymentConstant.TYPE_VOUCHER;
                                 vpDetail.VoucherGiftCode = serial;
                                 vpDetail.RefSKU = item.SKU;
                                 receiptVO.PaymentDetailSpecials.Add(vpDetail);
@@ -243,7 +241,7 @@ namespace MivoLix.Views
 
                                 var vDetail = new VoucherGiftVO();
                                 vDetail.VoucherGiftCode = serial;
-                                vDetail.Status = (int)VoucherGiftStatusEnum.USED;
+                                vDetail.Status = Constants.VOUCHER_STATUS_REDEEM;
                                 vDetail.IsStatus = true;
                                 vDetail.UpdateDate = receiptVO.CreateDate;
                                 receiptVO.SpecialVouchers.Add(vDetail);
@@ -252,14 +250,14 @@ namespace MivoLix.Views
                             //Neu la dv T thi lay danh sach serialnumber
                             if (item.itemType == 1 && item.SKU.EndsWith("T"))
                             {
-                                LogUtil.WriteLog(string.Format("Collect serial number {0} for service T {1}", item.Note, item.SKU), LogCategory.CUSTOMER_TRACE, TraceEventType.Verbose);
-                                LogUtil.WriteLog("Create payment detail for serial number use for this service", LogCategory.CUSTOMER_TRACE, TraceEventType.Verbose);
+                                LogUtil.WriteLog(string.Format("Collect serial number {0} for service T {1}", item.Note, item.SKU), LogCategory.General, TraceEventType.Verbose);
+                                LogUtil.WriteLog("Create payment detail for serial number use for this service", LogCategory.General, TraceEventType.Verbose);
                                 var serials = item.Note.Split(',');
                                 foreach (var s in serials)
                                 {
                                     var vpDetail = new PaymentDetailVO();
                                     vpDetail.Amount = decimal.Zero;
-                                    vpDetail.PaymentTypeID = (int)PaymentTypeIDEnum.Voucher;
+                                    vpDetail.PaymentTypeID = PaymentConstant.TYPE_VOUCHER;
                                     vpDetail.VoucherGiftCode = s;
                                     vpDetail.RefSKU = item.SKU;
                                     receiptVO.PaymentDetailSpecials.Add(vpDetail);
@@ -267,7 +265,7 @@ namespace MivoLix.Views
                                     var spD = new VoucherGiftVO();
                                     spD.IsServiceT = true;
                                     spD.VoucherGiftCode = s;
-                                    spD.Status = (int)VoucherGiftStatusEnum.USED;
+                                    spD.Status = Constants.VOUCHER_STATUS_REDEEM;
                                     spD.IsStatus = true;
                                     spD.UpdateDate = receiptVO.CreateDate;
                                     spD.CustomerCode = receiptVO.CustomerCode;
@@ -311,21 +309,21 @@ namespace MivoLix.Views
             var newVoucherGift = new VoucherGiftVO();
             newVoucherGift.CustomerCode = CustomerID;
             newVoucherGift.StoreCode = storeInfo.ID;
-            newVoucherGift.Status = (int)VoucherGiftStatusEnum.INUSE;
+            newVoucherGift.Status = Constants.VOUCHER_STATUS_OPEN;
             newVoucherGift.UpdateDate = receiptVO.CreateDate;
             newVoucherGift.ValidFrom = receiptVO.CreateDate;
             newVoucherGift.ValidTo = newVoucherGift.ValidFrom.Value.AddYears(1);
-            if (item.itemType == (int)ItemTypeEnum.GCCT)
+            if (item.itemType == Constants.ITEM_GIFT)
             {
                 newVoucherGift.TotalValue = item.OrgPriceVND;
                 newVoucherGift.AvailableValue = item.OrgPriceVND;
-                newVoucherGift.VoucherGiftType = (int)VoucherGiftTypeEnum.GS;
+                newVoucherGift.VoucherGiftType = Constants.COUPON_GIFT;
             }
-            else if (item.itemType == (int)ItemTypeEnum.DVU)
+            else if (item.itemType == Constants.ITEM_SERVICE_CARD)
             {
                 newVoucherGift.TotalValue = item.Quantity;
                 newVoucherGift.AvailableValue = item.Quantity;
-                newVoucherGift.VoucherGiftType = (int)VoucherGiftTypeEnum.DK;
+                newVoucherGift.VoucherGiftType = Constants.COUPON_SERVICE;
                 newVoucherGift.RefSKU = item.SKU;
             }
             else
@@ -398,7 +396,7 @@ namespace MivoLix.Views
             List<PromotionAplliedVO> promotionApplied = null;
             if (ListPromotionApplied != null && ListPromotionApplied.Any())
             {
-                LogUtil.WriteLog("Get Promotion Applied", LogCategory.CUSTOMER_TRACE, TraceEventType.Verbose);
+                LogUtil.WriteLog("Get Promotion Applied", LogCategory.General, TraceEventType.Verbose);
                 var promotionDiscountAmounts = GetPromotionDiscountAmount();
 
                 promotionApplied = new List<PromotionAplliedVO>();
@@ -464,7 +462,7 @@ namespace MivoLix.Views
         private EarningPointHistoryVO[] GetEarningPointHistoryVO(decimal actualAmount)
         {
             EarningPointHistoryVO earningPointVO;
-            LogUtil.WriteLog(string.Format("Get earning point history info with actualAmount = {0}", actualAmount), LogCategory.CUSTOMER_TRACE, TraceEventType.Verbose);
+            LogUtil.WriteLog(string.Format("Get earning point history info with actualAmount = {0}", actualAmount), LogCategory.General, TraceEventType.Verbose);
             List<EarningPointHistoryVO> earningPointHs = new List<EarningPointHistoryVO>();
             decimal sumEarningPoint = 0;
             var memberships = membershipLocalService.GetMembershipByCounterCode(storeInfo.ID);
@@ -496,11 +494,11 @@ namespace MivoLix.Views
 
                                     EarningAppliedMethod.Values.Apply(y =>
                                         {
-                                            if (y == EarningpointMethod.Add)
+                                            if (y == EarningpointMethod.Specific_Value)
                                             {
                                                 earningPointVO.PointValue += x;
                                             }
-                                            else if (y == EarningpointMethod.Multi)
+                                            else if (y == EarningpointMethod.Sales_Value)
                                             {
                                                 earningPointVO.PointValue *= x;
                                             }
@@ -517,7 +515,7 @@ namespace MivoLix.Views
                         // which also keeps the divisions in the item formulas away from zero.
                         earningPointVO.PointValue += CountItemEaringPoint(membership.PointRuleAmount);
                     }
-                    earningPointVO.EarningType = (sbyte)EarningTypeEnum.BUY;
+                    earningPointVO.EarningType = (sbyte)Constants.EP_TYPE_SALE;
                     earningPointVO.CreateDate = receiptVO.CreateDate;
                     earningPointVO.UpdateDate = receiptVO.CreateDate;
 
@@ -541,7 +539,7 @@ namespace MivoLix.Views
                             csrEarningPointDetailVO.StoreCode = receiptVO.StoreCode;
                             csrEarningPointDetailVO.PointValue = referalEarningPoint;
                             csrEarningPointDetailVO.CustomerCode = ReferrelByCustomerID;
-                            csrEarningPointDetailVO.EarningType = (sbyte)EarningTypeEnum.BUY;
+                            csrEarningPointDetailVO.EarningType = (sbyte)Constants.EP_TYPE_SALE;
                             csrEarningPointDetailVO.CreateDate = receiptVO.CreateDate;
                             csrEarningPointDetailVO.UpdateDate = receiptVO.CreateDate;
 
@@ -565,7 +563,7 @@ namespace MivoLix.Views
 
                         var pointedEarningRedeem = new EarningPointHistoryVO();
                         pointedEarningRedeem = earningPointVO.Clone();
-                        pointedEarningRedeem.EarningType = (sbyte)EarningTypeEnum.POINTED;
+                        pointedEarningRedeem.EarningType = (sbyte)Constants.EP_TYPE_REDEEM;
                         pointedEarningRedeem.PointValue = -redeemPointCount;
                         if (pointedEarningRedeem.PointValue != 0)
                         {
@@ -597,7 +595,7 @@ namespace MivoLix.Views
             if (membershipLevels != null && membershipLevels.Count() > 0)
             {
                 var latestMembershipHistory = membershipLocalService.GetMembershipHistoryByCustomerCode(receiptVO.CustomerCode);
-                if (latestMembershipHistory != null && latestMembershipHistory.Status == (int)MembershipStatusEnum.CONFIRMED)
+                if (latestMembershipHistory != null && latestMembershipHistory.Status == Constants.STATUS_ACTIVE)
                 {
                     result = true;
                 }

@@ -7,25 +7,18 @@ using System.Collections.ObjectModel;
 
 using BriviRen.Common.PoS;
 
-using BriviRen.Security.Metadata;
 
 using Caliburn.Micro;
 using DevExpress.Xpf.Core;
 
-using MivoLix.PoSHotkey;
 
 using BriviRen.Common;
-using MivoLix.Printing;
 
 using MivoLix.Views.Sale.Objects;
 using MivoLix.Views.Sale.PoS;
-using MivoLix.UserCtrls;
-using BriviRen.ServicesInterface.PoSHotkey;
 using BriviRen.ServicesInterface.Promotion;
-using dragonz.actb.control;
 using BriviRen.ServicesInterface.MDITab;
 
-using MivoLix.Printing.PoS;
 using DevExpress.Xpf.Bars;
 
 using DevExpress.Xpf.Grid;
@@ -34,18 +27,12 @@ using System.ComponentModel.Composition;
 using BriviRen.Services.CustomerServices;
 
 using BriviRen.UserCtrls.AutoComplete;
-using BriviRen.UserCtrls.Buttons;
 
 using BriviRen.DBEntity;
-using BriviRen.ServicesInterface.ExceptionHandling;
 using BriviRen.WSProxy.WcfSaleService;
-using DevExpress.Xpf.Grid.HitInfo;
 using BriviRen.Services.SaleServices;
-using Microsoft.Practices.ServiceLocation;
 using MivoLix.Views.Sale;
 using System.ServiceProcess;
-using BriviRen.ServicesInterface.Sale;
-using BriviRen.Common.PoSHotkeys;
 
 namespace MivoLix.Views
 {

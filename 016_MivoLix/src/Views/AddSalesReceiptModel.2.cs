@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BriviRen.Common.Properties;
 using System.ComponentModel;
 using System.Data.Entity;
 using Caliburn.Micro;
-using Microsoft.Practices.ServiceLocation;
 using System.Windows;
 using System.Windows.Input;
 using System.ServiceModel;
@@ -13,54 +11,31 @@ using DevExpress.Xpf.Editors;
 using System.Security.Principal;
 
 using BriviRen.Services.SaleServices;
-using BriviRen.Services.MembershipServices;
-using BriviRen.Services.MasterServices;
 using BriviRen.Services.PromotionServices;
 using BriviRen.Services.CustomerServices;
 using BriviRen.Services.InventoryServices;
-using BriviRen.Services.HRServices;
 using BriviRen.Services.CatalogServices;
-using BriviRen.Services.StoreServices;
 
 using BriviRen.Framework;
-using BriviRen.UserCtrls.UserMessageBox;
-using BriviRen.Services.Framworks;
-using BriviRen.Services.STMErrorsJSONService;
 using BriviRen.Common.PoS;
 using BriviRen.DBEntity;
 using BriviRen.Services.LocalService.Models;
 using BriviRen.Services.LocalService;
 using BriviRen.Framework.Utils;
-using BriviRen.Services.ApiService;
 using BriviRen.Cache.MemCache;
 using BriviRen.ServicesInterface.MDITab;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
-using DevExpress.XtraPrinting.BarCode;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using MivoLix.ViewModels;
 using BriviRen.ServicesInterface.Promotion;
-using BriviRen.Services.PromotionServices.Service.Engine;
-using BriviRen.Services.HRServices;
 using BriviRen.Services.LocalService;
 using BriviRen.UserCtrls.AutoComplete;
 using System.Windows.Controls;
-using BriviRen.UserCtrls.MasterView.VoucherSelector;
 using MivoLix.Views.Sale.Objects;
 using System.Collections.ObjectModel;
 using MivoLix.Models.Sales;
-using MivoLix.UserCtrls.SalesManPopup;
-using MivoLix.UserCtrls.SalesManPopup.ViewModel;
-using MivoLix.UserCtrls.SalesManPopup.ViewModel.ConvertToInterface;
-using MivoLix.Views.Promotion;
-using BriviRen.UserCtrls.MdiContainer;
-using MivoLix.UserCtrls.MasterView.PromotionPaging;
-using MivoLix.Views.Sale.Repository;
-using BriviRen.ServicesInterface.Promotion.PromotionRules;
 using System.Windows.Threading;
 using static MivoLix.Views.AddSalesReceiptModel;
-using MivoLix.Helpers;
-using DevExpress.Xpf.Data;
-using MivoLix.UserCtrls.HistoryItem;
 using Newtonsoft.Json;
 
 namespace MivoLix.Views
@@ -306,7 +281,7 @@ namespace MivoLix.Views
         /// </summary>
         private void updateVoucherValidFromDate()
         {
-            if (receiptVO.ReceiptStatus != (int)ConstantValues.RECEIPTSTATUS.TEMPORARY)
+            if (receiptVO.ReceiptStatus != Constants.SR_STATUS_HOLD)
             {
                 VoucherGiftVO voucher;
                 foreach (var v in receiptVO.FreeVouchers)
@@ -396,7 +371,7 @@ namespace MivoLix.Views
             #region remove AllowMinusEarningPoint + EarningPointMinus list
             // Both dictionaries are keyed by promotion code, so each matching entry is removed
             // from both and the two stay in step.
-            var lstMinusPonitQuery = AllowMinusEarningPoint.Where((x) => x.Value.PromotionType == promotionType).ToList();
+            var lstMinusPonitQuery = AllowMinusEarningPoint.Where((x) => x.Value.Type == promotionType).ToList();
             if (lstMinusPonitQuery != null)
             {
                 foreach (var earningPoint in lstMinusPonitQuery)
@@ -421,14 +396,14 @@ namespace MivoLix.Views
                     if (promotionType == 0)
                     {
                         //for main promotion
-                        if (x.PromotionType != 3 && x.PromotionType != 5) // Ignore bill Earning Point and Referral Point Type
+                        if (x.Type != 3 && x.Type != 5) // Ignore bill Earning Point and Referral Point Type
                             return true;
                         else
                             return false;
                     }
                     else
                     {
-                        if (x.PromotionType == promotionType)
+                        if (x.Type == promotionType)
                             return true;
                         else
                             return false;
@@ -460,18 +435,17 @@ namespace MivoLix.Views
                 });
             }
 
-            //Get the list of sale items (not voucher items) in Collection.
+            //Get the free lines the promotions added (hasPromotion) in Collection.
             var ItemToRemoves = ItemsSource.Where(
                 (x) =>
                 {
-                    IDbItem item = x.Item;
-                    if (!(item is voucher_gift_tbl) || ((item as voucher_gift_tbl).item_type_id != (int)ConstantValues.GIFT_CARD))
+                    if (x.hasPromotion)
                         return true;
                     else
                         return false;
                 }).ToArray();
 
-            //Remove the sale items above
+            //Remove the promotion lines above
             this.ItemsSource.RemoveRange(ItemToRemoves);
             //Sync
             if (ItemsSource != null && ItemsSource.Any())
@@ -532,7 +506,7 @@ namespace MivoLix.Views
             {
                 // Whatever the promotionType, after this step the applied list holds only type 1
                 // entries.
-                var ppas = ListPromotionApplied.Where((x) => x.PromotionType != 1).ToList();
+                var ppas = ListPromotionApplied.Where((x) => x.Type != 1).ToList();
                 ListPromotionApplied.RemoveRange(ppas);
             }
 
@@ -665,8 +639,8 @@ namespace MivoLix.Views
             {
                 if (Key.Return == e.Key && isCustomerIDNormal(CustomerID))
                 {
-                    CallSetAutoCompleteStatus(AutoCompleteType.CUSTOMER_ID, false);
-                    CallSetAutoCompleteStatus(AutoCompleteType.CUSTOMER_NAME, false);
+                    CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, false);
+                    CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, false);
 
                     SQLConnectionManager.CloseSharedConnections();
 
@@ -676,8 +650,8 @@ namespace MivoLix.Views
                     // shorter than 20 characters. Otherwise they stay off.
                     if (!string.IsNullOrEmpty(CustomerID) && CustomerID.Length < 20)
                     {
-                        CallSetAutoCompleteStatus(AutoCompleteType.CUSTOMER_ID, true);
-                        CallSetAutoCompleteStatus(AutoCompleteType.CUSTOMER_NAME, true);
+                        CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, true);
+                        CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, true);
 
                         UpdateCustomerPoints();
                     }
@@ -699,9 +673,9 @@ namespace MivoLix.Views
             {
                 if (Key.Return == e.Key)
                 {
-                    CallSetAutoCompleteStatus(AutoCompleteType.CUSTOMER_KEYBOARD, false);
-                    CallSetAutoCompleteStatus(AutoCompleteType.CUSTOMER_ID, false);
-                    CallSetAutoCompleteStatus(AutoCompleteType.CUSTOMER_NAME, false);
+                    CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, false);
+                    CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, false);
+                    CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, false);
 
                     try
                     {
@@ -754,9 +728,9 @@ namespace MivoLix.Views
                     }
                     finally
                     {
-                        CallSetAutoCompleteStatus(AutoCompleteType.CUSTOMER_KEYBOARD, true);
-                        CallSetAutoCompleteStatus(AutoCompleteType.CUSTOMER_ID, true);
-                        CallSetAutoCompleteStatus(AutoCompleteType.CUSTOMER_NAME, true);
+                        CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, true);
+                        CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, true);
+                        CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, true);
 
                         UpdateBill();
                     }

@@ -10,34 +10,23 @@ using Caliburn.Micro;
 using DevExpress.Xpf.Grid;
 using BriviRen.Framework;
 using BriviRen.DBEntity;
-using BriviRen.Framework.Exceptions;
 using BriviRen.Framework.Utils;
 using BriviRen.Language;
-using BriviRen.Services.ClientProxy;
 using BriviRen.Services.LocalService;
-using BriviRen.Report.ReportTransformer;
-using BriviRen.Framework.Managers;
 using MivoLix.Views.Common;
 using BriviRen.Services.LocalService.Models;
 using MivoLix.Views.Sale.PoS.PoSHelper;
-using ServiceLocator = Microsoft.Practices.ServiceLocation.ServiceLocator;
 using LinqExpression = System.Linq.Expressions.Expression;
-using BriviRen.UserCtrls.UserMessage;
 using BriviRen.WSProxy.WcfCustomerService;
 using BriviRen.Common.PoS;
-using BriviRen.Services.ServicesManager;
 using MivoLix.Views.AdvanceSearch;
 using BriviRen.Cache.MemCache;
-using BriviRen.Framework.ExtendModels;
 using BriviRen.Services.LocalService.Impl;
 using BriviRen.Services.SaleServices;
-using MivoLix.Models.UserManagement;
-using MivoLix.Views.SaleReturn;
 using BriviRen.Common;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.ServicesInterface.Promotion;
 using BriviRen.UserCtrls.DialogHelper;
-using BriviRen.ServicesInterface.Common;
 using BriviRen.Report.Template;
 using System.Windows.Controls.Primitives;
 using MivoLix.Models.Sales;
@@ -375,8 +364,8 @@ namespace MivoLix.Views
             var customer = customers.First();
             // Autocomplete is switched off while the fields are set, so filling them opens no
             // suggestion popup, and it is switched back on afterwards.
-            CallSetAutoCompleteStatus(AutoCompleteType.CustomerCode, false);
-            CallSetAutoCompleteStatus(AutoCompleteType.Phone, false);
+            CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, false);
+            CallSetAutoCompleteStatus(AutoCompleteType.CustomerPhone, false);
             CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, false);
             CustomerID = customer.customer_code;
             // The display name is last name then first name, separated by one space.
@@ -399,8 +388,8 @@ namespace MivoLix.Views
 
             SearchMemberShip();
 
-            CallSetAutoCompleteStatus(AutoCompleteType.CustomerCode, true);
-            CallSetAutoCompleteStatus(AutoCompleteType.Phone, true);
+            CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, true);
+            CallSetAutoCompleteStatus(AutoCompleteType.CustomerPhone, true);
             CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, true);
             // Points are refreshed after SearchMemberShip, then the bill is recalculated with
             // them.

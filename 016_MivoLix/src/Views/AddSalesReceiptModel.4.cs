@@ -14,9 +14,7 @@ using BriviRen.UserCtrls;
 using BriviRen.UserCtrls.AutoComplete;
 using BriviRen.Promotion;
 using SpreadsheetGear;
-using BriviRen.CALDAVIOCommon;
 using BriviRen.Common;
-using BriviRen.WSProxy.WcfMasterService;
 using BriviRen.Common.Utils;
 using MivoLix.CommonEventArgs;
 using BriviRen.ServicesInterface.MDITab;
@@ -30,17 +28,9 @@ using BriviRen.Services.SaleServices;
 using BriviRen.Services.InventoryServices;
 using BriviRen.Cache;
 using BriviRen.Cache.MemCache;
-using BriviRen.Cache.MemCache.FileCache;
-using BriviRen.Cache.MemCache.LocalCacheAdapter;
-using BriviRen.Cache.MemCache.LocalCacheModel;
-using BriviRen.Cache.MemCache.MemoryCache;
-using BriviRen.Cache.Common;
 using BriviRen.ServicesInterface.Promotion;
-using MivoLix.Views.Dialog.VoucherFreedm;
 using BriviRen.Services.CatalogServices;
 using ICSharpCode.SharpZipLib.BZip2;
-using CALDAVIOProConstants = BriviRen.Common.Constants.CALDAVIOProConstants;
-using BriviRen.DbRepo.RepoImplEF;
 namespace MivoLix.Views
 {
     public partial class AddSalesReceiptModel : MDITabViewBase<ISSMSaleService>,
@@ -97,7 +87,7 @@ namespace MivoLix.Views
                 {
                     logWriter.Write(string.Format("[POS] AddSaleReceiptModel:SearchSalesman throw exception = [{0}]",
                                                         ex.ToString()),
-                                                        LogCategories.General,
+                                                        ExPolicy.General,
                                                         3);
                 }
                 #endregion
@@ -193,7 +183,7 @@ namespace MivoLix.Views
                 logWriter.Write(string.Format("[POS] Exception was thrown while executing DoSearch({0}), ex = [{1}]",
                                                          obj,
                                                          ex.ToString()),
-                                                         LogCategories.General,
+                                                         ExPolicy.General,
                                                          3);
 
                 switch (obj)
@@ -230,9 +220,9 @@ namespace MivoLix.Views
             // All three autocomplete boxes are switched off while the customer is loaded and
             // switched back on at the end, so their lookups do not fire while CustomerID and the
             // helper change; an exception in between leaves them off.
-            CallSetAutoCompleteStatus(AutoCompleteType.AutoCompleteSKU, false);
-            CallSetAutoCompleteStatus(AutoCompleteType.AutoCompeteItemName, false);
-            CallSetAutoCompleteStatus(AutoCompleteType.AutoCompleteCustomer, false);
+            CallSetAutoCompleteStatus(AutoCompleteType.ItemID, false);
+            CallSetAutoCompleteStatus(AutoCompleteType.ItemName, false);
+            CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, false);
             CustomerID = p_strCode;
             DoSearch(POSSearchType.Search_Customer);
             // Setting the ref flag tells the caller to close the selection popup, whatever the
@@ -240,9 +230,9 @@ namespace MivoLix.Views
             p_boolCloseMe = true;
             NotifyPropertyChanged("CustomerID");
             SearchMemberShip();
-            CallSetAutoCompleteStatus(AutoCompleteType.AutoCompleteSKU, true);
-            CallSetAutoCompleteStatus(AutoCompleteType.AutoCompeteItemName, true);
-            CallSetAutoCompleteStatus(AutoCompleteType.AutoCompleteCustomer, true);
+            CallSetAutoCompleteStatus(AutoCompleteType.ItemID, true);
+            CallSetAutoCompleteStatus(AutoCompleteType.ItemName, true);
+            CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, true);
         }
 
         /// <summary>
@@ -260,9 +250,9 @@ namespace MivoLix.Views
                                         string customerPhone,
                                         bool isCustomer)
         {
-            CallSetAutoCompleteStatus(AutoCompleteType.AutoCompleteSKU, false);
-            CallSetAutoCompleteStatus(AutoCompleteType.AutoCompeteItemName, false);
-            CallSetAutoCompleteStatus(AutoCompleteType.AutoCompleteCustomer, false);
+            CallSetAutoCompleteStatus(AutoCompleteType.ItemID, false);
+            CallSetAutoCompleteStatus(AutoCompleteType.ItemName, false);
+            CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, false);
             // A fresh helper replaces the previous customer so that no earlier search result
             // survives into the new customer.
             CustomerHelperObj = new CustomerHelper();
@@ -299,9 +289,9 @@ namespace MivoLix.Views
             if (m_View != null)
                 m_View.txtSearchID.Focus();
 
-            CallSetAutoCompleteStatus(AutoCompleteType.AutoCompleteSKU, true);
-            CallSetAutoCompleteStatus(AutoCompleteType.AutoCompeteItemName, true);
-            CallSetAutoCompleteStatus(AutoCompleteType.AutoCompleteCustomer, true);
+            CallSetAutoCompleteStatus(AutoCompleteType.ItemID, true);
+            CallSetAutoCompleteStatus(AutoCompleteType.ItemName, true);
+            CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, true);
 
             //update customer bonus point
             NotifyOfPropertyChange(() => CustomerPointTotal);
@@ -451,7 +441,7 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                ExceptionPolicy.HandleException(ex, LogCategories.POS);
+                ExceptionPolicy.HandleException(ex, ExPolicy.POS);
                 DialogHelper.ShowWarningMessage(MivoLix.Views.Common.LanguageResource.GetLanguage("Message_WrongItemName"));
             }
         }
@@ -718,7 +708,7 @@ namespace MivoLix.Views
                 logWriter.Write(string.Format("[POS] Exception while executing DoSearchSKU({0}), ex = [{1}]",
                                                         ItemCode,
                                                         ex.ToString()),
-                                                        LogCategories.General,
+                                                        ExPolicy.General,
                                                         3);
                 if (WrongSKU != null)
                 {
@@ -729,7 +719,7 @@ namespace MivoLix.Views
 
         private void ImportVoucher()
         {
-            LogUtil.WriteLog("BEGIN ImportVoucher");
+            LogUtil.WriteLog("BEGIN ImportVoucher", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             var m = new BriviRen.UserCtrls.Import.MultiImportVoucherModel()
             {
                 IsShowName = false,
@@ -738,12 +728,12 @@ namespace MivoLix.Views
             var ctrl = new BriviRen.UserCtrls.Import.MultiImportVoucher(m, ValidateUtils.CheckValidVoucher);
             ctrl.ApplyClick += AddFreeVoucherClick;
             DialogHelper.ShowImportMultiVoucher(ctrl);
-            LogUtil.WriteLog("END ImportVoucher");
+            LogUtil.WriteLog("END ImportVoucher", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private BriviRen.WSProxy.WcfInventoryService.stockItemVO selectSKU(List<BriviRen.WSProxy.WcfInventoryService.stockItemVO> items)
         {
-            LogUtil.WriteLog("BEGIN select SKU");
+            LogUtil.WriteLog("BEGIN select SKU", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             SelectSKU_DlgModel selectSKU = new SelectSKU_DlgModel(items);
             MainWindowModel main = System.Windows.Application.Current.MainWindow.DataContext as MainWindowModel;
             // ShowDialog blocks until the cashier closes the list; a null selection means the
@@ -753,7 +743,7 @@ namespace MivoLix.Views
             {
                 return selectSKU.SKUSelected;
             }
-            LogUtil.WriteLog("END select SKU");
+            LogUtil.WriteLog("END select SKU", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return null;
         }
 

@@ -13,18 +13,13 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System.Windows;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.UserCtrls.DialogHelper;
-using MivoLix.Views.Product.Product;
 using System;
 using System.Linq;
-using BriviRen.Services.LocalService.Model;
-using BriviRen.Services.LocalService.Models.LoyaltyCardApplyModel;
 using Microsoft.Win32;
 using BriviRen.WSProxy.WcfCatalogService;
 using BriviRen.ServicesInterface.Promotion;
 using System.Transactions;
-using MivoLix.Views.Common.DialogCustom;
 using System.Collections.Generic;
-using MivoLix.Views.Member;
 using System.Security.Principal;
 using System.Windows.Controls;
 using BriviRen.Security;
@@ -109,8 +104,8 @@ namespace MivoLix.Views
                     // kept for recall. Void switches without saving anything.
                     if (confirmGC.IsHold)
                     {
-                        GetReceiptInfo((int)BriviRen.Common.PoS.ReceiptStatus.HOLD);
-                        saleLocalService.AddSaleReceipt(receiptVO, (int)BriviRen.Common.PoS.ReceiptStatus.HOLD);
+                        GetReceiptInfo(Constants.SR_STATUS_HOLD);
+                        saleLocalService.AddSaleReceipt(receiptVO, Constants.SR_STATUS_HOLD);
                         ChangeMode(false);
                         ShowScreenInputValueForGift(item, isForceClose);
                     }
@@ -322,12 +317,12 @@ namespace MivoLix.Views
                                 // values are still copied to BillInfo.
                                 if (decimal.Zero != bInfo.DiscountAmount)
                                 {
-                                    BillHistory.HistoryType = ChangeType.DiscountBillAmount;
+                                    BillHistory.HistoryType = ChangeType.DiscountAmount;
                                     BillHistory.Note = comment;
                                 }
                                 else if (decimal.Zero != bInfo.DiscountPercent)
                                 {
-                                    BillHistory.HistoryType = ChangeType.DiscountBillPercent;
+                                    BillHistory.HistoryType = ChangeType.DiscountPercent;
                                     BillHistory.Note = comment;
                                 }
 
@@ -404,9 +399,9 @@ namespace MivoLix.Views
                             string holdSuccessMessage = LanguageResource.GetLanguage("MSG_DAT_002");
                             // GetReceiptInfo must run first: it fills receiptVO, which
                             // AddSaleReceipt saves as HOLD.
-                            GetReceiptInfo((int)BriviRen.Common.PoS.ReceiptStatus.HOLD);
+                            GetReceiptInfo(Constants.SR_STATUS_HOLD);
 
-                            string receiptNumber = saleLocalService.AddSaleReceipt(receiptVO, (int)BriviRen.Common.PoS.ReceiptStatus.HOLD);
+                            string receiptNumber = saleLocalService.AddSaleReceipt(receiptVO, Constants.SR_STATUS_HOLD);
                             DialogHelper.ShowInformationMessage(holdSuccessMessage);
                             // The screen is cleared only after the hold is saved and the user has
                             // been told.
@@ -482,9 +477,9 @@ namespace MivoLix.Views
         /// </summary>
         public void m_btnHoldReceipt()
         {
-            GetReceiptInfo((int)BriviRen.Common.PoS.ReceiptStatus.HOLD);
+            GetReceiptInfo(Constants.SR_STATUS_HOLD);
 
-            saleLocalService.AddSaleReceipt(receiptVO, (int)BriviRen.Common.PoS.ReceiptStatus.HOLD);
+            saleLocalService.AddSaleReceipt(receiptVO, Constants.SR_STATUS_HOLD);
             Clear_Receipt(false);
         }
     }

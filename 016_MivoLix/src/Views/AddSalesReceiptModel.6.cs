@@ -7,22 +7,14 @@ using BriviRen.Common.PoS;
 using BriviRen.DBEntity;
 using BriviRen.Framework;
 using BriviRen.Report;
-using BriviRen.Report.XtraReport;
 using BriviRen.Security;
 using BriviRen.Services;
 using BriviRen.Services.LocalService;
 using BriviRen.Services.LocalService.Models;
 using BriviRen.Services.SaleServices;
-using BriviRen.Services.WSClient.StoreService;
 using BriviRen.ServicesInterface.Promotion;
 using BriviRen.UserCtrls;
 using BriviRen.UserCtrls.DialogHelper;
-using BriviRen.UserCtrls.UserControls;
-using BriviRen.WSProxy.POS;
-using BriviRen.WSProxy.StoreService;
-using BriviRen.WSProxy.WebAPI.Model.MembershipLevel;
-using MivoLix.Common.Validation;
-using MivoLix.Models.Common;
 using MivoLix.Models.Sales;
 using MivoLix.Views.Common;
 using MivoLix.Views.Sale.Objects;
@@ -429,7 +421,7 @@ namespace MivoLix.Views
 						bool isResult = false;
 						// The stock check is skipped for promotion lines, combos and gift cards,
 						// which may exceed AvailableQty without a prompt.
-						if (quantity > popupItem[0].AvailableQty && !popupItem[0].hasPromotion && popupItem[0].itemType != ItemWrapper.ItemType.ITEM_COMBO && popupItem[0].itemType != ItemWrapper.ItemType.ITEM_GIFT_CARD)
+						if (quantity > popupItem[0].AvailableQty && !popupItem[0].hasPromotion && popupItem[0].itemType != Constants.ITEM_SERVICE && popupItem[0].itemType != Constants.ITEM_GIFT)
 						{
 							isOutOfQty = true;
 							// When the store does not allow out-of-stock sales, isResult stays
@@ -547,7 +539,7 @@ namespace MivoLix.Views
 
 				if (result == MessageBoxResult.Yes)
 				{
-					IoC.Get<IPromotionRuleEngine>().RunDiscountBillRule(this, Open_PaymentDlg);
+					IoC.Get<IPromotionRuleEngine>().RunDiscountBillRule(this, Open_PaymentDlg, PromotionTypeApply.Bill);
 				}
 			}
 
@@ -663,7 +655,7 @@ namespace MivoLix.Views
             List<promotion_rule_tbl> lstPromotions = CALDAVIOUnityContainer.Current.GetInstance<IPromotionLocalService>().FindAvaiablePromotionRules();
 			// Bill promotions are offered only in NORMAL receipt mode, when manual promotion is
 			// allowed and at least one rule is available.
-			if (lstPromotions != null && lstPromotions.Count() > 0 && CanRunPromotionManual && Re_AddSaleReceipt == ModeSaleInvoice.NORMAL)
+			if (lstPromotions != null && lstPromotions.Count() > 0 && CanRunPromotionManual && Re_AddSaleReceipt == Visibility.Visible)
 			{
 				result = DialogHelper.ShowConfirmMessage(LanguageResource.MSG_POS_032);
 			}

@@ -5,7 +5,6 @@ using BriviRen.Services.LocalService;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.Framework;
 using System.Windows.Forms;
-using BriviRen.Common.Util;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using BriviRen.WSProxy.WcfSaleService;
 using System.Windows;
@@ -15,11 +14,9 @@ using System.ComponentModel.Composition;
 using Caliburn.Micro;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.Framework.Configurable;
-using BriviRen.Services.CacheService;
 using BriviRen.Services.SaleServices;
 using BriviRen.Security;
 using BriviRen.Services.LocalService.Models;
-using BriviRen.Services.ServersManager;
 using BriviRen.Common.PoS;
 using MivoLix.Views;
 using MivoLix.Views.Common;
@@ -27,7 +24,6 @@ using MivoLix.Views.Sale.PoS.PoSHelper;
 using MivoLix.Views.Sale.Objects;
 using BriviRen.Language;
 using MivoLix.Views.Sale.PoS;
-using BriviRen.Promotion.Common.Reward.MIX;
 using BriviRen.Report.Template;
 using BriviRen.WSProxy.WcfCatalogService;
 using BriviRen.Common;
@@ -40,11 +36,11 @@ using System.Windows.Input;
 using System.Xml;
 using System.Windows.Controls;
 using System.Data;
-using BriviRen.UserCtrls.NumericKeyboardHelper;
 using BriviRen.DBEntity;
 using System.Collections.ObjectModel;
 using System.Windows.Controls.Primitives;
 using MivoLix.Views.Sale;
+using rewardHistoryVO = BriviRen.WSProxy.WcfCustomerService.rewardHistoryVO;
 
 namespace MivoLix.Views
 {
@@ -54,7 +50,7 @@ namespace MivoLix.Views
 
         public void Open_PaymentDialog()
         {
-            LogUtil.WriteLog("OPEN PAYMENT DIALOG", LogCategory.DEBUG, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("OPEN PAYMENT DIALOG", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             if (!CheckPromtBA())
             {
                 DialogHelper.ShowWarningMessage(LanguageResource.GetLanguage("MesPromtBA"));
@@ -129,7 +125,7 @@ namespace MivoLix.Views
                     AlertHelperObj = new AlertHelper();
                 }
 
-                LogUtil.WriteLog("Check service T", LogCategory.DEBUG, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("Check service T", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
 
                 if (!FillSerialNumberForServiceCard())
                 {
@@ -159,7 +155,7 @@ namespace MivoLix.Views
                         // payment state.
                         if (!OpenPayment(this, customerMembershipLevelInfo, UpdatedBillInfo, out paidAmount, CustomerID, PaymentList, VoucherList))
                         {
-                            LogUtil.WriteLog("User cancel payment dialog", LogCategory.DEBUG, System.Diagnostics.TraceEventType.Information);
+                            LogUtil.WriteLog("User cancel payment dialog", LogCategory.General, System.Diagnostics.TraceEventType.Information);
 
                             //Refresh payment list
                             if (PaymentList != null)
@@ -194,32 +190,32 @@ namespace MivoLix.Views
                     //Auto add voucher code for voucher item before saving
                     AutoAddVoucherCodeForVoucherItem();
 
-                    LogUtil.WriteLog("Check one time customer or whole sale customer", LogCategory.DEBUG, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog("Check one time customer or whole sale customer", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
 
                     //1. If one time customer, create a dummy customer to save the sale receipt
                     if (CustomerID != null && !isCustomerIDNormal(CustomerID))
                     {
                         if ("KVL".Equals(CustomerID))
                         {
-                            CustomerType = (int)CustomerConstant.CUSTOMER_TYPE.ONETIME; //1;  1 - One time
+                            CustomerType = Constants.CUSTOMER_TYPE_ONETIME; //1;  1 - One time
                         }
                         else if ("KHS".Equals(CustomerID))
                         {
-                            CustomerType = (int)CustomerConstant.CUSTOMER_TYPE.WHOLESALE; //3; 3 - Hotel
+                            CustomerType = Constants.CUSTOMER_TYPE_WHOLE_SALE; //3; 3 - Hotel
                         }
                         else if ("KVLC".Equals(CustomerID))
                         {
-                            CustomerType = (int)CustomerConstant.CUSTOMER_TYPE.MANAGER; //4;  4 - Manager
+                            CustomerType = Constants.CUSTOMER_TYPE_OLD_ONETIME; //4;  4 - Manager
                         }
                         else if ("KNN".Equals(CustomerID))
                         {
-                            CustomerType = (int)CustomerConstant.CUSTOMER_TYPE.NONNAME; //2
+                            CustomerType = Constants.CUSTOMER_TYPE_FOREIGNER; //2
                         }
                     }
 
                     GetReceiptInfo(0);
 
-                    LogUtil.WriteLog("Add Sale receipt to database", LogCategory.DEBUG, System.Diagnostics.TraceEventType.Information);
+                    LogUtil.WriteLog("Add Sale receipt to database", LogCategory.General, System.Diagnostics.TraceEventType.Information);
                     // An empty or null receipt number means the save failed. In that case nothing
                     // is queued for upload and CannotSaveReceipt is raised below.
                     ReceiptNumber = saleLocalService.AddSaleReceipt(receiptVO, 0);
@@ -234,13 +230,13 @@ namespace MivoLix.Views
                         // precedence over the normal customer when both are set.
                         if (receiptVO.OnetimeCustomer != null)
                         {
-                            LogUtil.WriteLog("Push onetime customer to queue", LogCategory.DEBUG, System.Diagnostics.TraceEventType.Verbose);
+                            LogUtil.WriteLog("Push onetime customer to queue", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                             onetimeCustomerVO onetimeCustomerVO = saleLocalService.ConvertToOnetimeCustomerWSVO(receiptVO.OnetimeCustomer);
                             syncUploadService.AddOnetimeCustomer(onetimeCustomerVO);
                         }
                         else if (receiptVO.CustomerNormal != null)
                         {
-                            LogUtil.WriteLog("Push customer to queue", LogCategory.DEBUG, System.Diagnostics.TraceEventType.Verbose);
+                            LogUtil.WriteLog("Push customer to queue", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                             customerVO customerVo = saleLocalService.ConvertToCustomerWSVO(receiptVO.CustomerNormal);
                             syncUploadService.AddCustomer(customerVo);
                         }
@@ -250,13 +246,13 @@ namespace MivoLix.Views
                         }
                         // add reward
                         addRewardAfterBuying(receiptVO.CustomerCode, receiptVO.ReceiptNumber, receiptVO.CreateDate);
-                        LogUtil.WriteLog("Convert sale receipt to SaleReceipt WS VO", LogCategory.DEBUG, System.Diagnostics.TraceEventType.Information);
+                        LogUtil.WriteLog("Convert sale receipt to SaleReceipt WS VO", LogCategory.General, System.Diagnostics.TraceEventType.Information);
                         sr = saleLocalService.ConvertToSRWSVO(receiptVO);
                     }
                     else
                     {
                         sr = null;
-                        LogUtil.WriteLog(string.Format("Save receipt not success with receiptVO = {0}", receiptVO), LogCategory.DEBUG, System.Diagnostics.TraceEventType.Verbose);
+                        LogUtil.WriteLog(string.Format("Save receipt not success with receiptVO = {0}", receiptVO), LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     }
 
                     if (sr != null)
@@ -264,7 +260,7 @@ namespace MivoLix.Views
                         //Print the sale receipt after complete
                         if (ReturnChange_ConfirmPrintSaveReceipt != null && Re_AddSaleReceipt == Visibility.Visible)
                         {
-                            LogUtil.WriteLog(string.Format("Print sale receipt with receipt number = {0}", ReceiptNumber), LogCategory.DEBUG, System.Diagnostics.TraceEventType.Verbose);
+                            LogUtil.WriteLog(string.Format("Print sale receipt with receipt number = {0}", ReceiptNumber), LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                             ReturnChange_ConfirmPrintSaveReceipt(this, paidAmount, ref paymentVO, ref paymentparam);
                         }
                         //popup alert level
@@ -285,7 +281,7 @@ namespace MivoLix.Views
                         // leaves the cart in place for another attempt.
                         Clear_Receipt(true, false);
 
-                        LogUtil.WriteLog("Push sale receipt to queue", LogCategory.DEBUG, System.Diagnostics.TraceEventType.Information);
+                        LogUtil.WriteLog("Push sale receipt to queue", LogCategory.General, System.Diagnostics.TraceEventType.Information);
                         // The queued receipt carries its date as the text dd/MM/yyyy HH:mm:ss. For
                         // example, 5 Mar 2021 09:07:03 becomes "05/03/2021 09:07:03".
                         sr.sCreateDate = string.Format("{0}/{1}/{2} {3}:{4}:{5}",
@@ -359,7 +355,7 @@ namespace MivoLix.Views
                 {
                     var sco = new BriviRen.WSProxy.WcfCustomerService.saleReceiptSCO();
                     sco.customerCode = customerCode;
-                    sco.@operator = -1; // get all receipt numbers without other status
+                    sco.@operator = 2; // get all receipt numbers without other status
                     // A count of 1 means the receipt just saved is this customer's only one, which
                     // makes it the first purchase. Any later purchase gives no reward.
                     if (saleLocalService.CountPurchasingHistory(sco) == 1) // equals 1 mean this receipt is checked
@@ -383,8 +379,8 @@ namespace MivoLix.Views
                     // is recorded as ref_customer_code.
                     rwHistoryTbl.customer_code = masterCode;
                     rwHistoryTbl.ref_customer_code = customerCode;
-                    rwHistoryTbl.points = (int)RewardConstant.REWARD_HISTORY_POINT.ONE;
-                    rwHistoryTbl.reward_status = (int)RewardConstant.REWARD_HISTORY_STATUS.NEW;
+                    rwHistoryTbl.points = 1;
+                    rwHistoryTbl.reward_status = 1;
                     rwHistoryTbl.receipt_number = receiptNumber;
                     rwHistoryTbl.create_date = createdDate;
                     rwHistoryTbl.update_date = DateTime.Now;
@@ -412,7 +408,7 @@ namespace MivoLix.Views
             foreach (ItemWrapper item in ItemsSource)
             {
 
-                if (item.itemType == (int)ITEM_WRAPPER_TYPE.ItemType)
+                if (item.itemType == Constants.ITEM_SERVICE)
                 {
                     // Items whose SKU ends in T or S need one serial number per unit, so a
                     // quantity of 3 adds three single-unit rows that share the item's Sequence.
@@ -492,7 +488,7 @@ namespace MivoLix.Views
                 // This is reset for each cart line, so one line's codes never carry over into the
                 // next line's Note.
                 generatedVouchers = "";
-                if (itemWrapper.itemType == (int)ITEM_WRAPPER_TYPE.VoucherType || itemWrapper.itemType == (int)ITEM_WRAPPER_TYPE.ServiceCardType)
+                if (itemWrapper.itemType == Constants.ITEM_VOUCHER_MONEY || itemWrapper.itemType == Constants.ITEM_SERVICE_CARD)
                 {
                     List<VoucherGiftVO> vGList = new List<VoucherGiftVO>(); //Don't limit VoucherDetails in voucher
                     // One voucher is created per unit of quantity. Each voucher holds the item's
@@ -504,17 +500,17 @@ namespace MivoLix.Views
                         VoucherGiftVO vGiftVo = new VoucherGiftVO();
                         vGiftVo.VoucherGiftCode = generatedCode;
                         vGiftVo.VoucherGiftName = itemWrapper.ItemName;
-                        vGiftVo.VoucherGiftType = (int)VoucherConstant.VOUCHER_TYPE.FIXED_VALUE;
+                        vGiftVo.VoucherGiftType = Constants.COUPON_VOUCHER;
                         vGiftVo.TotalValue = itemWrapper.volume;
                         vGiftVo.VoucherValue = itemWrapper.volume;
                         vGiftVo.ValidFrom = DateTime.Now;
-                        vGiftVo.Status = (int)COMMON_STATUS.NEW;
+                        vGiftVo.Status = Constants.VOUCHER_STATUS_ISSUED;
                         vGiftVo.CreateBy = user;
                         vGiftVo.StoreCode = storeInfo.ID;
-                        if (itemWrapper.itemType == (int)ITEM_WRAPPER_TYPE.ServiceCardType)
+                        if (itemWrapper.itemType == Constants.ITEM_SERVICE_CARD)
                         {
                             vGiftVo.ValidTo = DateTime.Now.AddDays(serviceCardExpiryDuration);
-                            vGiftVo.VoucherType = (int)VoucherConstant.VOUCHER_ITEM_TYPE.SERIVCE_CARD;
+                            vGiftVo.VoucherType = Constants.VOUCHER_SERVICE_CARD;
                             // For service cards, RefSKU is the catalog item's UPC. It stays unset
                             // when the SKU is not found in the catalog.
                             item_tbl tbl = catalogLocalService.GetItemBySKU(itemWrapper.SKU);
@@ -526,7 +522,7 @@ namespace MivoLix.Views
                         else
                         {
                             vGiftVo.ValidTo = DateTime.Now.AddDays(voucherExpiryDuration);
-                            vGiftVo.VoucherType = (int)VoucherConstant.VOUCHER_ITEM_TYPE.DEFAULT;
+                            vGiftVo.VoucherType = Constants.VOUCHER_AMOUNT;
                             vGiftVo.RefSKU = itemWrapper.SKU;
                         }
                         vGiftVo.CustomerCode = CustomerCode;

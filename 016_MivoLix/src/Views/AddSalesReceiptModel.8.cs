@@ -296,8 +296,8 @@ namespace MivoLix.Views
                 && k.KeyboardDevice.IsKeyDown(Key.B))
             {
                 OnHoldBillList_DlgModel dlg_OnHoldBillList = new OnHoldBillList_DlgModel(false, this);
-                dlg_OnHoldBillList.onOnHoldBill_Changed += new PoSHelper.RefreshBill_SelectionChanged(l_dlg_onOnHoldBill_Changed);
-                dlg_OnHoldBillList.onOnHoldBill_VoidReceipt += new PoSHelper.RefreshBill_SelectionChanged(l_dlg_onOnHoldBill_VoidReceipt);
+                dlg_OnHoldBillList.onOnHoldBill_Changed += new Sale.PoS.PoSHelper.RefreshBill_SelectionChanged(l_dlg_onOnHoldBill_Changed);
+                dlg_OnHoldBillList.onOnHoldBill_VoidReceipt += new Sale.PoS.PoSHelper.RefreshBill_SelectionChanged(l_dlg_onOnHoldBill_VoidReceipt);
                 MainView.WindowManager.ShowDialog(dlg_OnHoldBillList);
             }
         }
@@ -306,7 +306,7 @@ namespace MivoLix.Views
         /// Choosing another held bill first holds the current one (mode 1) and then loads the
         /// chosen bill the same way as after a void, so the screen never drops unsaved items.
         /// </summary>
-        private void l_dlg_onOnHoldBill_Changed(object sender, PoSHelper.OnOnHoldBill_SelectionChanged evt)
+        private void l_dlg_onOnHoldBill_Changed(object sender, Sale.PoS.PoSHelper.OnOnHoldBill_SelectionChanged evt)
         {
             GetReceiptInfo(1);
             saleLocalService.AddSaleReceipt(receiptVO, 1);
@@ -317,8 +317,8 @@ namespace MivoLix.Views
         public void m_btnCtrlB()
         {
             OnHoldBillList_DlgModel dlg_OnHoldBillList = new OnHoldBillList_DlgModel(false, this);
-            dlg_OnHoldBillList.onOnHoldBill_Changed += new PoSHelper.RefreshBill_SelectionChanged(l_dlg_onOnHoldBill_Changed);
-            dlg_OnHoldBillList.onOnHoldBill_VoidReceipt += new PoSHelper.RefreshBill_SelectionChanged(l_dlg_onOnHoldBill_VoidReceipt);
+            dlg_OnHoldBillList.onOnHoldBill_Changed += new Sale.PoS.PoSHelper.RefreshBill_SelectionChanged(l_dlg_onOnHoldBill_Changed);
+            dlg_OnHoldBillList.onOnHoldBill_VoidReceipt += new Sale.PoS.PoSHelper.RefreshBill_SelectionChanged(l_dlg_onOnHoldBill_VoidReceipt);
             MainView.WindowManager.ShowDialog(dlg_OnHoldBillList);
         }
 
@@ -326,7 +326,7 @@ namespace MivoLix.Views
         /// Reloads the bill by receipt number, then reprices every item before refreshing totals so
         /// the recalled bill reflects current prices.
         /// </summary>
-        private void l_dlg_onOnHoldBill_VoidReceipt(object sender, PoSHelper.OnOnHoldBill_SelectionChanged evt)
+        private void l_dlg_onOnHoldBill_VoidReceipt(object sender, Sale.PoS.PoSHelper.OnOnHoldBill_SelectionChanged evt)
         {
             ReceiptVO[] l_arrReceiptVO = saleLocalService.GetReceiptByReceiptNumber(evt.code);
             AddReceiptToScreen(l_arrReceiptVO, 1);
@@ -430,7 +430,7 @@ namespace MivoLix.Views
             if (EndingEditSelectedItem != null
                 && SelectedItem != null)
             {
-                ChangeType l_type = ChangeType.ChangeQuantity;
+                ChangeType l_type = ChangeType.Unknown;
                 // History is written only when an approval note was captured at edit start and the
                 // callback accepts the change; the note is then cleared so it is not reused on a
                 // later edit.

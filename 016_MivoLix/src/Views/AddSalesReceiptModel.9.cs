@@ -7,12 +7,9 @@ namespace MivoLix.Views
     using BriviRen.Common;
     using BriviRen.Common.Promotion;
     using BriviRen.Common.PoS;
-    using BriviRen.Common.Utilities;
     using BriviRen.DBEntity;
     using BriviRen.Framework.Configurable;
-    using BriviRen.Framework.Security;
     using BriviRen.ServicesInterface.MDITab;
-    using BriviRen.ServicesInterface.Notification;
     using BriviRen.ServicesInterface.Promotion;
     using BriviRen.Services;
     using BriviRen.Services.LocalService;
@@ -25,17 +22,12 @@ namespace MivoLix.Views
     using BriviRen.WSProxy.WcfCustomerService;
     using BriviRen.WSProxy.WcfInventoryService;
     using BriviRen.WSProxy.WcfSaleService;
-    using MivoLix.Views.Ctrl;
     using MivoLix.Views.Customer;
     using MivoLix.Views.Inventory;
-    using MivoLix.Views.Promotion;
     using MivoLix.Views.Sale;
     using MivoLix.Views.Sale.Objects;
-    using MivoLix.Views.Users.User;
-    using MivoLix.Views.Voucher;
     using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
     using Microsoft.Practices.EnterpriseLibrary.Logging;
-    using Report;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
@@ -46,31 +38,19 @@ namespace MivoLix.Views
     using System.Windows.Controls;
     using System.Windows.Threading;
 
-    using LayoutDirection = System.Windows.LayoutDirection;
-    using Microsoft.Practices.ServiceLocation;
 
-    using LocalService = BriviRen.ServicesInterface.LocalService;
-    using RemoteService = BriviRen.ServicesInterface.RemoteService.MasterRemoteService;
-    using RemoteSaleService = BriviRen.ServicesInterface.RemoteService.SaleService.SaleRemoteService;
 
-    using logWriter = BriviRen.Services.LogHelper.LogHelper;
+    using logWriter = Microsoft.Practices.EnterpriseLibrary.Logging.Logger;
+    using transactionVO = BriviRen.WSProxy.WcfInventoryService.transactionVO;
 
-    using remoteLog = BriviRen.Services.LogHelper.MemberTraceHelper;
 
-    using SpecialStringProcessor = BriviRen.Common.SpecialStringProcessor;
 
-    using StoreCachingService = BriviRen.Cache.StoreCachingService;
 
     using AutoCompleteType = BriviRen.UserCtrls.AutoComplete.AutoCompleteType;
 
     using BriviRen.Report.Template;
 
-    using Invoice_DlgModel = MivoLix.Views.Ctrl.Invoice_DlgModel;
     using System.Windows.Controls.Primitives;
-    using MivoLix.Views.Warehouse.Ctrl;
-    using BriviRen.Transformer.InventoryTransformer;
-    using BriviRen.Transformer.PromotionTransformer;
-    using BriviRen.Common.InventoryVO;
 
     #endregion
 
@@ -219,7 +199,7 @@ namespace MivoLix.Views
         {
             // Auto-complete is off while SKUs are injected one by one and is turned back on after
             // the loop, even if a search throws.
-            CallSetAutoCompleteStatus(AutoCompleteType.ItemList, false);
+            CallSetAutoCompleteStatus(AutoCompleteType.ItemID, false);
 
             try
             {
@@ -263,7 +243,7 @@ namespace MivoLix.Views
                 logWriter.Write(String.Format("[POS] Searching sku, receive from stock list with exception [{0}]", e.ToString()), "General", 3);
             }
 
-            CallSetAutoCompleteStatus(AutoCompleteType.ItemList, true);
+            CallSetAutoCompleteStatus(AutoCompleteType.ItemID, true);
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Caliburn.Micro;
 using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Printing;
 using BriviRen.Cache;
 using BriviRen.Common;
 using BriviRen.Common.PoS;
@@ -15,75 +14,30 @@ using BriviRen.Framework;
 using BriviRen.Framework.Configurable;
 using BriviRen.Report.Template;
 using BriviRen.Security;
-using BriviRen.Security.BriviRenService;
-using BriviRen.Security.Permission;
 using BriviRen.Services;
-using BriviRen.Services.CatalogService;
-using BriviRen.Services.CustomerService;
-using BriviRen.Services.Errors;
-using BriviRen.Services.FormulaService;
-using BriviRen.Services.GiftCard;
-using BriviRen.Services.InventoryService;
 using BriviRen.Services.LocalService;
 using BriviRen.Services.LocalService.Models;
-using BriviRen.Services.MembershipService;
-using BriviRen.Services.NoSaleTransaction;
-using BriviRen.Services.PaymentService;
-using BriviRen.Services.PromotionService;
 using BriviRen.Services.SaleServices;
 using BriviRen.ServicesInterface;
 using BriviRen.DBEntity;
-using BriviRen.ServicesInterface.CatalogService;
-using BriviRen.ServicesInterface.CustomerService;
-using BriviRen.ServicesInterface.Events;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.ServicesInterface.Promotion;
-using BriviRen.UserCtrls.Communications;
-using BriviRen.Utils;
-using BriviRen.WSProxy.WcfAuditTrailService;
-using BriviRen.WSProxy.WcfAVConfigService;
 using BriviRen.WSProxy.WcfCatalogService;
-using BriviRen.WSProxy.WcfCustmerService;
 using BriviRen.WSProxy.WcfInventoryService;
-using BriviRen.WSProxy.WcfMembershipService;
-using BriviRen.WSProxy.WcfPaymentService;
-using BriviRen.WSProxy.WcfSalesService;
 using MivoLix.Models;
 using MivoLix.Models.Sales;
-using MivoLix.Views.Sales.ActivityHelper;
-using MivoLix.Views.Sales.ActivityHelper.Popup;
-using MivoLix.Views.Sales.ActivityHelper.Popup.ViewModel;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Button = System.Windows.Controls.Button;
 using Brushes = System.Windows.Media.Brushes;
 using FontFamily = System.Windows.Media.FontFamily;
-using MessageBox = BriviRen.UserCtrls.Communications.MessageBox;
 using TextBox = System.Windows.Controls.TextBox;
-using WcfSalesService = BriviRen.WSProxy.WcfSalesService;
-using BriviRen.Services.LocalService.Models.RuleEngines.Models;
-using MivoLix.Common.Event;
 using MivoLix.Views.Common;
-using MivoLix.Views.Sales.ActivityHelper.Business;
-using BriviRen.Services.LocalService.Models.RuleEngines.Business.PoSRuleEngine;
 using MivoLix.Views.Sale.Objects;
 using MivoLix.Views.Sale.PoS.PoSHelper;
 using System.Windows.Media;
 using System.Windows.Documents;
-using MivoLix.Views.Sale.Objects.Common;
-using BriviRen.Services.SecurityService;
-using MivoLix.Views.Customers;
-using MivoLix.Views.Sale.GiftCard;
-using MivoLix.Common;
 using System.Windows.Media.TextFormatting;
-using MivoLix.Views.Sale.Return.Common;
-using MivoLix.Views.Sale.Return;
-using MivoLix.Views.Sale.PoS.CouponHelper;
-using MivoLix.Common.Event.EventArgs;
-using MivoLix.Common.Return;
-using MivoLix.Common.Sales.Models;
-using MivoLix.Views.Sale.PoS.Payment;
 using Newtonsoft.Json;
-using WcfCatalogServiceProxy;
 
 namespace MivoLix.Views
 {
@@ -1167,52 +1121,6 @@ namespace MivoLix.Views
         #endregion
 
         #region Delegates
-        public delegate void
-        QuantityChangedHandler(object sender, EventArgs e);
-
-        public delegate void
-        ConfirmHandler(object sender, EventArgs e);
-
-        public delegate void
-        ChangeItemPriceHandler(object sender, ChangeItemPriceArgs e);
-
-        public delegate void
-        BillDiscountHandler(object sender, EventArgs e);
-
-        public delegate void
-        BeginingEditSelectedItemHandler(object sender, ItemEditArgs e);
-
-        public delegate void
-        EndingEditSelectedItemHandler(object sender, ItemEditArgs e);
-
-        public delegate void
-        OpenPaymentHandler(object sender, EventArgs e);
-
-        public delegate void
-        ReturnItemHandler(object sender, ReturnItemArgs e);
-
-        public delegate void
-        StockEventHandler(bool isOutOfStock, string SKU, decimal Quantity);
-
-        public delegate void
-        ReturnChange_ConfirmPrintSaveReceiptHandler(object sender, EventArgs e);
-
-        public delegate void
-        SKUDoesNotExistHandler(object sender, EventArgs e);
-        public delegate void
-        SetAutoCompleteStatusHandler();
-
-        public delegate void
-        ItemNotExist(string sku);
-
-        public delegate void
-        EndingEditCellHandler(object sender, DataGridCellEditEndingEventArgs e);
-
-        public delegate void
-        MouseUpHandler(object sender, MouseButtonEventArgs e);
-
-        public delegate void
-        FocusAndResetSearchItemHandler();
 
 
         /// <summary>

@@ -13,7 +13,6 @@ using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfUserService;
 using MivoLix.Views.Common;
 using MivoLix.Views.Staff.Infrastructure;
-using MivoLix.Views.Staff.Messages;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System.ServiceModel;
@@ -27,7 +26,7 @@ namespace MivoLix.Views
     [Export("STAFF_VIEW_SCREEN")]
     public class AddStaff_ViewModel : MDITabViewBase<BriviRen.Services.UserServices.IUserService>, IGenericInterface
     {
-        public event CustomEvent.RefreshAfterEdit EditSuccess;
+        public event RefreshAfterEdit EditSuccess;
 
         private bool _CanViewStaffList;
 
@@ -561,5 +560,17 @@ namespace MivoLix.Views
         }
 
         #endregion
+    }
+
+    /// <summary>
+    /// The staff (BA) record screen of AddStaff_ViewModel; its tabs are the staff data,
+    /// uniforms, documents, history and account.
+    /// </summary>
+    public partial class AddStaff_View : System.Windows.Controls.UserControl
+    {
+        public AddStaff_View()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using MivoLix.Views.Inventory.Master_Data.Location_Management;
 using BriviRen.Framework;
 using BriviRen.ServicesInterface.MDITab;
 
@@ -13,6 +12,18 @@ namespace MivoLix.Views
         public AddStoreAreaViewModel()
                : base()
         {
+        }
+    }
+
+
+    /// <summary>
+    /// The screen of AddStoreAreaViewModel (its collections in grids, its actions as buttons bound by name).
+    /// </summary>
+    public partial class AddStoreAreaView : System.Windows.Controls.UserControl
+    {
+        public AddStoreAreaView()
+        {
+            InitializeComponent();
         }
     }
 }

@@ -12,8 +12,6 @@ using BriviRen.UserCtrls.DialogHelper;
 using System.Windows.Input;
 using MivoLix.ViewModels;
 using System.Collections;
-using MivoLix.Views.CardType;
-using MivoLix.ViewModels.Header;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using BriviRen.Framework;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;

@@ -13,7 +13,6 @@ using System.Windows.Controls;
 using System.Linq;
 using BriviRen.Common;
 using BriviRen.WSProxy.WcfMasterDataService;
-using BriviRen.Common.CatalogEntity;
 using BriviRen.Services.LocalService;
 using BriviRen.Services.LocalService.Impl;
 using BriviRen.Services.MasterDataServices;

@@ -28,7 +28,6 @@ using SpreadsheetGear.Data;
 using Microsoft.Win32;
 using System.Windows.Threading;
 using MivoLix.Views.Master_Data.CommonData;
-using MivoLix.Models.Style;
 namespace MivoLix.Views
 {
     public class CommonDataListViewModel : MDITabViewBase<ISSMMasterDataService>
@@ -275,19 +274,19 @@ namespace MivoLix.Views
 
         public CommonDataListViewModel()
         {
-            LogUtil.WriteLog("BEGIN CommonDataListViewModel", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN CommonDataListViewModel", LogCategory.General, TraceEventType.Information);
 
             Init();
             _commonData = new CommonDataDTO();
             // A blank typeVO runs OnSelectType with a null code. That creates an empty NewType
             // without calling the service, before the real type list is fetched.
             TypeSelected = new typeVO();
-            LogUtil.WriteLog("Get TypeList", LogCategory.DEBUG_INFO, TraceEventType.Verbose);
+            LogUtil.WriteLog("Get TypeList", LogCategory.General, TraceEventType.Verbose);
             TypeList = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClass(TypeClass.CATEGORY_TYPE);
             // TypeList must hold at least one entry here; an empty array throws, and so does a
             // null one. This assignment also loads the grid through OnSelectType.
             TypeSelected = TypeList[0];
-            LogUtil.WriteLog("END CommonDataListViewModel", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END CommonDataListViewModel", LogCategory.General, TraceEventType.Information);
         }
         /// <summary>
         /// This constructor only records the trimmed keyword. It selects no type, so TypeSelected
@@ -295,7 +294,7 @@ namespace MivoLix.Views
         /// </summary>
         public CommonDataListViewModel(string keyWord)
         {
-            LogUtil.WriteLog("BEGIN CommonDataListViewModel", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN CommonDataListViewModel", LogCategory.General, TraceEventType.Information);
             Init();
 
             if (keyWord != null)
@@ -304,12 +303,12 @@ namespace MivoLix.Views
             }
             // only search keyword
             _searchCategory.advancedSearchText = keyWord;
-            LogUtil.WriteLog("END CommonDataListViewModel", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END CommonDataListViewModel", LogCategory.General, TraceEventType.Information);
         }
 
         private void Init()
         {
-            LogUtil.WriteLog("BEGIN Init", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Init", LogCategory.General, TraceEventType.Information);
             if (securityService != null)
             {
                 //Permission
@@ -335,11 +334,11 @@ namespace MivoLix.Views
 
             Dispatcher = new CALDAVIODispatcher(true);
             ComboboxLoad = false;
-            LogUtil.WriteLog("END Init", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END Init", LogCategory.General, TraceEventType.Information);
         }
         public void Open_AddCommonData()
         {
-            LogUtil.WriteLog("BEGIN Open_AddCommonData", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Open_AddCommonData", LogCategory.General, TraceEventType.Information);
             try
             {
                 MainView.Open_AddCommon();
@@ -348,12 +347,12 @@ namespace MivoLix.Views
             {
                 ExceptionPolicy.HandleException(ex, "General");
             }
-            LogUtil.WriteLog("END Open_AddCommonData", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END Open_AddCommonData", LogCategory.General, TraceEventType.Information);
         }
         #region Method - Implementation
         public void SearchDataByCode()
         {
-            LogUtil.WriteLog("BEGIN SearchDataByCode", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN SearchDataByCode", LogCategory.General, TraceEventType.Information);
             try
             {
                 if (KeyWordString != null)
@@ -396,12 +395,12 @@ namespace MivoLix.Views
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                     throw;
             }
-            LogUtil.WriteLog("END SearchDataByCode", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END SearchDataByCode", LogCategory.General, TraceEventType.Information);
         }
 
         public void DeleteData()
         {
-            LogUtil.WriteLog("BEGIN DeleteData", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DeleteData", LogCategory.General, TraceEventType.Information);
             if (DialogHelper.ShowMessage(LanguageResource.DeleteCommonMessage, LanguageResource.ConfirmMessage, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
             {
                 try
@@ -419,12 +418,12 @@ namespace MivoLix.Views
                         throw;
                 }
             }
-            LogUtil.WriteLog("END DeleteData", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END DeleteData", LogCategory.General, TraceEventType.Information);
         }
 
         public void SaveGrid()
         {
-            LogUtil.WriteLog("BEGIN SaveGrid", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN SaveGrid", LogCategory.General, TraceEventType.Information);
             if (IsValid(NewType))
             {
                 try
@@ -444,11 +443,11 @@ namespace MivoLix.Views
                         throw;
                 }
             }
-            LogUtil.WriteLog("END SaveGrid", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END SaveGrid", LogCategory.General, TraceEventType.Information);
         }
         private bool IsValid(BindableCollection<CommonDataDTO> NewType)
         {
-            LogUtil.WriteLog("BEGIN IsValid", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN IsValid", LogCategory.General, TraceEventType.Information);
             // Every row in NewType is checked, not only the rows listed in _updateList. Each call
             // adds another OnGetError subscription per row.
             for (int i = 0; i < NewType.Count; i++)
@@ -464,12 +463,12 @@ namespace MivoLix.Views
                     return false;
                 }
             }
-            LogUtil.WriteLog("END IsValid", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END IsValid", LogCategory.General, TraceEventType.Information);
             return true;
         }
         private categoryVO[] GetCategoryVO(BindableCollection<CommonDataDTO> NewType)
         {
-            LogUtil.WriteLog("BEGIN GetCategoryVO", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetCategoryVO", LogCategory.General, TraceEventType.Information);
             categoryVO[] l_categoryVOlst = new categoryVO[NewType.Count];
             for (int i = 0; i < NewType.Count; i++)
             {
@@ -505,7 +504,7 @@ namespace MivoLix.Views
                 l_CategoryVOTmp.updateDate = DateTime.Today;
                 l_categoryVOlst[i] = l_CategoryVOTmp;
             }
-            LogUtil.WriteLog("END GetCategoryVO", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END GetCategoryVO", LogCategory.General, TraceEventType.Information);
             return l_categoryVOlst;
         }
         #endregion
@@ -513,7 +512,7 @@ namespace MivoLix.Views
         #region Key Up
         public void GridKeyUp(object sender, KeyEventArgs key)
         {
-            LogUtil.WriteLog("BEGIN GridKeyUp", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GridKeyUp", LogCategory.General, TraceEventType.Information);
             if (key.Key == Key.Return)
             {
                 if (CategorySelected == null)
@@ -523,19 +522,19 @@ namespace MivoLix.Views
                 // EnabledDelete and EnabledRestore for the current row.
                 CategorySelected = CategorySelected;
             }
-            LogUtil.WriteLog("END GridKeyUp", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END GridKeyUp", LogCategory.General, TraceEventType.Information);
         }
         //method for close
         public void Close()
         {
-            LogUtil.WriteLog("BEGIN Close", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Close", LogCategory.General, TraceEventType.Information);
             TryClose();
-            LogUtil.WriteLog("END Close", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END Close", LogCategory.General, TraceEventType.Information);
         }
 
         public void OnSelectType()
         {
-            LogUtil.WriteLog("BEGIN OnSelectType", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN OnSelectType", LogCategory.General, TraceEventType.Information);
             // A fresh collection replaces the old one, so rows from the previous type never mix
             // with the new ones. The keyword box is cleared at the same time.
             NewType = new BindableCollection<CommonDataDTO>();
@@ -594,12 +593,12 @@ namespace MivoLix.Views
                     }
                 }
             }
-            LogUtil.WriteLog("END OnSelectType", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END OnSelectType", LogCategory.General, TraceEventType.Information);
         }
 
         public void Delete()
         {
-            LogUtil.WriteLog("BEGIN Delete", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Delete", LogCategory.General, TraceEventType.Information);
             // Permission is checked before the confirmation dialog, so an unauthorised user never
             // sees the prompt.
             CheckPermission(ListOperationName_New.D_Common);
@@ -626,11 +625,11 @@ namespace MivoLix.Views
                     ExceptionPolicy.HandleException(ex, "UI Policy");
                 }
             }
-            LogUtil.WriteLog("END Delete", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END Delete", LogCategory.General, TraceEventType.Information);
         }
         public void RestoreCommonData()
         {
-            LogUtil.WriteLog("BEGIN RestoreCommonData", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN RestoreCommonData", LogCategory.General, TraceEventType.Information);
             // Restore is checked against its own permission, independent of the delete permission.
             CheckPermission(ListOperationName_New.R_Common);
 
@@ -653,7 +652,7 @@ namespace MivoLix.Views
                     ExceptionPolicy.HandleException(ex, "General");
                 }
             }
-            LogUtil.WriteLog("END RestoreCommonData", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END RestoreCommonData", LogCategory.General, TraceEventType.Information);
         }
         #endregion
         /// <summary>
@@ -764,7 +763,7 @@ namespace MivoLix.Views
         /// </summary>
         public void ExportToExcel()
         {
-            LogUtil.WriteLog("BEGIN ExportToExcel", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ExportToExcel", LogCategory.General, TraceEventType.Information);
             try
             {
                 CheckPermission(ListOperationName_New.EXP_Common);
@@ -800,7 +799,7 @@ namespace MivoLix.Views
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                     throw;
             }
-            LogUtil.WriteLog("END ExportToExcel", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END ExportToExcel", LogCategory.General, TraceEventType.Information);
         }
         System.Threading.Thread newExportThread;
 
@@ -816,7 +815,7 @@ namespace MivoLix.Views
         }
         public void DoExportSizeGroup(SaveFileDialog save_dlg)
         {
-            LogUtil.WriteLog("BEGIN DoExportSizeGroup", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DoExportSizeGroup", LogCategory.General, TraceEventType.Information);
             try
             {
                 DataTable sizeGroups = new DataTable();
@@ -857,7 +856,7 @@ namespace MivoLix.Views
 
                 IRange positionTitle = worksheet.Cells[copyFromRow, copyFromCol, copyFromRow + row - 1, copyFromCol + column - 1];
 
-                LogUtil.WriteLog("Copy Range Title", LogCategory.DEBUG_INFO, TraceEventType.Verbose);
+                LogUtil.WriteLog("Copy Range Title", LogCategory.General, TraceEventType.Verbose);
                 // PasteType.All does not carry column widths, hence the second copy of the same
                 // range.
                 titleRange.Copy(positionTitle, PasteType.All, PasteOperation.None, false, false);//Copy all
@@ -919,11 +918,11 @@ namespace MivoLix.Views
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                     throw;
             }
-            LogUtil.WriteLog("END DoExportSizeGroup", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END DoExportSizeGroup", LogCategory.General, TraceEventType.Information);
         }
         public int Save_Dialog(IWorkbook reportWorkbook, SaveFileDialog save_dlg)
         {
-            LogUtil.WriteLog("BEGIN Save_Dialog", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Save_Dialog", LogCategory.General, TraceEventType.Information);
             try
             {
                 // A name ending in .xls is rewritten to .xlsx so the extension matches the Open
@@ -950,12 +949,12 @@ namespace MivoLix.Views
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                     throw;
             }
-            LogUtil.WriteLog("END Save_Dialog", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END Save_Dialog", LogCategory.General, TraceEventType.Information);
             return 0;
         }
         public DataTable ConvertVoucherToTable(typeVO[] typeList, categoryVO[] AllType)
         {
-            LogUtil.WriteLog("BEGIN ConvertVoucherToTable", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ConvertVoucherToTable", LogCategory.General, TraceEventType.Information);
             DataTable dtReturn = new DataTable();
             try
             {
@@ -996,7 +995,7 @@ namespace MivoLix.Views
                 // partial instead of failing.
                 ExceptionPolicy.HandleException(ex, "General");
             }
-            LogUtil.WriteLog("END ConvertVoucherToTable", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END ConvertVoucherToTable", LogCategory.General, TraceEventType.Information);
             return dtReturn;
         }
         private string _categoryName;
@@ -1016,7 +1015,7 @@ namespace MivoLix.Views
 
        private string OnValidate(CommonDataDTO sender, string propertyName)
         {
-            LogUtil.WriteLog("BEGIN OnValidate", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN OnValidate", LogCategory.General, TraceEventType.Information);
             string l_errorStr = null;
 
             // Only categoryName is validated. Any other property name always returns null, meaning
@@ -1030,7 +1029,7 @@ namespace MivoLix.Views
                     l_errorStr = ValidateUtils.ValidateNotEmpty("Name", sender.categoryName);
                 }
             }
-            LogUtil.WriteLog("END OnValidate", LogCategory.DEBUG_INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END OnValidate", LogCategory.General, TraceEventType.Information);
             return l_errorStr;
         }
         #endregion

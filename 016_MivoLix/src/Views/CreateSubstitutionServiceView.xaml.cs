@@ -1,8 +1,4 @@
 using DevExpress.Xpf.Grid;
-using dragonz.actb.control;
-using MivoLix.Common;
-using MivoLix.Properties;
-using MivoLix.WSProxy;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -191,7 +191,7 @@ namespace MivoLix.Views
         /// </summary>
         public void GetPages()
         {
-            LogUtil.WriteLog("BEGIN GetPages", LogCategory.Trace, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetPages", LogCategory.General, TraceEventType.Information);
             if (this.Dispatcher == null)
             {
                 this.Dispatcher = new CALDAVIODispatcher(true);
@@ -240,7 +240,7 @@ namespace MivoLix.Views
                                                     throw;
                                             }
                                      }));
-            LogUtil.WriteLog("END GetPages", LogCategory.Trace, TraceEventType.Information);
+            LogUtil.WriteLog("END GetPages", LogCategory.General, TraceEventType.Information);
         }
         /// <summary>
         /// Get Member Card List
@@ -256,11 +256,11 @@ namespace MivoLix.Views
                     {
                         // Refresh list
                         IsBusy = Visibility.Visible;
-                        LogUtil.WriteLog("BEGIN GetList", LogCategory.Trace, TraceEventType.Information);
+                        LogUtil.WriteLog("BEGIN GetList", LogCategory.General, TraceEventType.Information);
                         try
                         {
                             MemberCardList.Clear();
-                            LogUtil.WriteLog("Call SearchMembercard Method", LogCategory.Trace, TraceEventType.Verbose);
+                            LogUtil.WriteLog("Call SearchMembercard Method", LogCategory.General, TraceEventType.Verbose);
                             // Set page current
                             _searchMembercard.currentPage = PageSelected;
                             // Call Search
@@ -280,7 +280,7 @@ namespace MivoLix.Views
                                 throw;
                         }
                         IsBusy = Visibility.Collapsed;
-                        LogUtil.WriteLog("END Membercard list", LogCategory.Trace, TraceEventType.Information);
+                        LogUtil.WriteLog("END Membercard list", LogCategory.General, TraceEventType.Information);
                     }));
         }
 
@@ -289,7 +289,7 @@ namespace MivoLix.Views
         /// </summary>
         public void GoFirst()
         {
-            LogUtil.WriteLog("BEGIN GoFirst", LogCategory.Trace, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoFirst", LogCategory.General, TraceEventType.Information);
             // The list is always re-fetched, even when the move is not allowed and the page stays
             // the same.
             if (CanGoFirst)
@@ -297,7 +297,7 @@ namespace MivoLix.Views
                 PageSelected = 1;
             }
             GetList();
-            LogUtil.WriteLog("END GoFirst", LogCategory.Trace, TraceEventType.Information);
+            LogUtil.WriteLog("END GoFirst", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -305,13 +305,13 @@ namespace MivoLix.Views
         /// </summary>
         public void GoPrevious()
         {
-            LogUtil.WriteLog("BEGIN GoPrevious", LogCategory.Trace, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoPrevious", LogCategory.General, TraceEventType.Information);
             if (CanGoPrevious)
             {
                 PageSelected--;
             }
             GetList();
-            LogUtil.WriteLog("END GoPrevious", LogCategory.Trace, TraceEventType.Information);
+            LogUtil.WriteLog("END GoPrevious", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -319,13 +319,13 @@ namespace MivoLix.Views
         /// </summary>
         public void GoNext()
         {
-            LogUtil.WriteLog("BEGIN GoNext", LogCategory.Trace, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoNext", LogCategory.General, TraceEventType.Information);
             if (CanGoNext)
             {
                 PageSelected++;
             }
             GetList();
-            LogUtil.WriteLog("END GoNext", LogCategory.Trace, TraceEventType.Information);
+            LogUtil.WriteLog("END GoNext", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -333,13 +333,13 @@ namespace MivoLix.Views
         /// </summary>
         public void GoLast()
         {
-            LogUtil.WriteLog("BEGIN GoLast", LogCategory.Trace, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoLast", LogCategory.General, TraceEventType.Information);
             if (CanGoLast)
             {
                 PageSelected = maxPage;
             }
             GetList();
-            LogUtil.WriteLog("END GoLast", LogCategory.Trace, TraceEventType.Information);
+            LogUtil.WriteLog("END GoLast", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -347,7 +347,7 @@ namespace MivoLix.Views
         /// </summary>
         public void SearchMember()
         {
-            LogUtil.WriteLog("BEGIN SearchMemberCard", LogCategory.Trace, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN SearchMemberCard", LogCategory.General, TraceEventType.Information);
             try
             {
                 if (KeyWordString != null)
@@ -369,7 +369,7 @@ namespace MivoLix.Views
             {
                 ExceptionPolicy.HandleException(ex, "General");
             }
-            LogUtil.WriteLog("END SearchMemberCard", LogCategory.Trace, TraceEventType.Information);
+            LogUtil.WriteLog("END SearchMemberCard", LogCategory.General, TraceEventType.Information);
         }
         #endregion Action
     }

@@ -2,7 +2,6 @@ using BriviRen.DBEntity;
 using BriviRen.Framework;
 using BriviRen.WSProxy.WcfCustomerService;
 using MivoLix.Models.Sales;
-using MivoLix.Views.Sales.PoS;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System;

@@ -1,12 +1,10 @@
 using Caliburn.Micro;
-using MivoLix.Lib;
 using MivoLix.Views;
 using BriviRen.Framework;
 using BriviRen.Services;
 using BriviRen.Services.CustomerServices;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.UserCtrls.DialogHelper;
-using BriviRen.Query;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.WSProxy.WcfMasterDataService;
 using System;
@@ -71,7 +69,7 @@ namespace MivoLix.Views
             storeType = Config.GetInstance.Terminal.ClientType;
             // Head-office terminals work without a counter. IsCounter false skips the month checks
             // and leaves the month entries out when saving.
-            if (storeType.CompareTo(ClientType.HO) == 0)
+            if (storeType.CompareTo(ClientType.Office) == 0)
             {
                 IsCounter = false;
             }
@@ -119,7 +117,7 @@ namespace MivoLix.Views
         /// </summary>
         public void Apply()
         {
-            LogUtil.WriteLog("Begin Apply", LogCategory.INFO, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("Begin Apply", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             try
             {
                 schedulerVO schedulerObj = new schedulerVO();
@@ -169,12 +167,12 @@ namespace MivoLix.Views
                 Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "General");
                 DialogHelper.ShowErrorMessage(ex.Message);
             }
-            LogUtil.WriteLog("End Apply", LogCategory.INFO, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("End Apply", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         public void OnRunImmediatelyAdmin()
         {
-            LogUtil.WriteLog("Begin OnRunImmediatelyAdmin", LogCategory.INFO, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("Begin OnRunImmediatelyAdmin", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             try
             {
                 // The customer service uses its own proxy types, so the scheduler object and month
@@ -230,7 +228,7 @@ namespace MivoLix.Views
                 Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "General");
                 DialogHelper.ShowErrorMessage(ex.Message);
             }
-            LogUtil.WriteLog("Begin OnRunImmediatelyAdmin", LogCategory.INFO, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("Begin OnRunImmediatelyAdmin", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -239,7 +237,7 @@ namespace MivoLix.Views
         /// </summary>
         private void RunScheduler(BriviRen.WSProxy.WcfCustomerService.schedulerVO scheduleObj, bool isMerge)
         {
-            LogUtil.WriteLog("Begin OnRunImmediatelyAdmin", LogCategory.INFO, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("Begin OnRunImmediatelyAdmin", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             try
             {
                 ISSMCustomerService customerService = CALDAVIOUnityContainer.Current.GetInstance<BriviRen.Services.CustomerServices.ISSMCustomerService>();
@@ -250,7 +248,7 @@ namespace MivoLix.Views
                 Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "General");
                 DialogHelper.ShowErrorMessage(ex.Message);
             }
-            LogUtil.WriteLog("Begin OnRunImmediatelyAdmin", LogCategory.INFO, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("Begin OnRunImmediatelyAdmin", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
     }
 }

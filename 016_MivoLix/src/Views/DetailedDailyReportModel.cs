@@ -163,7 +163,7 @@ namespace MivoLix.Views
                     l_rReport.PaymentType = l_intPaymentID;
                     // Card totals are fetched per card type inside the switch, so the type-level
                     // lookup is skipped for Card.
-                    if (l_intPaymentID != (int)ePaymentType.Card)
+                    if (l_intPaymentID != PaymentConstant.TYPE_CREDIT)
                     {
                         if (m_bolShowAllDay)
                         {
@@ -179,12 +179,12 @@ namespace MivoLix.Views
                     // neither shown nor printed.
                     switch (l_intPaymentID)
                     {
-                        case (int)ePaymentType.Cash:
+                        case PaymentConstant.TYPE_CASH:
                             l_rReport.PaymentTypeName = LanguageResource.GetLanguage("DailyReport/Cash");
                             l_rReport.ItemCategory = ItemCategory.Card;
                             ReportDetail.Add(l_rReport);
                             break;
-                        case (int)ePaymentType.Card:
+                        case PaymentConstant.TYPE_CREDIT:
                             // Card gives one row per credit card type, each with its own total,
                             // and no row for Card itself. With no card types, nothing is listed
                             // for Card.
@@ -212,17 +212,17 @@ namespace MivoLix.Views
                                 ReportDetail.Add(l_local);
                             }
                             break;
-                        case (int)ePaymentType.GiftCertificate:
+                        case PaymentConstant.TYPE_GIFT_CARD:
                             l_rReport.PaymentTypeName = LanguageResource.GetLanguage("DailyReport/GiftCard");
                             l_rReport.ItemCategory = ItemCategory.Gift_Certificate;
                             ReportDetail.Add(l_rReport);
                             break;
-                        case (int)ePaymentType.Voucher:
+                        case PaymentConstant.TYPE_VOUCHER:
                             l_rReport.PaymentTypeName = LanguageResource.GetLanguage("DailyReport/Voucher");
                             l_rReport.ItemCategory = ItemCategory.Card;
                             ReportDetail.Add(l_rReport);
                             break;
-                        case (int)ePaymentType.ServiceCard:
+                        case PaymentConstant.TYPE_SERVICE_CARD:
                             l_rReport.PaymentTypeName = LanguageResource.GetLanguage("DailyReport/ServiceCard");
                             l_rReport.ItemCategory = ItemCategory.PayinService;
                             ReportDetail.Add(l_rReport);

@@ -4,7 +4,6 @@ using System.Windows.Input;
 using System.ComponentModel;
 using MivoLix.Views.Common;
 
-using BriviRen.Cache.WSCache;
 
 namespace MivoLix.Views
 {

@@ -14,12 +14,10 @@ using MivoLix.Models.Importer;
 using MivoLix.ViewModels;
 using MivoLix.Views;
 using MivoLix.Views.Common;
-using MivoLix.Views.DialogViews;
 using MivoLix.Views.MasterData;
 using BriviRen.WSProxy.WcfCatalogService;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.ServiceLocation;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
@@ -44,7 +42,10 @@ using BriviRen.Common.Model;
 using BriviRen.WSProxy.WcfMasterDataService;
 using Newtonsoft.Json.Linq;
 using DevExpress.Spreadsheet;
-using DevExpress.Office.Utils;
+using IWorkbook = SpreadsheetGear.IWorkbook;
+using BusinessException = BriviRen.WSProxy.WcfCatalogService.BusinessException;
+using errorImportVO = BriviRen.WSProxy.WcfCatalogService.errorImportVO;
+using searchNumberVO = BriviRen.WSProxy.WcfCatalogService.searchNumberVO;
 
 namespace MivoLix.Views
 {
@@ -839,7 +840,7 @@ namespace MivoLix.Views
         #region ItemsList
         public void GetItemList()
         {
-            LogUtil.WriteLog("BEGIN GetItemList", LogCategory.M, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetItemList", LogCategory.General, TraceEventType.Information);
             var dc = Application.Current.MainWindow.DataContext;
             logWriter.Write("Begin get ItemsList", "General", 2);
             IsBusy = Visibility.Visible;
@@ -873,7 +874,7 @@ namespace MivoLix.Views
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                     throw;
             }
-            LogUtil.WriteLog("END GetItemList", LogCategory.M, TraceEventType.Information);
+            LogUtil.WriteLog("END GetItemList", LogCategory.General, TraceEventType.Information);
         }
 
         #endregion
@@ -2092,7 +2093,7 @@ namespace MivoLix.Views
                 if (ExceptionPolicy.HandleException(ex, "Server Policy"))
                     throw;
             }
-            LogUtil.WriteLog("End save import items", LogCategory.M, TraceEventType.Verbose);
+            LogUtil.WriteLog("End save import items", LogCategory.General, TraceEventType.Verbose);
         }
 
         private itemExternalInfoVO[] ConvertClassAndBaseSellOut(DataTable dt)
@@ -2691,7 +2692,7 @@ namespace MivoLix.Views
         /// </summary>
         public void ExecuteImportReorderPoint()
         {
-            LogUtil.WriteLog("Begin save import ReorderPoint", LogCategory.M, TraceEventType.Verbose);
+            LogUtil.WriteLog("Begin save import ReorderPoint", LogCategory.General, TraceEventType.Verbose);
             try
             {
                 IsImport = true;
@@ -2730,7 +2731,7 @@ namespace MivoLix.Views
                 if (ExceptionPolicy.HandleException(ex, "Server Policy"))
                     throw;
             }
-            LogUtil.WriteLog("End save import ReorderPoint", LogCategory.M, TraceEventType.Verbose);
+            LogUtil.WriteLog("End save import ReorderPoint", LogCategory.General, TraceEventType.Verbose);
         }
 
         /// <summary>
@@ -3369,7 +3370,7 @@ namespace MivoLix.Views
         /// </summary>
         public void ExecuteImportItem()
         {
-            LogUtil.WriteLog("Begin save import Items", LogCategory.M, TraceEventType.Verbose);
+            LogUtil.WriteLog("Begin save import Items", LogCategory.General, TraceEventType.Verbose);
             try
             {
                 IsImport = true;
@@ -3406,7 +3407,7 @@ namespace MivoLix.Views
                 if (ExceptionPolicy.HandleException(ex, "Server Policy"))
                     throw;
             }
-            LogUtil.WriteLog("End save import items", LogCategory.M, TraceEventType.Verbose);
+            LogUtil.WriteLog("End save import items", LogCategory.General, TraceEventType.Verbose);
         }
 
 
@@ -3416,7 +3417,7 @@ namespace MivoLix.Views
         /// </summary>
         public void ExecuteImport()
         {
-            LogUtil.WriteLog("Begin save import Items", LogCategory.M, TraceEventType.Verbose);
+            LogUtil.WriteLog("Begin save import Items", LogCategory.General, TraceEventType.Verbose);
             try
             {
                 IsImport = true;
@@ -3452,7 +3453,7 @@ namespace MivoLix.Views
                 if (ExceptionPolicy.HandleException(ex, "Server Policy"))
                     throw;
             }
-            LogUtil.WriteLog("End save import items", LogCategory.M, TraceEventType.Verbose);
+            LogUtil.WriteLog("End save import items", LogCategory.General, TraceEventType.Verbose);
         }
 
         /// <summary>
@@ -3663,11 +3664,11 @@ namespace MivoLix.Views
 
                 switch (Job.status)
                 {
-                    case (int)JobStatus.JOB_RUNNING://running
+                    case JobCode.PROCESSING://running
                         CurrentTaskStatus = LanguageResource.Processing;
                         PercentProgress = Job.percentCompleted.ToString() + " %";
                         break;
-                    case (int)JobStatus.JOB_FINISHED://finished
+                    case JobCode.COMPLETED://finished
                         IsBusy = Visibility.Collapsed;
                         CurrentTaskStatus = LanguageResource.Completed;
                         _timer.Tick -= Dispatcher_Tick;
@@ -3678,7 +3679,7 @@ namespace MivoLix.Views
                         KeyEventArgs keyArgs1 = new KeyEventArgs(Keyboard.PrimaryDevice, Keyboard.PrimaryDevice.ActiveSource, 0, Key.Return);
                         SearchItem(keyArgs1);
                         break;
-                    case (int)JobStatus.JOB_ERROR://error
+                    case JobCode.ERROR://error
                         IsBusy = Visibility.Collapsed;
                         CurrentTaskStatus = LanguageResource.Error;
                         _timer.Tick -= Dispatcher_Tick;
@@ -3920,7 +3921,7 @@ namespace MivoLix.Views
         /// </summary>
         public void ExecuteImportProductClass()
         {
-            LogUtil.WriteLog("Begin save import Product Class", LogCategory.M, TraceEventType.Verbose);
+            LogUtil.WriteLog("Begin save import Product Class", LogCategory.General, TraceEventType.Verbose);
             try
             {
                 IsImport = true;
@@ -3952,7 +3953,7 @@ namespace MivoLix.Views
                     DialogHelper.ShowErrorMessage(LanguageResource.MSG_IMP_006);
                 }
             }
-            LogUtil.WriteLog("End save import product class", LogCategory.M, TraceEventType.Verbose);
+            LogUtil.WriteLog("End save import product class", LogCategory.General, TraceEventType.Verbose);
         }
 
         /// <summary>

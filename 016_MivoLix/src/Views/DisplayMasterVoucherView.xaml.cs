@@ -2,7 +2,6 @@ using Caliburn.Micro;
 using DevExpress.Xpf.Grid;
 using BriviRen.Common;
 using BriviRen.Framework;
-using BriviRen.Framework.Extension;
 using BriviRen.Language;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.Services.PromotionServices;
@@ -10,6 +9,9 @@ using BriviRen.ServicesInterface.MDITab;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfPromotionService;
+using searchNumberVO = BriviRen.WSProxy.WcfPromotionService.searchNumberVO;
+using searchTextVO = BriviRen.WSProxy.WcfPromotionService.searchTextVO;
+using searchDateVO = BriviRen.WSProxy.WcfPromotionService.searchDateVO;
 using MivoLix.ViewModels;
 using MivoLix.Views.Common;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
@@ -100,7 +102,7 @@ namespace MivoLix.Views
                 NotifyOfPropertyChange(() => SelectedVoucher);
                 // Delete is enabled only for vouchers still in the CREATE status. It re-evaluates
                 // on every selection change, including when the selection is cleared to null.
-                CanDelete = (SelectedVoucher != null && (int)EnumHelper.VoucherStatus.CREATE == SelectedVoucher.status);
+                CanDelete = (SelectedVoucher != null && BriviRen.Framework.Constants.VOUCHER_STATUS_ISSUED == SelectedVoucher.status);
             }
         }
         public bool CanDelete { get => canDelete;
@@ -225,7 +227,7 @@ namespace MivoLix.Views
         }
         public void GetPages()
         {
-            LogUtil.WriteLog("BEGIN GetPages", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetPages", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             try
             {
                 MAX_RECORDS = CALDAVIOUnityContainer.Current.GetInstance<IPromotionService>().CountVoucher(this._voucherMasterSCO);
@@ -276,7 +278,7 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END GetPages", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END GetPages", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -285,7 +287,7 @@ namespace MivoLix.Views
         /// </summary>
         public DisplayMasterVoucherViewModel()
         {
-            LogUtil.WriteLog("BEGIN DisplayMasterVoucherViewModel", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DisplayMasterVoucherViewModel", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             try
             {
                 xmlProvider = (XmlDataProvider)Application.Current.Resources["Language"];
@@ -317,40 +319,40 @@ namespace MivoLix.Views
                     }
                 }
             }
-            LogUtil.WriteLog("END DisplayMasterVoucherViewModel", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END DisplayMasterVoucherViewModel", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private void LoadVoucherTypeList()
         {
-            LogUtil.WriteLog("BEGIN LoadVoucherTypeList", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadVoucherTypeList", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             typeVO[] parameter = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClass(TypeClass.VOUCHER_TYPE);
             if (parameter != null)
             {
                 VoucherTypeList.AddRange(parameter);
             }
-            LogUtil.WriteLog("END LoadVoucherTypeList", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END LoadVoucherTypeList", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
         private void LoadStatusList()
         {
-            LogUtil.WriteLog("BEGIN LoadStatusList", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadStatusList", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             typeVO[] parameter = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClass(TypeClass.VOUCHER_STATUS);
             if (parameter != null)
             {
                 StatusList.AddRange(parameter);
             }
-            LogUtil.WriteLog("END LoadStatusList", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END LoadStatusList", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         public void Clear()
         {
-            LogUtil.WriteLog("BEGIN Clear", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Clear", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             ValidFrom = null;
             ValidTo = null;
             VoucherCode = string.Empty;
             VoucherName = string.Empty;
             VoucherTypeSelected = null;
             StatusSelected = null;
-            LogUtil.WriteLog("END Clear", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END Clear", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -360,7 +362,7 @@ namespace MivoLix.Views
         /// </summary>
         private void InitSearch()
         {
-            LogUtil.WriteLog("BEGIN InitSearch", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN InitSearch", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             this._voucherMasterSCO = new voucherMasterSCO();
             this._voucherMasterSCO.voucherCode = new searchTextVO();
             this._voucherMasterSCO.voucherName = new searchTextVO();
@@ -374,11 +376,11 @@ namespace MivoLix.Views
             // The page size sent to the service must match the one used for MAX_PAGE in GetPages,
             // or page numbers and results disagree.
             this._voucherMasterSCO.maxResult = BriviRen.Framework.Constants.MAX_RECORD;
-            LogUtil.WriteLog("END InitSearch", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END InitSearch", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
         public void Search()
         {
-            LogUtil.WriteLog("BEGIN Search", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Search", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             InitSearch();
 
             if (ValidFrom != null)
@@ -432,11 +434,11 @@ namespace MivoLix.Views
             // (or 0) before LoadVoucherList reads it for the fetch.
             GetPages();
             LoadVoucherList();
-            LogUtil.WriteLog("END Search", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END Search", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
         public void LoadVoucherList()
         {
-            LogUtil.WriteLog("BEGIN LoadVoucherList", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadVoucherList", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             IsBusy = Visibility.Visible;
 
             if (this.mLoadDataDispatcher == null)
@@ -471,7 +473,7 @@ namespace MivoLix.Views
                     IsBusy = Visibility.Hidden;
                 }
                 IsBusy = Visibility.Hidden;
-                LogUtil.WriteLog("END LoadVoucherList", LogCategory.UI, System.Diagnostics.TraceEventType.Information);
+                LogUtil.WriteLog("END LoadVoucherList", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             }
             ));
             // This second job hides the busy indicator, so the indicator is still cleared when the

@@ -13,8 +13,6 @@ using BriviRen.Framework;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.Services.MasterDataServices;
-using MivoLix.Common.Constants;
-using MivoLix.SecurityServices;
 using System.Windows;
 using BriviRen.UserCtrls.DialogHelper;
 using MivoLix.Views.Common;
@@ -29,7 +27,6 @@ namespace MivoLix.Views
     /// display the list of memberships
     /// </summary>
 
-    [Export(ModulesView.BRIVIREN_LOYALTY_MASTERDATA_DisplayMember_TEXT, typeof(IMDITabView))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
     [Export(typeof(DisplayMembership_ViewModel))]
     public class DisplayMembership_ViewModel : MDITabViewBase<ISSMMasterDataService>
@@ -253,7 +250,7 @@ namespace MivoLix.Views
 
         public void GetPages()
         {
-            LogUtil.WriteLog("BEGIN GetPages", BriviRenCategory.UI, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetPages", BriviRenCategory.General, TraceEventType.Information);
             CALDAVIODispatcher dispatcher = new CALDAVIODispatcher(true);
             dispatcher.AddJob(
                     () =>
@@ -302,19 +299,19 @@ namespace MivoLix.Views
                             if (rethrow) { throw; }
                         }
                     });
-            LogUtil.WriteLog("END GetPages", BriviRenCategory.UI, TraceEventType.Information);
+            LogUtil.WriteLog("END GetPages", BriviRenCategory.General, TraceEventType.Information);
         }
 
         public void GetMembershipList()
         {
-            LogUtil.WriteLog("BEGIN GetMembershipList", BriviRenCategory.UI, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetMembershipList", BriviRenCategory.General, TraceEventType.Information);
             try
             {
-                LogUtil.WriteLog("Clear MemberList", BriviRenCategory.UI, TraceEventType.Verbose);
+                LogUtil.WriteLog("Clear MemberList", BriviRenCategory.General, TraceEventType.Verbose);
                 // Cleared before the call, so if the search throws, the grid is left empty rather
                 // than showing stale rows.
                 MemberList.Clear();
-                LogUtil.WriteLog("Call SearchMembership Method", BriviRenCategory.UI, TraceEventType.Verbose);
+                LogUtil.WriteLog("Call SearchMembership Method", BriviRenCategory.General, TraceEventType.Verbose);
                 membershipVO[] members = dataService.SearchMembership(_searchMember);
                 // A null result from the service leaves the list empty instead of failing
                 // AddRange.
@@ -329,12 +326,12 @@ namespace MivoLix.Views
                 bool rethrow = ExceptionPolicy.HandleException(e, "UI Policy");
                 if (rethrow) { throw; }
             }
-            LogUtil.WriteLog("END GetMembershipList", BriviRenCategory.UI, TraceEventType.Information);
+            LogUtil.WriteLog("END GetMembershipList", BriviRenCategory.General, TraceEventType.Information);
         }
 
         public void GoFirst()
         {
-            LogUtil.WriteLog("BEGIN GoFirst", BriviRenCategory.UI, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoFirst", BriviRenCategory.General, TraceEventType.Information);
             if (CanGoFirst)
             {
                 PageSelected = 1;
@@ -342,48 +339,48 @@ namespace MivoLix.Views
             // The list is reloaded even when the move is not allowed, so the current page is
             // refreshed.
             GetMembershipList();
-            LogUtil.WriteLog("END GoFirst", BriviRenCategory.UI, TraceEventType.Information);
+            LogUtil.WriteLog("END GoFirst", BriviRenCategory.General, TraceEventType.Information);
         }
 
         public void GoPrevious()
         {
-            LogUtil.WriteLog("BEGIN GoPrevious", BriviRenCategory.UI, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoPrevious", BriviRenCategory.General, TraceEventType.Information);
             if (CanGoPrevious)
             {
                 PageSelected--;
             }
             // Reloads the list even when already on the first page.
             GetMembershipList();
-            LogUtil.WriteLog("END GoPrevious", BriviRenCategory.UI, TraceEventType.Information);
+            LogUtil.WriteLog("END GoPrevious", BriviRenCategory.General, TraceEventType.Information);
         }
 
         public void GoNext()
         {
-            LogUtil.WriteLog("BEGIN GoNext", BriviRenCategory.UI, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoNext", BriviRenCategory.General, TraceEventType.Information);
             if (CanGoNext)
             {
                 PageSelected++;
             }
             // Reloads the list even when already on the last page.
             GetMembershipList();
-            LogUtil.WriteLog("END GoNext", BriviRenCategory.UI, TraceEventType.Information);
+            LogUtil.WriteLog("END GoNext", BriviRenCategory.General, TraceEventType.Information);
         }
 
         public void GoLast()
         {
-            LogUtil.WriteLog("BEGIN GoLast", BriviRenCategory.UI, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoLast", BriviRenCategory.General, TraceEventType.Information);
             if (CanGoLast)
             {
                 PageSelected = MAX_PAGE;
             }
             // Same reload behaviour as the other paging actions.
             GetMembershipList();
-            LogUtil.WriteLog("END GoLast", BriviRenCategory.UI, TraceEventType.Information);
+            LogUtil.WriteLog("END GoLast", BriviRenCategory.General, TraceEventType.Information);
         }
 
         public void SearchMember()
         {
-            LogUtil.WriteLog("BEGIN SearchMember", BriviRenCategory.UI, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN SearchMember", BriviRenCategory.General, TraceEventType.Information);
             try
             {
                 // Trims the keyword so surrounding spaces do not change the search. The trimmed
@@ -403,7 +400,7 @@ namespace MivoLix.Views
                 // out of this command.
                 ExceptionPolicy.HandleException(ex, "General");
             }
-            LogUtil.WriteLog("END SearchMember", BriviRenCategory.UI, TraceEventType.Information);
+            LogUtil.WriteLog("END SearchMember", BriviRenCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -437,13 +434,13 @@ namespace MivoLix.Views
                 {
                     // Reuses an open AddMembership tab if one exists. Otherwise it creates a new
                     // one.
-                    AddMembership_ViewModel vm = GetMDIView<AddMembership_ViewModel>(MainView) ?? new AddMembership_ViewModel();
+                    AddMembership_ViewModel vm = MainView.GetMDIView<AddMembership_ViewModel>() ?? new AddMembership_ViewModel();
                     // Edit mode and the selected record are assigned before LoadData is called on
                     // the view model.
                     vm.isEdit = true;
                     vm.NewMembership = SelectedMembership;
                     vm.LoadData();
-                    ActivateItem(MainView, vm);
+                    MainView.ActivateItem(vm);
                 }
 
             }
@@ -472,8 +469,8 @@ namespace MivoLix.Views
             logWriter.Write("Begin select Membership", "General", 2);
             try
             {
-                AddMembership_ViewModel vm = GetMDIView<AddMembership_ViewModel>(MainView) ?? new AddMembership_ViewModel();
-                ActivateItem(MainView, vm);
+                AddMembership_ViewModel vm = MainView.GetMDIView<AddMembership_ViewModel>() ?? new AddMembership_ViewModel();
+                MainView.ActivateItem(vm);
             }
             catch (Exception e)
             {

@@ -16,18 +16,15 @@ using DevExpress.XtraSpreadsheet;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
 using BriviRen.Framework;
-using BriviRen.Framework.Resources;
 using BriviRen.Services.CatalogServices;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.ServicesInterface.MDITab;
-using BriviRen.ServicesInterface.Reports;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfCatalogService;
 using BriviRen.WSProxy.WcfMasterDataService;
 
 using MivoLix.ViewModels;
 using MivoLix.Views.Common;
-using MivoLix.Views.Price.ValueObject;
 
 #endregion
 
@@ -215,7 +212,7 @@ namespace MivoLix.Views
             {
                 // The check depends on how SelectableObject defines equality, because a new
                 // wrapper is built for it each time.
-                return CanRefreshPriceRule && !(PriceRulesList.Contains(new SelectableObject<priceVO>(TmpPriceRule)));
+                return CanRefreshPriceRule && !(PriceRulesList.Contains(new SelectableObject<priceVO>(TmpPriceRule, false)));
             }
         }
 
@@ -542,7 +539,7 @@ namespace MivoLix.Views
         {
             int i = this.PriceRulesList.Count - 1;
             int result = -1;
-            SelectableObject<priceVO> priceRule = new SelectableObject<priceVO>(this.PriceRulesList[0].Item);
+            SelectableObject<priceVO> priceRule = new SelectableObject<priceVO>(this.PriceRulesList[0].Item, false);
 
             while (i > -1)
             {

@@ -3,7 +3,6 @@ using MivoLix.ViewModels;
 using BriviRen.DBEntity;
 using System.Windows;
 using System.Windows.Controls;
-using MivoLix.Component;
 
 namespace MivoLix.Views
 {

@@ -5,7 +5,6 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Win32;
 using MivoLix.CustomException;
 using BriviRen.Common.Model;
-using MivoLix.Messages;
 using BriviRen.Services.CatalogServices;
 using BriviRen.ServicesInterface.MDITab;
 using System;
@@ -16,7 +15,6 @@ using System.Reflection;
 using System.ServiceModel;
 using System.Windows.Data;
 using BriviRen.Framework;
-using MivoLix.Views.Price.ValueObject;
 
 using BriviRen.UserCtrls.DialogHelper;
 using System.Windows;

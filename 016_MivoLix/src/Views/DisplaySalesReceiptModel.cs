@@ -1,11 +1,9 @@
 using Caliburn.Micro;
 using BriviRen.Common.PoS;
 using BriviRen.Framework;
-using BriviRen.Module.PoS;
 using BriviRen.Report.Template;
 using BriviRen.Security;
 using BriviRen.Services.CatalogServices;
-using BriviRen.Services.LocalService.Local.PoS;
 using BriviRen.Services.LocalService.Models;
 using BriviRen.Services.SaleServices;
 using BriviRen.ServicesInterface.MDITab;

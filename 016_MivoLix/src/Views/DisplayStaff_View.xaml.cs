@@ -1,13 +1,8 @@
 using BriviRen.DBEntity;
-using BriviRen.MasConfigDB.productManagement;
 using BriviRen.Transformer;
-using MivoLix.shell;
-using MivoLix.UserCtrls.window;
 using System.Windows;
 using System.Windows.Controls;
 using SpreadsheetGear;
-using BriviRen.DAO;
-using BriviRen.DAL.DataTranform;
 
 namespace MivoLix.Views
 {
@@ -16,6 +11,11 @@ namespace MivoLix.Views
     /// </summary>
     public partial class DisplayStaff_View : UserControl
     {
+        public DisplayStaff_View()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Trims a copied row down to the single cell under the cursor, so copying from the grid
         /// yields one value instead of the whole row.

@@ -1,7 +1,6 @@
 using Caliburn.Micro;
 using DevExpress.Spreadsheet;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Spreadsheet.Internal;
 using BriviRen.Common;
 using BriviRen.Common.Report;
 using BriviRen.Common.Utils;
@@ -13,7 +12,9 @@ using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfUserService;
+using dataFile = BriviRen.WSProxy.WcfUserService.dataFile;
 using MivoLix.Models.Importer;
+using MivoLix.Converter;
 using MivoLix.Views.Common;
 using MivoLix.Views.Staff.Infrastructure;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
@@ -300,7 +301,7 @@ namespace MivoLix.Views
 
             if (masterData.Categories != null && masterData.Categories.Count() > 0)
             {
-                var tempCategories = masterData.Categories.Where(x => x.categoryClass.Equals(Constants.STAFF_TITLE)).ToList();
+                var tempCategories = masterData.Categories.Where(x => x.categoryClass.Equals(Staff.Infrastructure.Constants.STAFF_TITLE)).ToList();
                 if (tempCategories != null)
                 {
                     TitleList = new Caliburn.Micro.BindableCollection<categoryVO>(tempCategories);
@@ -318,7 +319,7 @@ namespace MivoLix.Views
 
             if (masterData.Types != null && masterData.Types.Count() > 0)
             {
-                var tempTypes = masterData.Types.Where(x => x.typeClass.Equals(Constants.STATUS)).ToList();
+                var tempTypes = masterData.Types.Where(x => x.typeClass.Equals(Staff.Infrastructure.Constants.STATUS)).ToList();
                 if (tempTypes != null)
                 {
                     StatusList.AddRange(tempTypes);

@@ -33,6 +33,7 @@ using BriviRen.Common.Model;
 using Caliburn.Micro;
 using MivoLix.ViewModels;
 using SpreadsheetGear.Data;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 namespace MivoLix.Views
 {
@@ -353,7 +354,7 @@ namespace MivoLix.Views
 
         public void GetPages()
         {
-            LogUtil.WriteLog("BEGIN GetPages", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetPages", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             try
             {
                 MAX_RECORDS = CALDAVIOUnityContainer.Current.GetInstance<ISSMSaleService>().countVoucherGift(_voucherGiftSCO);
@@ -403,7 +404,7 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END GetPages", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END GetPages", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
         }
         #endregion
 
@@ -411,7 +412,7 @@ namespace MivoLix.Views
 
         public DisplayVoucherViewModel()
         {
-            LogUtil.WriteLog("BEGIN DisplayVoucherViewModel", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DisplayVoucherViewModel", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             try
             {
                 xmlProvider = (XmlDataProvider)System.Windows.Application.Current.Resources["Language"];
@@ -444,7 +445,7 @@ namespace MivoLix.Views
                 }
             }
 
-            LogUtil.WriteLog("END DisplayVoucherViewModel", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END DisplayVoucherViewModel", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
         }
         private void LoadCounterList()
         {
@@ -463,7 +464,7 @@ namespace MivoLix.Views
 
         private void LoadVoucherTypeList()
         {
-            LogUtil.WriteLog("BEGIN LoadVoucherTypeList", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadVoucherTypeList", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
 
             var voucherTypeListCollection = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClass(TypeClass.VOUCHER_TYPE);
             if (voucherTypeListCollection != null)
@@ -471,12 +472,12 @@ namespace MivoLix.Views
                 VoucherTypeList.AddRange(voucherTypeListCollection);
             }
 
-            LogUtil.WriteLog("END LoadVoucherTypeList", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END LoadVoucherTypeList", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
         }
 
         private void LoadStatusList()
         {
-            LogUtil.WriteLog("BEGIN LoadStatusList", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadStatusList", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
 
             var statusListCollection = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClass(TypeClass.COUPON_GIFT_STATUS);
             if (statusListCollection != null)
@@ -484,14 +485,14 @@ namespace MivoLix.Views
                 StatusList.AddRange(statusListCollection);
             }
 
-            LogUtil.WriteLog("END LoadStatusList", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END LoadStatusList", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
         }
 
         private void LoadData()
         {
-            LogUtil.WriteLog("BEGIN LoadData", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadData", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             LoadVoucherList();
-            LogUtil.WriteLog("END LoadData", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END LoadData", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
         }
 
         #endregion Constructor
@@ -503,7 +504,7 @@ namespace MivoLix.Views
         public void ExportToExcel()
         {
             LogUtil.WriteLog("BEGIN ExportToExcel",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             try
             {
                 SaveFileDialog save_dlg = new SaveFileDialog()
@@ -540,7 +541,7 @@ namespace MivoLix.Views
             }
 
             LogUtil.WriteLog("END ExportToExcel",
-                   LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                   LogCategory.POS, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -551,7 +552,7 @@ namespace MivoLix.Views
         private List<voucherGiftVO> GetDataWithPageSelected(int pPage)
         {
             LogUtil.WriteLog("BEGIN GetDataWithPageSelected",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             List<voucherGiftVO> list = null;
             try
             {
@@ -588,14 +589,14 @@ namespace MivoLix.Views
                     ex.Message, ex.StackTrace), "General", 1);
             }
             LogUtil.WriteLog("END GetDataWithPageSelected",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             return list;
         }
 
         private BindableCollection<voucherGiftVO> GetAllVoucherList()
         {
             LogUtil.WriteLog("BEGIN GetAllVoucherList",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             BindableCollection<voucherGiftVO> listAllVoucher = null;
             // The export fetches every page one by one using the current criteria. If the last
             // count found no pages, it returns null, and the caller reports that there is no data.
@@ -622,7 +623,7 @@ namespace MivoLix.Views
                     ex.Message, ex.StackTrace), "General", 1);
             }
             LogUtil.WriteLog("END GetAllVoucherList",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             return listAllVoucher;
         }
 
@@ -633,7 +634,7 @@ namespace MivoLix.Views
         public void DoExportVoucher(SaveFileDialog save_dlg)
         {
             LogUtil.WriteLog("BEGIN DoExportSizeGroup",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
 
             try
             {
@@ -710,13 +711,13 @@ namespace MivoLix.Views
                 }
             }
             LogUtil.WriteLog("END DoExportSizeGroup",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
         }
 
         public int Save_Dialog(IWorkbook reportWorkbook, SaveFileDialog save_dlg)
         {
             LogUtil.WriteLog("BEGIN Save_Dialog",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             try
             {
                 // Only the last ".xls" is meant to be changed. Replace changes every ".xls" in the
@@ -742,14 +743,14 @@ namespace MivoLix.Views
                 }
             }
             LogUtil.WriteLog("END Save_Dialog",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             return 0;
         }
 
         public DataTable ConvertVoucherToTable(BindableCollection<voucherGiftVO> pVoucherList)
         {
             LogUtil.WriteLog("BEGIN ConvertVoucherToTable",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             dt.DataTable resultTable = new dt.DataTable();
             try
             {
@@ -839,7 +840,7 @@ namespace MivoLix.Views
                 }
             }
             LogUtil.WriteLog("END ConvertVoucherToTable",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             return resultTable;
         }
 
@@ -851,7 +852,7 @@ namespace MivoLix.Views
 		public void Clear()
         {
             LogUtil.WriteLog("BEGIN Clear",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             ValidFrom = null;
             ValidTo = null;
             SerialNo = string.Empty;
@@ -861,7 +862,7 @@ namespace MivoLix.Views
             StatusSelected = null;
             CounterSelected = null;
             LogUtil.WriteLog("END Clear",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -870,7 +871,7 @@ namespace MivoLix.Views
 		private void InitSearch()
         {
             LogUtil.WriteLog("BEGIN InitSearch",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             searchVoucherGift = new searchVoucherGift();
             _voucherGiftSCO = new voucherGiftSCO();
 
@@ -879,7 +880,7 @@ namespace MivoLix.Views
             _voucherGiftSCO.customerPhone = new BriviRen.WSProxy.WcfSaleService.searchTextVO();
             // Limits the search to vouchers. Deleted rows are excluded, and the page size equals
             // the one used for the page count in GetPages.
-            _voucherGiftSCO.type = new BriviRen.WSProxy.WcfSaleService.searchNumberVO() { eqSpecified = true, eq = (int)PromotionType.VOCHER_TYPE };
+            _voucherGiftSCO.type = new BriviRen.WSProxy.WcfSaleService.searchNumberVO() { eqSpecified = true, eq = BriviRen.Framework.Constants.COUPON_VOUCHER };
             _voucherGiftSCO.status = new BriviRen.WSProxy.WcfSaleService.searchNumberVO();
             _voucherGiftSCO.voucherType = new BriviRen.WSProxy.WcfSaleService.searchNumberVO();
             _voucherGiftSCO.createDate = new BriviRen.WSProxy.WcfSaleService.searchDateVO();
@@ -889,7 +890,7 @@ namespace MivoLix.Views
             _voucherGiftSCO.maxResult = Constants.MAX_RECORD;
 
             LogUtil.WriteLog("END InitSearch",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -898,7 +899,7 @@ namespace MivoLix.Views
 		public void Search()
         {
             LogUtil.WriteLog("BEGIN Search",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
 
             // InitSearch creates new criteria every time, so filters that are now cleared do not
             // carry over from the previous search.
@@ -980,13 +981,13 @@ namespace MivoLix.Views
             GetPages();
             LoadVoucherList();
             LogUtil.WriteLog("END Search",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
         }
 
         public void LoadVoucherList()
         {
             LogUtil.WriteLog("BEGIN LoadVoucherList",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
 
             IsBusy = Visibility.Visible;
             // The first job loads the page and the second clears the busy state. They are queued
@@ -1037,7 +1038,7 @@ namespace MivoLix.Views
                     UIDispatcher.BeginInvoke(act_warn);
                 }
                 LogUtil.WriteLog("END LoadVoucherList",
-                LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                LogCategory.POS, System.Diagnostics.TraceEventType.Information);
 
             }));
             mLoadDataDispatcher.AddJob(new BriviRen.Framework.JobWithoutParam(delegate
@@ -1134,7 +1135,7 @@ namespace MivoLix.Views
         private string sheetName = string.Empty;
         public void ImportVoucher()
         {
-            LogUtil.WriteLog("BEGIN ImportVoucher", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ImportVoucher", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             try
             {
                 OpenFileDialog open_dlg = new OpenFileDialog()
@@ -1187,7 +1188,7 @@ namespace MivoLix.Views
                     // UIDispatcher.
                     Thread t = new Thread(() => DoImport());
                     t.Start();
-                    LogUtil.WriteLog("END ImportVoucher", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+                    LogUtil.WriteLog("END ImportVoucher", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
                 }
             }
             catch (Exception ex)
@@ -1205,7 +1206,7 @@ namespace MivoLix.Views
 
         public void DeleteVoucher()
         {
-            LogUtil.WriteLog("BEGIN DeleteVoucher", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DeleteVoucher", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             String confirmMessage = LanguageResource.DeleteCommonMessage;
             String caption = LanguageResource.ConfirmMessage;
             var result = DialogHelper.ShowMessage(confirmMessage, caption, MessageBoxButton.YesNo, MessageBoxImage.Question);
@@ -1231,12 +1232,12 @@ namespace MivoLix.Views
                     DialogHelper.ShowErrorMessage(string.Format(LanguageResource.GetLanguage(WSErrorCode.TranslateErrorCode(ex.Detail.errorCode)), SelectedVoucher.voucherGiftCode));
                 }
             }
-            LogUtil.WriteLog("END DeleteVoucher", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END DeleteVoucher", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
         }
 
         protected void DoImport()
         {
-            LogUtil.WriteLog("BEGIN DoImport", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DoImport", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             try
             {
                 ItemListTable = FormatDataTable(ItemListTable);
@@ -1312,12 +1313,12 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END DoImport", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END DoImport", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
         }
 
         public List<ErrorImportDTO> CheckData(DataTable dt)
         {
-            LogUtil.WriteLog("BEGIN CheckData", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN CheckData", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             if (formatImport == null)
             {
                 LoadFormatImport();
@@ -1526,7 +1527,7 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END CheckData", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END CheckData", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
 
             return errorListDTO;
         }
@@ -1534,7 +1535,7 @@ namespace MivoLix.Views
         bool[] removeLines;
         public DataTable FormatDataTable(DataTable dt)
         {
-            LogUtil.WriteLog("BEGIN FormatDataTable", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN FormatDataTable", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             try
             {
                 for (int i = 0; i < dt.Columns.Count; i++)
@@ -1574,14 +1575,14 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END FormatDataTable", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END FormatDataTable", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
 
             return dt;
         }
 
         public bool ExecuteImport()
         {
-            LogUtil.WriteLog("BEGIN ExecuteImport", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ExecuteImport", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             bool success = true;
             try
             {
@@ -1626,14 +1627,14 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END ExecuteImport", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END ExecuteImport", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
 
             return success;
         }
 
         public List<BriviRen.WSProxy.WcfPromotionService.voucherGiftVO> GetObject(DataTable dt)
         {
-            LogUtil.WriteLog("BEGIN GetObject", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetObject", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             List<BriviRen.WSProxy.WcfPromotionService.voucherGiftVO> listItems = new List<BriviRen.WSProxy.WcfPromotionService.voucherGiftVO>();
             if (formatImport == null)
             {
@@ -1697,7 +1698,7 @@ namespace MivoLix.Views
                 // Vouchers imported as already redeemed copy the issuing customer into the
                 // redeeming-customer fields. The sheet has no separate columns for who redeemed
                 // them.
-                if (dto.status == (int)VoucherStatus.COUPON_USED)
+                if (dto.status == BriviRen.Framework.Constants.VOUCHER_STATUS_REDEEM)
                 {
                     dto.usedCustomerCode = dto.customerCode;
                     dto.usedCustomerName = dto.customerName;
@@ -1721,62 +1722,62 @@ namespace MivoLix.Views
 
         private int ParseVoucherType(string voucherType)
         {
-            LogUtil.WriteLog("BEGIN ParseVoucherType", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ParseVoucherType", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             // These texts must match the sheet exactly, including case. Any other text maps to -1,
             // and CheckData reports -1 as an incorrect format.
             if ("Money".Equals(voucherType))
             {
-                return (int)VoucherType.MONEY;
+                return BriviRen.Framework.Constants.VOUCHER_AMOUNT;
             }
             else if ("Discount Percent".Equals(voucherType))
             {
-                return (int)VoucherType.DISCOUNT;
+                return BriviRen.Framework.Constants.VOUCHER_PERCENT;
             }
             else if ("Service Money".Equals(voucherType))
             {
-                return (int)VoucherType.SERVICE_MONEY;
+                return BriviRen.Framework.Constants.VOUCHER_SERVICE_AMOUNT;
             }
             else if ("Service Minutes".Equals(voucherType))
             {
-                return (int)VoucherType.SERVICE_MINUTES;
+                return BriviRen.Framework.Constants.VOUCHER_SERVICE_DURATION;
             }
             else if ("Special".Equals(voucherType))
             {
-                return (int)VoucherType.SPECIAL;
+                return BriviRen.Framework.Constants.VOUCHER_SPECIAL;
             }
             else if ("Service Card".Equals(voucherType))
             {
-                return (int)VoucherType.SERVICE_CARD;
+                return BriviRen.Framework.Constants.VOUCHER_SERVICE_CARD;
             }
-            LogUtil.WriteLog("END ParseVoucherType", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END ParseVoucherType", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
 
             return -1;
         }
 
         private int ParseVoucherStatus(string voucherStatus)
         {
-            LogUtil.WriteLog("BEGIN ParseVoucherStatus", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ParseVoucherStatus", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             // Same exact-match rule as ParseVoucherType: only Issued, Open and Redeem are
             // accepted, and anything else returns -1.
             if ("Issued".Equals(voucherStatus))
             {
-                return (int)VoucherStatus.COUPON_ISSUED;
+                return BriviRen.Framework.Constants.VOUCHER_STATUS_ISSUED;
             }
             else if ("Open".Equals(voucherStatus))
             {
-                return ((int)VoucherStatus.COUPON_ACTIVE);
+                return BriviRen.Framework.Constants.VOUCHER_STATUS_OPEN;
             }
             else if ("Redeem".Equals(voucherStatus))
             {
-                return (int)VoucherStatus.COUPON_USED;
+                return BriviRen.Framework.Constants.VOUCHER_STATUS_REDEEM;
             }
-            LogUtil.WriteLog("END ParseVoucherStatus", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END ParseVoucherStatus", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
 
             return -1;
         }
         private void LoadFormatImport()
         {
-            LogUtil.WriteLog("BEGIN LoadFormatImport", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadFormatImport", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             try
             {
                 formatImport = new XmlDocument();
@@ -1796,12 +1797,12 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END LoadFormatImport", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END LoadFormatImport", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
         }
 
         private int GetLineRow(int idRow)
         {
-            LogUtil.WriteLog("BEGIN GetLineRow", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetLineRow", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
             if (removeLines != null && removeLines.Count() > 0)
             {
                 // Starts at -1 so that the first kept row gets 0. This matches the zero-based
@@ -1821,7 +1822,7 @@ namespace MivoLix.Views
                 }
                 return -1;
             }
-            LogUtil.WriteLog("END GetLineRow", LogCategory.CLIENT, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END GetLineRow", LogCategory.POS, System.Diagnostics.TraceEventType.Information);
 
             return -1;
         }

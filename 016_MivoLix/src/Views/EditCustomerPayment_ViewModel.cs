@@ -1,16 +1,10 @@
 using Caliburn.Micro;
 using BriviRen.Framework;
 using BriviRen.ServicesInterface.MDITab;
-using BriviRen.UserCtrls.Actions;
-using BriviRen.UserCtrls.AdvanceSearch.DataModel;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.Services.LocalService;
 using BriviRen.Services.MasterDataServices;
-using BriviRen.Services.PromotionActionService;
-using BriviRen.Services.PromotionService;
-using BriviRen.Services.CouponIssueService;
 using BriviRen.WSProxy.WcfMasterDataService;
-using BriviRen.WSProxy.WcfCouponIssueService;
 using MivoLix.Views.Common;
 using System;
 using System.Collections.ObjectModel;

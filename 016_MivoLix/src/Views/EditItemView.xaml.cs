@@ -4,19 +4,13 @@ using System.Windows.Controls;
 using MivoLix.Models.Catalog;
 using BriviRen.Framework;
 
-using MivoLix.Models.POS.GridModels;
 using System.ServiceModel;
-using FlexBarAuthorizeModels;
-using BriviRen.Common.Converter;
 
-using BriviRen.Services.POS;
 using BriviRen.Services.MasterDataServices;
 using System.Windows.Controls.Primitives;
 
-using BriviRen.ServicesInterface.MasterData;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfCatalogService;
-using BriviRen.UserCtrls.Grid;
 using MivoLix.Views.Common;
 namespace MivoLix.Views
 {

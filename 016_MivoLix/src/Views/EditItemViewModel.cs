@@ -6,7 +6,6 @@ using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.Framework;
 using BriviRen.WSProxy.WcfCatalogService;
 using BriviRen.WSProxy.WcfMasterDataService;
-using Microsoft.Practices.ServiceLocation;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System;
 using System.Collections.Generic;
@@ -16,23 +15,22 @@ using MivoLix.ViewModels;
 using System.Windows;
 using System.Windows.Data;
 using MivoLix.Views.Common;
-using MivoLix.ValidationResources;
 using Microsoft.Win32;
-using MivoLix.Views.Common.ValueObject;
 using System.Windows.Input;
 using System.ComponentModel;
 using MivoLix.Models.Catalog;
 using BriviRen.WSProxy.WcfInventoryService;
-using MivoLix.Views.Catalog.ValueObject;
 using MivoLix;
 using System.Windows.Controls;
 using System.Diagnostics;
-using BriviRen.Framework.Services;
 using System.ServiceModel;
 using DevExpress.Xpf.Editors;
 using MivoLix.CustomException;
 using System.ServiceModel.Channels;
-using static MivoLix.CustomException.AccessCodeException;
+using itemDetailVO = BriviRen.WSProxy.WcfCatalogService.itemDetailVO;
+using priceVO = BriviRen.WSProxy.WcfCatalogService.priceVO;
+using itemVO = BriviRen.WSProxy.WcfCatalogService.itemVO;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 namespace MivoLix.Views
 {
@@ -840,8 +838,8 @@ namespace MivoLix.Views
             ShowOrHiddenDetailComboTab = Visibility.Visible;
             ShowOrHiddenDetailProductTab = Visibility.Visible;
         }
-        private BindableCollection<IngredientSrvVO> _ingredientList;
-        public BindableCollection<IngredientSrvVO> IngredientList
+        private BindableCollection<ItemIngredientDTO> _ingredientList;
+        public BindableCollection<ItemIngredientDTO> IngredientList
         {
             get { return _ingredientList; }
             set
@@ -850,8 +848,8 @@ namespace MivoLix.Views
                 NotifyOfPropertyChange(() => IngredientList);
             }
         }
-        private BindableCollection<ReorderPoint> _reorderPointList;
-        public BindableCollection<ReorderPoint> ReorderPointList
+        private BindableCollection<ReorderPointsDTO> _reorderPointList;
+        public BindableCollection<ReorderPointsDTO> ReorderPointList
         {
             get { return _reorderPointList; }
             set
@@ -860,8 +858,8 @@ namespace MivoLix.Views
                 NotifyOfPropertyChange(() => ReorderPointList);
             }
         }
-        private BindableCollection<SiteLocation> _inventoyList;
-        public BindableCollection<SiteLocation> InventoyList
+        private BindableCollection<inventoryVO> _inventoyList;
+        public BindableCollection<inventoryVO> InventoyList
         {
             get { return _inventoyList; }
             set
@@ -870,8 +868,8 @@ namespace MivoLix.Views
                 NotifyOfPropertyChange(() => InventoyList);
             }
         }
-        private BindableCollection<AllergiesVO> _allergies;
-        public BindableCollection<AllergiesVO> Allergies
+        private BindableCollection<MivoLix.Views.Sale.Objects.AllergyVO> _allergies;
+        public BindableCollection<MivoLix.Views.Sale.Objects.AllergyVO> Allergies
         {
             get { return _allergies; }
             set
@@ -1101,7 +1099,7 @@ namespace MivoLix.Views
         public void DeleteDetailsProduct()
         {
             BriviRen.Framework.LogUtil.WriteLog("BEGIN DeleteDetailsProduct", LogCategory.General, TraceEventType.Information);
-            var temp = new SelectableObjectListT<DetailsProduct>(DetailsProductList);
+            var temp = new SelectableObjectListT<ItemDetailDTO>(DetailsProductList);
             for (int i = 0; i < DetailsProductList.Count; i++)
             {
                 if (DetailsProductList[i].Selected)
@@ -1113,9 +1111,9 @@ namespace MivoLix.Views
             BriviRen.Framework.LogUtil.WriteLog("END DeleteDetailsProduct", LogCategory.General, TraceEventType.Information);
         }
 
-        private SelectableObjectListT<DetailsProduct> _detailsProductList;
+        private SelectableObjectListT<ItemDetailDTO> _detailsProductList;
 
-        public SelectableObjectListT<DetailsProduct> DetailsProductList
+        public SelectableObjectListT<ItemDetailDTO> DetailsProductList
         {
             get { return _detailsProductList; }
             set

@@ -25,4 +25,16 @@ namespace MivoLix.Views
 
         #endregion
     }
+
+
+    /// <summary>
+    /// The screen of EditLocationViewModel (its collections in grids, its actions as buttons bound by name).
+    /// </summary>
+    public partial class EditLocationView : System.Windows.Controls.UserControl
+    {
+        public EditLocationView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -11,7 +11,6 @@ using System.Xml.Linq;
 using System.Windows.Data;
 using BriviRen.DBEntity;
 using Caliburn.Micro;
-using BriviRen.ServicesInterface.MDI;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.Framework;

@@ -20,4 +20,16 @@ namespace MivoLix.Views
            
         }
     }
+
+
+    /// <summary>
+    /// The screen of EditStoreAreaViewModel (its collections in grids, its actions as buttons bound by name).
+    /// </summary>
+    public partial class EditStoreAreaView : System.Windows.Controls.UserControl
+    {
+        public EditStoreAreaView()
+        {
+            InitializeComponent();
+        }
+    }
 }

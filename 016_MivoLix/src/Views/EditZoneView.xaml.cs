@@ -22,4 +22,16 @@ namespace MivoLix.Views
 
         #endregion
     }
+
+
+    /// <summary>
+    /// The screen of EditZoneViewModel (its collections in grids, its actions as buttons bound by name).
+    /// </summary>
+    public partial class EditZoneView : System.Windows.Controls.UserControl
+    {
+        public EditZoneView()
+        {
+            InitializeComponent();
+        }
+    }
 }

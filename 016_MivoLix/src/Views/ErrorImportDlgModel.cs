@@ -15,7 +15,6 @@ using BriviRen.UserCtrls.DialogHelper;
 using System.Threading;
 using DevExpress.Spreadsheet;
 using BriviRen.UserCtrls;
-using MivoLix.Views.Purchases;
 
 namespace MivoLix.Views
 {
@@ -65,7 +64,7 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog(string.Format("Exception when open error import file, exception{0}", ex.ToString()), LogCategory.Exception, System.Diagnostics.TraceEventType.Error);
+                LogUtil.WriteLog(string.Format("Exception when open error import file, exception{0}", ex.ToString()), LogCategory.General, System.Diagnostics.TraceEventType.Error);
                 // HandleException returns true when the policy recommends rethrowing. Otherwise
                 // the exception is swallowed and the dialog opens with whatever list was built.
                 if (Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "UI Policy"))
@@ -150,7 +149,7 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog(string.Format("Exception when open error import file, exception{0}", ex.ToString()), LogCategory.Exception, System.Diagnostics.TraceEventType.Error);
+                LogUtil.WriteLog(string.Format("Exception when open error import file, exception{0}", ex.ToString()), LogCategory.General, System.Diagnostics.TraceEventType.Error);
                 if (Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "UI Policy"))
                     throw;
             }
@@ -178,7 +177,7 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog(string.Format("Exception when open error import file, exception{0}", ex.ToString()), LogCategory.Exception, System.Diagnostics.TraceEventType.Error);
+                LogUtil.WriteLog(string.Format("Exception when open error import file, exception{0}", ex.ToString()), LogCategory.General, System.Diagnostics.TraceEventType.Error);
                 if (Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "UI Policy"))
                     throw;
             }
@@ -206,7 +205,7 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog(string.Format("Exception when open error import file, exception{0}", ex.ToString()), LogCategory.Exception, System.Diagnostics.TraceEventType.Error);
+                LogUtil.WriteLog(string.Format("Exception when open error import file, exception{0}", ex.ToString()), LogCategory.General, System.Diagnostics.TraceEventType.Error);
                 if (Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "UI Policy"))
                     throw;
             }
@@ -234,7 +233,7 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog(string.Format("Exception when open error import file, exception{0}", ex.ToString()), LogCategory.Exception, System.Diagnostics.TraceEventType.Error);
+                LogUtil.WriteLog(string.Format("Exception when open error import file, exception{0}", ex.ToString()), LogCategory.General, System.Diagnostics.TraceEventType.Error);
                 if (Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "UI Policy"))
                     throw;
             }

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
-using MivoLix.Views.Form;
 using BriviRen.UserCtrls.DialogHelper;
 
 namespace MivoLix.Views

@@ -11,11 +11,11 @@ using Caliburn.Micro;
 
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
-using BriviRen.Framework.Observables;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.Framework;
 using BriviRen.Services.UserServices;
+using MivoLix.Views.Goal.Class;
 
 using System.Windows.Data;
 using System.Windows;

@@ -6,6 +6,7 @@ using Caliburn.Micro;
 using MivoLix.Views.Common;
 using MivoLix.Views.Goal.Class;
 using MivoLix.Views.Routing.Rollup;
+using RollupFields = MivoLix.Views.Goal.Class.RollupVO;
 
 namespace MivoLix.Views
 {
@@ -183,7 +184,7 @@ namespace MivoLix.Views
             }
         }
 
-        public void Save()
+        public virtual void Save()
         {
             try
             {

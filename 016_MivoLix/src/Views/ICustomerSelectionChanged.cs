@@ -1,4 +1,3 @@
-using MivoLix.Models.Common;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -13,10 +13,8 @@ using System.Xml;
 using Caliburn.Micro;
 using BriviRen.Common.Model;
 using BriviRen.Framework;
-using BriviRen.Services.AuthenticationService;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.ServicesInterface.MDITab;
-using BriviRen.UserCtrls.Command;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.Services.InventoryServices;
@@ -29,15 +27,15 @@ using MivoLix.Views.Master_Data.Inventory;
 using MivoLix.ViewModels;
 using SpreadsheetGear;
 using System.Reflection;
-using DevExpress.Xpf.Printing;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.XamlExport;
 using System.Diagnostics;
 using System.Windows.Threading;
 using SpreadsheetGear.Data;
 using System.Linq.Expressions;
 using BriviRen.Framework;
 using Action = System.Action;
+using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 namespace MivoLix.Views
 {
@@ -295,7 +293,7 @@ namespace MivoLix.Views
 
         public InventoriesListViewModel()
         {
-            LogUtil.WriteLog("BEGIN InventoriesListViewModel", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN InventoriesListViewModel", LogCategory.General, TraceEventType.Information);
             // Init must come first. It creates _searchInventory, the dispatcher and the empty
             // lookup lists that every later call here uses.
             Init();
@@ -307,7 +305,7 @@ namespace MivoLix.Views
             GetInventoriesList();
             GetCounterTypeList();
             GetPages();
-            LogUtil.WriteLog("END InventoriesListViewModel", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END InventoriesListViewModel", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -317,7 +315,7 @@ namespace MivoLix.Views
         /// </summary>
         public InventoriesListViewModel(string keyWord)
         {
-            LogUtil.WriteLog("BEGIN InventoriesListViewModel", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN InventoriesListViewModel", LogCategory.General, TraceEventType.Information);
             Init();
             GetCounterClassList();
             if (keyWord != null)
@@ -329,7 +327,7 @@ namespace MivoLix.Views
             _searchInventory.advancedSearchText = keyWord;
             GetInventoriesList();
             GetPages();
-            LogUtil.WriteLog("END InventoriesListViewModel", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END InventoriesListViewModel", LogCategory.General, TraceEventType.Information);
         }
 
         public void InventoryListLoaded()
@@ -346,21 +344,21 @@ namespace MivoLix.Views
 
         public void GetCounterClassList()
         {
-            LogUtil.WriteLog("BEGIN GetCounterClassList", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetCounterClassList", LogCategory.General, TraceEventType.Information);
             CounterClassList = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetCategoryByClass(CategoryConstant.COUNTER_CLASS);
-            LogUtil.WriteLog("END GetCounterClassList", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END GetCounterClassList", LogCategory.General, TraceEventType.Information);
         }
 
         public void GetDistributorList()
         {
-            LogUtil.WriteLog("BEGIN GetDistributorList", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetDistributorList", LogCategory.General, TraceEventType.Information);
             DistributorList = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetCategoryByClass(CategoryConstant.DISTRIBUTOR);
-            LogUtil.WriteLog("END GetDistributorList", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END GetDistributorList", LogCategory.General, TraceEventType.Information);
         }
 
         public void Init()
         {
-            LogUtil.WriteLog("BEGIN Init", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Init", LogCategory.General, TraceEventType.Information);
             if (securityService != null)
             {
                 // The permission check runs before anything is loaded, so a user without view
@@ -398,12 +396,12 @@ namespace MivoLix.Views
             CounterTypeList = new BindableCollection<typeVO>();
             ComboboxLoad = false;
 
-            LogUtil.WriteLog("END Init", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END Init", LogCategory.General, TraceEventType.Information);
         }
 
         public void GetPages()
         {
-            LogUtil.WriteLog("BEGIN GetPages", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetPages", LogCategory.General, TraceEventType.Information);
             // This local CALDAVIODispatcher hides the Dispatcher field, so each call gets its own
             // queue. A count job is never cleared by the ClearAllJobs in GetInventoriesList, and
             // it can run alongside a pending list job.
@@ -412,9 +410,9 @@ namespace MivoLix.Views
             {
                 try
                 {
-                    LogUtil.WriteLog("Get MAX_RECORDS", LogCategory.UISERVICES, TraceEventType.Verbose);
+                    LogUtil.WriteLog("Get MAX_RECORDS", LogCategory.General, TraceEventType.Verbose);
                     MAX_RECORDS = dataService.countInventory(_searchInventory);
-                    LogUtil.WriteLog("Get MAX_PAGE", LogCategory.UISERVICES, TraceEventType.Verbose);
+                    LogUtil.WriteLog("Get MAX_PAGE", LogCategory.General, TraceEventType.Verbose);
                     // Worked example with MAX_RECORD = 20: 45 records give (44 / 20) + 1 = 3
                     // pages, and 40 records give (39 / 20) + 1 = 2 pages. When the count is 0 the
                     // expression gives (-1 / 20) + 1 = 1, because integer division truncates
@@ -459,7 +457,7 @@ namespace MivoLix.Views
                     }
                 }
             }));
-            LogUtil.WriteLog("END GetPages", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END GetPages", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -467,7 +465,7 @@ namespace MivoLix.Views
         /// </summary>
         public void GetInventoriesList()
         {
-            LogUtil.WriteLog("BEGIN GetInventoriesList", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetInventoriesList", LogCategory.General, TraceEventType.Information);
             // Only the most recent list request should win. Jobs still queued on the shared
             // dispatcher are dropped, so clicking through pages quickly does not run one search
             // per click.
@@ -484,7 +482,7 @@ namespace MivoLix.Views
                     _searchInventory.currentPage = PageSelected;
 
                     _searchInventory.channel = Config.GetInstance.Terminal.Channel;
-                    LogUtil.WriteLog("Search Inventory", LogCategory.UISERVICES, TraceEventType.Verbose);
+                    LogUtil.WriteLog("Search Inventory", LogCategory.General, TraceEventType.Verbose);
                     InventoriesList = dataService.searchInventory(_searchInventory);
                     // A null result from the service is treated as an empty page. InventoriesList
                     // itself stays null, and the guard below handles that.
@@ -553,7 +551,7 @@ namespace MivoLix.Views
                     }
                 }
             }));
-            LogUtil.WriteLog("END GetInventoriesList", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END GetInventoriesList", LogCategory.General, TraceEventType.Information);
             /*end get*/
         }
 
@@ -568,18 +566,18 @@ namespace MivoLix.Views
 
         public void GoFirst()
         {
-            LogUtil.WriteLog("BEGIN GoFirst", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoFirst", LogCategory.General, TraceEventType.Information);
             if (CanGoFirst)
             {
                 PageSelected = 1;
             }
             GetInventoriesList();
-            LogUtil.WriteLog("END GoFirst", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END GoFirst", LogCategory.General, TraceEventType.Information);
         }
 
         public void GoPrevious()
         {
-            LogUtil.WriteLog("BEGIN GoPrevious", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoPrevious", LogCategory.General, TraceEventType.Information);
 
             if (CanGoPrevious)
             {
@@ -587,34 +585,34 @@ namespace MivoLix.Views
             }
 
             GetInventoriesList();
-            LogUtil.WriteLog("END GoPrevious", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END GoPrevious", LogCategory.General, TraceEventType.Information);
         }
 
         public void GoNext()
         {
-            LogUtil.WriteLog("BEGIN GoNext", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoNext", LogCategory.General, TraceEventType.Information);
             if (CanGoNext)
             {
                 PageSelected = PageSelected + 1;
             }
             GetInventoriesList();
-            LogUtil.WriteLog("END GoNext", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END GoNext", LogCategory.General, TraceEventType.Information);
         }
 
         public void GoLast()
         {
-            LogUtil.WriteLog("BEGIN GoLast", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoLast", LogCategory.General, TraceEventType.Information);
             if (CanGoLast)
             {
                 PageSelected = MAX_PAGE;
             }
             GetInventoriesList();
-            LogUtil.WriteLog("END GoLast", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END GoLast", LogCategory.General, TraceEventType.Information);
         }
 
         public void PagingProcess()
         {
-            LogUtil.WriteLog("BEGIN PagingProcess", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN PagingProcess", LogCategory.General, TraceEventType.Information);
             try
             {
                 GetInventoriesList();
@@ -627,7 +625,7 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END PagingProcess", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END PagingProcess", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -640,7 +638,7 @@ namespace MivoLix.Views
 
         private void SearchInventory()
         {
-            LogUtil.WriteLog("BEGIN SearchInventory", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN SearchInventory", LogCategory.General, TraceEventType.Information);
             try
             {
                 if (KeyWordString != null)
@@ -660,7 +658,7 @@ namespace MivoLix.Views
                 }
 
             }
-            LogUtil.WriteLog("END SearchInventory", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END SearchInventory", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -669,7 +667,7 @@ namespace MivoLix.Views
         /// <param name="sender">Counter/Warehouse/Storekeeper/Logistics/Distris</param>
         public void AddInventory(object sender)
         {
-            LogUtil.WriteLog("BEGIN AddInventory", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN AddInventory", LogCategory.General, TraceEventType.Information);
             try
             {
                 MainView.Open_AddInventory(sender);
@@ -683,7 +681,7 @@ namespace MivoLix.Views
                 }
 
             }
-            LogUtil.WriteLog("END AddInventory", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END AddInventory", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -693,7 +691,7 @@ namespace MivoLix.Views
         /// <param name="inventory_2">The inventory_2.</param>
         private void Copy(inventoryVO inventory_1, inventoryVO inventory_2)
         {
-            LogUtil.WriteLog("BEGIN Copy", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Copy", LogCategory.General, TraceEventType.Information);
             inventory_1.address = inventory_2.address;
             inventory_1.associationCode = inventory_2.associationCode;
             inventory_1.associationName = inventory_2.associationName;
@@ -704,12 +702,12 @@ namespace MivoLix.Views
             inventory_1.inventoryTypeName = inventory_2.inventoryTypeName;
             inventory_1.brandCode = inventory_2.brandCode;
             inventory_1.note = inventory_2.note;
-            LogUtil.WriteLog("END Copy", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END Copy", LogCategory.General, TraceEventType.Information);
         }
 
         public void OnSelectedInventory()
         {
-            LogUtil.WriteLog("BEGIN OnSelectedInventory", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN OnSelectedInventory", LogCategory.General, TraceEventType.Information);
             try
             {
 
@@ -748,12 +746,12 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END OnSelectedInventory", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END OnSelectedInventory", LogCategory.General, TraceEventType.Information);
         }
 
         public void DeleteInventory()
         {
-            LogUtil.WriteLog("BEGIN DeleteInventory", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DeleteInventory", LogCategory.General, TraceEventType.Information);
             // After Init this check always passes, because the property holds at least the empty
             // placeholder. The error branch only runs if a binding assigns null.
             if (SelectedInventory != null)
@@ -805,15 +803,15 @@ namespace MivoLix.Views
                 }
             }
             else { DialogHelper.ShowErrorMessage("You must chose at least one item!!!"); }
-            LogUtil.WriteLog("END DeleteInventory", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END DeleteInventory", LogCategory.General, TraceEventType.Information);
         }
 
         public void OnChangedInventory()
         {
-            LogUtil.WriteLog("BEGIN OnChangedInventory", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN OnChangedInventory", LogCategory.General, TraceEventType.Information);
             GetInventoriesList();
             GetPages();
-            LogUtil.WriteLog("END OnChangedInventory", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END OnChangedInventory", LogCategory.General, TraceEventType.Information);
         }
 
         #region Counter
@@ -824,7 +822,7 @@ namespace MivoLix.Views
 
         public void DeleteCounter()
         {
-            LogUtil.WriteLog("BEGIN DeleteCounter", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DeleteCounter", LogCategory.General, TraceEventType.Information);
             string info = LanguageResource.DeleteCommonMessage;
             string confirm = LanguageResource.ConfirmMessage;
             MessageBoxResult result = DialogHelper.ShowMessage(info, confirm, MessageBoxButton.YesNo, MessageBoxImage.Question);
@@ -855,12 +853,12 @@ namespace MivoLix.Views
                     ExceptionPolicy.HandleException(ex, "UI Policy");
                 }
             }
-            LogUtil.WriteLog("END DeleteCounter", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END DeleteCounter", LogCategory.General, TraceEventType.Information);
         }
 
         public void RestoreCounter()
         {
-            LogUtil.WriteLog("BEGIN RestoreCounter", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN RestoreCounter", LogCategory.General, TraceEventType.Information);
             string info = LanguageResource.ConfirmRestore;
             string confirm = LanguageResource.ConfirmMessage;
             MessageBoxResult result = DialogHelper.ShowMessage(info, confirm, MessageBoxButton.YesNo, MessageBoxImage.Question);
@@ -884,14 +882,14 @@ namespace MivoLix.Views
                     ExceptionPolicy.HandleException(ex, "UI Policy");
                 }
             }
-            LogUtil.WriteLog("END RestoreCounter", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END RestoreCounter", LogCategory.General, TraceEventType.Information);
         }
 
         #endregion
         #region
         public void ImportCounterData()
         {
-            LogUtil.WriteLog("BEGIN ImportCounterData", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ImportCounterData", LogCategory.General, TraceEventType.Information);
             try
             {
                 Microsoft.Win32.OpenFileDialog openFileDialog = new Microsoft.Win32.OpenFileDialog();
@@ -966,12 +964,12 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END ImportCounterData", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END ImportCounterData", LogCategory.General, TraceEventType.Information);
         }
 
         protected void DoImport()
         {
-            LogUtil.WriteLog("BEGIN DoImport", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DoImport", LogCategory.General, TraceEventType.Information);
             try
             {
                 this.ErrorImportFileList = CheckData(this.ItemListTable);
@@ -1025,12 +1023,12 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END DoImport", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END DoImport", LogCategory.General, TraceEventType.Information);
         }
 
         public void ExecuteImport()
         {
-            LogUtil.WriteLog("BEGIN ExecuteImport", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ExecuteImport", LogCategory.General, TraceEventType.Information);
             try
             {
                 this.PercentProgress = "0 %";
@@ -1057,12 +1055,12 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END ExecuteImport", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END ExecuteImport", LogCategory.General, TraceEventType.Information);
         }
 
         private void LoadFormatImport()
         {
-            LogUtil.WriteLog("BEGIN LoadFormatImport", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadFormatImport", LogCategory.General, TraceEventType.Information);
             try
             {
                 formatImport = new XmlDocument();
@@ -1076,7 +1074,7 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END LoadFormatImport", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END LoadFormatImport", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -1084,7 +1082,7 @@ namespace MivoLix.Views
         /// </summary>
         public List<ErrorImportDTO> CheckData(DataTable dt)
         {
-            LogUtil.WriteLog("BEGIN CheckData", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN CheckData", LogCategory.General, TraceEventType.Information);
             if (formatImport == null)
             {
                 LoadFormatImport();
@@ -1178,7 +1176,7 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END CheckData", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END CheckData", LogCategory.General, TraceEventType.Information);
             return errorFileList;
         }
 
@@ -1187,7 +1185,7 @@ namespace MivoLix.Views
         /// </summary>
         public XmlDocument GetObject(DataTable dt)
         {
-            LogUtil.WriteLog("BEGIN GetObject", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetObject", LogCategory.General, TraceEventType.Information);
             XmlDocument xmlDoc = new XmlDocument();
             try
             {
@@ -1241,7 +1239,7 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END GetObject", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END GetObject", LogCategory.General, TraceEventType.Information);
             return xmlDoc;
         }
         #endregion
@@ -1274,7 +1272,7 @@ namespace MivoLix.Views
         {
             Microsoft.Win32.SaveFileDialog save_dlg;
 
-            LogUtil.WriteLog("BEGIN ExportToFile", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ExportToFile", LogCategory.General, TraceEventType.Information);
             try
             {
                 CheckPermission(ListOperationName_New.EXP_Counter);
@@ -1306,12 +1304,12 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END ExportToFile", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END ExportToFile", LogCategory.General, TraceEventType.Information);
         }
 
         public void DoExportSizeGroup(Microsoft.Win32.SaveFileDialog save_dlg)
         {
-            LogUtil.WriteLog("BEGIN DoExportSizeGroup", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DoExportSizeGroup", LogCategory.General, TraceEventType.Information);
             try
             {
                 DataTable dt = new DataTable();
@@ -1397,12 +1395,12 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END DoExportSizeGroup", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END DoExportSizeGroup", LogCategory.General, TraceEventType.Information);
         }
 
         public DataTable ConvertCounterToTable(inventoryVO[] pCounterList)
         {
-            LogUtil.WriteLog("BEGIN ConvertCounterToTable", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ConvertCounterToTable", LogCategory.General, TraceEventType.Information);
             DataTable dt = new DataTable();
             try
             {
@@ -1452,13 +1450,13 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            LogUtil.WriteLog("END ConvertCounterToTable", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END ConvertCounterToTable", LogCategory.General, TraceEventType.Information);
             return dt;
         }
 
         public int Save_Dialog(IWorkbook reportWorkbook, Microsoft.Win32.SaveFileDialog save_dlg)
         {
-            LogUtil.WriteLog("BEGIN Save_Dialog", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Save_Dialog", LogCategory.General, TraceEventType.Information);
             try
             {
                 // This does not run in practice, because the dialog filter only offers .xlsx.
@@ -1484,7 +1482,7 @@ namespace MivoLix.Views
                 }
 
             }
-            LogUtil.WriteLog("END Save_Dialog", LogCategory.UISERVICES, TraceEventType.Information);
+            LogUtil.WriteLog("END Save_Dialog", LogCategory.General, TraceEventType.Information);
             return 0;
         }
 

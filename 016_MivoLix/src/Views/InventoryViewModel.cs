@@ -22,9 +22,9 @@ using BriviRen.Services;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.Transformer.MasterData;
 using BriviRen.Services.InventoryServices;
-using BriviRen.Framework.Base;
 using BriviRen.Common.Utils;
 using BriviRen.ServicesInterface.MDITab;
+using inventorySCO = BriviRen.WSProxy.WcfMasterDataService.inventorySCO;
 
 namespace MivoLix.Views
 {
@@ -225,7 +225,7 @@ namespace MivoLix.Views
 
         private void SearchInventory()
         {
-            LogUtil.WriteLog("BEGIN SearchInventory", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN SearchInventory", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             try
             {
                 // An open list tab is reused and re-searched with the keyword; otherwise a new
@@ -254,7 +254,7 @@ namespace MivoLix.Views
             }
             finally
             {
-                LogUtil.WriteLog("END SearchInventory", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+                LogUtil.WriteLog("END SearchInventory", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             }
         }
         #endregion
@@ -282,7 +282,7 @@ namespace MivoLix.Views
 
         public void SelectedChange()
         {
-            LogUtil.WriteLog("BEGIN SelectedChange", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN SelectedChange", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             if (SelectedInventoryType != null && !string.IsNullOrWhiteSpace(SelectedInventoryType.name))
             {
                 // Only the exact name "Counter Inventory" selects counter mode; any other
@@ -303,7 +303,7 @@ namespace MivoLix.Views
                 // No selection, or a blank name, clears both modes.
                 IsCounterInventory = IsLogicalInventory = false;
             }
-            LogUtil.WriteLog("END SelectedChange", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END SelectedChange", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         #endregion Selection
@@ -941,7 +941,7 @@ namespace MivoLix.Views
         #region :: Constructors ::
         public InventoryViewModel()
         {
-            LogUtil.WriteLog("BEGIN InventoryViewModel", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN InventoryViewModel", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             // Without a security service the permission check is skipped. Otherwise a user who
             // lacks the add right gets a SecurityException, and the view model is never built.
             if (securityService != null)
@@ -953,20 +953,20 @@ namespace MivoLix.Views
 
             // Built from the still-empty fields, so the new counter starts with null codes and
             // status 0.
-            Inventory = new inventoryVO(CounterCode, Status, Address, Region, BrandCode);
+            Inventory = new inventoryVO { inventoryCode = CounterCode, status = Status, address = Address, associationCode = Region, brandCode = BrandCode };
 
             Dispatcher = new CALDAVIODispatcher(true);
 
             ItemGroupList = new BindableCollection<categoryVO>();
 
             LoadData();
-            LogUtil.WriteLog("END InventoryViewModel", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END InventoryViewModel", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <param name="editedInventoryVO"></param>
         public InventoryViewModel(inventoryVO editedInventoryVO)
         {
-            LogUtil.WriteLog("BEGIN InventoryViewModel", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN InventoryViewModel", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             this.NotifyOfPropertyChange(() => CounterCode_Enabled);
             // The edited value replaces Inventory. The edit fields themselves are filled from
             // NewCounter when the load job runs.
@@ -987,7 +987,7 @@ namespace MivoLix.Views
             ItemGroupList = new BindableCollection<categoryVO>();
 
             LoadData();
-            LogUtil.WriteLog("END InventoryViewModel", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END InventoryViewModel", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
         #endregion
 
@@ -998,7 +998,7 @@ namespace MivoLix.Views
         /// </summary>
         public void LoadData()
         {
-            LogUtil.WriteLog("BEGIN LoadData", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             #region Load job
 
             // Reloading drops any jobs still queued so an older load cannot overwrite the newer
@@ -1018,7 +1018,7 @@ namespace MivoLix.Views
                     // can be changed. In edit mode the code is locked and auto-generate is hidden.
                     if (IsEdit == false)
                     {
-                        LogUtil.WriteLog("Load title name is AddCounter", LogCategory.CatInput, System.Diagnostics.TraceEventType.Verbose);
+                        LogUtil.WriteLog("Load title name is AddCounter", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                         if (Config.GetInstance.Terminal.Channel == "R")
                         {
                             DisplayName = BriviRen.Framework.LanguageDOM.GetLanguageInstance(l_xmlProvider).GetLanguageByTagName("AddCounter");
@@ -1031,7 +1031,7 @@ namespace MivoLix.Views
                     }
                     else
                     {
-                        LogUtil.WriteLog("Load title name is EditCounter", LogCategory.CatInput, System.Diagnostics.TraceEventType.Verbose);
+                        LogUtil.WriteLog("Load title name is EditCounter", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                         if (Config.GetInstance.Terminal.Channel == "R")
                         {
                             DisplayName = BriviRen.Framework.LanguageDOM.GetLanguageInstance(l_xmlProvider).GetLanguageByTagName("EditCounter");
@@ -1114,7 +1114,7 @@ namespace MivoLix.Views
                         {
                             if (objBand.Code == NewCounter.brandCode)
                             {
-                                LogUtil.WriteLog("Get SelectedBrand", LogCategory.CatInput, System.Diagnostics.TraceEventType.Verbose);
+                                LogUtil.WriteLog("Get SelectedBrand", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                                 SelectedBrand = objBand;
                                 BrandName = objBand.Name;
                                 break;
@@ -1124,7 +1124,7 @@ namespace MivoLix.Views
                         {
                             if (objRegion.Code == NewCounter.associationCode)
                             {
-                                LogUtil.WriteLog("Get SelectedAssociation", LogCategory.CatInput, System.Diagnostics.TraceEventType.Verbose);
+                                LogUtil.WriteLog("Get SelectedAssociation", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                                 SelectedAssociation = objRegion;
                                 AssociationName = objRegion.Name;
                                 break;
@@ -1137,13 +1137,13 @@ namespace MivoLix.Views
                             var classObj = CounterClassList.Where(y => y.categoryCode.Equals(NewCounter.counterClassCode)).FirstOrDefault();
                             if (classObj != null)
                             {
-                                LogUtil.WriteLog(string.Format("Get CounterClassName : {0}", classObj.categoryName), LogCategory.CatInput, System.Diagnostics.TraceEventType.Verbose);
+                                LogUtil.WriteLog(string.Format("Get CounterClassName : {0}", classObj.categoryName), LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                                 CounterClassName = classObj.categoryName;
                             }
                             var distributorObj = DistributorList.Where(x => x.categoryCode.Equals(NewCounter.distributorCode)).FirstOrDefault();
                             if (distributorObj != null)
                             {
-                                LogUtil.WriteLog(string.Format("Get DistributorName : {0}", distributorObj.categoryName), LogCategory.CatInput, System.Diagnostics.TraceEventType.Verbose);
+                                LogUtil.WriteLog(string.Format("Get DistributorName : {0}", distributorObj.categoryName), LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                                 DistributorName = distributorObj.categoryName;
                             }
                             SapCode = NewCounter.sapCode;
@@ -1272,7 +1272,7 @@ namespace MivoLix.Views
             }));
 
             #endregion
-            LogUtil.WriteLog("END LoadData", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END LoadData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private void loadDataForControlRetailMode()
@@ -1312,7 +1312,7 @@ namespace MivoLix.Views
         /// </summary>
         private bool ValidateData()
         {
-            LogUtil.WriteLog("BEGIN ValidateData", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ValidateData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             // The minimal set required before stock locations can be generated or added. The
             // pharmacy selections are not checked here.
             if (String.IsNullOrEmpty(CounterCode))
@@ -1346,13 +1346,13 @@ namespace MivoLix.Views
                 return false;
             }
 
-            LogUtil.WriteLog("END ValidateData", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END ValidateData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return true;
         }
 
         public void Save()
         {
-            LogUtil.WriteLog("BEGIN Save", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Save", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             // Turning validation on makes the IDataErrorInfo indexer start reporting errors for
             // the bound fields.
             validate = true;
@@ -1372,7 +1372,7 @@ namespace MivoLix.Views
                     }
                     // Listeners are told first, then the counter list is notified through the
                     // aggregator, and only then does the tab close.
-                    IoC.Get<IEventAggregator>().Publish(PharmacyListEvent.CounterAdded);
+                    IoC.Get<IEventAggregator>().Publish(PharmacyListEvent.RELOAD_LIST);
                     TryClose();
                 }
             }
@@ -1382,7 +1382,7 @@ namespace MivoLix.Views
                 // indexer again and show all current errors.
                 NotifyOfPropertyChange((string)null);
             }
-            LogUtil.WriteLog("END Save", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END Save", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -1390,7 +1390,7 @@ namespace MivoLix.Views
         /// </summary>
         private void UpdateInventory()
         {
-            LogUtil.WriteLog("BEGIN UpdateInventory", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN UpdateInventory", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             try
             {
 
@@ -1659,14 +1659,14 @@ namespace MivoLix.Views
                 // Reached only when the policy does not rethrow. Save then keeps the screen open.
                 success = false;
             }
-            LogUtil.WriteLog("END UpdateInventory", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END UpdateInventory", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         public void Close()
         {
-            LogUtil.WriteLog("BEGIN Close", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Close", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             TryClose();
-            LogUtil.WriteLog("END Close", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END Close", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
 
@@ -1675,7 +1675,7 @@ namespace MivoLix.Views
         /// </summary>
         public void AutoGenerateInventories()
         {
-            LogUtil.WriteLog("BEGIN AutoGenerateInventories", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN AutoGenerateInventories", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             validate = true;
 
             if (ValidateData())
@@ -1778,12 +1778,12 @@ namespace MivoLix.Views
             this.NotifyOfPropertyChange(() => BrandName);
             this.NotifyOfPropertyChange(() => AssociationName);
             this.NotifyOfPropertyChange(() => RequiredInventoryList);
-            LogUtil.WriteLog("END AutoGenerateInventories", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END AutoGenerateInventories", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         public void AddOptionalInventory()
         {
-            LogUtil.WriteLog("BEGIN AddOptionalInventory", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN AddOptionalInventory", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             validate = true;
 
             if (ValidateData())
@@ -1855,7 +1855,7 @@ namespace MivoLix.Views
             this.NotifyOfPropertyChange(() => StatusName);
             this.NotifyOfPropertyChange(() => BrandName);
             this.NotifyOfPropertyChange(() => AssociationName);
-            LogUtil.WriteLog("END AddOptionalInventory", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END AddOptionalInventory", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
 
@@ -1864,7 +1864,7 @@ namespace MivoLix.Views
         /// </summary>
         public void SelectedMaterialType()
         {
-            LogUtil.WriteLog("BEGIN SelectedMaterialType", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN SelectedMaterialType", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             SelectedMaterialTypeList = new ObservableCollection<categoryVO>();
 
             // Selection is read from the IsSelected flags on MaterialTypeList. With no flags set,
@@ -1893,13 +1893,13 @@ namespace MivoLix.Views
             }
             // Only the string form is updated here. The list form on each row is left as it was.
             this.NotifyOfPropertyChange(() => RequiredInventoryList);
-            LogUtil.WriteLog("END SelectedMaterialType", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END SelectedMaterialType", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <param name="propertyName"></param>
         private string GetValidationError(string propertyName)
         {
-            LogUtil.WriteLog("BEGIN GetValidationError", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetValidationError", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             // Returns null for any property not listed in ValidatedProperties, so unlisted
             // properties never show an error.
             if (Array.IndexOf(ValidatedProperties, propertyName) < 0)
@@ -2015,13 +2015,13 @@ namespace MivoLix.Views
                     }
                     break;
             }
-            LogUtil.WriteLog("END GetValidationError", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END GetValidationError", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return error;
         }
 
         public bool IsDataValided()
         {
-            LogUtil.WriteLog("BEGIN IsDataValided", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN IsDataValided", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             bool isValid = true;
             foreach (string item in ValidatedProperties)
             {
@@ -2031,7 +2031,7 @@ namespace MivoLix.Views
                     break;
                 }
             }
-            LogUtil.WriteLog("END IsDataValided", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END IsDataValided", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return isValid;
         }
 
@@ -2060,24 +2060,24 @@ namespace MivoLix.Views
         #endregion
         private string OnValidateGoodsReceipt(inventoryVO sender, string propertyName)
         {
-            LogUtil.WriteLog("BEGIN OnValidateGoodsReceipt", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN OnValidateGoodsReceipt", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             string descriptionMsg = null;
             if (propertyName == "MaterialTypeCodes")
             {
                 if (string.IsNullOrEmpty(sender.MaterialTypeCodes.ToString()))
                 {
-                    LogUtil.WriteLog("Material Type Codes is null", LogCategory.CatInput, System.Diagnostics.TraceEventType.Error);
+                    LogUtil.WriteLog("Material Type Codes is null", LogCategory.General, System.Diagnostics.TraceEventType.Error);
                     descriptionMsg = string.Format(Common.LanguageResource.GetLanguage("MSG_INP_001"), "Material Type Codes");
                 }
             }
-            LogUtil.WriteLog("END OnValidateGoodsReceipt", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END OnValidateGoodsReceipt", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return descriptionMsg;
         }
         public delegate void InventoryHandler();
 
         public void OnValidate(object sender, GridRowValidationEventArgs e)
         {
-            LogUtil.WriteLog("BEGIN OnValidate", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN OnValidate", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             inventoryVO curentRow = new inventoryVO();
             curentRow = (inventoryVO)e.Row;
 
@@ -2086,7 +2086,7 @@ namespace MivoLix.Views
             e.IsValid = curentRow.MaterialTypeCodes.Count > 0;
             if (!e.IsValid)
             {
-                LogUtil.WriteLog("MaterialType is null", LogCategory.CatInput, System.Diagnostics.TraceEventType.Error);
+                LogUtil.WriteLog("MaterialType is null", LogCategory.General, System.Diagnostics.TraceEventType.Error);
                 e.ErrorContent = string.Format(Common.LanguageResource.GetLanguage("MSG_INP_001"), Common.LanguageResource.GetLanguage("MaterialType"));
             }
             else
@@ -2094,11 +2094,11 @@ namespace MivoLix.Views
                 e.IsValid = !string.IsNullOrWhiteSpace(curentRow.inventoryName);
                 if (!e.IsValid)
                 {
-                    LogUtil.WriteLog("InventoryName is null", LogCategory.CatInput, System.Diagnostics.TraceEventType.Error);
+                    LogUtil.WriteLog("InventoryName is null", LogCategory.General, System.Diagnostics.TraceEventType.Error);
                     e.ErrorContent = string.Format(Common.LanguageResource.GetLanguage("MSG_INP_001"), Common.LanguageResource.GetLanguage("InventoryName"));
                 }
             }
-            LogUtil.WriteLog("END OnValidate", LogCategory.CatInput, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END OnValidate", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
         public void ValidateException(object sender, InvalidRowExceptionEventArgs e)
         {

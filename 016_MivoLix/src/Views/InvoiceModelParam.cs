@@ -11,13 +11,9 @@ using BriviRen.Framework;
 using BriviRen.Services.SaleServices;
 using BriviRen.UserCtrls;
 using DevExpress.Xpf.Grid;
-using BriviRen.Printer;
 using System.Windows.Controls;
-using MivoLix.UserCtrls;
-using Microsoft.Practices.ServiceLocation;
 using MivoLix.Views.Sale;
 using Caliburn.Micro;
-using DevExpress.Xpf.Grid.TreeList;
 
 namespace MivoLix.Views
 {

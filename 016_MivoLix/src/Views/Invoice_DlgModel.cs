@@ -26,7 +26,6 @@ using DataFormats = System.Windows.DataFormats;
 using TextBox = System.Windows.Controls.TextBox;
 using BriviRen.Services.Models;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
-using MivoLix.Data;
 using MivoLix.Views.Sale.PoS;
 
 namespace MivoLix.Views

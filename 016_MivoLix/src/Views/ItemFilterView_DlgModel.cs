@@ -1,6 +1,5 @@
 using Caliburn.Micro;
 using BriviRen.Framework;
-using BriviRen.ServicesInterface.MDI;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.WSProxy.WcfCatalogService;
 using BriviRen.WSProxy.WcfMasterDataService;

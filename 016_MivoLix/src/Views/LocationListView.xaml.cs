@@ -44,4 +44,16 @@ namespace MivoLix.Views
             MainView.ActivateItem(temp);
         }
     }
+
+
+    /// <summary>
+    /// The screen of LocationListViewModel (its collections in grids, its actions as buttons bound by name).
+    /// </summary>
+    public partial class LocationListView : System.Windows.Controls.UserControl
+    {
+        public LocationListView()
+        {
+            InitializeComponent();
+        }
+    }
 }

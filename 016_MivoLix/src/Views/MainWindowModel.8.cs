@@ -19,22 +19,16 @@ using Microsoft.Practices.EnterpriseLibrary.Logging;
 using ExceptionHandling = Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using DevExpress.Xpf.Bars;
 using Newtonsoft.Json.Linq;
-using BriviRen.WSProxy.WcfCommonService; 
 using BriviRen.WSProxy.WcfSaleService;
 using BriviRen.Cache;
 using BriviRen.Security;
 using BriviRen.ServicesInterface.MDITab;
-using BriviRen.Services.CommonServices;
 using BriviRen.Services.SaleServices; 
 using BriviRen.UserCtrls;
-using BriviRen.UserCtrls.FRData;
-using BriviRen.UserCtrls.Navigator;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.Framework;
-using BriviRen.Framework.Command;
 
 using MivoLix.Views.Common;
-using MivoLix.AppCode;
 
 using SpreadsheetGear;
 using SpreadsheetGear.Data;
@@ -49,7 +43,7 @@ namespace MivoLix.Views
         /// </summary>
         public void DoImport()
         {
-            if (CanImportBill == false) return;
+            if (CanImportSalesList == false) return;
 
             // Localised message text is read from the "Language" XML resource, so every dialog
             // text here is looked up by tag name rather than written inline.
@@ -112,8 +106,8 @@ namespace MivoLix.Views
 						// Parse failures are logged and shown, and the import then goes on with
 						// whatever lists were built before the exception.
 						this.m_logWriter.Write(string.Format("An exception was thrown while parsing [{0}] file, exception [{1}]", openFileDialog.FileName, ex.ToString()), "General", 3);
-						strContent = languageDataProvider.GetLanguageInstance().GetLanguageByTagName("Message_Parsing_File_Error");
-						strCaption = languageDataProvider.GetLanguageInstance().GetLanguageByTagName("Message_ErrorCaption");
+						strContent = LanguageDOM.GetLanguageInstance(languageDataProvider).GetLanguageByTagName("Message_Parsing_File_Error");
+						strCaption = LanguageDOM.GetLanguageInstance(languageDataProvider).GetLanguageByTagName("Message_ErrorCaption");
 						DialogHelper.ShowErrorMessage(strContent);
 					}
 
@@ -191,8 +185,8 @@ namespace MivoLix.Views
 					//Success message
 					if (isSucceed)
 					{
-						strContent = languageDataProvider.GetLanguageInstance().GetLanguageByTagName("Message_Import_File_Succeed");
-						strCaption = languageDataProvider.GetLanguageInstance().GetLanguageByTagName("Message_InfoCaption");
+						strContent = LanguageDOM.GetLanguageInstance(languageDataProvider).GetLanguageByTagName("Message_Import_File_Succeed");
+						strCaption = LanguageDOM.GetLanguageInstance(languageDataProvider).GetLanguageByTagName("Message_InfoCaption");
 
                         DialogHelper.ShowInformationMessage(strContent);
 					}
@@ -589,21 +583,21 @@ namespace MivoLix.Views
                                 ErrorImportFileWrapper objError = null;
 
                                 columnHeader = "Item No";
-                                objError = this.CheckCellData(p_nSheetIndex, i + 1, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
                                 if (objError.ErrorValue == null)
                                     item.sku = objError.StringValue;
                                 else
                                     p_errorList.Add(objError.ErrorValue);
 
                                 columnHeader = "Item Name";
-                                objError = this.CheckCellData(p_nSheetIndex, i + 1, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
                                 if (objError.ErrorValue == null)
                                     item.description = objError.StringValue;
                                 else
                                     p_errorList.Add(objError.ErrorValue);
 
                                 columnHeader = "Qty";
-                                objError = this.CheckCellData(p_nSheetIndex, i + 1, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.quantitySpecified = objError.DecimalValue.HasValue;
@@ -614,7 +608,7 @@ namespace MivoLix.Views
                                     p_errorList.Add(objError.ErrorValue);
 
                                 columnHeader = "Sales Price VND";
-                                objError = this.CheckCellData(p_nSheetIndex, i + 1, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.priceVndSpecified = objError.DecimalValue.HasValue;
@@ -627,7 +621,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Sales Price USD";
-                                objError = this.CheckCellData(p_nSheetIndex, i + 1, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.priceUsdSpecified = objError.DecimalValue.HasValue;
@@ -640,7 +634,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Cost VND";
-                                objError = this.CheckCellData(p_nSheetIndex, i + 1, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.costVndSpecified = objError.DecimalValue.HasValue;
@@ -653,7 +647,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Cost USD";
-                                objError = this.CheckCellData(p_nSheetIndex, i + 1, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.costUsdSpecified = objError.DecimalValue.HasValue;
@@ -666,7 +660,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Original Price VND";
-                                objError = this.CheckCellData(p_nSheetIndex, i + 1, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.orgPriceVndSpecified = objError.DecimalValue.HasValue;
@@ -679,7 +673,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Original Price USD";
-                                objError = this.CheckCellData(p_nSheetIndex, i + 1, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.orgPriceUsdSpecified = objError.DecimalValue.HasValue;
@@ -692,7 +686,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Change Price VND";
-                                objError = this.CheckCellData(p_nSheetIndex, i + 1, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.changePriceVndSpecified = objError.DecimalValue.HasValue;
@@ -705,7 +699,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Change Price USD";
-                                objError = this.CheckCellData(p_nSheetIndex, i + 1, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.changePriceUsdSpecified = objError.DecimalValue.HasValue;
@@ -718,7 +712,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Discount";
-                                objError = this.CheckCellData(p_nSheetIndex, i + 1, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.discountSpecified = objError.DecimalValue.HasValue;
@@ -730,7 +724,7 @@ namespace MivoLix.Views
                                         // with a blank Discount, a bad Discount Type cell is never
                                         // checked.
                                         columnHeader = "Discount Type";
-                                        objError = this.CheckCellData(p_nSheetIndex, i + 1, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                        objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
                                         if (objError.ErrorValue == null)
                                         {
                                             item.discountTypeSpecified = objError.IntValue.HasValue;
@@ -749,7 +743,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Subtotal";
-                                objError = this.CheckCellData(p_nSheetIndex, i + 1, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.subTotalSpecified = objError.DecimalValue.HasValue;
@@ -836,6 +830,231 @@ namespace MivoLix.Views
             return paymentLst;
         }
 
+        /// <summary>
+        /// Columns of the bill workbook that hold numbers, whole numbers or dates; every other
+        /// column is text. The key columns of each sheet must not be blank.
+        /// </summary>
+        private static readonly string[] s_ImportDecimalColumns = { "Discount Amt On Bill", "Subtotal", "Total", "Tax", "Qty",
+                                                                     "Sales Price VND", "Sales Price USD", "Cost VND", "Cost USD",
+                                                                     "Original Price VND", "Original Price USD", "Change Price VND",
+                                                                     "Change Price USD", "Discount", "Amount" };
+        private static readonly string[] s_ImportIntColumns = { "Discount Type", "Payment Type", "Status" };
+        private static readonly string[] s_ImportDateColumns = { "Create Date", "Payment Date", "Valid From", "Valid To" };
+        private static readonly string[] s_ImportRequiredColumns = { "Receipt No", "Store Code", "Terminal Code", "Item No",
+                                                                      "Payment No", "Gift Certificate No" };
 
+        /// <summary>
+        /// Checks one cell of the bill workbook against the kind of its column. The wrapper holds
+        /// the parsed value in the slot of that kind (null for a blank optional cell), or an
+        /// ErrorValue naming the sheet, row and column when the cell is blank in a key column or
+        /// does not parse. Numbers are read in the current culture, then in the invariant one;
+        /// dates as dd/MM/yyyy [HH:mm:ss], then in the current culture.
+        /// </summary>
+        private ErrorImportFileWrapper CheckCellData(int p_nSheetIndex, int p_nRowIndex, string p_strSheetName, string p_strValue, string p_strColumnHeader)
+        {
+            ErrorImportFileWrapper wrapper = new ErrorImportFileWrapper();
+            string value = p_strValue == null ? string.Empty : p_strValue.Trim();
+            string kindError = null;
+
+            if (value.Length == 0)
+            {
+                if (s_ImportRequiredColumns.Contains(p_strColumnHeader))
+                    kindError = BriviRen.Common.Model.ImportErrorCode.REQUIRED;
+            }
+            else if (s_ImportDecimalColumns.Contains(p_strColumnHeader))
+            {
+                decimal number;
+                if (decimal.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out number)
+                    || decimal.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out number))
+                    wrapper.DecimalValue = number;
+                else
+                    kindError = BriviRen.Common.Model.ImportErrorCode.INVALID_NUMERIC;
+            }
+            else if (s_ImportIntColumns.Contains(p_strColumnHeader))
+            {
+                int number;
+                if (int.TryParse(value, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out number))
+                    wrapper.IntValue = number;
+                else
+                    kindError = BriviRen.Common.Model.ImportErrorCode.INVALID_NUMERIC;
+            }
+            else if (s_ImportDateColumns.Contains(p_strColumnHeader))
+            {
+                DateTime date;
+                if (DateTime.TryParseExact(value, new[] { BriviRen.Framework.Constants.DATE_FULL_TIME, BriviRen.Framework.Constants.DATE_FULL_PATTERN }, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date)
+                    || DateTime.TryParse(value, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out date))
+                    wrapper.DateTimeValue = date;
+                else
+                    kindError = BriviRen.Common.Model.ImportErrorCode.INVALID_DATE_TIME;
+            }
+            else
+            {
+                wrapper.StringValue = value;
+            }
+
+            if (kindError != null)
+            {
+                wrapper.ErrorValue = new ErrorImportFile
+                {
+                    Sheet = p_nSheetIndex,
+                    SheetName = p_strSheetName,
+                    RowError = p_nRowIndex,
+                    ColError = p_strColumnHeader,
+                    KindError = kindError,
+                    ErrorImport = true
+                };
+            }
+            return wrapper;
+        }
+
+        /// <summary>
+        /// The text of a cell, or null when the sheet lacks the column or the cell is empty.
+        /// </summary>
+        private static string ImportCellText(DataRow p_row, string p_strColumnHeader)
+        {
+            if (!p_row.Table.Columns.Contains(p_strColumnHeader) || p_row.IsNull(p_strColumnHeader))
+                return null;
+            return p_row[p_strColumnHeader].ToString();
+        }
+
+        /// <summary>
+        /// Builds a payment from one row of the payment sheet; the row's payment type and amount
+        /// become its single payment line. Cell errors go to p_errorList.
+        /// </summary>
+        private paymentVO DataRowToPayment(int p_nSheetIndex, int p_nRowIndex, string p_strSheetName, DataRow p_row, List<ErrorImportFile> p_errorList)
+        {
+            paymentVO payment = new paymentVO();
+            paymentDetailVO detail = new paymentDetailVO();
+
+            ErrorImportFileWrapper cell = this.CheckCellData(p_nSheetIndex, p_nRowIndex, p_strSheetName, ImportCellText(p_row, "Payment No"), "Payment No");
+            if (cell.ErrorValue == null) payment.paymentNumber = cell.StringValue; else p_errorList.Add(cell.ErrorValue);
+
+            cell = this.CheckCellData(p_nSheetIndex, p_nRowIndex, p_strSheetName, ImportCellText(p_row, "Ref Doc No"), "Ref Doc No");
+            if (cell.ErrorValue == null) payment.receiptNumber = cell.StringValue; else p_errorList.Add(cell.ErrorValue);
+
+            cell = this.CheckCellData(p_nSheetIndex, p_nRowIndex, p_strSheetName, ImportCellText(p_row, "Store Code"), "Store Code");
+            if (cell.ErrorValue == null) payment.storeCode = cell.StringValue; else p_errorList.Add(cell.ErrorValue);
+
+            cell = this.CheckCellData(p_nSheetIndex, p_nRowIndex, p_strSheetName, ImportCellText(p_row, "Terminal Code"), "Terminal Code");
+            if (cell.ErrorValue == null) payment.terminalCode = cell.StringValue; else p_errorList.Add(cell.ErrorValue);
+
+            cell = this.CheckCellData(p_nSheetIndex, p_nRowIndex, p_strSheetName, ImportCellText(p_row, "Cashier Code"), "Cashier Code");
+            if (cell.ErrorValue == null) payment.cashierCode = cell.StringValue; else p_errorList.Add(cell.ErrorValue);
+
+            cell = this.CheckCellData(p_nSheetIndex, p_nRowIndex, p_strSheetName, ImportCellText(p_row, "Customer Code"), "Customer Code");
+            if (cell.ErrorValue == null) payment.customerCode = cell.StringValue; else p_errorList.Add(cell.ErrorValue);
+
+            cell = this.CheckCellData(p_nSheetIndex, p_nRowIndex, p_strSheetName, ImportCellText(p_row, "Payment For"), "Payment For");
+            if (cell.ErrorValue == null) payment.paymentForCode = cell.StringValue; else p_errorList.Add(cell.ErrorValue);
+
+            cell = this.CheckCellData(p_nSheetIndex, p_nRowIndex, p_strSheetName, ImportCellText(p_row, "Note"), "Note");
+            if (cell.ErrorValue == null) payment.note = cell.StringValue; else p_errorList.Add(cell.ErrorValue);
+
+            cell = this.CheckCellData(p_nSheetIndex, p_nRowIndex, p_strSheetName, ImportCellText(p_row, "Payment Date"), "Payment Date");
+            if (cell.ErrorValue == null)
+            {
+                payment.paymentDateSpecified = cell.DateTimeValue.HasValue;
+                if (payment.paymentDateSpecified)
+                    payment.paymentDate = cell.DateTimeValue.Value;
+            }
+            else
+                p_errorList.Add(cell.ErrorValue);
+
+            cell = this.CheckCellData(p_nSheetIndex, p_nRowIndex, p_strSheetName, ImportCellText(p_row, "Amount"), "Amount");
+            if (cell.ErrorValue == null)
+            {
+                payment.amountSpecified = cell.DecimalValue.HasValue;
+                if (payment.amountSpecified)
+                    payment.amount = cell.DecimalValue.Value;
+                detail.amountSpecified = payment.amountSpecified;
+                detail.amount = payment.amount;
+            }
+            else
+                p_errorList.Add(cell.ErrorValue);
+
+            cell = this.CheckCellData(p_nSheetIndex, p_nRowIndex, p_strSheetName, ImportCellText(p_row, "Payment Type"), "Payment Type");
+            if (cell.ErrorValue == null)
+            {
+                detail.paymentTypeIdSpecified = cell.IntValue.HasValue;
+                if (detail.paymentTypeIdSpecified)
+                    detail.paymentTypeId = cell.IntValue.Value;
+            }
+            else
+                p_errorList.Add(cell.ErrorValue);
+
+            detail.paymentDetail = ImportCellText(p_row, "Payment Detail");
+            detail.voucherGiftCode = ImportCellText(p_row, "Voucher Gift Code");
+            payment.paymentDetailVOs = new paymentDetailVO[] { detail };
+            return payment;
+        }
+
+        /// <summary>
+        /// Parses the gift certificate sheet: one certificate per non-empty row, rows numbered
+        /// from 2 as in the receipt sheet.
+        /// </summary>
+        private List<giftCertificateVO> ParseGiftCertificate(DataTable p_dataTable, List<ErrorImportFile> p_errorList, int p_nSheetIndex)
+        {
+            List<giftCertificateVO> giftCertificateLst = new List<giftCertificateVO>();
+            int nRowIndex = 1;
+            foreach (DataRow row in p_dataTable.Rows)
+            {
+                nRowIndex += 1;
+                if (this.IsEmtyRow(row))
+                    continue;
+
+                giftCertificateVO gift = new giftCertificateVO();
+
+                ErrorImportFileWrapper cell = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, "Gift Certificate No"), "Gift Certificate No");
+                if (cell.ErrorValue == null) gift.giftCertificateNumber = cell.StringValue; else p_errorList.Add(cell.ErrorValue);
+
+                cell = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, "Store Code"), "Store Code");
+                if (cell.ErrorValue == null) gift.storeCode = cell.StringValue; else p_errorList.Add(cell.ErrorValue);
+
+                cell = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, "Cashier Code"), "Cashier Code");
+                if (cell.ErrorValue == null) gift.cashierCode = cell.StringValue; else p_errorList.Add(cell.ErrorValue);
+
+                cell = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, "Amount"), "Amount");
+                if (cell.ErrorValue == null)
+                {
+                    gift.amountSpecified = cell.DecimalValue.HasValue;
+                    if (gift.amountSpecified)
+                        gift.amount = cell.DecimalValue.Value;
+                }
+                else
+                    p_errorList.Add(cell.ErrorValue);
+
+                cell = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, "Status"), "Status");
+                if (cell.ErrorValue == null)
+                {
+                    if (cell.IntValue.HasValue)
+                        gift.status = cell.IntValue.Value;
+                }
+                else
+                    p_errorList.Add(cell.ErrorValue);
+
+                cell = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, "Valid From"), "Valid From");
+                if (cell.ErrorValue == null)
+                {
+                    gift.validFromSpecified = cell.DateTimeValue.HasValue;
+                    if (gift.validFromSpecified)
+                        gift.validFrom = cell.DateTimeValue.Value;
+                }
+                else
+                    p_errorList.Add(cell.ErrorValue);
+
+                cell = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, "Valid To"), "Valid To");
+                if (cell.ErrorValue == null)
+                {
+                    gift.validToSpecified = cell.DateTimeValue.HasValue;
+                    if (gift.validToSpecified)
+                        gift.validTo = cell.DateTimeValue.Value;
+                }
+                else
+                    p_errorList.Add(cell.ErrorValue);
+
+                giftCertificateLst.Add(gift);
+            }
+            return giftCertificateLst;
+        }
     }
 }

@@ -16,51 +16,24 @@ using System.Data.SqlClient;
 using System.Linq.Expressions;
 using Caliburn.Micro;
 using Microsoft.Win32;
-using MivoLix.Views.DashBoardView;
-using MivoLix.Views.Admin;
 using BriviRen.ServicesInterface.MDITab;
-using MivoLix.Views.CRM;
-using MivoLix.Views.Sale.PoS;
-using MivoLix.Views.Customer;
-using MivoLix.Views.AdvanceSearch;
 using BriviRen.ServicesInterface;
 using BriviRen.Language;
 using BriviRen.ServicesInterface.Report;
 using BriviRen.ServicesInterface.Promotion;
-using MivoLix.Views.Promotion;
 using BriviRen.Promotion.Views;
 using BriviRen.ServicesInterface.Procurement;
-using MivoLix.Views.Catalog;
-using MivoLix.Views.Catalog.ValueObject;
-using MivoLix.Views.Price;
-using MivoLix.Views.StockInventory.StockInventory;
-using MivoLix.Views.Master_Data.Price;
-using MivoLix.Views.Master_Data.EntirePOS;
-using MivoLix.Views.Master_Data.Inventory;
-using MivoLix.Views.StockInventory.TransferRequest;
-using MivoLix.Views.Inventory;
 using MivoLix.Views.MasterData.Payment;
 using MivoLix.Views.Sale;
 using BriviRen.Framework;
-using MivoLix.Views.Sale.PoS.Menu;
-using MivoLix.Views.Reason.Discount;
-using MivoLix.RestaurantModule.RestaurantImp;
-using MivoLix.Views.Reason.Void;
-using MivoLix.Views.Order;
-using MivoLix.Views.Master_Data.Currency;
 using BriviRen.UserCtrls.DialogHelper;
-using BriviRen.ServicesInterface.Main;
-using MivoLix.Views.Master_Data.Ingredient;
-using DevExpress.Xpf.DemoBase;
 using BriviRen.Cache;
 using BriviRen.Services;
 using BriviRen.Services.LocalService;
 using BriviRen.WSProxy.WcfSaleService;
-using MivoLix.Views.Purchasing;
 using MivoLix.Views.Monitoring;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using MivoLix.Views.CRM.MarketingCampaign;
 using MivoLix.Views.MasterData.Membership;
 
 namespace MivoLix.Views
@@ -214,18 +187,13 @@ namespace MivoLix.Views
             DisplayMDIView<SalesTarget_ViewModel>(LanguageKeys.SalesTarget_Title);
         }
 
+        /// <summary>
+        /// Every channel gets this program's sales-target list: the pharmacy version's own list
+        /// (BriviRen.Pharmacy.SalesTarget) is of another version of the product and is not built.
+        /// </summary>
         public void Open_SalesTargetList()
         {
-            // Here the test is the reverse of goods receipt: only channel "R" gets the retail
-            // list, and any other channel, not just "P", gets the pharmacy list.
-            if (Config.GetInstance.Terminal.Channel == "R")
-            {
-                DisplayMDIView<SalesTargetList_ViewModel>(LanguageKeys.SalesTargetList_Title);
-            }
-            else
-            {
-                DisplayMDIView<BriviRen.Pharmacy.SalesTarget.SalesTargetListViewModel>(LanguageKeys.SalesTargetList_Title);
-            }
+            DisplayMDIView<SalesTargetList_ViewModel>(LanguageKeys.SalesTargetList_Title);
         }
 
         public void Open_EditSalesTarget()
@@ -248,18 +216,19 @@ namespace MivoLix.Views
             DisplayMDIView<CommonDataListViewModel>("CommonDataList");
         }
 
+        /// <summary>
+        /// Every channel gets the terminal list: the pharmacy version's mobile device list
+        /// (BriviRen.Pharmacy.MobileDevice) is of another version of the product and is not built.
+        /// </summary>
         public void Open_TerminalList()
         {
-            // Same channel rule as the sales target list: retail terminals only for "R", the
-            // mobile device list for every other channel.
-            if (Config.GetInstance.Terminal.Channel == "R")
-            {
-                DisplayMDIView<DisplayTerminalListViewModel>(LanguageKeys.TerminalList);
-            }
-            else
-            {
-                DisplayMDIView<BriviRen.Pharmacy.MobileDevice.MobileDeviceListViewModel>("MobileList/Title");
-            }
+            DisplayMDIView<DisplayTerminalListViewModel>(LanguageKeys.TerminalList);
+        }
+
+        public void Open_BoostConfig()
+        {
+            MivoLix.Views.Boost.BoostConfigViewModel model = new MivoLix.Views.Boost.BoostConfigViewModel();
+            m_wndManager.ShowDialog(model);
         }
 
         public void Open_DailyReportConfig()

@@ -92,7 +92,7 @@ namespace MivoLix.Views
 {
     /// <summary>
     /// The shell's menu handlers for screens of other versions of the product that this program has
-    /// no class for (BriviRen.Pharmacy, MivoLix.Views.Master_Data.Ingredient, MivoLix.Views.Boost).
+    /// no class for (BriviRen.Pharmacy, MivoLix.Views.Master_Data.Ingredient).
     /// Left out of the build (see the README).
     /// </summary>
     public partial class MainWindowModel
@@ -135,12 +135,6 @@ namespace MivoLix.Views
         public void Open_PharmacyReceiptHistory()
         {
             DisplayMDIView<BriviRen.Pharmacy.StockTransfer.GoodsReceiptHistoryModel>(LanguageKeys.PharmacyGRHistory_Title);
-        }
-
-        public void Open_BoostConfig()
-        {
-            MivoLix.Views.Boost.BoostConfigViewModel model = new MivoLix.Views.Boost.BoostConfigViewModel();
-            m_wndManager.ShowDialog(model);
         }
 
         public void OpenCompetitorList()

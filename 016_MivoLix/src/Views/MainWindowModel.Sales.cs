@@ -22,69 +22,36 @@ using System.ServiceProcess;
 using Caliburn.Micro;
 using BriviRen.ServicesInterface.MDITab;
 using MivoLix.Views.Staff;
-using MivoLix.Views.Product;
-using MivoLix.Views.Counter.ReplenishmentProgram;
 using MivoLix.Views.Customer;
 using BriviRen.Framework;
 using BriviRen.Security;
 using MivoLix.Views.Price;
-using MivoLix.Views.Product.StockInventory;
-using MivoLix.Views.Customer.Promotion;
 using BriviRen.Language;
-using MivoLix.Views.Policy;
 using MivoLix.Utilities;
-using BriviRen.UserCtrls.TheDialog;
-using BriviRen.DBEntity.BusinessLogic;
 using BriviRen.UserCtrls.DialogHelper;
-using MivoLix.Views.Master_Data.Counter_Terminal;
-using MivoLix.Views.Counter;
 using BriviRen.ServicesInterface.Procurement;
-using MivoLix.Views.Procurement;
 using MivoLix.Views.StockInventory;
-using MivoLix.Views.StockInventory.PhysicalCount_N;
 using MivoLix.Views.StockInventory.TransferRequest;
 using BriviRen.Services.UserServices;
 using BriviRenMessage = BriviRen.Language.LanguageManager;
 using MivoLix.Views.Master_Data;
-using MivoLix.Views.Customer.SMSCampaign;
-using MivoLix.Views.Customer.Email;
-using MivoLix.Views.Customer.Common;
 using MivoLix.Views.Common;
 using MivoLix.Views.Sale;
-using MivoLix.Report;
-using BriviRen.UserCtrls.GenericReport;
 using MivoLix.Views.Survey;
-using MivoLix.Report.Transfer;
 using BriviRen.Cache;
-using MivoLix.Views.Transfer;
 using Microsoft.Win32;
-using MivoLix.Views.DashBoardView;
-using MivoLix.Views.Admin;
 using MivoLix.Views.CRM;
 using MivoLix.Views.Sale.PoS;
 using MivoLix.Views.AdvanceSearch;
 using BriviRen.ServicesInterface;
 using BriviRen.ServicesInterface.Report;
 using BriviRen.ServicesInterface.Promotion;
-using MivoLix.Views.Promotion;
 using BriviRen.Promotion.Views;
 using MivoLix.Views.Catalog;
-using MivoLix.Views.Catalog.ValueObject;
 using MivoLix.Views.StockInventory.StockInventory;
-using MivoLix.Views.Master_Data.Price;
-using MivoLix.Views.Master_Data.EntirePOS;
 using MivoLix.Views.Master_Data.Inventory;
 using MivoLix.Views.Inventory;
 using MivoLix.Views.MasterData.Payment;
-using MivoLix.Views.Sale.PoS.Menu;
-using MivoLix.Views.Reason.Discount;
-using MivoLix.RestaurantModule.RestaurantImp;
-using MivoLix.Views.Reason.Void;
-using MivoLix.Views.Order;
-using MivoLix.Views.Master_Data.Currency;
-using BriviRen.ServicesInterface.Main;
-using MivoLix.Views.Master_Data.Ingredient;
-using DevExpress.Xpf.DemoBase;
 using BriviRen.Services;
 using BriviRen.Services.LocalService;
 using BriviRen.WSProxy.WcfSaleService;
@@ -92,7 +59,6 @@ using MivoLix.Views.Purchasing;
 using MivoLix.Views.Monitoring;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using MivoLix.Views.CRM.MarketingCampaign;
 using MivoLix.Views.MasterData.Membership;
 using BriviRen.Common;
 using BriviRen.Common.Model;
@@ -295,7 +261,7 @@ namespace MivoLix.Views
 
 		public void Open_Reminder()
 		{
-			this.DisplayMDIView<MivoLix.Views.Sale.PoS.ReminderViewModel>("Reminder");
+			this.DisplayMDIView<MivoLix.Views.Sale.Reminder_DlgViewModel>("Reminder");
 		}
 
 		#region Sale
@@ -349,7 +315,7 @@ namespace MivoLix.Views
 
 			if (addSalesFrom.ModeSaleGiftCard)
 			{
-				LogUtil.WriteLog("SWITCH TO SALE GIFT SERVICE", LogCategory.BUSINESS, TraceEventType.Information);
+				LogUtil.WriteLog("SWITCH TO SALE GIFT SERVICE", LogCategory.POS, TraceEventType.Information);
 				title = Common.LanguageResource.SALE_GIFT_SERVICE;
 				// An open tab with the gift-card title is reused. Otherwise a new one is created
 				// and tagged "POS_TAG", the same tag a new product tab gets.
@@ -377,7 +343,7 @@ namespace MivoLix.Views
 			}
 			else
 			{
-				LogUtil.WriteLog("SWITCH TO SALE PRODUCT", LogCategory.BUSINESS, TraceEventType.Information);
+				LogUtil.WriteLog("SWITCH TO SALE PRODUCT", LogCategory.POS, TraceEventType.Information);
 				DeactivateItem(addSalesFrom, true);
 				title = Common.LanguageResource.ADD_SALE_RECEIPT;
 				IScreen screen = screens.Where(x => x.DisplayName.Equals(title)).FirstOrDefault();
@@ -658,12 +624,13 @@ namespace MivoLix.Views
 
         public void Open_AddSubList()
         {
-            DisplayMDIView<AddSubscriberListViewModel>("TitleAddSubList");
+            // Subscriber lists and campaigns are kept by the e-mail/SMS campaign site.
+            Open_AddMarketing();
         }
 
         public void Open_SubList()
         {
-            DisplayMDIView<SubscriberListViewModel>("TitleSubList");
+            Open_AddMarketing();
         }
 
         /// <summary>
@@ -694,7 +661,7 @@ namespace MivoLix.Views
 
         public void Open_MarketingList()
         {
-            DisplayMDIView<MarketingCampaignListModel>("TitleMarketingList");
+            Open_AddMarketing();
         }
 
         public void Open_ViewReturnOrder()
@@ -713,7 +680,7 @@ namespace MivoLix.Views
 
         public void Open_ReminderViewModel()
         {
-            this.DisplayMDIView<MivoLix.Views.Sale.PoS.ReminderViewModel>("ReminderViewModel");
+            this.DisplayMDIView<MivoLix.Views.Sale.Reminder_DlgViewModel>("ReminderViewModel");
             ToolbarVisibility = System.Windows.Visibility.Collapsed;
         }
 
@@ -763,7 +730,7 @@ namespace MivoLix.Views
                         using (var scope = new System.Transactions.TransactionScope())
                         {
                             #region Remove Saoj_Payment_tbl that existing
-                            var deletePayment = from p in payment_tbl where l_Now != p.payment_date select p;
+                            var deletePayment = from p in payment_tbl where System.Data.Entity.SqlServer.SqlFunctions.DateDiff("day", l_Now, p.payment_date) == 0 select p;
 
                             if (deletePayment != null)
                             {
@@ -845,6 +812,7 @@ namespace MivoLix.Views
                                 sco.dbCode = BriviRen.Framework.Config.GetInstance.Store.DBCode;
                                 // Only transport recent sale order --> avoid  duplicating error with history data
                                 //Intitialize create date range
+                                sco.createdDate = new BriviRen.WSProxy.WcfSaleService.searchDateVO();
                                 sco.createdDate.ge = l_Now;
                                 sco.createdDate.geSpecified = true;
                                 sco.createdDate.le = l_Now;
@@ -916,6 +884,7 @@ namespace MivoLix.Views
                                 {
                                     //Store payment
                                     InsertPayment(ref payment_tbl, p_paymentList);
+                                    entity.SaveChanges();
                                 }
                                 if (result != null)
                                 {
@@ -1023,6 +992,34 @@ namespace MivoLix.Views
         {
             foreach (var payment in p_paymentList)
             {
+                // A payment and its lines are stored as the server sent them; the caller saves.
+                BriviRen.DBEntity.payment_tbl paymentTbl = payment_tbl.Create();
+                paymentTbl.payment_number = payment.paymentNumber;
+                paymentTbl.payment_date = payment.paymentDate;
+                paymentTbl.payment_for_code = payment.paymentForCode;
+                paymentTbl.amount = payment.amount;
+                paymentTbl.customer_code = payment.customerCode;
+                paymentTbl.note = payment.note;
+                paymentTbl.terminal_code = payment.terminalCode;
+                paymentTbl.cashier_code = payment.cashierCode;
+                paymentTbl.store_code = payment.storeCode;
+                paymentTbl.receipt_number = payment.receiptNumber;
+                paymentTbl.update_date = DateTime.Now;
+                paymentTbl.delete_flag = false;
+                if (payment.paymentDetailVOs != null)
+                {
+                    foreach (var detail in payment.paymentDetailVOs)
+                    {
+                        BriviRen.DBEntity.payment_detail_tbl detailTbl = new BriviRen.DBEntity.payment_detail_tbl();
+                        detailTbl.payment_type_id = detail.paymentTypeId;
+                        detailTbl.payment_detail = detail.paymentDetail;
+                        detailTbl.voucher_gift_code = detail.voucherGiftCode;
+                        detailTbl.amount = detail.amount;
+                        detailTbl.ref_sku = detail.refSku;
+                        paymentTbl.payment_detail_tbl.Add(detailTbl);
+                    }
+                }
+                payment_tbl.Add(paymentTbl);
             }
         }
 

@@ -21,69 +21,36 @@ using System.ServiceProcess;
 using Caliburn.Micro;
 using BriviRen.ServicesInterface.MDITab;
 using MivoLix.Views.Staff;
-using MivoLix.Views.Product;
-using MivoLix.Views.Counter.ReplenishmentProgram;
 using MivoLix.Views.Customer;
 using BriviRen.Framework;
 using BriviRen.Security;
 using MivoLix.Views.Price;
-using MivoLix.Views.Product.StockInventory;
-using MivoLix.Views.Customer.Promotion;
 using BriviRen.Language;
-using MivoLix.Views.Policy;
 using MivoLix.Utilities;
-using BriviRen.UserCtrls.TheDialog;
-using BriviRen.DBEntity.BusinessLogic;
 using BriviRen.UserCtrls.DialogHelper;
-using MivoLix.Views.Master_Data.Counter_Terminal;
-using MivoLix.Views.Counter;
 using BriviRen.ServicesInterface.Procurement;
-using MivoLix.Views.Procurement;
 using MivoLix.Views.StockInventory;
-using MivoLix.Views.StockInventory.PhysicalCount_N;
 using MivoLix.Views.StockInventory.TransferRequest;
 using BriviRen.Services.UserServices;
 using BriviRenMessage = BriviRen.Language.LanguageManager;
 using MivoLix.Views.Master_Data;
-using MivoLix.Views.Customer.SMSCampaign;
-using MivoLix.Views.Customer.Email;
-using MivoLix.Views.Customer.Common;
 using MivoLix.Views.Common;
 using MivoLix.Views.Sale;
-using MivoLix.Report;
-using BriviRen.UserCtrls.GenericReport;
 using MivoLix.Views.Survey;
-using MivoLix.Report.Transfer;
 using BriviRen.Cache;
-using MivoLix.Views.Transfer;
 using Microsoft.Win32;
-using MivoLix.Views.DashBoardView;
-using MivoLix.Views.Admin;
 using MivoLix.Views.CRM;
 using MivoLix.Views.Sale.PoS;
 using MivoLix.Views.AdvanceSearch;
 using BriviRen.ServicesInterface;
 using BriviRen.ServicesInterface.Report;
 using BriviRen.ServicesInterface.Promotion;
-using MivoLix.Views.Promotion;
 using BriviRen.Promotion.Views;
 using MivoLix.Views.Catalog;
-using MivoLix.Views.Catalog.ValueObject;
 using MivoLix.Views.StockInventory.StockInventory;
-using MivoLix.Views.Master_Data.Price;
-using MivoLix.Views.Master_Data.EntirePOS;
 using MivoLix.Views.Master_Data.Inventory;
 using MivoLix.Views.Inventory;
 using MivoLix.Views.MasterData.Payment;
-using MivoLix.Views.Sale.PoS.Menu;
-using MivoLix.Views.Reason.Discount;
-using MivoLix.RestaurantModule.RestaurantImp;
-using MivoLix.Views.Reason.Void;
-using MivoLix.Views.Order;
-using MivoLix.Views.Master_Data.Currency;
-using BriviRen.ServicesInterface.Main;
-using MivoLix.Views.Master_Data.Ingredient;
-using DevExpress.Xpf.DemoBase;
 using BriviRen.Services;
 using BriviRen.Services.LocalService;
 using BriviRen.WSProxy.WcfSaleService;
@@ -91,14 +58,11 @@ using MivoLix.Views.Purchasing;
 using MivoLix.Views.Monitoring;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using MivoLix.Views.CRM.MarketingCampaign;
 using MivoLix.Views.MasterData.Membership;
 using DialogHelper = BriviRen.UserCtrls.DialogHelper.DialogHelper;
+using OpenFileDialog = Microsoft.Win32.OpenFileDialog;
 using Microsoft.Practices.SmartClient.ConnectionMonitor;
 using BriviRen.Services.MasterDataServices;
-using BriviRen.Exceptions;
-using BriviRen.Services.Utility;
-using BriviRen.Framework.Config;
 
 namespace MivoLix.Views
 {
@@ -145,7 +109,7 @@ namespace MivoLix.Views
 				if (_openFileDialog.FileName.EndsWith("Error.xls") || _openFileDialog.FileName.EndsWith("Error.xlsx"))
 				{
 					IWindowManager _wndManager = IoC.Get<IWindowManager>();
-					ErrorDialogImportItemModel _errorImportItemDialogModel = new ErrorDialogImportItemModel();
+					ErrorImportDlgModel _errorImportItemDialogModel = new ErrorImportDlgModel(new BriviRen.Common.Model.ErrorImportDTO[0]);
 					_errorImportItemDialogModel.DisplayName = LanguageDOM.GetLanguageInstance(xmlLanguageProvider).GetLanguageByTagName("ErrorImportItemView");
 					_wndManager.ShowDialog(_errorImportItemDialogModel, null);
 				}
@@ -179,7 +143,7 @@ namespace MivoLix.Views
 				if (_openFileDialog.FileName.EndsWith("Error.xls") || _openFileDialog.FileName.EndsWith("Error.xlsx"))
 				{
 					IWindowManager _wndManager = IoC.Get<IWindowManager>();
-					ErrorImportPriceModel _errorImportItemDialogModel = new ErrorImportPriceModel();
+					ErrorImportDlgModel _errorImportItemDialogModel = new ErrorImportDlgModel(new BriviRen.Common.Model.ErrorImportDTO[0]);
 					_errorImportItemDialogModel.DisplayName = LanguageDOM.GetLanguageInstance(xmlLanguageProvider).GetLanguageByTagName("ErrorImportPrice");
 					_wndManager.ShowDialog(_errorImportItemDialogModel, null);
 				}
@@ -408,7 +372,7 @@ namespace MivoLix.Views
 		{
 			if (BriviRen.Framework.Config.GetInstance.Terminal.Channel == "P")
 			{
-				this.DisplayMDIView<BriviRen.Pharmacy.MasterData.Pharmacy.PharmacyListViewModel>("PharmacyList/Title");
+				this.DisplayMDIView<InventoriesListViewModel>("PharmacyList/Title");
 				return;
 			}
 			this.DisplayMDIView<InventoriesListViewModel>("CounterList");
@@ -440,7 +404,7 @@ namespace MivoLix.Views
             // retail one.
             if (Config.GetInstance.Terminal.Channel.Equals("P"))
             {
-                DisplayMDIView<BriviRen.Pharmacy.StockTransfer.AddGoodsReceiptModel>(LanguageKeys.PharmacyAddGR_Title);
+                DisplayMDIView<AddGoodsReceiptModel>(LanguageKeys.PharmacyAddGR_Title);
             }
             else
             {

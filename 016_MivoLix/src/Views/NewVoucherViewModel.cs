@@ -17,13 +17,10 @@ namespace MivoLix.Views
     using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
     using BriviRen.Framework;
     using BriviRen.ServicesInterface.MDITab;
-    using BriviRen.UserCtrls.DGUtility;
     using BriviRen.Services.MasterDataServices;
     using BriviRen.UserCtrls.DialogHelper;
-    using MivoLix.Reports.Common;
     using SpreadsheetGear;
     using BriviRen.WSProxy.WcfCatalogService;
-    using BriviRen.WSProxy.WcfCommonService;
     using BriviRen.Services.PromotionServices;
     using BriviRen.WSProxy.WcfPromotionService;
     /// <summary>

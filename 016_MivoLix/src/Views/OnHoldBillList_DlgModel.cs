@@ -135,12 +135,12 @@ namespace MivoLix.Views
         /// <summary>
         /// On hold bill list changed event
         /// </summary>
-        public event PoSHelper.RefreshBill_SelectionChanged onOnHoldBill_Changed;
+        public event Sale.PoS.PoSHelper.RefreshBill_SelectionChanged onOnHoldBill_Changed;
 
         /// <summary>
         /// On hold bill - void receipt event.
         /// </summary>
-        public event PoSHelper.RefreshBill_SelectionChanged onOnHoldBill_VoidReceipt;
+        public event Sale.PoS.PoSHelper.RefreshBill_SelectionChanged onOnHoldBill_VoidReceipt;
         #endregion
 
         #region General Information
@@ -204,7 +204,7 @@ namespace MivoLix.Views
         /// <summary>
         /// Receipt list.
         /// </summary>
-        public BindableCollection<PoSHelper.OnHoldBillItemWrapper> ReceiptList { get; set; }
+        public BindableCollection<Sale.PoS.PoSHelper.OnHoldBillItemWrapper> ReceiptList { get; set; }
 
         /// <summary>
         /// Salesman code
@@ -438,7 +438,7 @@ namespace MivoLix.Views
             // Result is cleared before the search, so if the service throws, the grid shows empty
             // and the error is only logged. The busy indicator is reset and FinishingSearch still
             // runs in that case.
-            this.ReceiptList = new BindableCollection<PoSHelper.OnHoldBillItemWrapper>();
+            this.ReceiptList = new BindableCollection<Sale.PoS.PoSHelper.OnHoldBillItemWrapper>();
             this.IsBusy = System.Windows.Visibility.Visible;
             this.NotifyOfPropertyChange(() => this.IsBusy);
             try
@@ -558,7 +558,7 @@ namespace MivoLix.Views
                     if (this.onOnHoldBill_Changed != null)
                     {
                         this.onOnHoldBill_Changed(this,
-                                                  new PoSHelper.OnOnHoldBill_SelectionChanged
+                                                  new Sale.PoS.PoSHelper.OnOnHoldBill_SelectionChanged
                                                       {
                                                           code = this.SelectedRow.receiptNumber
                                                       });
@@ -839,7 +839,7 @@ namespace MivoLix.Views
         {
             // SelectedRow is used without a null check here and below. The grid double-click path
             // checks CanUnHold first, which already requires a selected row.
-            LogUtil.WriteLog(string.Format("UNHOLD SALE RECEIPT WITH NUMBER = {0}", this.SelectedRow.receiptNumber), LogCategory.Info, TraceEventType.Information);
+            LogUtil.WriteLog(string.Format("UNHOLD SALE RECEIPT WITH NUMBER = {0}", this.SelectedRow.receiptNumber), LogCategory.General, TraceEventType.Information);
 
             //We should check exist bill in popup.
             if (this.Model.checkExistBill())
@@ -852,7 +852,7 @@ namespace MivoLix.Views
                     if (this.onOnHoldBill_Changed != null)
                     {
                         this.onOnHoldBill_Changed(this,
-                                                  new PoSHelper.OnOnHoldBill_SelectionChanged
+                                                  new Sale.PoS.PoSHelper.OnOnHoldBill_SelectionChanged
                                                       {
                                                           code = this.SelectedRow.receiptNumber,
                                                           item = this.SelectedRow
@@ -864,7 +864,7 @@ namespace MivoLix.Views
                     if (this.onOnHoldBill_VoidReceipt != null)
                     {
                         this.onOnHoldBill_VoidReceipt(this,
-                          new PoSHelper.OnOnHoldBill_SelectionChanged
+                          new Sale.PoS.PoSHelper.OnOnHoldBill_SelectionChanged
                           {
                               code = this.SelectedRow.receiptNumber
                           });
@@ -880,7 +880,7 @@ namespace MivoLix.Views
                 if (this.onOnHoldBill_VoidReceipt != null)
                 {
                     this.onOnHoldBill_VoidReceipt(this,
-                      new PoSHelper.OnOnHoldBill_SelectionChanged
+                      new Sale.PoS.PoSHelper.OnOnHoldBill_SelectionChanged
                       {
                           code = this.SelectedRow.receiptNumber
                       });

@@ -2,22 +2,19 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Data;
-using BriviRen.CommonVO.Shared;
 using BriviRen.DBEntity;
 using BriviRen.Framework;
 using BriviRen.Language;
 using BriviRen.Security;
-using BriviRen.Services.WebService;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfSaleService;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Caliburn.Micro;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using System.Collections.ObjectModel;
-using MivoLix.Interfaces;
 using BriviRen.Services.SyncUploadServices;
 using BriviRen.Services.LocalService;
-using BriviRen.Framework.FileManagement;
+using MivoLix.Views.Sale.PoS.PoSHelper;
 
 namespace MivoLix.Views
 {
@@ -208,7 +205,7 @@ namespace MivoLix.Views
                     if (db != null)
                     {
                         var issuer = from pt in db
-                                     where pt.delete_flag == false && (pt.action_type == (int)ActionType.Cash || pt.action_type == (int)ActionType.Credit || pt.action_type == (int)ActionType.CreditDebit)
+                                     where pt.delete_flag == false && (pt.action_type == (int)ObjActionType.ObjActionCash || pt.action_type == (int)ObjActionType.ObjActionCard || pt.action_type == (int)ObjActionType.ObjActionCheck)
                                      select new
                                      {
                                          payment_type_id = pt.payment_type_id,
@@ -425,7 +422,7 @@ namespace MivoLix.Views
                 if (paymentType.ID == p_nPaymentTypeID)
                 {
                     this.SelectedPaymentType = paymentType;
-                    bCardTypeEnabled = (paymentType.Action == (int)ActionType.Credit) ? true : false;
+                    bCardTypeEnabled = (paymentType.Action == (int)ObjActionType.ObjActionCard) ? true : false;
 
                     NotifyOfPropertyChange(() => this.SelectedPaymentType);
                     break;
@@ -473,7 +470,7 @@ namespace MivoLix.Views
 
                 cansave = cansave && SelectedPaymentType != null;
 
-                if (cansave && SelectedPaymentType.Action == (int)ActionType.Credit)
+                if (cansave && SelectedPaymentType.Action == (int)ObjActionType.ObjActionCard)
                 {
                     cansave = cansave && this.CardTypeEnabled;
                 }
@@ -740,7 +737,7 @@ namespace MivoLix.Views
             }
             else
             {
-                this.CardTypeEnabled = (this.SelectedPaymentType.Action == (int)ActionType.Credit) ? true : false;
+                this.CardTypeEnabled = (this.SelectedPaymentType.Action == (int)ObjActionType.ObjActionCard) ? true : false;
             }
             NotifyOfPropertyChange(() => this.CardTypeEnabled);
         }

@@ -105,30 +105,30 @@ namespace MivoLix.Views
 
 		/// <summary>
 		/// Any code that no case matches, including an unknown action_type, maps to
-		/// ObjActionType.None.
+		/// ObjActionType.ObjActionUnkown.
 		/// </summary>
 		public static ObjActionType ConverToActionType(int p_nParam)
 		{
-			ObjActionType nOut = ObjActionType.None;
+			ObjActionType nOut = ObjActionType.ObjActionUnkown;
 			switch (p_nParam)
 			{
-				case (int)ObjActionType.AddCash:
-					nOut = ObjActionType.AddCash;
+				case (int)ObjActionType.ObjActionCash:
+					nOut = ObjActionType.ObjActionCash;
 					break;
-				case (int)ObjActionType.CreditCard:
-					nOut = ObjActionType.CreditCard;
+				case (int)ObjActionType.ObjActionCard:
+					nOut = ObjActionType.ObjActionCard;
 					break;
-				case (int)ObjActionType.Debit:
-					nOut = ObjActionType.Debit;
+				case (int)ObjActionType.ObjActionCheck:
+					nOut = ObjActionType.ObjActionCheck;
 					break;
-				case (int)ObjActionType.EDC:
-					nOut = ObjActionType.EDC;
+				case (int)ObjActionType.ObjActionDeposit:
+					nOut = ObjActionType.ObjActionDeposit;
 					break;
-				case (int)ObjActionType.GiftVoucher:
-					nOut = ObjActionType.GiftVoucher;
+				case (int)ObjActionType.ObjActionGiftCer:
+					nOut = ObjActionType.ObjActionGiftCer;
 					break;
-				case (int)ObjActionType.VoidItem:
-					nOut = ObjActionType.VoidItem;
+				case (int)ObjActionType.ObjActionEarningPts:
+					nOut = ObjActionType.ObjActionEarningPts;
 					break;
 
 			}

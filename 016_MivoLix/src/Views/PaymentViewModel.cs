@@ -8,14 +8,11 @@ using BriviRen.Services;
 using BriviRen.Services.LocalService;
 using BriviRen.Services.LocalService.Models;
 using BriviRen.UserCtrls.DialogHelper;
-using MivoLix.Properties;
 using MivoLix.ViewModels;
 using MivoLix.Views.Common;
 using MivoLix.Views.Sale;
 using MivoLix.Views.Sale.Objects;
 using MivoLix.Views.Sale.PoS;
-using MivoLix.WSProxy;
-using MivoLix.WSProxy.wsBA;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -338,7 +335,7 @@ namespace MivoLix.Views
                 {
                     PaymentItem paymentItem = new PaymentItem();
 
-                    if (paymentItems.TryGetValue(key, out paymentItem) && paymentItem.ItemType == (int)Constant.ITEM_ID.SERVICE && paymentItem.DueAmount > 0)
+                    if (paymentItems.TryGetValue(key, out paymentItem) && paymentItem.ItemType == (int)Constants.ITEM_SERVICE && paymentItem.DueAmount > 0)
                     {
                         // Added on top of any service-card share, then capped at 1.
                         paymentItem.DiscountOnService += (poServiceAmount / tempSA);
@@ -417,16 +414,16 @@ namespace MivoLix.Views
                 {
                     //1	Cash
                     //2	Credit
-                    case (int)Constant.POS_PAYMENT_TYPE.CASH:
-                    case (int)Constant.POS_PAYMENT_TYPE.CREDIT_CARD:
+                    case (int)PaymentConstant.TYPE_CASH:
+                    case (int)PaymentConstant.TYPE_CREDIT:
                         POCashCredit -= SelectedItem.Amount;
                         break;
                     //Deposit
-                    case (int)Constant.POS_PAYMENT_TYPE.DEPOSITED:
+                    case (int)PaymentConstant.TYPE_GIFT_CARD:
                         PODiscountAmount -= SelectedItem.Amount;
                         break;
                     //ServiceCard
-                    case (int)Constant.POS_PAYMENT_TYPE.SERVICE_CARD:
+                    case (int)PaymentConstant.TYPE_SERVICE_CARD:
                         POServiceCard[SelectedItem.Sequence] -= Decimal.ToInt16(SelectedItem.RefQty);
                         if (POServiceCard[SelectedItem.Sequence] == 0)
                         {
@@ -434,20 +431,20 @@ namespace MivoLix.Views
                         }
                         break;
                     //VoucherGift                        
-                    case (int)Constant.POS_PAYMENT_TYPE.VOUCHER_GIFT:
+                    case (int)PaymentConstant.TYPE_VOUCHER:
                         switch (SelectedItem.VoucherTypeID)
                         {
-                            case (int)Constant.POS_VOUCHER_GIFT_TYPE.VOUCHER_BY_MONEY:
+                            case (int)Constants.VOUCHER_AMOUNT:
                                 PODiscountAmount -= SelectedItem.Amount;
                                 break;
-                            case (int)Constant.POS_VOUCHER_GIFT_TYPE.VOUCHER_BY_PERCENT:
+                            case (int)Constants.VOUCHER_PERCENT:
                                 POVoucherPercent -= SelectedItem.VoucherValue;
                                 break;
-                            case (int)Constant.POS_VOUCHER_GIFT_TYPE.VOUCHER_BY_SERVICE:
+                            case (int)Constants.VOUCHER_SERVICE_AMOUNT:
                                 POServiceAmount -= SelectedItem.Amount;
                                 IsUpdateAll = true;
                                 break;
-                            case (int)Constant.POS_VOUCHER_GIFT_TYPE.SERVICE_CARD:
+                            case (int)Constants.VOUCHER_SERVICE_CARD:
                                 POServiceCard[SelectedItem.Sequence] -= Decimal.ToInt16(SelectedItem.RefQty);
                                 if (POServiceCard[SelectedItem.Sequence] == 0)
                                 {
@@ -525,7 +522,7 @@ namespace MivoLix.Views
                 //van de tim ma ko phan biet chu hoa / chu thuong
                 if (code.ToUpper().Equals(item.voucher_gift_code.ToUpper()))
                 {
-                    if(item.status == (int)Constant.PROMOTION_STATUS.USED)
+                    if(item.status == (int)Constants.VOUCHER_STATUS_REDEEM)
                     {
                         result = -1;
                     }
@@ -616,7 +613,7 @@ namespace MivoLix.Views
                     {
                         // Only promotion vouchers are recalculated. Service-card vouchers keep
                         // their per-item amount.
-                        if (x.voucher_gift_type == (int)Constant.POS_VOUCHER_TYPE.PROMOTION && x.voucher_type != (int)Constant.POS_VOUCHER_GIFT_TYPE.SERVICE_CARD)
+                        if (x.voucher_gift_type == (int)Constants.COUPON_VOUCHER && x.voucher_type != (int)Constants.VOUCHER_SERVICE_CARD)
                         {
                             voucherList.Add(x);
                         }
@@ -638,19 +635,19 @@ namespace MivoLix.Views
                         if (payment.VoucherGiftCode == voucher.voucher_gift_code)
                         {
                             decimal tempPayment = new decimal();
-                            if (voucher.voucher_type == (int)Constant.POS_VOUCHER_GIFT_TYPE.VOUCHER_BY_MONEY)
+                            if (voucher.voucher_type == (int)Constants.VOUCHER_AMOUNT)
                             {
                                 // A money voucher never pays more than the discount-eligible
                                 // amount.
                                 tempPayment = (voucher.voucher_value.Value < amountAllowDiscount) ? voucher.voucher_value.Value : amountAllowDiscount;
                             }
-                            if (voucher.voucher_type == (int)Constant.POS_VOUCHER_GIFT_TYPE.VOUCHER_BY_PERCENT)
+                            if (voucher.voucher_type == (int)Constants.VOUCHER_PERCENT)
                             {
                                 tempPayment = (amountAllowDiscount * voucher.voucher_value.Value) / 100;
                             }
                             // Service-total vouchers are recalculated only when asked. Right after
                             // one is added, its amount has already been set against the remainder.
-                            if (isUpdateAll && voucher.voucher_type == (int)Constant.POS_VOUCHER_GIFT_TYPE.VOUCHER_BY_SERVICE)
+                            if (isUpdateAll && voucher.voucher_type == (int)Constants.VOUCHER_SERVICE_AMOUNT)
                             {
                                 tempPayment = (serviceAmount > voucher.voucher_value.Value) ? voucher.voucher_value.Value : serviceAmount;
                             }
@@ -678,7 +675,7 @@ namespace MivoLix.Views
 
             switch (voucherItem.voucher_type.Value)
             {
-                case (int)Constant.POS_VOUCHER_GIFT_TYPE.VOUCHER_BY_MONEY:
+                case (int)Constants.VOUCHER_AMOUNT:
                     {
                         //voucher type = By Money
                         //ap dung chiet khau phieu giam gia                       
@@ -689,7 +686,7 @@ namespace MivoLix.Views
                         PaymentParam paymentParam = new PaymentParam() 
                         { 
                             Amount = CaculateChangeAmount(), 
-                            PaymentTypeID = (int)Constant.POS_PAYMENT_TYPE.VOUCHER_GIFT, 
+                            PaymentTypeID = (int)PaymentConstant.TYPE_VOUCHER, 
                             VoucherTypeID = voucherItem.voucher_type.Value, 
                             VoucherGiftCode = voucherItem.voucher_gift_code,
                         };
@@ -698,7 +695,7 @@ namespace MivoLix.Views
                         paymentParam.ActionType = temp.ActionType;
                         paymentParam.IconImage = temp.Icon_PathImage;
                         PaymentList.Add(paymentParam);
-                        voucherItem.status = (int)Constant.PROMOTION_STATUS.USED;
+                        voucherItem.status = (int)Constants.VOUCHER_STATUS_REDEEM;
                         voucherItem.update_date = PoSHelper.GetCurrentDateTime();
                         VoucherGiftList.Add(voucherItem);
                         // Tracked as a fixed money discount, which CalculateDueAmount spreads over
@@ -706,7 +703,7 @@ namespace MivoLix.Views
                         PODiscountAmount += paymentParam.Amount;
                         break;
                     }
-                case (int)Constant.POS_VOUCHER_GIFT_TYPE.VOUCHER_BY_PERCENT:
+                case (int)Constants.VOUCHER_PERCENT:
                     {
                         //ap dung chiet khau voucher theo phan tram
                         decimal discount = voucherItem.voucher_value.Value;
@@ -715,7 +712,7 @@ namespace MivoLix.Views
                         PaymentParam paymentParam = new PaymentParam() 
                         { 
                             Amount = CaculateChangeAmount(), 
-                            PaymentTypeID = (int)Constant.POS_PAYMENT_TYPE.VOUCHER_GIFT, 
+                            PaymentTypeID = (int)PaymentConstant.TYPE_VOUCHER, 
                             VoucherTypeID = voucherItem.voucher_type.Value,  
                             VoucherValue = discount, 
                             VoucherGiftCode = voucherItem.voucher_gift_code,
@@ -725,7 +722,7 @@ namespace MivoLix.Views
                         paymentParam.ActionType = temp.ActionType;
                         paymentParam.IconImage = temp.Icon_PathImage;
                         PaymentList.Add(paymentParam);
-                        voucherItem.status = (int)Constant.PROMOTION_STATUS.USED;
+                        voucherItem.status = (int)Constants.VOUCHER_STATUS_REDEEM;
                         voucherItem.update_date = PoSHelper.GetCurrentDateTime();
                         VoucherGiftList.Add(voucherItem);
 
@@ -734,7 +731,7 @@ namespace MivoLix.Views
                         POVoucherPercent += discount;
                         break;
                     }
-                case (int)Constant.POS_VOUCHER_GIFT_TYPE.SERVICE_CARD:
+                case (int)Constants.VOUCHER_SERVICE_CARD:
                     {
                         //ap dung chiet khau voucher theo dich vu
                         if (serviceAmount > 0)
@@ -743,7 +740,7 @@ namespace MivoLix.Views
                             foreach (var item in paymentItems)
                             {
                                 PaymentItem bill = item.Value;
-                                if(bill.ItemType == (int)Constant.ITEM_ID.SERVICE)
+                                if(bill.ItemType == (int)Constants.ITEM_SERVICE)
                                 {
                                     int qty = 0;
                                     bool isExistServiceCard = false;
@@ -784,7 +781,7 @@ namespace MivoLix.Views
                                                 PaymentParam paymentParam = new PaymentParam() 
                                                 { 
                                                     Amount = bill.DiscountItemPrice, 
-                                                    PaymentTypeID = (int)Constant.POS_PAYMENT_TYPE.VOUCHER_GIFT, 
+                                                    PaymentTypeID = (int)PaymentConstant.TYPE_VOUCHER, 
                                                     VoucherTypeID = voucherItem.voucher_type.Value, 
                                                 };
                                                 paymentParam.VoucherGiftCode = paymentParam.Note = voucherItem.voucher_gift_code;
@@ -796,7 +793,7 @@ namespace MivoLix.Views
                                                 paymentParam.RefQty = 1;
                                                 PaymentList.Add(paymentParam);
 
-                                                voucherItem.status = (int)Constant.PROMOTION_STATUS.USED;
+                                                voucherItem.status = (int)Constants.VOUCHER_STATUS_REDEEM;
                                                 voucherItem.update_date = PoSHelper.GetCurrentDateTime();
                                                 VoucherGiftList.Add(voucherItem);
 
@@ -832,7 +829,7 @@ namespace MivoLix.Views
                         }
                         break;
                     }
-                case (int)Constant.POS_VOUCHER_GIFT_TYPE.VOUCHER_BY_SERVICE:
+                case (int)Constants.VOUCHER_SERVICE_AMOUNT:
                     {
                         //ap dung chiet khau voucher theo tong dich vu
                         if (serviceAmount > 0)
@@ -843,7 +840,7 @@ namespace MivoLix.Views
                             PaymentParam paymentParam = new PaymentParam() 
                             { 
                                 Amount = CaculateChangeAmount(), 
-                                PaymentTypeID = (int)Constant.POS_PAYMENT_TYPE.VOUCHER_GIFT, 
+                                PaymentTypeID = (int)PaymentConstant.TYPE_VOUCHER, 
                                 VoucherTypeID = voucherItem.voucher_type.Value, 
                                 VoucherGiftCode = voucherItem.voucher_gift_code,
                             };
@@ -852,7 +849,7 @@ namespace MivoLix.Views
                             paymentParam.ActionType = temp.ActionType;
                             paymentParam.IconImage = temp.Icon_PathImage;
                             PaymentList.Add(paymentParam);
-                            voucherItem.status = (int)Constant.PROMOTION_STATUS.USED;
+                            voucherItem.status = (int)Constants.VOUCHER_STATUS_REDEEM;
                             voucherItem.update_date = PoSHelper.GetCurrentDateTime();
                             VoucherGiftList.Add(voucherItem);
                             POServiceAmount += paymentParam.Amount;
@@ -899,12 +896,12 @@ namespace MivoLix.Views
                 bool IsUpdatePayment = true;
                 switch (temp.PaymentTypeID)
                 {
-                    case (int)Constant.POS_PAYMENT_TYPE.CASH:
+                    case (int)PaymentConstant.TYPE_CASH:
                         {
                             PaymentParam paymentParam = new PaymentParam()
                             {
                                 Amount = CaculateChangeAmount(),
-                                PaymentTypeID = (int)Constant.POS_PAYMENT_TYPE.CASH,
+                                PaymentTypeID = (int)PaymentConstant.TYPE_CASH,
                                 PaymentTypeName = l_btn.Content as string,
                                 ActionType = temp.ActionType,
                                 IconImage = temp.Icon_PathImage,
@@ -913,7 +910,7 @@ namespace MivoLix.Views
                             POCashCredit += paymentParam.Amount;
                         }
                         break;
-                    case (int)Constant.POS_PAYMENT_TYPE.CREDIT_CARD:
+                    case (int)PaymentConstant.TYPE_CREDIT:
                         {
                             SelectCreditCardTypeModel selectCreditCardType = new SelectCreditCardTypeModel();
                             MainWindowModel mainWindowVM = Application.Current.MainWindow.DataContext as MainWindowModel;
@@ -927,7 +924,7 @@ namespace MivoLix.Views
                                         CardTypeID = selectCreditCardType.CardType.CardTypeID,
                                     };
                                     paymentParam.Description = paymentParam.Note = selectCreditCardType.CardType.CardTypeName;
-                                    paymentParam.PaymentTypeID = (int)Constant.POS_PAYMENT_TYPE.CREDIT_CARD;
+                                    paymentParam.PaymentTypeID = (int)PaymentConstant.TYPE_CREDIT;
                                     paymentParam.PaymentTypeName = l_btn.Content as string;
                                     paymentParam.ActionType = temp.ActionType;
                                     paymentParam.IconImage = temp.Icon_PathImage;
@@ -937,7 +934,7 @@ namespace MivoLix.Views
                             }
                             break;
                         }
-                    case (int)Constant.POS_PAYMENT_TYPE.DEPOSITED:
+                    case (int)PaymentConstant.TYPE_GIFT_CARD:
                         {
                             bool IsInvalid = false;
                             var cust = l_POSSrv.GetGiftCard(CustomerID);
@@ -984,7 +981,7 @@ namespace MivoLix.Views
                                     {
                                         paymentParam.Amount = availbVal;
                                         card.available_value = 0;
-                                        card.status = (int)Constant.PROMOTION_STATUS.USED;
+                                        card.status = (int)Constants.VOUCHER_STATUS_REDEEM;
                                         tempAmount -= availbVal;
                                     }
 
@@ -1000,7 +997,7 @@ namespace MivoLix.Views
                                     }
                                     else
                                     {
-                                        paymentParam.PaymentTypeID = (int)Constant.POS_PAYMENT_TYPE.DEPOSITED;
+                                        paymentParam.PaymentTypeID = (int)PaymentConstant.TYPE_GIFT_CARD;
                                         paymentParam.VoucherGiftCode = card.voucher_gift_code;
                                         paymentParam.PaymentTypeName = l_btn.Content as string;
                                         paymentParam.ActionType = temp.ActionType;
@@ -1030,7 +1027,7 @@ namespace MivoLix.Views
                             }
                             break;
                         }
-                    case (int)Constant.POS_PAYMENT_TYPE.SERVICE_CARD:
+                    case (int)PaymentConstant.TYPE_SERVICE_CARD:
                         {
                             if (serviceAmount > 0)
                             {
@@ -1041,7 +1038,7 @@ namespace MivoLix.Views
                                 foreach (var item in paymentItems)
                                 {
                                     PaymentItem bill = item.Value;
-                                    if (bill.ItemType == (int)Constant.ITEM_ID.SERVICE)
+                                    if (bill.ItemType == (int)Constants.ITEM_SERVICE)
                                     {
                                         #region kiem tra phieu dich vu
                                         errService.Append(item.Key + "." + bill.SKU + "-" + bill.Description + ",");
@@ -1134,7 +1131,7 @@ namespace MivoLix.Views
                                                                 }
 
                                                                 PaymentParam paymentParam = new PaymentParam();
-                                                                paymentParam.PaymentTypeID = (int)Constant.POS_PAYMENT_TYPE.SERVICE_CARD;
+                                                                paymentParam.PaymentTypeID = (int)PaymentConstant.TYPE_SERVICE_CARD;
                                                                 paymentParam.VoucherGiftCode = voucher.voucher_gift_code;
                                                                 paymentParam.RefSku = bill.SKU;
                                                                 paymentParam.Sequence = item.Key;
@@ -1166,7 +1163,7 @@ namespace MivoLix.Views
 
                                                                 if (voucher.available_value == 0)
                                                                 {
-                                                                    voucher.status = (int)Constant.PROMOTION_STATUS.USED;
+                                                                    voucher.status = (int)Constants.VOUCHER_STATUS_REDEEM;
                                                                 }
                                                                 voucher.update_date = PoSHelper.GetCurrentDateTime();
                                                                 // Replaces the in-list copy with the updated one so
@@ -1200,7 +1197,7 @@ namespace MivoLix.Views
                             }
                             break;
                         }
-                    case (int)Constant.POS_PAYMENT_TYPE.VOUCHER_GIFT:
+                    case (int)PaymentConstant.TYPE_VOUCHER:
                         {
                             result = GetVoucherCode(temp, l_btn, out IsUpdatePayment);
                             break;
@@ -1330,7 +1327,7 @@ namespace MivoLix.Views
             {
                 Button b = sender as Button;
                 var m = b.Tag as PaymentView.PaymentParamView;
-                if (m.PaymentTypeID == (int)Constant.POS_PAYMENT_TYPE.SERVICE_CARD)
+                if (m.PaymentTypeID == (int)PaymentConstant.TYPE_SERVICE_CARD)
                 {
                     b.Visibility = Visibility.Collapsed;
                 }

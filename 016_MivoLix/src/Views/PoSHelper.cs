@@ -11,34 +11,20 @@ using BriviRen.DBEntity;
 using BriviRen.Framework;
 using BriviRen.Report.Template;
 using BriviRen.Transformer;
-using BriviRen.Promotion3;
 using dragonz.actb;
-using MivoLix.Reports.Printing;
-using MivoLix.ViewModels.Promotions;
 using MivoLix.Views;
-using MivoLix.Views.Partials;
-using MivoLix.Views.PoS;
-using MivoLix.Views.Sales;
 using MivoLix.Models.Sales;
 using BriviRen.Security;
-using BriviRen.Common.Promotions;
-using BriviRen.UserCtrls.PoSTable;
-using MivoLix.Views.CALDAVIO.Sales;
 using Microsoft.Win32;
 using System.IO.Compression;
 using System.Collections.ObjectModel;
 using System.Windows.Controls.Primitives;
-using BriviRen.UserCtrls.DataGridEx;
 using BriviRen.WSProxy.WcfPromotionService;
-using MivoLix.ViewModels.Tools;
 using BriviRen.WSProxy.WcfReportService;
 using BriviRen.WSProxy.WcfUserService;
-using BriviRen.WSProxy.WcfSpecialService;
-using BriviRen.WSProxy.WcfSpecialPromotionService;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.Report;
 using System.Windows.Input;
-using BriviRen.Report.Activities;
 using DevExpress.Xpf.Grid;
 using BriviRen.Transformer.Report;
 
@@ -161,7 +147,7 @@ namespace MivoLix.Views
                 string[] l_strTitleFillter = null;
                 // The client type picks the data source. Each branch applies the same name format
                 // and display-text template.
-                if (Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.SmartClient)
+                if (Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Counter)
                 {
                     // Only this config key goes through the local user service, limited to staff
                     // of the current store's counter.
@@ -494,6 +480,15 @@ namespace MivoLix.Views
             // block.
             BriviRen.Framework.SQLConnectionManager.CloseSharedConnections();
             return r_membershipLevel;
+        }
+
+        /// <summary>
+        /// Code of the customer's current membership level (the latest active history row), or
+        /// null for a blank code or a customer without membership.
+        /// </summary>
+        public static string SearchCustomerMembership(string customerCode)
+        {
+            return SearchCustomerMembershipInfo(customerCode).LevelCode;
         }
 
         /// <summary>

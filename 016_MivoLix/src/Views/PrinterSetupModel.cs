@@ -8,12 +8,10 @@ using System.Windows.Data;
 using Caliburn.Micro;
 
 using BriviRen.Framework;
-using BriviRen.Master;
 using BriviRen.ServicesInterface;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.UserCtrls.DialogHelper;
 
-using MivoLix.Rebate_Credit;
 
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 

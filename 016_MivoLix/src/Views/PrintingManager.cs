@@ -7,11 +7,8 @@ using BriviRen.Report.Template.Bill_Receipt_Thermal;
 using BriviRen.Report.Template.Dailyreport;
 using BriviRen.Services.InventoryServices;
 using BriviRen.Services.LocalService;
-using BriviRen.Services.MasterService;
 using BriviRen.UserCtrls.DialogHelper;
-using BriviRen.Utilities;
 using BriviRen.WSProxy.WcfInventoryService;
-using MivoLix.Models.Count;
 using MivoLix.Utilities;
 using MivoLix.ViewModels;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
@@ -502,7 +499,7 @@ namespace MivoLix.Views
                                                 strNote = node.InnerText;
                                                 break;
                                             case "Total":
-                                                strTotal = node.InnerText.ToString().RemoveDecimal();
+                                                strTotal = StringUtilities.RemoveDecimal(node.InnerText.ToString());
                                                 // "#,##0" drops the fraction and inserts group
                                                 // separators under the current culture, so 1234567
                                                 // becomes "1,234,567" with an invariant-style
@@ -538,7 +535,7 @@ namespace MivoLix.Views
                                             case "SubTotal":
                                                 // The same formatted text goes both to the header
                                                 // dictionary and to the footer subtotal.
-                                                string strSubTotal = string.Format("{0:#,##0}", Convert.ToDecimal(node.InnerText.ToString().RemoveDecimal()));
+                                                string strSubTotal = string.Format("{0:#,##0}", Convert.ToDecimal(StringUtilities.RemoveDecimal(node.InnerText.ToString())));
                                                 dicReceipt["SubTotal"] = strSubTotal;
                                                 _subTotal = strSubTotal;
                                                 break;
@@ -580,7 +577,7 @@ namespace MivoLix.Views
                                             // Quantity is formatted with group separators. The
                                             // discount calculation below parses this formatted
                                             // text back, not the raw XML value.
-                                            qty = string.Format("{0:#,##0}", Convert.ToDecimal(strQty.RemoveDecimal()));
+                                            qty = string.Format("{0:#,##0}", Convert.ToDecimal(StringUtilities.RemoveDecimal(strQty)));
                                             break;
                                         case "SKU":
                                             itemSKU = node.InnerText;
@@ -590,15 +587,15 @@ namespace MivoLix.Views
                                             break;
                                         case "OriginalPrice":
                                             string strOriginalPrice = node.InnerText.ToString();
-                                            unitPrice = string.Format("{0:#,##0}", Convert.ToDecimal(strOriginalPrice.RemoveDecimal()));
+                                            unitPrice = string.Format("{0:#,##0}", Convert.ToDecimal(StringUtilities.RemoveDecimal(strOriginalPrice)));
                                             break;
                                         case "Amount":
                                             string strUnitTotal = node.InnerText.ToString();
-                                            unitTotal = string.Format("{0:#,##0}", Convert.ToDecimal(strUnitTotal.RemoveDecimal()));
+                                            unitTotal = string.Format("{0:#,##0}", Convert.ToDecimal(StringUtilities.RemoveDecimal(strUnitTotal)));
                                             break;
                                         case "Discount":
                                             string discount = node.InnerText.ToString();
-                                            string strdiscount = string.Format("{0:#,##0}", Convert.ToDecimal(discount.RemoveDecimal()));
+                                            string strdiscount = string.Format("{0:#,##0}", Convert.ToDecimal(StringUtilities.RemoveDecimal(discount)));
                                             break;
                                         case "BACodeName":
                                             // BACodeName holds ";"-separated names, with empty
@@ -637,7 +634,7 @@ namespace MivoLix.Views
                                     Logger.Write(string.Format("Exception Parsing _price Error! {0} to double \n {1} ", e1.Message, e1.StackTrace), "General");
                                 }
                                 #endregion
-                                string strDiscountAmount = string.Format("{0:#,##0}", Convert.ToDecimal(_discount.ToString().RemoveDecimal()));
+                                string strDiscountAmount = string.Format("{0:#,##0}", Convert.ToDecimal(StringUtilities.RemoveDecimal(_discount.ToString())));
                                 BillReceiptThermalItem item =
                                        new BillReceiptThermalItem(seq, itemSKU, qty, strDiscountAmount, itemName, unitPrice, unitTotal);
                                 // One thermal line item is added per ReceiptDetail element, in
@@ -681,7 +678,7 @@ namespace MivoLix.Views
                                     // and the trailing colon.
                                     if (_totalName.Equals("Tiền mặt / Cash:"))
                                     {
-                                        string str = _totalValue.RemoveDecimal();
+                                        string str = StringUtilities.RemoveDecimal(_totalValue);
                                         dicPayment["Tiền mặt / Cash:"] = String.Format("{0:#,##0}", Convert.ToDecimal(str));
                                         double x = 0;
                                         Double.TryParse(_totalValue, out x);
@@ -696,28 +693,28 @@ namespace MivoLix.Views
                                         // Credit payments are stored under a different label from
                                         // the one they arrive with, so the footer shows the card
                                         // label.
-                                        dicPayment["Thẻ NH / Card:"] = String.Format("{0:#,##0}", Convert.ToDecimal(_totalValue.RemoveDecimal()));
+                                        dicPayment["Thẻ NH / Card:"] = String.Format("{0:#,##0}", Convert.ToDecimal(StringUtilities.RemoveDecimal(_totalValue)));
                                         double x = 0;
                                         Double.TryParse(_totalValue, out x);
                                         _totalCash += (int)x;
                                     }
                                     else if (_totalName.Equals("Thẻ Tiền / Gift Card:"))
                                     {
-                                        dicPayment["Thẻ Tiền / Gift Card:"] = String.Format("{0:#,##0}", Convert.ToDecimal(_totalValue.RemoveDecimal()));
+                                        dicPayment["Thẻ Tiền / Gift Card:"] = String.Format("{0:#,##0}", Convert.ToDecimal(StringUtilities.RemoveDecimal(_totalValue)));
                                     }
                                     else if (_totalName.Equals("Thẻ DV / Service Card:"))
                                     {
-                                        dicPayment["Thẻ DV / Service Card:"] = String.Format("{0:#,##0}", Convert.ToDecimal(_totalValue.RemoveDecimal()));
+                                        dicPayment["Thẻ DV / Service Card:"] = String.Format("{0:#,##0}", Convert.ToDecimal(StringUtilities.RemoveDecimal(_totalValue)));
                                     }
                                     else if (_totalName.Equals("PQT / Voucher:"))
                                     {
-                                        dicPayment["PQT / Voucher:"] = String.Format("{0:#,##0}", Convert.ToDecimal(_totalValue.RemoveDecimal()));
+                                        dicPayment["PQT / Voucher:"] = String.Format("{0:#,##0}", Convert.ToDecimal(StringUtilities.RemoveDecimal(_totalValue)));
                                     }
                                     else
                                     {
                                         // Any other non-empty payment name is stored under its own
                                         // name. A repeated name keeps only its last amount.
-                                        dicPayment[_totalName] = String.Format("{0:#,##0}", Convert.ToDecimal(_totalValue.RemoveDecimal()));
+                                        dicPayment[_totalName] = String.Format("{0:#,##0}", Convert.ToDecimal(StringUtilities.RemoveDecimal(_totalValue)));
                                     }
                                 }
                             }
@@ -1123,7 +1120,7 @@ namespace MivoLix.Views
                     // POS terminals read store details from the local counter record. Other client
                     // types look the store up through the inventory service by StoreCode and leave
                     // the address and phone empty.
-                    if (Config.GetInstance.Terminal.ClientType == ClientType.POS)
+                    if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                     {
                         db_server_tbl counterInfo = CALDAVIOUnityContainer.Current.GetInstance<IMasterLocalService>().getCounterInfo();
                         storeAdd = counterInfo.store_address;
@@ -1156,7 +1153,7 @@ namespace MivoLix.Views
                         {
                             // A failed lookup is logged, and the receipt still prints with an
                             // empty store name.
-                            LogUtil.WriteLog("An exception in request storeCode,storename in HO mode", LogCategory.System, TraceEventType.Error);
+                            LogUtil.WriteLog("An exception in request storeCode,storename in HO mode", LogCategory.General, TraceEventType.Error);
                         }
                     }
                     dicReceipt["StoreName"] = CounterName;

@@ -32,6 +32,10 @@ using System.Globalization;
 using MivoLix.Views.Common;
 using System.Text.RegularExpressions;
 using MivoLix.CustomException;
+using dataFile = BriviRen.WSProxy.WcfPurchaseService.dataFile;
+using searchTextVO = BriviRen.WSProxy.WcfPurchaseService.searchTextVO;
+using searchDateVO = BriviRen.WSProxy.WcfPurchaseService.searchDateVO;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 namespace MivoLix.Views
 {
@@ -369,7 +373,7 @@ namespace MivoLix.Views
                     canViewListGR_His = securityService.Authorize(ListOperationName_New.V_Good_Receipt_His);
                     if (!canViewListGR_His)
                     {
-                        throw new CustomException.SecurityException(ListOperationName_New.V_Good_Receipt_His, securityService.CurrentUser.StaffCode);
+                        throw new CustomException.SecurityException(ListOperationName_New.V_Good_Receipt_His, securityService.CurrentUser.StaffCode, string.Empty);
                     }
                 }
 
@@ -437,8 +441,8 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                logWriter.Write(string.Format("Exception when open good receipt history, exception{0}", ex.ToString()), Constants.Category.General, Constants.Priority.Error);
-                if (ExceptionPolicy.HandleException(ex, Constants.UIPolicy))
+                logWriter.Write(string.Format("Exception when open good receipt history, exception{0}", ex.ToString()), "General", BriviRen.Framework.Priority.Highest);
+                if (ExceptionPolicy.HandleException(ex, BriviRen.Framework.Policy.UI))
                 {
                     throw;
                 }
@@ -491,8 +495,8 @@ namespace MivoLix.Views
                 }
                 else
                 {
-                    logWriter.Write(string.Format("Exception when load data for receipt history, exception{0}", ex.ToString()), Constants.Category.General, Constants.Priority.High);
-                    if (ExceptionPolicy.HandleException(ex, Constants.UIPolicy))
+                    logWriter.Write(string.Format("Exception when load data for receipt history, exception{0}", ex.ToString()), "General", BriviRen.Framework.Priority.High);
+                    if (ExceptionPolicy.HandleException(ex, BriviRen.Framework.Policy.UI))
                     {
                         throw;
                     }
@@ -515,8 +519,8 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                logWriter.Write(string.Format("Exception when initial data for receipt history, exception{0}", ex.ToString()), Constants.Category.General, Constants.Priority.High);
-                if (ExceptionPolicy.HandleException(ex, Constants.UIPolicy))
+                logWriter.Write(string.Format("Exception when initial data for receipt history, exception{0}", ex.ToString()), "General", BriviRen.Framework.Priority.High);
+                if (ExceptionPolicy.HandleException(ex, BriviRen.Framework.Policy.UI))
                 {
                     throw;
                 }
@@ -528,7 +532,7 @@ namespace MivoLix.Views
         /// </summary>
         private void GetPages(goodsReceiptSCO receiptSearch)
         {
-            logWriter.Write("Begin get pages", BriviRen.Framework.Constants.Category.General, BriviRen.Framework.Constants.Priority.High);
+            logWriter.Write("Begin get pages", "General", BriviRen.Framework.Priority.High);
             try
             {
                 MAX_RECORDS = dataService.countReceipts(receiptSearch);
@@ -562,8 +566,8 @@ namespace MivoLix.Views
                 }
                 else
                 {
-                    logWriter.Write("End get pages", BriviRen.Framework.Constants.Category.General, BriviRen.Framework.Constants.Priority.High);
-                    if (ExceptionPolicy.HandleException(ex, Constants.UIPolicy))
+                    logWriter.Write("End get pages", "General", BriviRen.Framework.Priority.High);
+                    if (ExceptionPolicy.HandleException(ex, BriviRen.Framework.Policy.UI))
                     {
                         throw;
                     }
@@ -577,11 +581,11 @@ namespace MivoLix.Views
         /// <param name="option"></param>
         public void Paging(string option)
         {
-            logWriter.Write("Begin paging", BriviRen.Framework.Constants.Category.General, BriviRen.Framework.Constants.Priority.High);
+            logWriter.Write("Begin paging", "General", BriviRen.Framework.Priority.High);
 
             LoadData();
 
-            logWriter.Write("End paging", BriviRen.Framework.Constants.Category.General, BriviRen.Framework.Constants.Priority.High);
+            logWriter.Write("End paging", "General", BriviRen.Framework.Priority.High);
         }
 
         /// <summary>
@@ -644,8 +648,8 @@ namespace MivoLix.Views
         public void PagingProcess()
         {
 
-            logWriter.Write("Begin paging when user enter into combobox", Constants.Category.General,
-                            Constants.Priority.High);
+            logWriter.Write("Begin paging when user enter into combobox", "General",
+                            BriviRen.Framework.Priority.High);
 
             try
             {
@@ -653,9 +657,9 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                logWriter.Write("Begin paging when user enter into combobox", Constants.Category.General,
-                            Constants.Priority.High);
-                if (ExceptionPolicy.HandleException(ex, Constants.UIPolicy))
+                logWriter.Write("Begin paging when user enter into combobox", "General",
+                            BriviRen.Framework.Priority.High);
+                if (ExceptionPolicy.HandleException(ex, BriviRen.Framework.Policy.UI))
                 {
                     throw;
                 }
@@ -690,8 +694,8 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                logWriter.Write(string.Format("Exception when doubleclick on receipt history,exception{0}", ex.ToString()), Constants.Category.General, Constants.Priority.Error);
-                if (ExceptionPolicy.HandleException(ex, Constants.UIPolicy))
+                logWriter.Write(string.Format("Exception when doubleclick on receipt history,exception{0}", ex.ToString()), "General", BriviRen.Framework.Priority.Highest);
+                if (ExceptionPolicy.HandleException(ex, BriviRen.Framework.Policy.UI))
                 {
                     throw;
                 }
@@ -789,8 +793,8 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                logWriter.Write(string.Format("Exception when search good receipt, exception{0}", ex.ToString()), Constants.Category.General, Constants.Priority.Error);
-                if (ExceptionPolicy.HandleException(ex, Constants.UIPolicy))
+                logWriter.Write(string.Format("Exception when search good receipt, exception{0}", ex.ToString()), "General", BriviRen.Framework.Priority.Highest);
+                if (ExceptionPolicy.HandleException(ex, BriviRen.Framework.Policy.UI))
                 {
                     throw;
                 }
@@ -828,7 +832,7 @@ namespace MivoLix.Views
 
         public void Delete()
         {
-            logWriter.Write("Begin delete item", Constants.Category.General, Constants.Priority.High);
+            logWriter.Write("Begin delete item", "General", BriviRen.Framework.Priority.High);
             try
             {
                 string message = LanguageResource.GetLanguage("DeleteCommonMessage");
@@ -844,8 +848,8 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                logWriter.Write("End delete", Constants.Category.General, Constants.Priority.High);
-                if (ExceptionPolicy.HandleException(ex, Constants.UIPolicy))
+                logWriter.Write("End delete", "General", BriviRen.Framework.Priority.High);
+                if (ExceptionPolicy.HandleException(ex, BriviRen.Framework.Policy.UI))
                 {
                     throw;
                 }
@@ -891,13 +895,13 @@ namespace MivoLix.Views
 
                 string[] belongCounterLst = null;
 
-                if (Config.GetInstance.Terminal.ClientType == ClientType.StoreApp)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     // A store app lists only its own store's locations. A server passes an empty
                     // list, and other client types pass null.
                     belongCounterLst = new string[] { Config.GetInstance.Store.ID };
                 }
-                else if (Config.GetInstance.Terminal.ClientType == ClientType.Server)
+                else if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
                 {
                     belongCounterLst = new string[] { };
                 }
@@ -910,10 +914,10 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                logWriter.Write(string.Format("LoadReceivingLocations() have error"), Constants.Category.General);
+                logWriter.Write(string.Format("LoadReceivingLocations() have error"), "General");
                 // Location load failures go to the data access policy and are not rethrown, so
                 // ReceivingLocation can stay null.
-                ExceptionPolicy.HandleException(ex, Constants.DataAccessPolicy);
+                ExceptionPolicy.HandleException(ex, BriviRen.Framework.Policy.DataAccess);
             }
         }
 
@@ -1052,8 +1056,8 @@ namespace MivoLix.Views
                 IsBusy = Visibility.Collapsed;
                 ImportCompleted();
                 DialogHelper.ShowErrorMessage(LanguageResource.GetLanguage("InvalidFormat"));
-                logWriter.Write(string.Format("Exception when import purchase order form excel file, exception {0}", ex.ToString()), Constants.Category.General, Constants.Priority.Error);
-                if (ExceptionPolicy.HandleException(ex, Constants.UIPolicy))
+                logWriter.Write(string.Format("Exception when import purchase order form excel file, exception {0}", ex.ToString()), "General", BriviRen.Framework.Priority.Highest);
+                if (ExceptionPolicy.HandleException(ex, BriviRen.Framework.Policy.UI))
                 {
                     throw;
                 }
@@ -1144,8 +1148,8 @@ namespace MivoLix.Views
                 };
                 UIDispatcher.BeginInvoke(dialogError);
                 logWriter.Write(string.Format("Exception when import purchase order form excel file, exception {0}", ex.ToString()),
-                                Constants.Category.General, Constants.Priority.Error);
-                if (ExceptionPolicy.HandleException(ex, Constants.UIPolicy))
+                                "General", BriviRen.Framework.Priority.Highest);
+                if (ExceptionPolicy.HandleException(ex, BriviRen.Framework.Policy.UI))
                 {
                     throw;
                 }
@@ -1253,7 +1257,7 @@ namespace MivoLix.Views
 
                                                     errorImportList.Add(err);
                                                     Logger.Write(string.Format("Exception in CheckData {0}\n{1}",
-                                                        ex.Message, ex.StackTrace), Constants.Category.General);
+                                                        ex.Message, ex.StackTrace), "General");
                                                 }
                                                 break;
                                             }
@@ -1290,7 +1294,7 @@ namespace MivoLix.Views
             catch (Exception e)
             {
                 success = false;
-                logWriter.Write(string.Format("Exception when check data list,exception{0}", e.ToString()), Constants.Category.General, Constants.Priority.Error);
+                logWriter.Write(string.Format("Exception when check data list,exception{0}", e.ToString()), "General", BriviRen.Framework.Priority.Highest);
             }
 
             return errorImportList;
@@ -1329,7 +1333,7 @@ namespace MivoLix.Views
             catch (Exception e)
             {
                 success = false;
-                logWriter.Write(string.Format("Exception when format data, exception{0}", e.ToString()), Constants.Category.General, Constants.Priority.Error);
+                logWriter.Write(string.Format("Exception when format data, exception{0}", e.ToString()), "General", BriviRen.Framework.Priority.Highest);
             }
 
             return dt;
@@ -1340,7 +1344,7 @@ namespace MivoLix.Views
         /// </summary>
         public void ExecuteImport()
         {
-            logWriter.Write("Begin save import DKSH", BriviRen.Framework.Constants.Category.General, 3);
+            logWriter.Write("Begin save import DKSH", "General", 3);
             try
             {
                 IsImport = true;
@@ -1372,7 +1376,7 @@ namespace MivoLix.Views
             {
                 ImportCompleted();
                 IsBusy = Visibility.Collapsed;
-                logWriter.Write(string.Format("End save import ASN has an Exception {0}\n{1}", ex.Message, ex.StackTrace), Constants.Category.General, 3);
+                logWriter.Write(string.Format("End save import ASN has an Exception {0}\n{1}", ex.Message, ex.StackTrace), "General", 3);
             }
         }
 
@@ -1453,7 +1457,7 @@ namespace MivoLix.Views
             }
             catch (Exception e)
             {
-                logWriter.Write(string.Format("Exception when write xml file,exception{0}", e.ToString()), Constants.Category.General, Constants.Priority.Error);
+                logWriter.Write(string.Format("Exception when write xml file,exception{0}", e.ToString()), "General", BriviRen.Framework.Priority.Highest);
             }
 
             return xml;
@@ -1505,7 +1509,7 @@ namespace MivoLix.Views
             {
                 ImportCompleted();
                 IsBusy = Visibility.Collapsed;
-                if (ExceptionPolicy.HandleException(ex, Constants.UIPolicy))
+                if (ExceptionPolicy.HandleException(ex, BriviRen.Framework.Policy.UI))
                 {
                     throw;
                 }
@@ -1585,7 +1589,7 @@ namespace MivoLix.Views
                 }
                 catch (Exception ex)
                 {
-                    Logger.Write(string.Format("An Exception in LoadErrorFromServer {0}\n{1}", ex.Message, ex.StackTrace), Constants.Category.General);
+                    Logger.Write(string.Format("An Exception in LoadErrorFromServer {0}\n{1}", ex.Message, ex.StackTrace), "General");
                 }
                 if (errorList.Count > 0)
                 {
@@ -1609,8 +1613,8 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                logWriter.Write(string.Format("Exception when load xml template,exception{0}", ex.ToString()), Constants.Category.General, Constants.Priority.Error);
-                if (ExceptionPolicy.HandleException(ex, Constants.UIPolicy))
+                logWriter.Write(string.Format("Exception when load xml template,exception{0}", ex.ToString()), "General", BriviRen.Framework.Priority.Highest);
+                if (ExceptionPolicy.HandleException(ex, BriviRen.Framework.Policy.UI))
                 {
                     throw;
                 }

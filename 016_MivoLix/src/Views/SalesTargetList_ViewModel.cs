@@ -1,4 +1,3 @@
-using Aspose.Cells;
 
 using Caliburn.Micro;
 
@@ -12,9 +11,10 @@ using BriviRen.Services.MasterDataServices;
 using BriviRen.Services.UserServices;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.UserCtrls;
+using DialogHelper = BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.WSProxy.WcfUserService;
-using BriviRen.WSProxy.WcfEmailService;//PCAM-886
+using dataFile = BriviRen.WSProxy.WcfUserService.dataFile;
 
 using MivoLix.Models.Importer;
 using MivoLix.Utilities;
@@ -376,7 +376,7 @@ namespace MivoLix.Views
                     inventorySCO.inventoryCodes = counterCodes;
                 }
             } else {
-                if (Config.GetInstance.Terminal.ClientType == ClientType.HQ) {
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Office) {
                     inventorySCO.brandCodes = new string[] { Config.GetInstance.Store.BrandCode };
                 }
             }
@@ -967,7 +967,7 @@ namespace MivoLix.Views
                 object missing = Missing.Value;
 
                 #region XLSX Convert
-                Workbook wbTemp = new Workbook();
+                IWorkbook wbTemp = null;
                 string newFileName = string.Empty;
                 string oldFileName = openFileDlg.FileName;
                 //get extendsion of file import
@@ -980,7 +980,7 @@ namespace MivoLix.Views
                 {
                     //Convert Xlsx to xls
                     wbTemp = ConvertXlsxToXls(openFileDlg.FileName, openFileDlg);
-                    newFileName = wbTemp.FileName;
+                    newFileName = wbTemp.FullName;
                 }
                 else
                 {
@@ -991,18 +991,12 @@ namespace MivoLix.Views
                 #region Unprotect File
                 //Unlocking the files
                 //PCAM-843
-                var excelApplication = new Microsoft.Office.Interop.Excel.ApplicationClass();
-                // This opens the file the user picked, not the converted copy. It removes sheet
-                // protection and saves the file in place, so the user's file is changed on disk.
-                Microsoft.Office.Interop.Excel.Workbook workBook = excelApplication.Workbooks.Open(openFileDlg.FileName, Type.Missing, false, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                //Unlock sheet protection in the file
-                workBook.Unprotect(Type.Missing);
-                // CheckCompatibility is turned off before the save.
-                workBook.CheckCompatibility = false; //For file converted from xlsx to xls
+                // This opens the file the user picked, not the converted copy, and saves it in
+                // place, so the user's file is changed on disk. The workbook model keeps no sheet
+                // or workbook protection, so the file is written back unlocked.
+                IWorkbook workBook = Factory.GetWorkbook(openFileDlg.FileName);
                 workBook.Save();
-                Microsoft.Office.Interop.Excel.Worksheet sheet = (Microsoft.Office.Interop.Excel.Worksheet)workBook.Worksheets.get_Item(1);
-                workBook.Close(true, missing, missing);
-                excelApplication.Quit();
+                workBook.Close();
                 #endregion Unprotect File
                 //PCAM-843 --
 
@@ -1159,19 +1153,18 @@ namespace MivoLix.Views
         }
 
         //PCAM-843 --
-        private Workbook ConvertXlsxToXls(string fileName, OpenFileDialog openFileDlg)
+        private IWorkbook ConvertXlsxToXls(string fileName, OpenFileDialog openFileDlg)
         {
             try
             {
-                LogUtil.WriteLog("BEGIN Convert XLSX", LogCategory.Import, TraceEventType.Information);
-                Workbook wbTemp = new Workbook(fileName);
+                LogUtil.WriteLog("BEGIN Convert XLSX", LogCategory.General, TraceEventType.Information);
+                IWorkbook wbTemp = Factory.GetWorkbook(fileName);
 
                 // This removes ".xlsx" wherever it appears in the path, not just at the end.
                 string fn = openFileDlg.FileName.Replace(".xlsx", "");
-                wbTemp.Settings.CheckCompatibility = false;
-                // CheckCompatibility is turned off before saving in the older format.
-                wbTemp.Save(fn + ".xls", Aspose.Cells.SaveFormat.Auto); //PCAM-856
-                LogUtil.WriteLog("End Convert XLSX", LogCategory.Import, TraceEventType.Information);
+                // Saved as an Excel 97-2003 copy; FullName then names the copy.
+                wbTemp.SaveAs(fn + ".xls", FileFormat.Excel8); //PCAM-856
+                LogUtil.WriteLog("End Convert XLSX", LogCategory.General, TraceEventType.Information);
                 return wbTemp;
             }
             catch (Exception e)
@@ -1193,13 +1186,13 @@ namespace MivoLix.Views
         {
             try
             {
-                LogUtil.WriteLog("BEGIN ReadAllBytes2 ", LogCategory.Import, TraceEventType.Information);
+                LogUtil.WriteLog("BEGIN ReadAllBytes2 ", LogCategory.General, TraceEventType.Information);
                 using (var input = new FileStream(filePath, FileMode.Open, fileAccess, shareMode))
                 {
                     using (var reader = new MemoryStream())
                     {
                         input.CopyTo(reader);
-                        LogUtil.WriteLog("End ReadAllBytes2", LogCategory.Import, TraceEventType.Information);
+                        LogUtil.WriteLog("End ReadAllBytes2", LogCategory.General, TraceEventType.Information);
                         return reader.ToArray();
                     }
                 }

@@ -1,13 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
-using MivoLix.Lib;
 using BriviRen.Services;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.Services.MasterDataServices;
 using Caliburn.Micro;
-using BriviRen.Query;
 using MivoLix.Views;
 
 namespace MivoLix.Views

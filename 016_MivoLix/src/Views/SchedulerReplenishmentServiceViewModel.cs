@@ -1,14 +1,11 @@
 using Caliburn.Micro;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using BriviRen.Common.ViewModel;
 using BriviRen.Framework;
 using BriviRen.Report.Template.A4Sticker;
 using BriviRen.Services.PurchaseServices;
-using BriviRen.UserCtrls.Views.Base;
 using BriviRen.WSProxy.WcfMasterDataService;
 using MivoLix.Utilities;
-using MivoLix.Views.Report;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System;
 using System.Collections.Generic;
@@ -262,28 +259,28 @@ namespace MivoLix.Views
                              // exactly. An unmatched value leaves the slot null, and Apply then
                              // drops that whole slot on save. SingleOrDefault throws if a list
                              // holds the same value twice.
-                             this.Date1 = SchedulerReplenishmentServiceViewModel.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
-                             this.Hour1 = SchedulerReplenishmentServiceViewModel.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
-                             this.Minute1 = SchedulerReplenishmentServiceViewModel.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
+                             this.Date1 = this.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
+                             this.Hour1 = this.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
+                             this.Minute1 = this.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
                         }
                         if (index == 1)
                         {
-                             this.Date2 = SchedulerReplenishmentServiceViewModel.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
-                             this.Hour2 = SchedulerReplenishmentServiceViewModel.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
-                             this.Minute2 = SchedulerReplenishmentServiceViewModel.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
+                             this.Date2 = this.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
+                             this.Hour2 = this.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
+                             this.Minute2 = this.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
                         }
                         if (index == 2)
                         {
-                             this.Date3 = SchedulerReplenishmentServiceViewModel.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
-                             this.Hour3 = SchedulerReplenishmentServiceViewModel.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
-                             this.Minute3 = SchedulerReplenishmentServiceViewModel.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
+                             this.Date3 = this.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
+                             this.Hour3 = this.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
+                             this.Minute3 = this.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
                         }
 
                         if (index == 3)
                         {
-                             this.Date4 = SchedulerReplenishmentServiceViewModel.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
-                             this.Hour4 = SchedulerReplenishmentServiceViewModel.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
-                             this.Minute4 = SchedulerReplenishmentServiceViewModel.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
+                             this.Date4 = this.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
+                             this.Hour4 = this.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
+                             this.Minute4 = this.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
                         }
                     }
                 }
@@ -297,7 +294,7 @@ namespace MivoLix.Views
         /// </summary>
         public void Apply()
         {
-            LogUtil.WriteLog("Begin Apply", LogCategory.System, TraceEventType.Information);
+            LogUtil.WriteLog("Begin Apply", LogCategory.General, TraceEventType.Information);
             try
             {
                 schedulerVO sch = new schedulerVO();
@@ -352,7 +349,7 @@ namespace MivoLix.Views
                 catch (Exception ex)
                 {
                     sch.runningTimeVOs = runningList.ToArray();
-                    LogUtil.WriteLog(String.Format("An Exception when orderby runningTimeVOs {0}\n{1}", ex.Message, ex.StackTrace), LogCategory.System, TraceEventType.Error);
+                    LogUtil.WriteLog(String.Format("An Exception when orderby runningTimeVOs {0}\n{1}", ex.Message, ex.StackTrace), LogCategory.General, TraceEventType.Error);
                 }
                 dataService.UpdateSchedulerConfig(sch);
 
@@ -364,7 +361,7 @@ namespace MivoLix.Views
                 ExceptionPolicy.HandleException(ex, "General");
                 BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowErrorMessage(ex.Message);
             }
-            LogUtil.WriteLog("End Apply", LogCategory.System, TraceEventType.Information);
+            LogUtil.WriteLog("End Apply", LogCategory.General, TraceEventType.Information);
         }
 
 
@@ -374,7 +371,7 @@ namespace MivoLix.Views
         /// </summary>
         public void OnRunImmediatelyAdmin()
         {
-            LogUtil.WriteLog("Begin OnRunImmediatelyAdmin", LogCategory.System, TraceEventType.Information);
+            LogUtil.WriteLog("Begin OnRunImmediatelyAdmin", LogCategory.General, TraceEventType.Information);
             try
             {
                 IPurchaseService po = BriviRen.Framework.CALDAVIOUnityContainer.Current.GetInstance<IPurchaseService>();
@@ -391,7 +388,7 @@ namespace MivoLix.Views
                 ExceptionPolicy.HandleException(ex, "General");
                 BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowErrorMessage(ex.Message);
             }
-            LogUtil.WriteLog("End OnRunImmediatelyAdmin", LogCategory.System, TraceEventType.Information);
+            LogUtil.WriteLog("End OnRunImmediatelyAdmin", LogCategory.General, TraceEventType.Information);
         }
         /// <summary>
         /// Builds 100 sticker items, exports them to a fixed xlsx path, then prints them or shows a

@@ -1,4 +1,3 @@
-using BriviRen.Common.ViewModel;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,8 +1,6 @@
 using Caliburn.Micro;
-using BriviRen.Common.ViewModel;
 using BriviRen.Framework;
 using BriviRen.Services.PurchaseServices;
-using BriviRen.UserCtrls.Views.Base;
 using BriviRen.WSProxy.WcfMasterDataService;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System;
@@ -252,28 +250,28 @@ namespace MivoLix.Views
                              // Values not found exactly in Days, Hours or Minutes become null, and
                              // that slot is then dropped on the next Apply. A duplicate entry in a
                              // list makes SingleOrDefault throw.
-                             this.Date1 = SchedulerReplenishmentTesterViewModel.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
-                             this.Hour1 = SchedulerReplenishmentTesterViewModel.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
-                             this.Minute1 = SchedulerReplenishmentTesterViewModel.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
+                             this.Date1 = this.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
+                             this.Hour1 = this.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
+                             this.Minute1 = this.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
                         }
                         if (index == 1)
                         {
-                             this.Date2 = SchedulerReplenishmentTesterViewModel.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
-                             this.Hour2 = SchedulerReplenishmentTesterViewModel.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
-                             this.Minute2 = SchedulerReplenishmentTesterViewModel.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
+                             this.Date2 = this.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
+                             this.Hour2 = this.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
+                             this.Minute2 = this.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
                         }
                         if (index == 2)
                         {
-                             this.Date3 = SchedulerReplenishmentTesterViewModel.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
-                             this.Hour3 = SchedulerReplenishmentTesterViewModel.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
-                             this.Minute3 = SchedulerReplenishmentTesterViewModel.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
+                             this.Date3 = this.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
+                             this.Hour3 = this.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
+                             this.Minute3 = this.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
                         }
 
                         if (index == 3)
                         {
-                             this.Date4 = SchedulerReplenishmentTesterViewModel.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
-                             this.Hour4 = SchedulerReplenishmentTesterViewModel.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
-                             this.Minute4 = SchedulerReplenishmentTesterViewModel.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
+                             this.Date4 = this.Days.Where(d => d.Equals(runningObj.day)).SingleOrDefault();
+                             this.Hour4 = this.Hours.Where(h => h.Equals(runningObj.hour)).SingleOrDefault();
+                             this.Minute4 = this.Minutes.Where(m => m.Equals(runningObj.minute)).SingleOrDefault();
                         }
                     }
                 }
@@ -286,7 +284,7 @@ namespace MivoLix.Views
         /// </summary>
         public void Apply()
         {
-            LogUtil.WriteLog("Begin Apply", LogCategory.System, TraceEventType.Information);
+            LogUtil.WriteLog("Begin Apply", LogCategory.General, TraceEventType.Information);
             try
             {
                 schedulerVO sch = new schedulerVO();
@@ -339,7 +337,7 @@ namespace MivoLix.Views
                 catch (Exception ex)
                 {
                     sch.runningTimeVOs = runningList.ToArray();
-                    LogUtil.WriteLog(String.Format("An Exception when orderby runningTimeVOs {0}\n{1}", ex.Message, ex.StackTrace), LogCategory.System, TraceEventType.Error);
+                    LogUtil.WriteLog(String.Format("An Exception when orderby runningTimeVOs {0}\n{1}", ex.Message, ex.StackTrace), LogCategory.General, TraceEventType.Error);
                 }
                 dataService.UpdateSchedulerConfig(sch);
 
@@ -351,7 +349,7 @@ namespace MivoLix.Views
                 ExceptionPolicy.HandleException(ex, "General");
                 BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowErrorMessage(ex.Message);
             }
-            LogUtil.WriteLog("End Apply", LogCategory.System, TraceEventType.Information);
+            LogUtil.WriteLog("End Apply", LogCategory.General, TraceEventType.Information);
         }
 
 
@@ -361,7 +359,7 @@ namespace MivoLix.Views
         /// </summary>
         public void OnRunImmediatelyAdmin()
         {
-            LogUtil.WriteLog("Begin OnRunImmediatelyAdmin", LogCategory.System, TraceEventType.Information);
+            LogUtil.WriteLog("Begin OnRunImmediatelyAdmin", LogCategory.General, TraceEventType.Information);
             try
             {
                 IPurchaseService po = BriviRen.Framework.CALDAVIOUnityContainer.Current.GetInstance<IPurchaseService>();
@@ -378,7 +376,7 @@ namespace MivoLix.Views
                 ExceptionPolicy.HandleException(ex, "General");
                 BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowErrorMessage(ex.Message);
             }
-            LogUtil.WriteLog("End OnRunImmediatelyAdmin", LogCategory.System, TraceEventType.Information);
+            LogUtil.WriteLog("End OnRunImmediatelyAdmin", LogCategory.General, TraceEventType.Information);
         }
     }
 }

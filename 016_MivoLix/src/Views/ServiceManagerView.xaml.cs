@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using BriviRen.SecurityModel;
 using MivoLix.Models.Catalog;
 using BriviRen.Framework;
 using BriviRen.WSProxy.WcfMasterDataService;
@@ -7,15 +6,12 @@ using BriviRen.Security;
 using BriviRen.Services;
 using MivoLix.Views.Catalog;
 using BriviRen.WSProxy.WcfCatalogService;
-using MivoLix.Models.Transaction;
 using MivoLix.Models.Service;
 using Caliburn.Micro;
 using System.Windows;
 using BriviRen.Language;
 using MivoLix.Views.Common;
 
-using BriviRen.Services.WcfBackOffice;
-using BriviRen.Models.Filter;
 
 namespace MivoLix.Views
 {
@@ -24,6 +20,11 @@ namespace MivoLix.Views
     /// </summary>
     public partial class ServiceManagerView : UserControl
     {
+        public ServiceManagerView()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Copying a row puts only the current cell on the clipboard, not the whole row.
         /// </summary>

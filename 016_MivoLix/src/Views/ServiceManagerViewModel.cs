@@ -7,7 +7,7 @@ using BriviRen.WSProxy.WcfCatalogService;
 using MivoLix.ViewModels;
 using MivoLix.CustomException;
 using MivoLix.Models.Service;
-using MivoLix.Views.Catalog.ValueObject;
+
 using MivoLix.Views.Common;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using SpreadsheetGear;
@@ -109,7 +109,7 @@ namespace MivoLix.Views
             }
         }
         ServiceConstant constant = new ServiceConstant();
-        protected ObservableCollection<IngredientSrvVO> IngredientList { get; set; }
+        protected ObservableCollection<MivoLix.Models.Catalog.ItemIngredientDTO> IngredientList { get; set; }
         private BindableCollection<int> _pageServiceList;
         public BindableCollection<int> PageServiceList
         {
@@ -899,7 +899,7 @@ namespace MivoLix.Views
 
                 srcInfo.Copy(DestRangeInfo, PasteType.Values, PasteOperation.None, false, false);
                 srcInfo.Copy(DestRangeInfo, PasteType.Formats, PasteOperation.None, false, false);
-                rpWorkbook.Names.Add("D_Info", "=" + DestRangeInfo.Address).RefersToRange;
+                rpWorkbook.Names.Add("D_Info", "=" + DestRangeInfo.Address);
 
 
                 // The data goes in starting one row below the start of the info block. InsertCells

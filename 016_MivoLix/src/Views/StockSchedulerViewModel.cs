@@ -303,7 +303,7 @@ namespace MivoLix.Views
         /// </summary>
         public void Apply()
         {
-            LogUtil.WriteLog("Begin Apply", LogCategory.INFORMATION, TraceEventType.Information);
+            LogUtil.WriteLog("Begin Apply", LogCategory.General, TraceEventType.Information);
             try
             {
                 schedulerVO scheduler = new schedulerVO();
@@ -371,7 +371,7 @@ namespace MivoLix.Views
                 ExceptionPolicy.HandleException(ex, "General");
                 DialogHelper.ShowErrorMessage(ex.Message);
             }
-            LogUtil.WriteLog("End Apply", LogCategory.INFORMATION, TraceEventType.Information);
+            LogUtil.WriteLog("End Apply", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -380,7 +380,7 @@ namespace MivoLix.Views
         /// </summary>
         public void OnRunImmediatelyAdmin()
         {
-            LogUtil.WriteLog("Begin OnRunImmediatelyAdmin", LogCategory.INFORMATION, TraceEventType.Information);
+            LogUtil.WriteLog("Begin OnRunImmediatelyAdmin", LogCategory.General, TraceEventType.Information);
             try
             {
                 var inventoryService = CALDAVIOUnityContainer.Current.GetInstance<ISSMInventoryService>();
@@ -392,7 +392,7 @@ namespace MivoLix.Views
                 ExceptionPolicy.HandleException(ex, "General");
                 DialogHelper.ShowErrorMessage(ex.Message);
             }
-            LogUtil.WriteLog("End OnRunImmediatelyAdmin", LogCategory.INFORMATION, TraceEventType.Information);
+            LogUtil.WriteLog("End OnRunImmediatelyAdmin", LogCategory.General, TraceEventType.Information);
         }
         #endregion
     }

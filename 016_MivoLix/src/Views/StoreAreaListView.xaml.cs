@@ -42,4 +42,16 @@ namespace MivoLix.Views
             MainView.ActivateItem(temp);
         }
     }
+
+
+    /// <summary>
+    /// The screen of StoreAreaListViewModel (its collections in grids, its actions as buttons bound by name).
+    /// </summary>
+    public partial class StoreAreaListView : System.Windows.Controls.UserControl
+    {
+        public StoreAreaListView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -384,6 +384,15 @@ namespace MivoLix
         /// </summary>
         public static string EXP_Service_L = "EXP_Service_L";
 
+        // Service substitution ( 7 operations )
+        public static string A_Substitution = "A_Substitution";
+        public static string E_Substitution = "E_Substitution";
+        public static string D_Substitution = "D_Substitution";
+        public static string EXP_Substitution = "EXP_Substitution";
+        public static string P_Substitution = "P_Substitution";
+        public static string UP_Substitution = "UP_Substitution";
+        public static string V_Substitution_List = "V_Substitution_List";
+
         // Item ( 4 operations )
         public static string E_Item = "E_Item";
         public static string V_Item_L = "V_Item_L";

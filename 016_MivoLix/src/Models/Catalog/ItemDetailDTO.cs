@@ -4,13 +4,12 @@ namespace MivoLix.Models.Catalog {
     using BriviRen.Framework;
     using System.Linq;
     using BriviRen.WSProxy.WcfCatalogService;
-    using BriviRen.WSProxy.WcfStockingService;
     using BriviRen.WSProxy.WcfMasterDataService;
     using System.ComponentModel.DataAnnotations;
     using BriviRen.WSProxy.WcfInventoryService;
     using System.Linq.Expressions;
-    using BriviRen.Framework.Utility;
     using BriviRen.Common;
+    using itemDetailVO = BriviRen.WSProxy.WcfCatalogService.itemDetailVO;
 
     /// <summary>
     /// Detail view of a catalog item. It adds the descriptive labels and the current price to the
@@ -208,7 +207,7 @@ namespace MivoLix.Models.Catalog {
         public itemDetailVO PutItemDetailVO() {
             // Paired with the END entry. A missing END entry in the log shows that the copy threw
             // partway through.
-            LogUtil.WriteLog("BEGIN PutItemDetailVO", LogCategory.DEBUG, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN PutItemDetailVO", LogCategory.General, System.Diagnostics.TraceEventType.Information);
 
             itemDetailVO retVal = new itemDetailVO();
             retVal.itemId = this.itemId;
@@ -297,7 +296,7 @@ namespace MivoLix.Models.Catalog {
                 }
             }
 
-            LogUtil.WriteLog("END PutItemDetailVO", LogCategory.DEBUG, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END PutItemDetailVO", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return retVal;
         }
 
@@ -312,7 +311,7 @@ namespace MivoLix.Models.Catalog {
             BindableCollection<string> ProductClassList,
             BindableCollection<string> VolumeUnitList,
             BindableCollection<string> WeightUnitList) {
-            LogUtil.WriteLog("BEGIN GetDataFromItemDetailVO", LogCategory.DEBUG, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetDataFromItemDetailVO", LogCategory.General, System.Diagnostics.TraceEventType.Information);
 
             // A null item throws NullReferenceException here, before any field is changed.
             this.itemId = item.itemId;
@@ -400,7 +399,7 @@ namespace MivoLix.Models.Catalog {
                 });
             }
 
-            LogUtil.WriteLog("END GetDataFromItemDetailVO", LogCategory.DEBUG, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END GetDataFromItemDetailVO", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
     }
 

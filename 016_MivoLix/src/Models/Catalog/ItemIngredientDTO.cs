@@ -79,7 +79,7 @@ namespace MivoLix.Models.Catalog
         /// </summary>
         public itemIngredientVO PutItemIngredientVO()
         {
-            LogUtil.WriteLog("BEGIN PutItemIngredientVO", LogCategory.MAIN, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN PutItemIngredientVO", LogCategory.General, TraceEventType.Information);
             var itemIngredientVO = new itemIngredientVO();
             itemIngredientVO.ingredientCode = this.Ingredient.Code;
             itemIngredientVO.allergiesCode = this.Ingredient.parentCategoryCode;
@@ -89,13 +89,13 @@ namespace MivoLix.Models.Catalog
             // receives 0 here.
             itemIngredientVO.itemIngredientIdSpecified = true;
             itemIngredientVO.unit = this.unit;
-            LogUtil.WriteLog("END PutItemIngredientVO", LogCategory.MAIN, TraceEventType.Information);
+            LogUtil.WriteLog("END PutItemIngredientVO", LogCategory.General, TraceEventType.Information);
             return itemIngredientVO;
         }
 
         public void GetDataFromItemIngredientVO(itemIngredientVO itemIngredientVO, categoryVO[] IngredientsList)
         {
-            LogUtil.WriteLog("BEGIN GetDataFromItemIngredientVO", LogCategory.MAIN, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetDataFromItemIngredientVO", LogCategory.General, TraceEventType.Information);
 
             // Resolves the row's category by code; a code missing from IngredientsList leaves
             // Ingredient null, which a later PutItemIngredientVO will fail on.
@@ -106,7 +106,7 @@ namespace MivoLix.Models.Catalog
             this.IngredientCode = itemIngredientVO.ingredientCode;
             // Set on the field, not through a property, so no change notification is raised.
             itemIngredientId = itemIngredientVO.itemIngredientId;
-            LogUtil.WriteLog("END GetDataFromItemIngredientVO", LogCategory.MAIN, TraceEventType.Information);
+            LogUtil.WriteLog("END GetDataFromItemIngredientVO", LogCategory.General, TraceEventType.Information);
         }
 
         #region IDataErrorInfo Members

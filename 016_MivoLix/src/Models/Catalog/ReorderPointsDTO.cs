@@ -6,6 +6,7 @@ using BriviRen.WSProxy.WcfInventoryService;
 using System;
 using System.ComponentModel;
 using System.Linq;
+using reorderPointsVO = BriviRen.WSProxy.WcfCatalogService.reorderPointsVO;
 
 namespace MivoLix.Models.Catalog
 {
@@ -155,7 +156,7 @@ namespace MivoLix.Models.Catalog
         /// </summary>
         public reorderPointsVO PutReoderPointsVO()
         {
-            LogUtil.WriteLog("BEGIN PutReoderPointsVO", LogCategory.MAIN, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN PutReoderPointsVO", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             var reorderPointsVO = new reorderPointsVO();
             reorderPointsVO.inventoryId = this.inventoryId;
             reorderPointsVO.counterCode = this.Counter.Code;
@@ -165,7 +166,7 @@ namespace MivoLix.Models.Catalog
             reorderPointsVO.merStockQtySpecified = true;
             reorderPointsVO.minStockQty = this.minStockQty;
             reorderPointsVO.minStockQtySpecified = true;
-            LogUtil.WriteLog("END PutReoderPointsVO", LogCategory.MAIN, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END PutReoderPointsVO", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return reorderPointsVO;
         }
 
@@ -175,7 +176,7 @@ namespace MivoLix.Models.Catalog
         /// </summary>
         public void GetDataFromReorderPointVO(reorderPointsVO itemIngredientVO, BindableCollection<inventoryVO> InventoryList)
         {
-            LogUtil.WriteLog("BEGIN GetDataFromReorderPointVO", LogCategory.MAIN, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetDataFromReorderPointVO", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             // counterCode is set before the lookup below, because the lookup filters on it.
             this.inventoryId = itemIngredientVO.inventoryId;
             this.counterCode = itemIngredientVO.counterCode;
@@ -187,7 +188,7 @@ namespace MivoLix.Models.Catalog
             this.maxStockQty = itemIngredientVO.maxStockQty;
             this.merStockQty = itemIngredientVO.merStockQty;
             this.minStockQty = itemIngredientVO.minStockQty;
-            LogUtil.WriteLog("END GetDataFromReorderPointVO", LogCategory.MAIN, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END GetDataFromReorderPointVO", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
         #endregion
 

@@ -1,6 +1,7 @@
 using BriviRen.Common.Utils;
 using System;
 using System.ComponentModel;
+using MivoLix.Views.Common;
 
 namespace MivoLix.Models.Customer
 {

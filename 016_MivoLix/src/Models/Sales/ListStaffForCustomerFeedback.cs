@@ -1,6 +1,4 @@
-using MivoLix.Models.Common;
 using SpreadsheetGear;
-using MivoLix.Views.Sale.PoS;
 
 
 

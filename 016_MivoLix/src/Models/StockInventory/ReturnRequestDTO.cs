@@ -311,7 +311,7 @@ namespace MivoLix.Models.StockInventory
         /// <returns>returnRequestVO</returns>
         public returnRequestVO PutReturnRequestVO(BindableCollection<staffVO> StaffList)
         {
-            LogUtil.WriteLog("BEGIN PutReturnRequestVO", LogCategory.INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN PutReturnRequestVO", LogCategory.General, TraceEventType.Information);
 
             returnRequestVO returnRequestVO = new returnRequestVO();
 
@@ -403,7 +403,7 @@ namespace MivoLix.Models.StockInventory
 
             returnRequestVO.requestNumber = ReturnRequestNo;
 
-            LogUtil.WriteLog("END PutReturnRequestVO", LogCategory.INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END PutReturnRequestVO", LogCategory.General, TraceEventType.Information);
             return returnRequestVO;
         }
 
@@ -416,7 +416,7 @@ namespace MivoLix.Models.StockInventory
         /// <param name="RequestStatusList"></param>
         public void GetDataFromReturnRequestVO(returnRequestVO returnRequVO, BindableCollection<staffVO> StaffList, BindableCollection<inventoryVO> CounterList, typeVO[] RequestStatusList, BindableCollection<categoryVO> Reasons,BindableCollection<typeVO> returnTypes)
         {
-            LogUtil.WriteLog("BEGIN GetDataFromReturnRequestVO", LogCategory.INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetDataFromReturnRequestVO", LogCategory.General, TraceEventType.Information);
             returnRequestVO returnReqVO = new returnRequestVO();
             int returnTypeCode = 0;
             returnReqVO = returnRequVO;
@@ -513,7 +513,7 @@ namespace MivoLix.Models.StockInventory
                 });
             }
             this.ReturnType = (returnTypes.Where(x => x.Code.Equals(returnTypeCode.ToString())).FirstOrDefault());
-            LogUtil.WriteLog("END GetDataFromReturnRequestVO", LogCategory.INFO, TraceEventType.Information);
+            LogUtil.WriteLog("END GetDataFromReturnRequestVO", LogCategory.General, TraceEventType.Information);
         }
 
 
@@ -526,7 +526,7 @@ namespace MivoLix.Models.StockInventory
         /// <param name="RequestStatusList"></param>
         public void GetDataForReturnRequestList(returnRequestVO returnRequVO, BindableCollection<staffVO> StaffList, inventoryVO[] CounterList, typeVO[] RequestStatusList)
         {
-            LogUtil.WriteLog("BEGIN GetDataForReturnRequestList", LogCategory.INFO, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetDataForReturnRequestList", LogCategory.General, TraceEventType.Information);
             returnRequestVO returnReqVO = new returnRequestVO();
 
             returnReqVO = returnRequVO;

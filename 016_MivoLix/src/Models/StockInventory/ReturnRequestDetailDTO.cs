@@ -102,8 +102,8 @@ namespace MivoLix.Models.StockInventory
             get
             {
                 string result = string.Empty;
-                if (MasterData.ReasonCodes != null && ReasonCode != null)
-                    result = MasterData.ReasonCodes.Where<categoryVO>((categoryVO x) => x.Code.Equals(ReasonCode.Code)).Select((categoryVO x) => x.description).FirstOrDefault<string>();
+                if (BriviRen.Common.MasterData.ReasonCodes != null && ReasonCode != null)
+                    result = BriviRen.Common.MasterData.ReasonCodes.Where<categoryVO>((categoryVO x) => x.Code.Equals(ReasonCode.Code)).Select((categoryVO x) => x.description).FirstOrDefault<string>();
                 return result;
             }
         }
@@ -219,7 +219,7 @@ namespace MivoLix.Models.StockInventory
         /// </summary>
         public returnRequestDetailVO PutReturnRequestDetailVO(bool exchangeList)
 		{
-			LogUtil.WriteLog("BEGIN PutReturnRequestDetailVO", LogCategory.Method, TraceEventType.Information);
+			LogUtil.WriteLog("BEGIN PutReturnRequestDetailVO", LogCategory.General, TraceEventType.Information);
 			returnRequestDetailVO returnRequestDetailVO = new returnRequestDetailVO();
 			// A zero id marks a row not yet saved, so the id is flagged as specified only for
 			// existing rows.
@@ -273,7 +273,7 @@ namespace MivoLix.Models.StockInventory
             timeFormat.DateTimeFormat = "yyyyMMdd HH:mm:ss";
             returnRequestDetailVO.note = JsonConvert.SerializeObject(item, Formatting.None, timeFormat);
 
-			LogUtil.WriteLog("END PutReturnRequestDetailVO", LogCategory.Method, TraceEventType.Information);
+			LogUtil.WriteLog("END PutReturnRequestDetailVO", LogCategory.General, TraceEventType.Information);
 			return returnRequestDetailVO;
 		}
         
@@ -282,7 +282,7 @@ namespace MivoLix.Models.StockInventory
 		/// </summary>
 		public void GetDataFromReturnRequestDetailVO(returnRequestDetailVO returnReqDetailVO, int StatusCode)
 		{
-			LogUtil.WriteLog("BEGIN GetDataFromReturnRequestDetailVO", LogCategory.Method, TraceEventType.Information);
+			LogUtil.WriteLog("BEGIN GetDataFromReturnRequestDetailVO", LogCategory.General, TraceEventType.Information);
             
 			this.ReturnRequestDetailId = returnReqDetailVO.returnRequestDetailId;
 			this.sku = returnReqDetailVO.sku;
@@ -304,7 +304,7 @@ namespace MivoLix.Models.StockInventory
 
 			// This expects MasterData.ReasonCodes to be loaded. An unknown code gives a null
 			// ReasonCode.
-			this.ReasonCode = MasterData.ReasonCodes.Where((categoryVO x) => { return x.Code.Equals(returnReqDetailVO.reasonCode); }).FirstOrDefault();
+			this.ReasonCode = BriviRen.Common.MasterData.ReasonCodes.Where((categoryVO x) => { return x.Code.Equals(returnReqDetailVO.reasonCode); }).FirstOrDefault();
 			// Only the numeric code is stored here; ReturnType is not set from the record.
 			this.ReturnTypeCode = returnReqDetailVO.returnType;
             //note
@@ -321,7 +321,7 @@ namespace MivoLix.Models.StockInventory
 			this.ReturnPrice = returnReqDetailVO.price;
 			
 
-			LogUtil.WriteLog("END GetDataFromReturnRequestDetailVO", LogCategory.Method, TraceEventType.Information);
+			LogUtil.WriteLog("END GetDataFromReturnRequestDetailVO", LogCategory.General, TraceEventType.Information);
             this.Upc = returnReqDetailVO.upc;
 
         }

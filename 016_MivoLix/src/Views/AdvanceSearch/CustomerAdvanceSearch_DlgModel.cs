@@ -8,9 +8,7 @@ using System.Windows;
 using System.Windows.Input;
 using Caliburn.Micro;
 using DevExpress.Spreadsheet;
-using BriviRen.Cache.SystemCache;
 using BriviRen.DBEntity;
-using BriviRen.DBEntity.Manager;
 using BriviRen.Framework;
 using BriviRen.Framework.Utils;
 using BriviRen.Security;
@@ -25,8 +23,6 @@ using MivoLix.Models.EventObject;
 using MivoLix.Views;
 using MivoLix.Views.Common;
 using MivoLix.Views.Sale.PoS;
-using MivoLix.Views.Sale.PoS.Constants;
-using MivoLix.Views.Sale.PoS.Models;
 using MivoLix.Models.EventObject;
 using MivoLix.Views.Customer;
 using System.Windows.Input;
@@ -42,8 +38,10 @@ using BriviRen.Services.LocalService;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.Services.LocalService.Impl;
 using Microsoft.Win32;
-using BriviRen.WSProxy.WcfSystemVariableService;
 using BriviRen.UserCtrls.DialogHelper;
+using membershipLevelVO = BriviRen.WSProxy.WcfMasterDataService.membershipLevelVO;
+using searchTextVO = BriviRen.WSProxy.WcfCustomerService.searchTextVO;
+using searchDateVO = BriviRen.WSProxy.WcfCustomerService.searchDateVO;
 
 namespace MivoLix.Views.AdvanceSearch
 {

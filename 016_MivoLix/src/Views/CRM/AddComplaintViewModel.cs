@@ -6,13 +6,11 @@ using BriviRen.WSProxy.WcfCustomerService;
 using BriviRen.WSProxy.WcfMasterDataService;
 
 using MivoLix.Views.AdvanceSearch;
-using MivoLix.Views.AfterSales.ValueObject;
 
 
 using MivoLix.Utilities;
 using MivoLix.Views.CRM.ValueObject;
 
-using MivoLix.Views.POS;
 using BriviRen.UserCtrls.AutoComplete;
 
 using BriviRen.UserCtrls.DialogHelper;
@@ -26,7 +24,6 @@ using DevExpress.Xpf.Grid;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using BriviRen.DBEntity;
 using BriviRen.Services.LocalService;
-using BriviRen.WSProxy.WcfDmsService;
 
 namespace MivoLix.Views.CRM
 {
@@ -97,8 +94,8 @@ namespace MivoLix.Views.CRM
                         // changes nothing.
                         if (1 == searchFrom.Result.Count)
                         {
-                            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_CODE, false);
-                            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_PHONE, false);
+                            CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, false);
+                            CallSetAutoCompleteStatus(AutoCompleteType.CustomerPhone, false);
                             ComplaintVO.CustomerCode = searchFrom.Result[0].customerCode;
                             // Telephone is rebuilt as tel2, then "-" and tel3 when present, e.g.
                             // "0901" and "555" give "0901-555". An empty tel2 gives "-555". Any
@@ -114,8 +111,8 @@ namespace MivoLix.Views.CRM
                             }
                             ComplaintVO.Telephone = ComplaintVO.Telephone.Replace("\r\n", PoSHelper.SEPARATOR);
                             IsClear = true;
-                            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_CODE, true);
-                            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_PHONE, true);
+                            CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, true);
+                            CallSetAutoCompleteStatus(AutoCompleteType.CustomerPhone, true);
                         }
                         else if (1 < searchFrom.Result.Count)
                         {
@@ -152,8 +149,8 @@ namespace MivoLix.Views.CRM
                         searchFrom.Search(true);
                         if (1 == searchFrom.Result.Count)
                         {
-                            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_NAME, false);
-                            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_PHONE, false);
+                            CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, false);
+                            CallSetAutoCompleteStatus(AutoCompleteType.CustomerPhone, false);
                             ComplaintVO.CustomerName = searchFrom.Result[0].lastName + " " + searchFrom.Result[0].firstName;
                             ComplaintVO.Telephone = String.Empty;
                             if (!String.IsNullOrWhiteSpace(searchFrom.Result[0].tel2))
@@ -166,8 +163,8 @@ namespace MivoLix.Views.CRM
                             }
                             ComplaintVO.Telephone = ComplaintVO.Telephone.Replace("\r\n", PoSHelper.SEPARATOR);
                             IsClear = true;
-                            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_NAME, true);
-                            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_PHONE, true);
+                            CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, true);
+                            CallSetAutoCompleteStatus(AutoCompleteType.CustomerPhone, true);
                         }
                         else if (1 < searchFrom.Result.Count)
                         {
@@ -200,9 +197,9 @@ namespace MivoLix.Views.CRM
         public void OnCustomer_SelectionChanged(object sender, customerVO selectedCustomer)
         {
             this.IsClear = false;
-            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_CODE, false);
-            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_NAME, false);
-            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_PHONE, false);
+            CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, false);
+            CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, false);
+            CallSetAutoCompleteStatus(AutoCompleteType.CustomerPhone, false);
             ComplaintVO.CustomerCode = selectedCustomer.customerCode;
             ComplaintVO.CustomerName = selectedCustomer.fullName;
             if (!string.IsNullOrEmpty(selectedCustomer.tel2))
@@ -213,9 +210,9 @@ namespace MivoLix.Views.CRM
             {
                 ComplaintVO.Telephone += "-" + selectedCustomer.tel3;
             }
-            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_CODE, true);
-            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_NAME, true);
-            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_PHONE, true);
+            CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, true);
+            CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, true);
+            CallSetAutoCompleteStatus(AutoCompleteType.CustomerPhone, true);
             this.IsClear = true;
             try
             {
@@ -259,7 +256,7 @@ namespace MivoLix.Views.CRM
             Authorize();
             ComplaintVO = new ComplaintVO(true);
             // The client type picks local or server data, and IsServer records which one was used.
-            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.CLIENT_DOTMATRIX)
+            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 LoadData_Local();
                 IsServer = false;
@@ -313,7 +310,7 @@ namespace MivoLix.Views.CRM
 
             // Only dot-matrix clients number the feedback locally and stamp the counter's store
             // code. Other clients leave feedbackNumber and storeCode unset.
-            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.CLIENT_DOTMATRIX)
+            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 String id= BriviRen.Framework.CALDAVIOUnityContainer.Current.GetInstance<IMasterLocalService>().GenerateID("F", BriviRen.Framework.Config.GetInstance.Store.DBCode, 20);
                 l_FeedbackVO.feedbackNumber = id;
@@ -453,7 +450,7 @@ namespace MivoLix.Views.CRM
                                 DialogHelper.ShowErrorMessage("Feedback InValid");
                                 return;
                             }
-                            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.CLIENT_DOTMATRIX)
+                            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                             {
 
                                 BriviRen.Framework.CALDAVIOUnityContainer.Current.GetInstance<ICustomerLocalService>().AddCustomerFeedBack(l_FeedbackVO);
@@ -476,17 +473,17 @@ namespace MivoLix.Views.CRM
                             var shopCode = sv.store_code;
                             // Dot-matrix titles carry the counter's store, e.g. store_code "S01"
                             // and store_name "Central" give "S01-Central". Other clients pass the
-                            // enum name "CLIENT_SERVER".
+                            // enum name "Office".
                             String mgsTitle = "";
-                            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.CLIENT_DOTMATRIX)
+                            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                             {
                                  mgsTitle = string.Format(LanguageResource.GetLanguage("MSG_NOT_001"), shopCode + "-" + storename);
                             }
                             else
                             {
-                                mgsTitle = string.Format(LanguageResource.GetLanguage("MSG_NOT_001"), ClientType.CLIENT_SERVER.ToString());
+                                mgsTitle = string.Format(LanguageResource.GetLanguage("MSG_NOT_001"), ClientType.Office.ToString());
                             } 
-                            ReminderUtils.SendReminderToStaff(l_FeedbackVO.assignedStaffCode, mgsTitle, null);
+                            ReminderUtils.CreateNewReminderForStaff(l_FeedbackVO.assignedStaffCode, mgsTitle, null);
                         }
                     }
                     TryClose(true);
@@ -529,13 +526,13 @@ namespace MivoLix.Views.CRM
                         searchFrom.Search(true);
                         if (1 == searchFrom.Result.Count)
                         {
-                            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_CODE, false);
-                            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_NAME, false);
+                            CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, false);
+                            CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, false);
                             ComplaintVO.CustomerCode = searchFrom.Result[0].customerCode;
                             ComplaintVO.CustomerName = searchFrom.Result[0].lastName + " " + searchFrom.Result[0].firstName;
                             IsClear = true;
-                            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_CODE, true);
-                            CallSetAutoCompleteStatus(AutoCompleteType.SUG_CUSTOMER_NAME, true);
+                            CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, true);
+                            CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, true);
                         }
                         else if (1 < searchFrom.Result.Count)
                         {

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Serialization;
+using staffVO = BriviRen.WSProxy.WcfUserService.staffVO;
 
 namespace MivoLix.Views.CRM
 {

@@ -1,15 +1,12 @@
 using Caliburn.Micro;
 using BriviRen.Services.CustomerServices;
 using BriviRen.ServicesInterface.MDITab;
-using BriviRen.UserCtrls.ExtendedTextbox;
 using BriviRen.WSProxy.WcfMasterDataService;
 using MivoLix.Models.Sales;
-using MivoLix.ViewModels.CRM;
+
 using MivoLix.Views.CRM.ValueObject;
-using MivoLix.Views.WindowManager.Restriction;
 using MivoLix.Views.Common;
 using BriviRen.Framework;
-using MivoLix.Views.WindowManager.Restriction.Impl;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.Services.LocalService;

@@ -6,14 +6,8 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Core;
 using BriviRen;
 using BriviRen.Language;
-using BriviRen.ServicesInterface.BindingProxy;
 using BriviRen.ServicesInterface.MDITab;
-using BriviRen.ServicesInterface.Notify;
-using BriviRen.WSProxy.WcfCRMService;
-using BriviRen.WSProxy.WcfRFService;
 using BriviRen.WSProxy.WcfUserService;
-using MivoLix.Helpers;
-using MivoLix.Views.NotifyManagement;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using UserControl = System.Windows.Controls.UserControl;
 

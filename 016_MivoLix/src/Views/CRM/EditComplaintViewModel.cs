@@ -9,29 +9,12 @@ using BriviRen.Security;
 using BriviRen.DBEntity;
 using BriviRen.WSProxy;
 using BriviRen.Framework;
-using BriviRen.Framework.Transformer;
 using BriviRen.UserCtrls.DialogHelper;
-using BriviRen.WSProxy.DataServices;
-using BriviRen.Utilities.Cursor;
 using BriviRen.WSProxy.WcfCustomerService;
-using BriviRen.WSProxy.WcfAdvancedService;
-using BriviRen.WSProxy.WcfMarketingService;
 using MivoLix.Views.Common;
-using MivoLix.Views.CRM.WcfProxy;
-using MivoLix.Views.Marketing.WcfProxy;
 using MivoLix.Views.CRM.ValueObject;
-using BriviRen.Framework.Enums;
-using BriviRen.Framework.Controller;
 using WCFCustomerService = BriviRen.WSProxy.WcfCustomerService;
-using WCFContractServices = BriviRen.WSProxy.WcfContractServices;
-using WCFSystemGlobalizationService = BriviRen.WSProxy.WcfSystemGlobalizationService;
-using MivoLix.BaseUserCtrls;
-using BriviRen.WSProxy.WcfMasterService;
 using MivoLix.Utilities;
-using BriviRen.Services.Dto;
-using BriviRen.Framework.DTO.Managment;
-using BriviRen.Services.Promotion;
-using BriviRen.Report.ModelView;
 
 #endregion
 
@@ -80,7 +63,7 @@ namespace MivoLix.Views.CRM
 
             // Head office asks the server directly; every other client type searches the local
             // customer data.
-            if (Config.GetInstance.Terminal.ClientType == ClientType.HeadOffice)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
             {
                 feedBackVoList = dataService.searchFeedback(_feedbackSCO);
             }
@@ -171,11 +154,11 @@ namespace MivoLix.Views.CRM
 
             string reminderMsg = ComplaintVO.StoreCode + '-' + ComplaintVO.StoreName;
 
-            // A complaint with no store code is labelled with the HeadOffice client type name
+            // A complaint with no store code is labelled with the Office client type name
             // instead of "code-name".
             if (string.IsNullOrEmpty(ComplaintVO.StoreCode))
             {
-                reminderMsg = string.Format(LanguageResource.GetLanguage("MSG_NOT_003"), ClientType.HeadOffice.ToString());
+                reminderMsg = string.Format(LanguageResource.GetLanguage("MSG_NOT_003"), ClientType.Office.ToString());
             }
             else
             {
@@ -184,8 +167,8 @@ namespace MivoLix.Views.CRM
 
             // Both staff get the same reminder. If AssignedPerson and AccountableStaff are the
             // same code, that person gets it twice.
-            Utilities.ReminderUtils.SendReminderToStaff(ComplaintVO.AssignedPerson, reminderMsg, null);
-            Utilities.ReminderUtils.SendReminderToStaff(ComplaintVO.AccountableStaff, reminderMsg, null);
+            Utilities.ReminderUtils.CreateNewReminderForStaff(ComplaintVO.AssignedPerson, reminderMsg, null);
+            Utilities.ReminderUtils.CreateNewReminderForStaff(ComplaintVO.AccountableStaff, reminderMsg, null);
         }
 
         /// <summary>
@@ -223,9 +206,9 @@ namespace MivoLix.Views.CRM
                     {
                         try
                         {
-                            // Only a Standalone terminal writes the complaint to its own local
+                            // Only a counter (Standalone) terminal writes the complaint to its own local
                             // store before queuing it for upload.
-                            if (Config.GetInstance.Terminal.ClientType == ClientType.Standalone)
+                            if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                             {
                                 CALDAVIOUnityContainer.Current.GetInstance<BriviRen.Services.LocalService.ICustomerLocalService>().UpdateCustomerFeedback(input);
                             }

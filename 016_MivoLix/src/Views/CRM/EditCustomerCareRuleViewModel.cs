@@ -12,6 +12,7 @@ using BriviRen.ServicesInterface.MDITab;
 using BriviRen.WSProxy.WcfCustomerService;
 using BriviRen.WSProxy.WcfUserService;
 using MivoLix.Views.CRM.ValueObject;
+using staffVO = BriviRen.WSProxy.WcfUserService.staffVO;
 
 namespace MivoLix.Views.CRM
 {

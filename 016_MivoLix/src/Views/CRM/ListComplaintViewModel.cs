@@ -12,7 +12,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Caliburn.Micro;
-using BriviRen.AuthenticationService.SecurityObject;
 using BriviRen.Framework;
 using BriviRen.Services.LocalService;
 using BriviRen.UserCtrls.DialogHelper;
@@ -297,7 +296,7 @@ namespace MivoLix.Views.CRM
         /// </summary>
         private void InitialData()
         {
-            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.POS)
+            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Counter)
             {
                 LoadData_Local();
             }
@@ -340,7 +339,7 @@ namespace MivoLix.Views.CRM
         }
         
         /// <summary>
-        /// Only WAN clients query the service. Every other client type searches local data limited
+        /// Only office (WAN) clients query the service. Every other client type searches local data limited
         /// to this store's code, and that code stays set on the criteria for later counts and
         /// pages. The busy indicator is cleared here on success, and in LoadPage's catch on
         /// failure.
@@ -348,7 +347,7 @@ namespace MivoLix.Views.CRM
         private void GetSmallPage()
         {
             feedbackVOView[] feedbackList = null;
-            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.WAN)
+            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Office)
             {
                 //Update Data
                 feedbackList = dataService.searchFeedback(_feedbackSCO);
@@ -376,7 +375,7 @@ namespace MivoLix.Views.CRM
                 {
                     try
                     {
-                        if(BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.WAN)
+                        if(BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Office)
                             MAX_RECORDS = dataService.countFeedback(_feedbackSCO);
                         else
                         {
@@ -737,7 +736,7 @@ namespace MivoLix.Views.CRM
                 }
 
                 feedbackVOView[] feedbackList = null;
-                if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.WAN)
+                if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Office)
                 {
                     //Update Data
                     feedbackList = dataService.searchFeedback(_feedbackSCO);
@@ -997,7 +996,7 @@ namespace MivoLix.Views.CRM
                     insertedHeader_left + colHeader - 1];
                 rangeToHeader.Copy(newHeader, PasteType.Formats, PasteOperation.None,false,false);
                 rangeToHeader.Copy(newHeader, PasteType.All, PasteOperation.None,false,false);
-                reportWorkbook.Names.Add("D_FeedbackInfo", "=" + newHeader.Address).RefersToRange;
+                reportWorkbook.Names.Add("D_FeedbackInfo", "=" + newHeader.Address);
                 //Body
                 workSheetInMemory.Cells[insertedHeader_top + 1, insertedHeader_left, insertedHeader_top + 2, insertedHeader_left].CopyFromDataTable(dtFeedback, SetDataFlags.AllText | SetDataFlags.NoColumnHeaders | SetDataFlags.InsertCells);
 

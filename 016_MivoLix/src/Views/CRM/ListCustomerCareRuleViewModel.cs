@@ -1,7 +1,6 @@
 using System;
 using BriviRen.ServicesInterface.MDITab;
 using Caliburn.Micro;
-using MivoLix.Views.Query;
 using MivoLix.Models;
 using System.Xml.Serialization;
 using System.IO;

@@ -9,7 +9,6 @@ using System.ServiceProcess;
 using System.Windows;
 using System.Windows.Threading;
 using Caliburn.Micro;
-using BriviRen.Common.Utilities;
 using BriviRen.Framework;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.Services.CatalogServices;
@@ -18,12 +17,11 @@ using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfCatalogService;
 using BriviRen.WSProxy.WcfMasterDataService;
 using MivoLix.Views.Common;
-using MivoLix.Views.Search;
-using DevExpress.Xpf.Editors.Filtering;
 using DevExpress.Spreadsheet;
 using Microsoft.Win32;
 using System.IO;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
+using searchNumberVO = BriviRen.WSProxy.WcfCatalogService.searchNumberVO;
 
 #endregion
 

@@ -12,10 +12,6 @@ namespace MivoLix.Views.Common
 {
     public delegate bool removeErrorsListDelegate(IEnumerable list);
 
-    public delegate IList getItemsListDelegate();
-
-    public delegate string getItemErrorColorDelegate(object item);
-
 
     /// <summary>
     /// Keeps one ErrorObject per error colour with a running count. It filters the bound items list

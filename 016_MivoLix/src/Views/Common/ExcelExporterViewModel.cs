@@ -10,8 +10,6 @@ using DevExpress.Xpf.Core;
 using BriviRen.Common;
 using BriviRen.Framework;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using MivoLix.Core.ViewModels;
-using BriviRen.Framework.Utilities;
 using BriviRen.UserCtrls.DialogHelper;
 using System.Diagnostics;
 using System.IO;
@@ -19,7 +17,6 @@ using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using SpreadsheetGear;
 using Microsoft.Win32;
 using BriviRen.UserCtrls;
-using Aspose.Cells;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
 

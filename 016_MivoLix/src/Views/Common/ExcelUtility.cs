@@ -1,7 +1,6 @@
 using System;
 using DevExpress.Spreadsheet;
 using Client = SpreadsheetGear;
-using enums = SpreadsheetGear.HorizontalAlign;
 using System.Windows;
 using System.Windows.Threading;
 using System.Data;

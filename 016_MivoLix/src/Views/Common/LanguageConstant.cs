@@ -1,8 +1,6 @@
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Windows;
 using System.Windows.Threading;
-using Microsoft.Practices.ServiceLocation;
-using BriviRen.UserCtrls.CompositeWPF.Constants;
 
 namespace MivoLix.Views.Common
 {

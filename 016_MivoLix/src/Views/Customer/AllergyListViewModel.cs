@@ -7,11 +7,9 @@ using BriviRen.Services.MasterDataServices;
 using BriviRen.Services.SaleServices;
 
 using MivoLix.Models.Sales;
-using MivoLix.Models.Customers;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfCustomerService;
 using DevExpress.Xpf.Core;
-using MivoLix.Tools;
 
 namespace MivoLix.Views.Customer
 {

@@ -10,13 +10,10 @@ using BriviRen.Services.SaleServices;
 using BriviRen.Services.UserServices;
 
 using MivoLix.Models.Sales;
-using MivoLix.Models.Customers;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfCustomerService;
 using DevExpress.Xpf.Core;
-using MivoLix.Tools;
 using BriviRen.WSProxy.WcfUserService;
-using BriviRen.Framework.Enum;
 
 namespace MivoLix.Views.Customer
 {
@@ -159,7 +156,7 @@ namespace MivoLix.Views.Customer
             }
             if (editParent != null)
             {
-                editParent.NotifyOfPropertyChange(() => editParent.BAResponsibleList);
+                editParent.NotifyOfPropertyChange(() => editParent.BAResponsibleSource);
             }
             if (addSaleParent != null)
             {

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Caliburn.Micro;
-using DevExpress.BarCodes;
 using BriviRen.Framework;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.WSProxy.WcfCustomerService;
@@ -14,6 +13,7 @@ using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Action = System.Action;
 using System.Windows.Interop;
 using BriviRen.Services.CustomerServices;
+using DevExpress.BarCodes;
 
 namespace MivoLix.Views.Customer
 {

@@ -21,17 +21,18 @@ using Microsoft.Practices.EnterpriseLibrary.Caching;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using BriviRen.Services.CustomerServices;
-using BriviRen.Services.StatisticServices;
-using BriviRen.Services.MemberServices;
 using BriviRen.Services.SaleServices;
 using BriviRen.Services.UserServices;
 using BriviRen.Services.InventoryServices;
-using BriviRen.Services.DimentionServices;
-using BriviRen.Services.ProductServices;
-using BriviRen.Services.RemoteReportServices;
 using BriviRen.Services.PromotionServices;
 using BriviRen.Services.LocalService;
 using BriviRen.Services.LocalService.Impl;
+using MivoLix.Views.Customer.Model;
+using typeVO = BriviRen.WSProxy.WcfMasterDataService.typeVO;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
+using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
+using staffVO = BriviRen.WSProxy.WcfUserService.staffVO;
+using consentDetailVO = BriviRen.WSProxy.WcfCustomerService.consentDetailVO;
 
 namespace MivoLix.Views.Customer
 {

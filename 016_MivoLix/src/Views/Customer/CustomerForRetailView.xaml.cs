@@ -10,8 +10,6 @@ using BriviRen.Language;
 using MivoLix.Views.Common;
 using BriviRen.Services.LocalService;
 using BriviRen.Common.Model;
-using Domain = BriviRen.Common.Domain;
-using BriviRen.UserCtrls.Soldto;
 
 namespace MivoLix.Views.Customer
 {

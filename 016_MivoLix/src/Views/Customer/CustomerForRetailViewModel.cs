@@ -4,7 +4,6 @@ using System.Linq;
 using Caliburn.Micro;
 using System.Windows;
 using BriviRen.DBEntity;
-using MivoLix.Models.Common;
 using MivoLix.Models.Sales;
 using MivoLix.Views.Survey;
 using System.Data.Entity;
@@ -20,7 +19,6 @@ using BriviRen.Transformer.Survey;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfUserService;
-using MivoLix.Models.AdvanceSearch;
 using BriviRen.Language;
 using BriviRen.Services.CustomerServices;
 using BriviRen.WSProxy.WcfCustomerService;
@@ -33,13 +31,18 @@ using System.Windows.Media.Imaging;
 using System.Windows.Input;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json;
-using DevExpress.BarCodes;
 using System.IO;
 using System.Windows.Threading;
 using BriviRen.UserCtrls.AutoComplete;
 using BriviRen.Services;
 using System.Windows.Interop;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
+using DevExpress.BarCodes;
+using consentDetailVO = BriviRen.WSProxy.WcfCustomerService.consentDetailVO;
+using consentFormVO = BriviRen.WSProxy.WcfCustomerService.consentFormVO;
+using customerExtraInfoVO = BriviRen.WSProxy.WcfCustomerService.customerExtraInfoVO;
+using staffVO = BriviRen.WSProxy.WcfUserService.staffVO;
+using searchTextVO = BriviRen.WSProxy.WcfUserService.searchTextVO;
 
 namespace MivoLix.Views.Customer
 {
@@ -1990,7 +1993,7 @@ namespace MivoLix.Views.Customer
                     if (data == null)
                     {
                         data = new onetime_customer_tbl();
-                        data.join_date = data.update_date = BriviRen.Framework.PoSHelper.GetCurrentDateTime();
+                        data.join_date = data.update_date = PoSHelper.GetCurrentDateTime();
                     }
 
                     data.customer_code = CustomerInfo.CustomerCode;
@@ -2044,7 +2047,7 @@ namespace MivoLix.Views.Customer
                     data.tel_2 = CustomerInfo.AltTelephone;
 
                     data.status = 1;
-                    data.update_date = BriviRen.Framework.PoSHelper.GetCurrentDateTime();
+                    data.update_date = PoSHelper.GetCurrentDateTime();
                     data.store_code = BriviRen.Framework.Config.GetInstance.Store.ID;
 
                     if (SelectedBAResponsible != null)
@@ -2568,7 +2571,7 @@ namespace MivoLix.Views.Customer
         {
             var textBox = sender as TextBox;
 
-            var dataProvider = new SuggestionProvider(AutoCompleteType.JobFromServer);
+            var dataProvider = new SuggestionProvider(AutoCompleteType.CustomerName);
 
             var manager = new dragonz.actb.core.AutoCompleteManager(textBox);
 

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using BriviRen.WSProxy.WcfCustomerService;
+using BriviRen.Services.LocalService;
 using Caliburn.Micro;
 using BriviRen.Framework;
 using BriviRen.Common.Model;
@@ -9,10 +10,8 @@ using MivoLix.Views.Common;
 using System.Windows.Controls;
 using BriviRen.Common.Utils;
 using BriviRen.Language;
-using BriviRen.UserCtrls.Soldto;
 using DevExpress.Xpf.Editors;
-using BriviRen.Common.Model.Setting;
-using BriviRen.WSProxy.WcfAudittrailService;
+using customerExtraInfoVO = BriviRen.WSProxy.WcfCustomerService.customerExtraInfoVO;
 
 namespace MivoLix.Views.Customer
 {

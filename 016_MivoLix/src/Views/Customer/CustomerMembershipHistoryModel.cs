@@ -15,6 +15,7 @@ using System.Linq;
 using System.ServiceModel;
 using System.Windows;
 using System.Windows.Data;
+using membershipLevelVO = BriviRen.WSProxy.WcfCustomerService.membershipLevelVO;
 
 namespace MivoLix.Views.Customer
 {
@@ -240,7 +241,7 @@ namespace MivoLix.Views.Customer
             }
             catch (Exception ex)
             {
-                m_logWriter.Write(string.Format("Exception was thrown in LoadingData of CustomerMembershipHistoryModel, exception =[{0}]", ex.Message), ExceptionCategory.GENERAL, 3);
+                m_logWriter.Write(string.Format("Exception was thrown in LoadingData of CustomerMembershipHistoryModel, exception =[{0}]", ex.Message), "General", 3);
             }
         }
 
@@ -260,7 +261,7 @@ namespace MivoLix.Views.Customer
             }
             catch (Exception ex)
             {
-               m_logWriter.Write(ex.Message, ExceptionCategory.GENERAL);
+               m_logWriter.Write(ex.Message, "General");
 
             }
         }
@@ -330,7 +331,7 @@ namespace MivoLix.Views.Customer
             }
             catch (Exception ex)
             {
-                m_logWriter.Write(string.Format("Exception when open membership selection, exception{0}", ex.ToString()), ExceptionCategory.GENERAL, BriviRen.Services.CALDAVIOLogCategory.Critical);
+                m_logWriter.Write(string.Format("Exception when open membership selection, exception{0}", ex.ToString()), "General", 3);
 
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                 {
@@ -393,7 +394,7 @@ namespace MivoLix.Views.Customer
             }
             catch (Exception ex)
             {
-                m_logWriter.Write(string.Format("Exception when open membership selection, exception{0}", ex.ToString()), ExceptionCategory.GENERAL, BriviRen.Services.CALDAVIOLogCategory.Critical);
+                m_logWriter.Write(string.Format("Exception when open membership selection, exception{0}", ex.ToString()), "General", 3);
 
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                 {
@@ -460,7 +461,7 @@ namespace MivoLix.Views.Customer
                 }
                 else
                 {
-                    m_logWriter.Write(string.Format("Exception when initial data for customer, exception{0}", ex.ToString()), ExceptionCategory.GENERAL, BriviRen.Services.CALDAVIOLogCategory.Critical);
+                    m_logWriter.Write(string.Format("Exception when initial data for customer, exception{0}", ex.ToString()), "General", 3);
                     if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                     {
                         throw;

@@ -22,7 +22,6 @@ using DevExpress.Spreadsheet;
 using DevExpress.XtraPrinting;
 using MivoLix;
 using MivoLix.Models.Customer;
-using MivoLix.Models.Promotion;
 using MivoLix.Models.Sales;
 using MivoLix.ViewModels;
 using MivoLix.Views.Common;
@@ -31,7 +30,6 @@ using BriviRen.Cache;
 using BriviRen.Common.Model;
 using BriviRen.Common.Promotion;
 using BriviRen.Common.Utils;
-using BriviRen.Common.Utils.Security;
 using BriviRen.Framework;
 using BriviRen.Report.Template.A4Sticker;
 using BriviRen.Services.CustomerServices;
@@ -61,6 +59,9 @@ using membershipLevelVO = BriviRen.WSProxy.WcfMasterDataService.membershipLevelV
 using jobVO = BriviRen.WSProxy.WcfMasterDataService.jobVO;
 using inventoryVO = BriviRen.WSProxy.WcfInventoryService.inventoryVO;
 using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
+using dataFile = BriviRen.WSProxy.WcfCustomerService.dataFile;
+using staffVO = BriviRen.WSProxy.WcfUserService.staffVO;
+using typeVO = BriviRen.WSProxy.WcfMasterDataService.typeVO;
 
 namespace MivoLix.Views.Customer
 {
@@ -1312,7 +1313,7 @@ namespace MivoLix.Views.Customer
 
                 if (!this.canViewListCustomer)
                 {
-                    throw new SecurityException(ListOperationName_New.V_Customer_L, securityService.CurrentUser.StaffCode);
+                    throw new SecurityException(ListOperationName_New.V_Customer_L, securityService.CurrentUser.StaffCode, "");
                 }
 
             }
@@ -1555,7 +1556,7 @@ namespace MivoLix.Views.Customer
         private void LoadingData()
         {
 
-            BriviRen.Framework.LogUtil.WriteLog("Begin Loading data customer", LogCategory.Business, TraceEventType.Information);
+            BriviRen.Framework.LogUtil.WriteLog("Begin Loading data customer", LogCategory.General, TraceEventType.Information);
 
             try
             {
@@ -1620,12 +1621,12 @@ namespace MivoLix.Views.Customer
             }
             catch (Exception ex)
             {
-                BriviRen.Framework.LogUtil.WriteLog(ex.Message, LogCategory.Business, TraceEventType.Error);
+                BriviRen.Framework.LogUtil.WriteLog(ex.Message, LogCategory.General, TraceEventType.Error);
                 BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowErrorMessage(ex.Message);
             }
             // IsBusy is collapsed on both the success and the failure path.
             IsBusy = Visibility.Collapsed;
-            BriviRen.Framework.LogUtil.WriteLog("End loading customer", LogCategory.Business, TraceEventType.Information);
+            BriviRen.Framework.LogUtil.WriteLog("End loading customer", LogCategory.General, TraceEventType.Information);
         }
 
         private string GetOrigin(string codeStr)
@@ -1877,7 +1878,7 @@ namespace MivoLix.Views.Customer
             {
                 if (!securityService.Authorize(ListOperationName_New.E_Customer))
                 {
-                    throw new SecurityException(ListOperationName_New.E_Customer, securityService.CurrentUser.StaffCode);
+                    throw new SecurityException(ListOperationName_New.E_Customer, securityService.CurrentUser.StaffCode, "");
                 }
 
                 if (SelectedCustomer.customerCode != null)
@@ -1991,7 +1992,7 @@ namespace MivoLix.Views.Customer
         #region Search
         private void Search()
         {
-            BriviRen.Framework.LogUtil.WriteLog("Begin search customer", LogCategory.Business, TraceEventType.Information);
+            BriviRen.Framework.LogUtil.WriteLog("Begin search customer", LogCategory.General, TraceEventType.Information);
             try
             {
                 // validate must be true only around Revalidate. Outside this window the indexer
@@ -2384,10 +2385,10 @@ namespace MivoLix.Views.Customer
             catch (Exception ex)
             {
                 IsBusy = Visibility.Collapsed;
-                BriviRen.Framework.LogUtil.WriteLog(ex.Message, LogCategory.Business, TraceEventType.Error);
+                BriviRen.Framework.LogUtil.WriteLog(ex.Message, LogCategory.General, TraceEventType.Error);
                 BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowErrorMessage(ex.Message);
             }
-            BriviRen.Framework.LogUtil.WriteLog("End search customer", LogCategory.Business, TraceEventType.Information);
+            BriviRen.Framework.LogUtil.WriteLog("End search customer", LogCategory.General, TraceEventType.Information);
         }
 
         

@@ -1,4 +1,3 @@
-using MivoLix.Models.Customers;
 using System.Windows;
 using System.Windows.Controls;
 

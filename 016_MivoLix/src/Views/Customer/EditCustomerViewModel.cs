@@ -38,6 +38,9 @@ using customerExtraInfoVO = BriviRen.WSProxy.WcfCustomerService.customerExtraInf
 using consentFormVO = BriviRen.WSProxy.WcfCustomerService.consentFormVO;
 using dataFile = BriviRen.WSProxy.WcfCustomerService.dataFile;
 using BusinessException = BriviRen.WSProxy.WcfCustomerService.BusinessException;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
+using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
+using searchTextVO = BriviRen.WSProxy.WcfUserService.searchTextVO;
 
 namespace MivoLix.Views.Customer
 {
@@ -471,29 +474,6 @@ namespace MivoLix.Views.Customer
             }
         }
 
-        /// <summary>
-        /// This overload handles a customer chosen from the master-data search. It joins the phones
-        /// as "tel1 - tel2", so tel1 "0901" and tel2 "0902" give "0901 - 0902".
-        /// </summary>
-        public void OnCustomer_SelectionChanged(object sender, BriviRen.WSProxy.WcfMasterDataService.customerVO selectedCustomer)
-        {
-            // IsClear is held false while the referral fields are set from code, so
-            // ChangeNameTextbox does not wipe the fields being filled.
-            IsClear = false;
-            this.ReferredByName = selectedCustomer.lastName + " " + selectedCustomer.firstName;
-            string phone = "";
-            if (!string.IsNullOrEmpty(selectedCustomer.tel1))
-            {
-                phone += selectedCustomer.tel1;
-            }
-            if (!string.IsNullOrEmpty(selectedCustomer.tel2))
-            {
-                phone = phone + " - " + selectedCustomer.tel2;
-            }
-            this.ReferredByPhone = phone;
-            this.ReferredByCode = selectedCustomer.customerCode;
-            IsClear = true;
-        }
         #endregion
         #region IDataErrorInfo Members
         private bool b_cutomerInfo;

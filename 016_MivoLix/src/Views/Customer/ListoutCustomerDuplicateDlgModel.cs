@@ -4,26 +4,18 @@ using System.Linq;
 using System.Windows;
 using MivoLix.Views.AdvanceSearch;
 using BriviRen.ServicesInterface.MDITab;
-using MivoLix.Common;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.Framework;
 using BriviRen.WSProxy.WcfMasterDataService;
-using MivoLix.Common.Bean;
 using BriviRen.UserCtrls.DialogHelper;
 using MivoLix.Views.Common;
 using BriviRen.UserCtrls;
 using BriviRen.Services.UserServices;
 using BriviRen.WSProxy.WcfUserService;
-using BriviRen.WSProxy.WcfTransactionCommonService;
-using MivoLix.Common.TransactionCommon;
-using MivoLix.Common.TransactionCommon.Controllers;
-using MivoLix.Views.Sale.Recept;
-using BriviRen.UserCtrls.Actions;
 using NPOI.SS.UserModel;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using BriviRen.WSProxy.WcfCustomerService;
 using MivoLix.Views.Customer;
-using BriviRen.UserCtrls.AdvanceSearch.DataModel;
 using Caliburn.Micro;
 using BriviRen.Services.CustomerServices;
 using BriviRen.Services.LocalService;
@@ -78,7 +70,7 @@ namespace MivoLix.Views.Customer
 
             // A client terminal reads the setting from local config; any other terminal reads it
             // from the master data service's config list.
-            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Client)
+            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Counter)
             {
                 savePermisionStr = BriviRen.Framework.CALDAVIOUnityContainer.Current.GetInstance<IMasterLocalService>().getConfigByKey(BriviRen.Framework.Constants.CUSTOMER_FORCE_SAVE_KEY);
             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using Caliburn.Micro;
 using BriviRen.Framework;
-using BriviRen.Framework.Utilities;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.WSProxy.WcfMasterDataService;

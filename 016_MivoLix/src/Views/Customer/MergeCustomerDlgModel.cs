@@ -4,14 +4,12 @@ using BriviRen.ServicesInterface;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.Services.CustomerServices;
 using BriviRen.WSProxy.WcfCustomerService;
-using BriviRen.Framework.Utilities;
 using MivoLix.ViewModels;
 using MivoLix.Views.Common;
 using System;
 using System.Windows;
 using BriviRen.UserCtrls.DialogHelper;
 using System.Windows.Input;
-using MivoLix.Models.RetailTransaction;
 
 namespace MivoLix.Views.Customer
 {

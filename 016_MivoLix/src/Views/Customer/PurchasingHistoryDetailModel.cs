@@ -129,7 +129,7 @@ namespace MivoLix.Views.Customer
             }
             catch (Exception ex)
             {
-                logWriter.Write(string.Format("Exception when open purchasing history detail pop up, exception{0}", ex.ToString()), ExceptionCategory.GENERAL, CALDAVIOLogCategory.Critical);
+                logWriter.Write(string.Format("Exception when open purchasing history detail pop up, exception{0}", ex.ToString()), "General", 3);
 
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                 {
@@ -176,7 +176,7 @@ namespace MivoLix.Views.Customer
             }
             catch (Exception ex)
             {
-                logWriter.Write(string.Format("Exception when load detail of purchasing history, exception{0}", ex.ToString()), ExceptionCategory.GENERAL, CALDAVIOLogCategory.Critical);
+                logWriter.Write(string.Format("Exception when load detail of purchasing history, exception{0}", ex.ToString()), "General", 3);
 
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                 {
@@ -192,7 +192,7 @@ namespace MivoLix.Views.Customer
 
         private void GetPages(saleReceiptSCO itemSearch)
         {
-            logWriter.Write("Begin get pages", ExceptionCategory.GENERAL, CALDAVIOLogCategory.Debug);
+            logWriter.Write("Begin get pages", "General", 2);
             try
             {
                 MAX_RECORDS = dataService.countPurchasingHistoryItem(itemSearch);
@@ -212,7 +212,7 @@ namespace MivoLix.Views.Customer
             }
             catch (Exception ex)
             {
-                logWriter.Write("End get pages", ExceptionCategory.GENERAL, CALDAVIOLogCategory.Debug);
+                logWriter.Write("End get pages", "General", 2);
 
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                 {
@@ -226,9 +226,9 @@ namespace MivoLix.Views.Customer
         /// </summary>
         public void Paging(string option)
         {
-            logWriter.Write("Begin paging", ExceptionCategory.GENERAL, CALDAVIOLogCategory.Debug);
+            logWriter.Write("Begin paging", "General", 2);
             LoadItemList();
-            logWriter.Write("End paging", ExceptionCategory.GENERAL, CALDAVIOLogCategory.Debug);
+            logWriter.Write("End paging", "General", 2);
         }
 
         /// <summary>
@@ -279,7 +279,7 @@ namespace MivoLix.Views.Customer
         /// </summary>
         public void PagingProcess()
         {
-            logWriter.Write("Begin paging when user enter into combobox", ExceptionCategory.GENERAL, CALDAVIOLogCategory.Debug);
+            logWriter.Write("Begin paging when user enter into combobox", "General", 2);
 
             try
             {
@@ -287,7 +287,7 @@ namespace MivoLix.Views.Customer
             }
             catch (Exception ex)
             {
-                logWriter.Write("Begin paging when user enter into combobox", ExceptionCategory.GENERAL, CALDAVIOLogCategory.Debug);
+                logWriter.Write("Begin paging when user enter into combobox", "General", 2);
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                 {
                     throw;

@@ -14,12 +14,9 @@ using BriviRen.ServicesInterface.MDITab;
 using BriviRen.WSProxy.WcfCustomerService;
 using BriviRen.Services.CustomerServices;
 using BriviRen.UserCtrls.DialogHelper;
-using MivoLix.Common;
 using MivoLix.Views.Common;
-using BriviRen.ServicesInterface.CALDAVIO.Helper;
 
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
-using Microsoft.Practices.ServiceLocation;
 
 namespace MivoLix.Views.Customer
 {

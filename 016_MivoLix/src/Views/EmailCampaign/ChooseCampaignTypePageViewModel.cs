@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using BriviRen.WSProxy.MemberService;
 using System.Windows;
 using System.Windows.Controls;
 

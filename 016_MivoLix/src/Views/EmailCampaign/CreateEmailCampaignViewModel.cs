@@ -1,14 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Core;
-using BriviRen.WSProxy.EmailCampaignService;
 using System.Windows.Threading;
 using BriviRen.Common;
-using BriviRen.WSProxy.MemberService;
-using BriviRen.WSProxy.OrderService;
 using System.Net.Mail;
-using BriviRen.WSProxy.ShipmentService;
-using BriviRen.WSProxy.UserService;
 using BriviRen.UserCtrls.DialogHelper;
 using Caliburn.Micro;
 

@@ -1,7 +1,5 @@
 using DevExpress.Xpf.Grid;
 using BriviRen.Common;
-using BriviRen.WSProxy.EmailCampaignService;
-using BriviRen.WSProxy.MemberService;
 using System.Windows;
 using System.Windows.Controls;
 using Caliburn.Micro;

@@ -2,13 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
 using BriviRen.Common;
-using BriviRen.WSProxy.EmailCampaignService;
-using BriviRen.WSProxy.UserService;
-using BriviRen.WSProxy.ShipmentService;
-using BriviRen.WSProxy.ItemService;
-using BriviRen.WSProxy.OrderPartService;
 using Fc=BriviRen.Common;
-using BriviRen.WSProxy.KodusEngineService;
 using Caliburn.Micro;
 namespace MivoLix.Views.EmailCampaign
 {

@@ -17,6 +17,8 @@ using BriviRen.WSProxy.WcfUserService;
 using BriviRen.Framework;
 using BriviRen.ServicesInterface.MDITab;
 using MivoLix.Models.InventoryCheck;
+using searchTextVO = BriviRen.WSProxy.WcfUserService.searchTextVO;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 namespace MivoLix.Views.Inventory
 {
@@ -198,7 +200,7 @@ namespace MivoLix.Views.Inventory
 
             // All lists load in one job, in order; an exception stops the remaining loads, leaving
             // those lists empty.
-            m_JobDispatcher.AddJob(delegate
+            m_JobDispatcher.AddJob(delegate()
             {
                 try
                 {
@@ -424,7 +426,7 @@ namespace MivoLix.Views.Inventory
 
             // Queued after the save job, so the busy state is cleared even when that job returns
             // early or fails.
-            m_JobDispatcher.AddJob(delegate
+            m_JobDispatcher.AddJob(delegate()
             {
                     IsInProgress = false;
                     IsBusy = Visibility.Hidden;

@@ -5,16 +5,12 @@ using BriviRen.Services.MasterDataServices;
 using BriviRen.Services.InventoryServices;
 using System.ComponentModel.Composition;
 using BriviRen.ServicesInterface.MDITab;
-using Microsoft.Practices.ServiceLocation;
 using BriviRen.WSProxy.WcfInventoryService;
 using MivoLix;
 using Caliburn.Micro;
-using BriviRen.ServicesInterface.ItemSelector;
-using BriviRen.ServicesInterface.Printing;
 using System.Windows;
 using DevExpress.Data;
 using BriviRen.UserCtrls.DialogHelper;
-using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using MivoLix.Views.Common;
 using System.IO;
@@ -61,9 +57,9 @@ namespace MivoLix.Views.Inventory
 
         public ConfirmStockTransferViewModel(transferVO pTransfer, bool isConfirm = false, bool isTransferRequest = false)
         {
-            LogUtil.WriteLog("BEGIN ConfirmStockTransferViewModel(transferVO pTransfer, bool isConfirm = false, bool isTransferRequest = false)", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ConfirmStockTransferViewModel(transferVO pTransfer, bool isConfirm = false, bool isTransferRequest = false)", LogCategory.General, TraceEventType.Information);
             Initialize(pTransfer, isConfirm, isTransferRequest);
-            LogUtil.WriteLog("END ConfirmStockTransferViewModel(transferVO pTransfer, bool isConfirm = false, bool isTransferRequest = false)", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END ConfirmStockTransferViewModel(transferVO pTransfer, bool isConfirm = false, bool isTransferRequest = false)", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -77,7 +73,7 @@ namespace MivoLix.Views.Inventory
             IsTransferRequest = isTransferRequest;
             this.NotifyOfPropertyChange(() => IsTransferRequest);
             this.NotifyOfPropertyChange(() => IsReadOnly);
-            CheckORPermission(MivoLix.ListOperationName_New.V_Trans_Stock, MivoLix.ListOperationName_New.CF_Trans_Stock);
+            CheckORPermission(new string[] { MivoLix.ListOperationName_New.V_Trans_Stock, MivoLix.ListOperationName_New.CF_Trans_Stock });
             CanViewList = HavePermission(MivoLix.ListOperationName_New.V_Trans_Stock_His);
             this.NotifyOfPropertyChange(() => CanViewList);
             CanAprroved = HavePermission(MivoLix.ListOperationName_New.App_Trans_Request);
@@ -109,7 +105,7 @@ namespace MivoLix.Views.Inventory
                             // already confirmed since the list was loaded, and closes.
                             if (isConfirm == true)
                             {
-                                if (_transferItem.confirmedStatus != ItemTypeEnum.CONFIRMED_STATUS_Unconfirmed)
+                                if (_transferItem.confirmedStatus != Constants.TRANSFER_CONFIRM_NONE)
                                 {
                                     DialogHelper.ShowErrorMessage(
                                         LanguageResource.GetLanguage("DialogMsgRecordWasChanged"));
@@ -168,7 +164,7 @@ namespace MivoLix.Views.Inventory
             }
             else
             {
-                LogUtil.WriteLog("ConfirmStockTransferViewModel(): Initialize failed. The paramerter p_transfer (type: transferVO) is NULL.", LogCategory.Information, System.Diagnostics.TraceEventType.Information);
+                LogUtil.WriteLog("ConfirmStockTransferViewModel(): Initialize failed. The paramerter p_transfer (type: transferVO) is NULL.", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             }
         }
         /// <summary>
@@ -179,17 +175,17 @@ namespace MivoLix.Views.Inventory
         {
             if (GetApprovalFlowFlag())
             {
-                if (_transfer.status == ItemTypeEnum.TRANSFER_STATUS_Completed) return;
+                if (_transfer.status == Constants.TRANSFER_STATUS_COMPLETED) return;
                 // Approve and reject are enabled only for the staff member named as the next
                 // approver. The current user's code is trimmed before comparing, and the approver
                 // code is not.
-                if (_transfer.status == ItemTypeEnum.TRANSFER_STATUS_ProcessingApproval
+                if (_transfer.status == Constants.TRANSFER_STATUS_WAITING
                     && _transfer.nextApproval != null && _transfer.nextApproval.approverCode == securityService.CurrentUser.StaffCode.Trim())
                 {
                     IsRejectAllowed = true;
                     IsApprovalAllowed = true;
                 }
-                else if (_transfer.status == ItemTypeEnum.TRANSFER_STATUS_RejectedTransferRequest)
+                else if (_transfer.status == Constants.TRANSFER_STATUS_REJECTED)
                 {
                     IsRejectAllowed = false;
                     IsApprovalAllowed = false;
@@ -208,10 +204,10 @@ namespace MivoLix.Views.Inventory
         /// </summary>
         private void RefreshConfirmStatus(transferVO l_transfer)
         {
-            if (l_transfer.transferType == ItemTypeEnum.TRANSFER_TYPE_WarehouseToStore)
+            if (l_transfer.transferType == Constants.TRANSFER_TYPE_TRANSFER_STOCK)
             {
-                if ((l_transfer.status == ItemTypeEnum.TRANSFER_STATUS_New || l_transfer.status == ItemTypeEnum.TRANSFER_STATUS_RejectedTransferRequest || l_transfer.status == 1 || l_transfer.status == ItemTypeEnum.TRANSFER_STATUS_ConfirmedTransferRequest) &&
-                 (l_transfer.confirmedStatus == ItemTypeEnum.CONFIRMED_STATUS_Unconfirmed))
+                if ((l_transfer.status == Constants.TRANSFER_STATUS_NEW || l_transfer.status == Constants.TRANSFER_STATUS_REJECTED || l_transfer.status == 1 || l_transfer.status == Constants.TRANSFER_STATUS_APPROVED) &&
+                 (l_transfer.confirmedStatus == Constants.TRANSFER_CONFIRM_NONE))
                 {
                     IsConfirmationAllowed = true;
                 }
@@ -321,7 +317,7 @@ namespace MivoLix.Views.Inventory
         /// </summary>
         public void Reject()
         {
-            LogUtil.WriteLog("BEGIN Reject()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Reject()", LogCategory.General, TraceEventType.Information);
             
             RejectNoteDlgModel dlgRejectNote = new RejectNoteDlgModel();
             MainView.WindowManager.ShowDialog(dlgRejectNote);
@@ -332,13 +328,13 @@ namespace MivoLix.Views.Inventory
                 dataService.RejectTransferByTransferId(_transfer.transferId, dlgRejectNote.RejectNote);
                 this.Close();
             }
-            LogUtil.WriteLog("END Reject()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END Reject()", LogCategory.General, TraceEventType.Information);
         }
 
 
         public void CreateTransfer()
         {
-            LogUtil.WriteLog("BEGIN CreateTransfer()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN CreateTransfer()", LogCategory.General, TraceEventType.Information);
             // Only one create-transfer tab is kept: any open one is closed before this transfer is
             // reopened for editing.
             CreateStockTransferViewModel existView = MainView.GetMDIView<CreateStockTransferViewModel>();
@@ -351,7 +347,7 @@ namespace MivoLix.Views.Inventory
             MainView.ActivateItem(screen);
             this.Close();
 
-            LogUtil.WriteLog("END CreateTransfer()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END CreateTransfer()", LogCategory.General, TraceEventType.Information);
         }
         /// <summary>
         /// With the approval flow on, the request path is used. The two paths currently run the
@@ -373,12 +369,12 @@ namespace MivoLix.Views.Inventory
         /// </summary>
         public void DoConfirm()
         {
-            LogUtil.WriteLog("BEGIN DoConfirm()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DoConfirm()", LogCategory.General, TraceEventType.Information);
 
             // If the application is being busy, Do Nothing
             if (IsInProgress)
             {
-                LogUtil.WriteLog("The application is being busy.", LogCategory.Information, TraceEventType.Error);
+                LogUtil.WriteLog("The application is being busy.", LogCategory.General, TraceEventType.Error);
                 return;
             }
 
@@ -423,7 +419,7 @@ namespace MivoLix.Views.Inventory
                     }
                     else
                     {
-                        LogUtil.WriteLog("inventoryService.confirmTransfer(_transfer) failed.", LogCategory.Information, TraceEventType.Error);
+                        LogUtil.WriteLog("inventoryService.confirmTransfer(_transfer) failed.", LogCategory.General, TraceEventType.Error);
                     }
                 }
                 catch (Exception ex)
@@ -435,12 +431,12 @@ namespace MivoLix.Views.Inventory
         }
         public void DoConfirmTransferRequest()
         {
-            LogUtil.WriteLog("BEGIN DoConfirmTransferRequest()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DoConfirmTransferRequest()", LogCategory.General, TraceEventType.Information);
 
             // If the application is being busy, Do Nothing
             if (IsInProgress)
             {
-                LogUtil.WriteLog("The application is being busy.", LogCategory.Information, TraceEventType.Error);
+                LogUtil.WriteLog("The application is being busy.", LogCategory.General, TraceEventType.Error);
                 return;
             }
 
@@ -481,7 +477,7 @@ namespace MivoLix.Views.Inventory
                 }
                 else
                 {
-                    LogUtil.WriteLog("inventoryService.confirmTransfer(_transfer) failed.", LogCategory.Information, TraceEventType.Error);
+                    LogUtil.WriteLog("inventoryService.confirmTransfer(_transfer) failed.", LogCategory.General, TraceEventType.Error);
                 }
             }
             catch (Exception ex)
@@ -493,12 +489,12 @@ namespace MivoLix.Views.Inventory
 
         public void DoApproveTransferRequest()
         {
-            LogUtil.WriteLog("BEGIN DoApproveTransferRequest()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DoApproveTransferRequest()", LogCategory.General, TraceEventType.Information);
 
             // If the application is being busy, Do Nothing
             if (IsInProgress)
             {
-                LogUtil.WriteLog("The application is being busy.", LogCategory.Information, TraceEventType.Error);
+                LogUtil.WriteLog("The application is being busy.", LogCategory.General, TraceEventType.Error);
                 return;
             }
 
@@ -531,12 +527,12 @@ namespace MivoLix.Views.Inventory
         }
         public void DoRejectTransferRequest()
         {
-            LogUtil.WriteLog("BEGIN DoRejectTransferRequest()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DoRejectTransferRequest()", LogCategory.General, TraceEventType.Information);
 
             // If the application is being busy, Do Nothing
             if (IsInProgress)
             {
-                LogUtil.WriteLog("The application is being busy.", LogCategory.Information, TraceEventType.Error);
+                LogUtil.WriteLog("The application is being busy.", LogCategory.General, TraceEventType.Error);
                 return;
             }
 
@@ -574,12 +570,12 @@ namespace MivoLix.Views.Inventory
         }
         public void DoPrintTransferRequest()
         {
-            LogUtil.WriteLog("BEGIN DoPrintTransferRequest()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DoPrintTransferRequest()", LogCategory.General, TraceEventType.Information);
 
             // If the application is being busy, Do Nothing
             if (IsInProgress)
             {
-                LogUtil.WriteLog("The application is being busy.", LogCategory.Information, TraceEventType.Error);
+                LogUtil.WriteLog("The application is being busy.", LogCategory.General, TraceEventType.Error);
                 return;
             }
 

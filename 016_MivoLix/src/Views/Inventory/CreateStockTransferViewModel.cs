@@ -35,6 +35,8 @@ namespace MivoLix.Views.Inventory
     using OpenFileDialog = Microsoft.Win32.OpenFileDialog;
     using BusinessException = BriviRen.WSProxy.WcfInventoryService.BusinessException;
     using searchTextVO = BriviRen.WSProxy.WcfUserService.searchTextVO;
+    using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
+    using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
 
     public class CreateStockTransferViewModel : MDITabViewBase<ISSMInventoryService>
     {
@@ -376,7 +378,7 @@ namespace MivoLix.Views.Inventory
 
         public CreateStockTransferViewModel()
         {
-            LogUtil.WriteLog("BEGIN CreateStockTransferViewModel()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN CreateStockTransferViewModel()", LogCategory.General, TraceEventType.Information);
 
             #region permisstion
             Authorize();
@@ -386,11 +388,11 @@ namespace MivoLix.Views.Inventory
             _transfer = new transferVO();
             SearchItemCmd = new DelegateCommand(EnterKey);
 
-            LogUtil.WriteLog("END CreateStockTransferViewModel()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END CreateStockTransferViewModel()", LogCategory.General, TraceEventType.Information);
         }
         public CreateStockTransferViewModel(transferVO transfer)
         {
-            LogUtil.WriteLog("BEGIN CreateStockTransferViewModel(transferVO transfer)", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN CreateStockTransferViewModel(transferVO transfer)", LogCategory.General, TraceEventType.Information);
 
             #region permisstion
             Authorize();
@@ -402,7 +404,7 @@ namespace MivoLix.Views.Inventory
             SearchItemCmd = new DelegateCommand(EnterKey);
 
             this.Init4CreateTransferFromRequest(transfer);
-            LogUtil.WriteLog("END CreateStockTransferViewModel(transferVO transfer)", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END CreateStockTransferViewModel(transferVO transfer)", LogCategory.General, TraceEventType.Information);
         }
 
 
@@ -410,7 +412,7 @@ namespace MivoLix.Views.Inventory
         #region Others
         public void Inititialize()
         {
-            LogUtil.WriteLog("BEGIN Inititialize()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Inititialize()", LogCategory.General, TraceEventType.Information);
             this.DisplayName = LanguageResource.GetLanguage("TransferStock");
 
             if (IsSendTransReq)
@@ -492,7 +494,7 @@ namespace MivoLix.Views.Inventory
                             titleCodes = new searchTextVO { @in = ((ISSMMasterDataService)new CALDAVIOMasterDataService()).GetStaffTiltesFromConfig(IsSendTransReq ? "staff_title_group_request_transfer_request" : "staff_title_group_request_transfer") },
                         };
 
-                        if (Config.GetInstance.Terminal.ClientType == ClientType.PHARMACY)
+                        if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                         {
                             staffSCO.counterCodes = new[] { Config.GetInstance.Store.ID };
                         }
@@ -556,7 +558,7 @@ namespace MivoLix.Views.Inventory
 
             NewItem = new transferItemVO();
 
-            LogUtil.WriteLog("END Inititialize()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END Inititialize()", LogCategory.General, TraceEventType.Information);
         }
 
 
@@ -566,7 +568,7 @@ namespace MivoLix.Views.Inventory
         /// </summary>
         private void Init4CreateTransferFromRequest(transferVO transfer)
         {
-            LogUtil.WriteLog("BEGIN Init4CreateTransferFromRequest(transferVO transfer)", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Init4CreateTransferFromRequest(transferVO transfer)", LogCategory.General, TraceEventType.Information);
 
             // Cancelled or unknown statuses throw in GetViewTitle, so this view cannot open from
             // such a transfer.
@@ -648,7 +650,7 @@ namespace MivoLix.Views.Inventory
                 }
             }
 
-            LogUtil.WriteLog("END Init4CreateTransferFromRequest(transferVO transfer)", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END Init4CreateTransferFromRequest(transferVO transfer)", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -656,7 +658,7 @@ namespace MivoLix.Views.Inventory
         /// </summary>
         public void Init4TransferRequest()
         {
-            LogUtil.WriteLog("BEGIN Init4TransferRequest()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Init4TransferRequest()", LogCategory.General, TraceEventType.Information);
 
             this.ItemsList = new BindableCollection<transferItemVO>();
             this.NewItem = new transferItemVO();
@@ -707,7 +709,7 @@ namespace MivoLix.Views.Inventory
                 }
             }));
 
-            LogUtil.WriteLog("END Init4TransferRequest()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END Init4TransferRequest()", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -722,7 +724,7 @@ namespace MivoLix.Views.Inventory
             {
                 IsAutoConfirm = ConfigUtils.ConvertToBoolean(autoConfirmTransferConfig.configValue);
             }
-            LogUtil.WriteLog("BEGIN Init4CreateTransfer()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Init4CreateTransfer()", LogCategory.General, TraceEventType.Information);
 
             this.ItemsList = new BindableCollection<transferItemVO>();
             this.NewItem = new transferItemVO();
@@ -767,26 +769,24 @@ namespace MivoLix.Views.Inventory
                 }
             }));
 
-            LogUtil.WriteLog("END Init4CreateTransfer()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END Init4CreateTransfer()", LogCategory.General, TraceEventType.Information);
         }
 
         private string GetViewTitle(int status)
         {
             string title = "";
-            // The status int is cast to TransferStatus, so values with no case fall to default and
-            // throw.
-            switch ((TransferStatus)status)
+            // Values with no case fall to default and throw.
+            switch (status)
             {
-                case TransferStatus.Received:
+                case Constants.TRANSFER_STATUS_COMPLETED:
                     title = LanguageResource.TransferStock;
                     break;
-                case TransferStatus.New:
-                case TransferStatus.Submitted:
-                case TransferStatus.Sent:
-                case TransferStatus.Rejected:
+                case Constants.TRANSFER_STATUS_NEW:
+                case Constants.TRANSFER_STATUS_WAITING:
+                case Constants.TRANSFER_STATUS_APPROVED:
+                case Constants.TRANSFER_STATUS_REJECTED:
                     title = LanguageResource.DisplayStockTransfer;
                     break;
-                case TransferStatus.Cancelled:
                 default:
                     throw new Exception("No titleKey for TranferStatusID has been defined");
             }
@@ -798,7 +798,7 @@ namespace MivoLix.Views.Inventory
         /// </summary>
         private void LoadInventoriesForTransferRequest()
         {
-            LogUtil.WriteLog("BEGIN LoadInventoriesForTransferRequest()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadInventoriesForTransferRequest()", LogCategory.General, TraceEventType.Information);
 
             // Inventory Type 1 is Counter 
             searchNumberVO type = new searchNumberVO { eq = 1, eqSpecified = true };
@@ -833,7 +833,7 @@ namespace MivoLix.Views.Inventory
                 // be made from itself.
                 TransferHeader.InventoriesListFrom.AddRange(inventories1.Where(x=>x.inventoryCode != Config.GetInstance.Store.ID));
             }
-            LogUtil.WriteLog("END LoadInventoriesForTransferRequest()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END LoadInventoriesForTransferRequest()", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -841,7 +841,7 @@ namespace MivoLix.Views.Inventory
         /// </summary>
         private void LoadInventoriesForTransferStock()
         {
-            LogUtil.WriteLog("BEGIN LoadInventoriesForTransferStock()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadInventoriesForTransferStock()", LogCategory.General, TraceEventType.Information);
             var serv = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>();
 
             TransferHeader.InventoriesListFrom = new BindableCollection<inventoryVO>();
@@ -897,7 +897,7 @@ namespace MivoLix.Views.Inventory
                     }
                 }
 
-                if (Config.GetInstance.Terminal.ClientType == ClientType.PHARMACY)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     internalSCO.brandCodes = new string[] { Config.GetInstance.Store.BrandCode };
                 }
@@ -938,7 +938,7 @@ namespace MivoLix.Views.Inventory
                     channel = Config.GetInstance.Terminal.Channel
                 };
 
-                if (Config.GetInstance.Terminal.ClientType == ClientType.PHARMACY)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     externalSCO.brandCodes = new string[] { Config.GetInstance.Store.BrandCode };
                 }
@@ -969,7 +969,7 @@ namespace MivoLix.Views.Inventory
             TransferHeader.CounterListFrom.AddRange(TransferHeader.InventoriesListFrom.Where(x => x.inventoryType == 1));
             TransferHeader.CounterListTo.AddRange(TransferHeader.InventoriesListTo.Where(x => x.inventoryType == 1));
 
-            LogUtil.WriteLog("END LoadInventoriesForTransferStock()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END LoadInventoriesForTransferStock()", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -977,7 +977,7 @@ namespace MivoLix.Views.Inventory
         /// </summary>
         private void LoadApproverList()
         {
-            LogUtil.WriteLog("BEGIN LoadApproverList()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadApproverList()", LogCategory.General, TraceEventType.Information);
 
             TransferHeader.ApproversList = null;
 
@@ -998,12 +998,12 @@ namespace MivoLix.Views.Inventory
                 TransferHeader.ApproversList = result;
             }
 
-            LogUtil.WriteLog("END LoadApproverList()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END LoadApproverList()", LogCategory.General, TraceEventType.Information);
         }
 
         private void LoadRequesterList()
         {
-            LogUtil.WriteLog("BEGIN LoadRequesterList()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadRequesterList()", LogCategory.General, TraceEventType.Information);
 
             TransferHeader.StaffsList = null;
             var securityService = CALDAVIOUnityContainer.Current.GetInstance<IUserService>();
@@ -1039,7 +1039,7 @@ namespace MivoLix.Views.Inventory
             {
                 staffSCO.titleCodes = new searchTextVO { @in = staff_title_group_request_transfer.Split(',') };
             }
-            if (Config.GetInstance.Terminal.ClientType == ClientType.PHARMACY)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 staffSCO.counterCodes = new[] { Config.GetInstance.Store.ID };
             }
@@ -1050,7 +1050,7 @@ namespace MivoLix.Views.Inventory
                 TransferHeader.StaffsList = result;
             }
 
-            LogUtil.WriteLog("END LoadRequesterList()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END LoadRequesterList()", LogCategory.General, TraceEventType.Information);
         }
         #endregion
 
@@ -1062,7 +1062,7 @@ namespace MivoLix.Views.Inventory
         /// <returns>Error message if input data is not valid, otherwise return null</returns>
         private string OnValidateHeaderData(string propertyName)
         {
-            LogUtil.WriteLog("BEGIN OnValidateHeaderData(string propertyName)", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN OnValidateHeaderData(string propertyName)", LogCategory.General, TraceEventType.Information);
 
             string retValidatedMsg = null;
 
@@ -1131,7 +1131,7 @@ namespace MivoLix.Views.Inventory
                     break;
             }
 
-            LogUtil.WriteLog("END OnValidateHeaderData(string propertyName)", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END OnValidateHeaderData(string propertyName)", LogCategory.General, TraceEventType.Information);
 
             return retValidatedMsg;
         }
@@ -1144,7 +1144,7 @@ namespace MivoLix.Views.Inventory
         /// <returns>Error message if input data is not valid, otherwise return null</returns>
         private string OnValidateItemData(transferItemVO sender, string propertyName)
         {
-            LogUtil.WriteLog("BEGIN OnValidateItemData(transferItemVO sender, string propertyName)", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN OnValidateItemData(transferItemVO sender, string propertyName)", LogCategory.General, TraceEventType.Information);
             string errorMsg = null;
 
             // Returns empty rather than null, so a caller testing for null still reads it as an
@@ -1210,7 +1210,7 @@ namespace MivoLix.Views.Inventory
                     break;
             }
 
-            LogUtil.WriteLog("END OnValidateItemData(transferItemVO sender, string propertyName)", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END OnValidateItemData(transferItemVO sender, string propertyName)", LogCategory.General, TraceEventType.Information);
             return errorMsg;
         }
         #endregion
@@ -1306,7 +1306,7 @@ namespace MivoLix.Views.Inventory
         /// </summary>
         public void GridKeyUp(object sender, KeyEventArgs key)
         {
-            LogUtil.WriteLog("BEGIN GridKeyUp(object sender, KeyEventArgs key)", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GridKeyUp(object sender, KeyEventArgs key)", LogCategory.General, TraceEventType.Information);
 
             if (key.Key == Key.Return)
             {
@@ -1352,7 +1352,7 @@ namespace MivoLix.Views.Inventory
                 }
             }
 
-            LogUtil.WriteLog("END GridKeyUp(object sender, KeyEventArgs key)", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END GridKeyUp(object sender, KeyEventArgs key)", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -1360,7 +1360,7 @@ namespace MivoLix.Views.Inventory
         /// </summary>
         public void AddNewItemToList()
         {
-            LogUtil.WriteLog("BEGIN AddNewItemToList()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN AddNewItemToList()", LogCategory.General, TraceEventType.Information);
 
             if (!IsInProgress)
             {
@@ -1386,7 +1386,7 @@ namespace MivoLix.Views.Inventory
                 NotifyOfPropertyChange(()=>CanAddNewItemToList);
             }
 
-            LogUtil.WriteLog("END AddNewItemToList()", LogCategory.Information, TraceEventType.Information);
+            LogUtil.WriteLog("END AddNewItemToList()", LogCategory.General, TraceEventType.Information);
         }
         #endregion Control Events
 

@@ -1,14 +1,8 @@
 using Caliburn.Micro;
-using MivoLix.Application;
-using MivoLix.UserCtrls.PasswordPopup;
-using MivoLix.UserCtrls.Popup;
-using MivoLix.Views.GenericMasterMaintenance;
 using BriviRen.Language;
 using BriviRen.Report;
 using BriviRen.Services;
 using BriviRen.Services.MasterDataServices;
-using BriviRen.Services.ReportManager;
-using BriviRen.UserCtrls.UserCtrls.search;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfUserService;

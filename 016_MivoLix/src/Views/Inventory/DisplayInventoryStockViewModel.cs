@@ -28,6 +28,8 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using BriviRen.Services.InventoryServices;
 using BriviRen.Services.LocalService;
+using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 namespace MivoLix.Views.Inventory
 {
@@ -1423,7 +1425,7 @@ namespace MivoLix.Views.Inventory
 
             // On POS terminals the search is restricted to the store's brand. Unless the user may
             // view all inventories, it is also restricted to the store's own counter.
-            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.POS)
+            if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 if (!CanViewAll)
                 {

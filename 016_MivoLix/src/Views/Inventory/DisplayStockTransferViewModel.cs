@@ -14,7 +14,6 @@ using BriviRen.Framework;
 using BriviRen.Security;
 using BriviRen.ServicesInterface;
 using BriviRen.ServicesInterface.MDITab;
-using BriviRen.ServicesInterface.SettingInterface;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.Services.InventoryServices;
 using BriviRen.UserCtrls.DialogHelper;
@@ -35,9 +34,8 @@ using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using Microsoft.Win32;
 using System.IO;
-using BriviRen.Report.Template.Depot_Check_Present;
 using System.Windows.Threading;
-using BriviRen.WSProxy.WcfLCSService;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 namespace MivoLix.Views.Inventory
 {
@@ -81,7 +79,7 @@ namespace MivoLix.Views.Inventory
                 _SelectedTransfer = value;
                 if (_SelectedTransfer != null)
                 {
-                    logWriter.Write(String.Format("DisplayStockTransferViewModel.SelectedTransfer: {0}", _SelectedTransfer), LogCategory.General);
+                    logWriter.Write(String.Format("DisplayStockTransferViewModel.SelectedTransfer: {0}", _SelectedTransfer), Category.General);
                 }
                 NotifyOfPropertyChange(() => SelectedTransfer);
                 // Both command guards depend on the selection, so they must be re-raised whenever
@@ -256,11 +254,11 @@ namespace MivoLix.Views.Inventory
                 // Confirmation is offered only for plain stock transfers in Approved, Pending or
                 // Delivered state that have not been confirmed yet, and only to users with the
                 // CF_Trans_Stock permission.
-                if (CanConfirm && SelectedTransfer != null && SelectedTransfer.transferType == (int)EnumTransferType.StockTransfer)
+                if (CanConfirm && SelectedTransfer != null && SelectedTransfer.transferType == Constants.TRANSFER_TYPE_TRANSFER_STOCK)
                 {
-                    if (SelectedTransfer.status == (int)EnumTransferStatus.Approved || SelectedTransfer.status == (int)EnumTransferStatus.Pending || SelectedTransfer.status == (int)EnumTransferStatus.Delivered)
+                    if (SelectedTransfer.status == Constants.TRANSFER_STATUS_APPROVED || SelectedTransfer.status == Constants.TRANSFER_STATUS_PARTIAL || SelectedTransfer.status == Constants.TRANSFER_STATUS_COMPLETED)
                     {
-                        if (SelectedTransfer.confirmedStatus == (int)EnumTransferConfirm.Empty)
+                        if (SelectedTransfer.confirmedStatus == Constants.TRANSFER_CONFIRM_NONE)
                         {
                             _canOpenConfirmStockTransfer = true;
                         }
@@ -361,7 +359,7 @@ namespace MivoLix.Views.Inventory
                 if (inventories != null)
                 {
                     this.InventoriesList = inventories;
-                    logWriter.Write(String.Format("DisplayStockTransferViewModel.Initialize(): ISSMInventoryService.searchInventory(new inventorySCO()) return {0} inventories found.", inventories.Length), LogCategory.General);
+                    logWriter.Write(String.Format("DisplayStockTransferViewModel.Initialize(): ISSMInventoryService.searchInventory(new inventorySCO()) return {0} inventories found.", inventories.Length), Category.General);
                 }
             }
             catch (Exception ex)
@@ -379,17 +377,17 @@ namespace MivoLix.Views.Inventory
                 try
                 {
                     ISSMMasterDataService masterdataservice = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>();
-                    logWriter.Write("DisplayStockTransferViewModel.Initialize() begin loading transfer types list", LogCategory.General);
+                    logWriter.Write("DisplayStockTransferViewModel.Initialize() begin loading transfer types list", Category.General);
                     string typeClass = TypeClass.TRANSFER_TYPE;
                     this.TransferTypes = masterdataservice.GetTypeByClass(typeClass);
                     if (this.TransferTypes == null)
                     {
                         hasError = true;
-                        logWriter.Write(String.Format("DisplayStockTransferViewModel.Initialize() function ISSMMasterDataService.GetTypeByClass(ClassCode = {0}) return null data", typeClass), LogCategory.General);
+                        logWriter.Write(String.Format("DisplayStockTransferViewModel.Initialize() function ISSMMasterDataService.GetTypeByClass(ClassCode = {0}) return null data", typeClass), Category.General);
                     }
                     else
                     {
-                        logWriter.Write(String.Format("DisplayStockTransferViewModel.Initialize() function ISSMMasterDataService.GetTypeByClass(ClassCode = {0}) return {1} transfer types.", typeClass, TransferTypes.Length), LogCategory.General);
+                        logWriter.Write(String.Format("DisplayStockTransferViewModel.Initialize() function ISSMMasterDataService.GetTypeByClass(ClassCode = {0}) return {1} transfer types.", typeClass, TransferTypes.Length), Category.General);
                     }
                 }
                 catch (Exception ex)
@@ -403,28 +401,28 @@ namespace MivoLix.Views.Inventory
                 try
                 {
                     ISSMMasterDataService masterdataservice = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>();
-                    logWriter.Write("DisplayStockTransferViewModel.Initialize() begin loading transfer status list", LogCategory.General);
+                    logWriter.Write("DisplayStockTransferViewModel.Initialize() begin loading transfer status list", Category.General);
                     string typeClass = TypeClass.TRANSFER_STATUS;
                     this.TransferStatus = masterdataservice.GetTypeByClass(typeClass);
                     if (this.TransferStatus == null)
                     {
                         hasError = true;
-                        logWriter.Write(String.Format("DisplayStockTransferViewModel.Initialize() function ISSMMasterDataService.GetTypeByClass(ClassCode = {0}) return null data", typeClass), LogCategory.General);
+                        logWriter.Write(String.Format("DisplayStockTransferViewModel.Initialize() function ISSMMasterDataService.GetTypeByClass(ClassCode = {0}) return null data", typeClass), Category.General);
                     }
                     else
                     {
-                        logWriter.Write(String.Format("DisplayStockTransferViewModel.Initialize() function ISSMMasterDataService.GetTypeByClass(ClassCode = {0}) return {1} transfer types.", typeClass, TransferStatus.Length), LogCategory.General);
+                        logWriter.Write(String.Format("DisplayStockTransferViewModel.Initialize() function ISSMMasterDataService.GetTypeByClass(ClassCode = {0}) return {1} transfer types.", typeClass, TransferStatus.Length), Category.General);
                     }
                     typeClass = TypeClass.TRANSFER_CONFIRM;
                     this.ConfirmStatus = masterdataservice.GetTypeByClass(typeClass);
                     if (this.ConfirmStatus == null)
                     {
                         hasError = true;
-                        logWriter.Write(String.Format("DisplayStockTransferViewModel.Initialize() function ISSMMasterDataService.GetTypeByClass(ClassCode = {0}) return null data", typeClass), LogCategory.General);
+                        logWriter.Write(String.Format("DisplayStockTransferViewModel.Initialize() function ISSMMasterDataService.GetTypeByClass(ClassCode = {0}) return null data", typeClass), Category.General);
                     }
                     else
                     {
-                        logWriter.Write(String.Format("DisplayStockTransferViewModel.Initialize() function ISSMMasterDataService.GetTypeByClass(ClassCode = {0}) return {1} transfer types.", typeClass, ConfirmStatus.Length), LogCategory.General);
+                        logWriter.Write(String.Format("DisplayStockTransferViewModel.Initialize() function ISSMMasterDataService.GetTypeByClass(ClassCode = {0}) return {1} transfer types.", typeClass, ConfirmStatus.Length), Category.General);
                     }
                 }
                 catch (Exception ex)
@@ -477,13 +475,13 @@ namespace MivoLix.Views.Inventory
             }
             if (SelectedTransfer == null)
             {
-                logWriter.Write("DisplayStockTransferViewModel.OnDisplayStockTransferDetail(): Error - No transfer selected.", LogCategory.General);
+                logWriter.Write("DisplayStockTransferViewModel.OnDisplayStockTransferDetail(): Error - No transfer selected.", Category.General);
                 return;
             }
 
             // Any open confirm tab is closed and a new one is built, so that the event handler is
             // wired to the transfer being confirmed now.
-            dynamic MDIView = this.GetMDIView<ConfirmStockTransferViewModel>(MainView);
+            dynamic MDIView = MainView.GetMDIView<ConfirmStockTransferViewModel>();
             if (MDIView != null)
             {
                 MDIView.TryClose();
@@ -491,7 +489,7 @@ namespace MivoLix.Views.Inventory
             MDIView = new ConfirmStockTransferViewModel(SelectedTransfer, true, false);
             (MDIView as ConfirmStockTransferViewModel).ConfirmTransferEvent += OnConfirmTransfer;
             MDIView.DisplayName = MivoLix.Views.Common.LanguageResource.GetLanguage("ConfirmTransferStock");
-            this.ActivateItem(MainView, MDIView);
+            MainView.ActivateItem(MDIView);
         }
 
         public void SearchTransferHistory()
@@ -527,7 +525,7 @@ namespace MivoLix.Views.Inventory
             }
             if(SelectedTransfer == null)
             {
-                logWriter.Write("DisplayStockTransferViewModel.OnDisplayStockTransferDetail(): Error - No transfer selected.", LogCategory.General);
+                logWriter.Write("DisplayStockTransferViewModel.OnDisplayStockTransferDetail(): Error - No transfer selected.", Category.General);
                 return;
             }
 
@@ -535,7 +533,7 @@ namespace MivoLix.Views.Inventory
             Type viewModelType = null;
             // This is computed from the grid row, while the branch below uses the fresh server
             // copy. The two can differ if the status changed on the server in the meantime.
-            bool isConfirmStockTransfer = (SelectedTransfer.status == (int)EnumTransferStatus.WaitingApproval);
+            bool isConfirmStockTransfer = (SelectedTransfer.status == Constants.TRANSFER_STATUS_NEW);
             bool viewOnly = false;
             List<object> defaultParams = new List<object>();
 
@@ -554,30 +552,30 @@ namespace MivoLix.Views.Inventory
             // for them.
             switch (SelectedTransfer.transferType)
             {
-                case (int)EnumTransferType.InventoryCheck:
-                    if (transfer.status == (int)EnumTransferStatus.WaitingApproval || transfer.status == (int)EnumTransferStatus.WaitingDelivery)
+                case Constants.TRANSFER_TYPE_ADJUST_STOCK:
+                    if (transfer.status == Constants.TRANSFER_STATUS_NEW || transfer.status == Constants.TRANSFER_STATUS_WAITING)
                     {
                         viewModelType = typeof(CreateStockForInventoryViewModel);
-                        MDIView = this.GetMDIView<CreateStockForInventoryViewModel>(MainView);
+                        MDIView = MainView.GetMDIView<CreateStockForInventoryViewModel>();
                     }
                     else
                     {
                         viewModelType = typeof(ConfirmStockTransferViewModel);
-                        MDIView = this.GetMDIView<ConfirmStockTransferViewModel>(MainView);
+                        MDIView = MainView.GetMDIView<ConfirmStockTransferViewModel>();
                         defaultParams.Add(viewOnly);
                         defaultParams.Add(isConfirmStockTransfer);
                     }
                     break;
-                case (int)EnumTransferType.StockTransfer:
-                    if (transfer.status == (int)EnumTransferStatus.WaitingApproval || transfer.status == (int)EnumTransferStatus.WaitingDelivery)
+                case Constants.TRANSFER_TYPE_TRANSFER_STOCK:
+                    if (transfer.status == Constants.TRANSFER_STATUS_NEW || transfer.status == Constants.TRANSFER_STATUS_WAITING)
                     {
                         viewModelType = typeof(CreateStockTransferViewModel);
-                        MDIView = this.GetMDIView<CreateStockTransferViewModel>(MainView);
+                        MDIView = MainView.GetMDIView<CreateStockTransferViewModel>();
                     }
                     else
                     {
                         viewModelType = typeof(ConfirmStockTransferViewModel);
-                        MDIView = this.GetMDIView<ConfirmStockTransferViewModel>(MainView);
+                        MDIView = MainView.GetMDIView<ConfirmStockTransferViewModel>();
                         defaultParams.Add(viewOnly);
                         defaultParams.Add(isConfirmStockTransfer);
                     }
@@ -594,7 +592,7 @@ namespace MivoLix.Views.Inventory
             {
                 MDIView.ReloadView(defaultParams.ToArray());
             }
-            this.ActivateItem(MainView, MDIView);
+            MainView.ActivateItem(MDIView);
         }
 
         /// <summary>
@@ -607,7 +605,7 @@ namespace MivoLix.Views.Inventory
             try
             {
                 String strPrinterName = PrinterConfig.TransactionPrinter;
-                logWriter.Write(String.Format("PrintTransfer(): Configured Printer name = {0}", strPrinterName), LogCategory.General);
+                logWriter.Write(String.Format("PrintTransfer(): Configured Printer name = {0}", strPrinterName), Category.General);
 
                 //Mapping Data Header
                 Dictionary<string, string> dict = new Dictionary<string, string>();
@@ -679,7 +677,7 @@ namespace MivoLix.Views.Inventory
                         printTool.Print(strPrinterName);
                 }
 
-                logWriter.Write("PrintTransfer: End.", LogCategory.General);
+                logWriter.Write("PrintTransfer: End.", Category.General);
             }
             catch (Exception ex)
             {
@@ -691,14 +689,14 @@ namespace MivoLix.Views.Inventory
         {
             if (SelectedTransfer == null)
             {
-                logWriter.Write("DisplayStockTransferViewModel.PrintDetail_Click() failed because no transfer selected (SelectedTransfer is NULL).", LogCategory.General);
+                logWriter.Write("DisplayStockTransferViewModel.PrintDetail_Click() failed because no transfer selected (SelectedTransfer is NULL).", Category.General);
                 return;
             }
             // Ignores a repeat click only while the same transfer is still being printed; any
             // other transfer is queued behind it.
             if (SelectedTransfer == _LastPrintTransfer && m_PrintDispatcher != null && m_PrintDispatcher.IsRunning)
             {
-                logWriter.Write("DisplayStockTransferViewModel.PrintDetail_Click() the selected transfer is currently being printed.", LogCategory.General);
+                logWriter.Write("DisplayStockTransferViewModel.PrintDetail_Click() the selected transfer is currently being printed.", Category.General);
                 return;
             }
             _LastPrintTransfer = SelectedTransfer;
@@ -715,7 +713,7 @@ namespace MivoLix.Views.Inventory
                     if (transfer == null)
                     {
                         CurrentTaskStatus = MivoLix.Views.Common.LanguageResource.DataNotFound;
-                        logWriter.Write(String.Format("DisplayStockTransferViewModel.PrintDetail_Click(): ERROR -  dataService.getTransfer(transferId = {0}) return NULL data.", transferId), LogCategory.General);
+                        logWriter.Write(String.Format("DisplayStockTransferViewModel.PrintDetail_Click(): ERROR -  dataService.getTransfer(transferId = {0}) return NULL data.", transferId), Category.General);
                         this.UIDispatcher.BeginInvoke(new Action(() =>
                         {
                             DialogHelper.ShowErrorMessage(MivoLix.Views.Common.LanguageResource.ErrorToLoadDataFromServer);
@@ -724,7 +722,7 @@ namespace MivoLix.Views.Inventory
                     }
                     else if (transfer.transferItemList == null)
                     {
-                        logWriter.Write(String.Format("DisplayStockTransferViewModel.PrintDetail_Click(): ERROR -  dataService.getTransfer(transferId = {0}) return a transfer with no item data.", transferId), LogCategory.General);
+                        logWriter.Write(String.Format("DisplayStockTransferViewModel.PrintDetail_Click(): ERROR -  dataService.getTransfer(transferId = {0}) return a transfer with no item data.", transferId), Category.General);
                         this.UIDispatcher.BeginInvoke(new Action(() =>
                         {
                             DialogHelper.ShowErrorMessage(MivoLix.Views.Common.LanguageResource.DataNotFound);
@@ -1016,7 +1014,7 @@ namespace MivoLix.Views.Inventory
                         DialogHelper.ShowErrorMessage(LanguageResource.GetLanguage("MSG_DAT_001"));
                     }
 
-                    logWriter.Write(String.Format("DisplayStockTransferViewModel.LoadPage(): ISSMInventoryService.countTransferHistory() return {0} records", TotalItems), LogCategory.General);
+                    logWriter.Write(String.Format("DisplayStockTransferViewModel.LoadPage(): ISSMInventoryService.countTransferHistory() return {0} records", TotalItems), Category.General);
 
                     int temp1 = Convert.ToInt32(total_record / Constants.MAX_RECORD);
                     // Ceiling division without floating point: 45 records with a page size of 20
@@ -1066,7 +1064,7 @@ namespace MivoLix.Views.Inventory
                 _collection = dataService.searchTransferHistory(SearchCondition2);
                 if (_collection != null)
                 {
-                    logWriter.Write(String.Format("DisplayStockTransferViewModel.GetSmallPage(page = {0}, numRecords = {1}) return {2} items.", SearchCondition2.currentPage, SearchCondition2.maxResult, _collection.Length), LogCategory.General);
+                    logWriter.Write(String.Format("DisplayStockTransferViewModel.GetSmallPage(page = {0}, numRecords = {1}) return {2} items.", SearchCondition2.currentPage, SearchCondition2.maxResult, _collection.Length), Category.General);
                     // AddRange appends rather than replaces. It depends on LoadPage having cleared
                     // the collection first, or pages would pile up.
                     TransferHistory.AddRange(_collection);
@@ -1165,7 +1163,7 @@ namespace MivoLix.Views.Inventory
             NotifyOfPropertyChange(() => CanGoNextPage);
             NotifyOfPropertyChange(() => CanGoPreviousPage);
 
-            logWriter.Write(String.Format("DisplayStockTransferViewModel.LoadPage(page = {0}) with search condition: currentPage = {1}, fromDate = {2} - specified:{3}, toDate = {4} - specified:{5}, SKU = {6}, articleCode = {7}, sourceInventoryID = {8} - specified:{9}, destinationInventoryID = {10} - specified:{11} transferType = {12} - specified:{13}", page, SearchCondition.currentPage, SearchCondition.fromDate, SearchCondition.fromDateSpecified, SearchCondition.toDate, SearchCondition.toDateSpecified, SearchCondition.sku, SearchCondition.articleCode, SearchCondition.srcInventoryId, SearchCondition.srcInventoryIdSpecified, SearchCondition.desInventoryId, SearchCondition.desInventoryIdSpecified, SearchCondition.transferType, SearchCondition.transferTypeSpecified), LogCategory.General);
+            logWriter.Write(String.Format("DisplayStockTransferViewModel.LoadPage(page = {0}) with search condition: currentPage = {1}, fromDate = {2} - specified:{3}, toDate = {4} - specified:{5}, SKU = {6}, articleCode = {7}, sourceInventoryID = {8} - specified:{9}, destinationInventoryID = {10} - specified:{11} transferType = {12} - specified:{13}", page, SearchCondition.currentPage, SearchCondition.fromDate, SearchCondition.fromDateSpecified, SearchCondition.toDate, SearchCondition.toDateSpecified, SearchCondition.sku, SearchCondition.articleCode, SearchCondition.srcInventoryId, SearchCondition.srcInventoryIdSpecified, SearchCondition.desInventoryId, SearchCondition.desInventoryIdSpecified, SearchCondition.transferType, SearchCondition.transferTypeSpecified), Category.General);
 
             m_FirstDispatcher.AddJob(new JobWithoutParam(() =>
             {
@@ -1197,7 +1195,7 @@ namespace MivoLix.Views.Inventory
         {
             if(p_transfer == null)
             {
-                logWriter.Write(String.Format("DisplayStockTransferViewModel.OnConfirmTransfer(transfer = NULL): Error. No transfer to confitm"), LogCategory.General);
+                logWriter.Write(String.Format("DisplayStockTransferViewModel.OnConfirmTransfer(transfer = NULL): Error. No transfer to confitm"), Category.General);
                 return;
             }
             int selectedItemIndex = 0;
@@ -1205,11 +1203,11 @@ namespace MivoLix.Views.Inventory
 
             try
             {
-                logWriter.Write(String.Format("DisplayStockTransferViewModel.OnConfirmTransfer(transferID = {0}, transferNo = {1}):", p_transfer.transferId, p_transfer.transferNumber), LogCategory.General);
+                logWriter.Write(String.Format("DisplayStockTransferViewModel.OnConfirmTransfer(transferID = {0}, transferNo = {1}):", p_transfer.transferId, p_transfer.transferNumber), Category.General);
                 confirmedTransfer = dataService.getTransfer(p_transfer.transferId);
                 if (confirmedTransfer == null)
                 {
-                    logWriter.Write(String.Format("DisplayStockTransferViewModel.OnConfirmTransfer(transferID = {0}, transferNo = {1}): ISSMInventoryService.getTransfer() return NULL data.", p_transfer.transferId, p_transfer.transferNumber), LogCategory.General);
+                    logWriter.Write(String.Format("DisplayStockTransferViewModel.OnConfirmTransfer(transferID = {0}, transferNo = {1}): ISSMInventoryService.getTransfer() return NULL data.", p_transfer.transferId, p_transfer.transferNumber), Category.General);
                 }
             }
             catch (Exception ex)
@@ -1242,7 +1240,7 @@ namespace MivoLix.Views.Inventory
                     }
                     else
                     {
-                        TransferHistory[selectedItemIndex].confirmedStatus = (int)EnumTransferConfirm.Confirmed;
+                        TransferHistory[selectedItemIndex].confirmedStatus = Constants.TRANSFER_CONFIRM_COMPLETED;
                     }
                 }
             }
@@ -1269,7 +1267,7 @@ namespace MivoLix.Views.Inventory
                     searchInventoryCondition.belongCounterCodes = inventories;
                 }
             }
-            else if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.CRM)
+            else if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Office)
             {
                 searchInventoryCondition.brandCodes = new string[] { BriviRen.Framework.Config.GetInstance.Store.BrandCode };
             }

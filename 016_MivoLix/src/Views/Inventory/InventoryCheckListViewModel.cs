@@ -457,7 +457,7 @@ namespace MivoLix.Views.Inventory
                     condition.inventoryCodes = roles;
                 }
             }
-            else if (Config.GetInstance.Terminal.ClientType == ClientType.BackOffice)
+            else if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
             {
                 condition.brandCodes = new string[] { Config.GetInstance.Store.BrandCode };
             }

@@ -1,13 +1,10 @@
 using Caliburn.Micro;
-using MivoLix.Common;
 using BriviRen.Framework;
 using BriviRen.Language;
 using BriviRen.Report.Template;
-using BriviRen.Security.Services;
 using BriviRen.Services;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.Transformer;
-using BriviRen.UserCtrls.ViewModels;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.WSProxy.WcfUserService;
 using Microsoft.Practices.EnterpriseLibrary.Logging;

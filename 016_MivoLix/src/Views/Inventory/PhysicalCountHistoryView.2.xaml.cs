@@ -1,14 +1,10 @@
 using DevExpress.Xpf.Grid;
 using BriviRen;
 using BriviRen.Framework;
-using BriviRen.Framework.Helpers;
 using BriviRen.Report.Template;
-using BriviRen.ServicesInterface.MDI;
 using BriviRen.ServicesInterface.MDITab;
-using BriviRen.UserCtrls.BaseView;
 using BriviRen.WSProxy.WcfInventoryService;
 using MivoLix.Views.Common;
-using MivoLix.Views.Inventory.RequestList;
 using MivoLix.Views.StockInventory.InventoryCheck;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System;

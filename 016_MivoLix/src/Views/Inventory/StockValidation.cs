@@ -1,4 +1,3 @@
-using MivoLix.Common;
 using BriviRen.Language;
 using BriviRen.WSProxy.WcfInventoryService;
 using System.Text;

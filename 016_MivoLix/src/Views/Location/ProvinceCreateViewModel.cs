@@ -2,7 +2,6 @@ using BriviRen.Cache;
 using BriviRen.Framework;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.UserCtrls.DialogHelper;
-using BriviRen.UserCtrls.MDITab.Controls;
 using BriviRen.WSProxy.WcfMasterDataService;
 using MivoLix.CustomException;
 using MivoLix.ViewModels;

@@ -19,7 +19,7 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
 namespace MivoLix.Views.Location
 {
-    public class ProvinceDisplayViewModel : MDITab.MDITabViewBase<ISSMMasterDataService>
+    public class ProvinceDisplayViewModel : BriviRen.ServicesInterface.MDITab.MDITabViewBase<ISSMMasterDataService>
     {
         private int pageSelected = 1;
         private ICommand _searchCmd;

@@ -268,7 +268,7 @@ namespace MivoLix.Views.Location
         {
             logWriter.Write("Begin load data to streetCreateView");
 
-            Dispatcher.AddJob(delegate
+            Dispatcher.AddJob(delegate()
             {
                 try
                 {
@@ -302,7 +302,7 @@ namespace MivoLix.Views.Location
         {
             logWriter.Write("Begin load data to wardCreateView");
 
-            Dispatcher.AddJob(delegate
+            Dispatcher.AddJob(delegate()
             {
                 try
                 {
@@ -336,7 +336,7 @@ namespace MivoLix.Views.Location
         {
             logWriter.Write("Begin load data to wardCreateView");
 
-            Dispatcher.AddJob(delegate
+            Dispatcher.AddJob(delegate()
             {
                 try
                 {
@@ -366,7 +366,7 @@ namespace MivoLix.Views.Location
         {
             logWriter.Write("Begin load data to wardCreateView");
 
-            Dispatcher.AddJob(delegate
+            Dispatcher.AddJob(delegate()
             {
                 try
                 {

@@ -282,7 +282,7 @@ namespace MivoLix.Views.Location
 
         public void GetPages()
         {
-            logWriter.Write("Begin get pages", "General", (int)LoggingLevel.Level.INFO);
+            logWriter.Write("Begin get pages", "General", 2);
             // The count runs on a separate dispatcher from the list load, so it is not cleared
             // when a list load is cancelled.
             new CALDAVIODispatcher(true).AddJob(new JobWithoutParam(() =>
@@ -328,7 +328,7 @@ namespace MivoLix.Views.Location
                 }
                 catch (Exception exception)
                 {
-                    logWriter.Write("End get pages", "General", (int)LoggingLevel.Level.INFO);
+                    logWriter.Write("End get pages", "General", 2);
                     bool rethrow = ExceptionPolicy.HandleException(exception, "UI Policy");
                     if (rethrow)
                     {
@@ -340,7 +340,7 @@ namespace MivoLix.Views.Location
 
         public void GetStreetsList()
         {
-            logWriter.Write("Begin get streetsList", "General", (int)LoggingLevel.Level.INFO);
+            logWriter.Write("Begin get streetsList", "General", 2);
             // A pending list load is dropped before the new one is queued. If the user pages or
             // searches quickly, only the latest request reaches the service.
             if (Dispatcher.IsRunning)
@@ -366,7 +366,7 @@ namespace MivoLix.Views.Location
                 }
                 catch (Exception exception)
                 {
-                    logWriter.Write("End get streetsList", "General", (int)LoggingLevel.Level.INFO);
+                    logWriter.Write("End get streetsList", "General", 2);
                     bool rethrow = ExceptionPolicy.HandleException(exception, "UI Policy");
                     if (rethrow)
                     {
@@ -379,7 +379,7 @@ namespace MivoLix.Views.Location
 
         public void AddNewStreet()
         {
-            logWriter.Write("Begin add new street", "General", (int)LoggingLevel.Level.INFO);
+            logWriter.Write("Begin add new street", "General", 2);
 
             try
             {
@@ -389,7 +389,7 @@ namespace MivoLix.Views.Location
             catch (System.Exception exception)
             {
 
-                logWriter.Write("End add new street", "General", (int)LoggingLevel.Level.INFO);
+                logWriter.Write("End add new street", "General", 2);
                 bool rethrow = ExceptionPolicy.HandleException(exception, "UI Policy");
                 if (rethrow)
                 {
@@ -401,7 +401,7 @@ namespace MivoLix.Views.Location
 
         public void SearchStreetByCode()
         {
-            logWriter.Write("Begin search street", "General", (int)LoggingLevel.Level.INFO);
+            logWriter.Write("Begin search street", "General", 2);
             try
             {
                 // The keyword search keeps the current page number. It does not run GetPages
@@ -411,7 +411,7 @@ namespace MivoLix.Views.Location
             }
             catch (Exception exception)
             {
-                logWriter.Write("End search street", "General", (int)LoggingLevel.Level.INFO);
+                logWriter.Write("End search street", "General", 2);
                 bool rethrow = ExceptionPolicy.HandleException(exception, "UI Policy");
                 if (rethrow)
                 {
@@ -434,7 +434,7 @@ namespace MivoLix.Views.Location
         }
         public void CopyStreet()
         {
-            logWriter.Write("Begin copy street", "General", (int)LoggingLevel.Level.INFO);
+            logWriter.Write("Begin copy street", "General", 2);
             try
             {
                 // An already open create tab is reused if there is one, so copying overwrites the
@@ -453,7 +453,7 @@ namespace MivoLix.Views.Location
             }
             catch (Exception exception)
             {
-                logWriter.Write("End copy street", "General", (int)LoggingLevel.Level.INFO);
+                logWriter.Write("End copy street", "General", 2);
                 bool rethrow = ExceptionPolicy.HandleException(exception, "UI Policy");
                 if (rethrow)
                 {
@@ -464,7 +464,7 @@ namespace MivoLix.Views.Location
 
         public void Save()
         {
-            logWriter.Write("Begin update street", "General", (int)LoggingLevel.Level.INFO);
+            logWriter.Write("Begin update street", "General", 2);
             try
             {
                 if (CanSave)
@@ -486,7 +486,7 @@ namespace MivoLix.Views.Location
                 // A business fault from the service is shown to the user as a translated message
                 // before the usual policy handling runs.
                 DialogHelper.ShowErrorMessage(LanguageResource.GetLanguage(WSErrorCode.TranslateErrorCode(ex.Detail.errorCode)));
-                logWriter.Write("End update street", "General", (int)LoggingLevel.Level.INFO);
+                logWriter.Write("End update street", "General", 2);
                 bool rethrow = ExceptionPolicy.HandleException(ex, "UI Policy");
                 if (rethrow)
                 {
@@ -495,7 +495,7 @@ namespace MivoLix.Views.Location
             }
             catch (Exception exception)
             {
-                logWriter.Write("End update street", "General", (int)LoggingLevel.Level.INFO);
+                logWriter.Write("End update street", "General", 2);
                 bool rethrow = ExceptionPolicy.HandleException(exception, "UI Policy");
                 if (rethrow)
                 {
@@ -507,7 +507,7 @@ namespace MivoLix.Views.Location
 
         public void DeleteStreet()
         {
-            logWriter.Write("Begin delete street", "General", (int)LoggingLevel.Level.INFO);
+            logWriter.Write("Begin delete street", "General", 2);
             try
             {
                 if (SelectedStreet != null)
@@ -527,7 +527,7 @@ namespace MivoLix.Views.Location
             }
             catch (Exception exception)
             {
-                logWriter.Write("End delete street", "General", (int)LoggingLevel.Level.INFO);
+                logWriter.Write("End delete street", "General", 2);
                 bool rethrow = ExceptionPolicy.HandleException(exception, "UI Policy");
                 if (rethrow)
                 {

@@ -7,15 +7,12 @@ using BriviRen.ServicesInterface.MDITab;
 using System.Windows;
 using MivoLix.ViewModels;
 
-using MivoLix.DomainObjects;
 using System.ComponentModel;
 using System.Windows.Input;
 using MivoLix.CustomException;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.UserCtrls.DialogHelper;
-using MivoLix.DomainModel.InventoryObj;
 using Caliburn.Micro;
-using MivoLix.DomainModel.Store;
 using MivoLix.Views.Common;
 using LanguageResource = MivoLix.Views.Common.LanguageResource;
 

@@ -10,15 +10,13 @@ using BriviRen.Services.MasterDataServices;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.Language;
-using BriviRen.WSProxy.WcfNotificationService;
-using BriviRen.WSProxy.WcfPmasService;
 using BriviRen.UserCtrls;
 using BriviRen.Services.InventoryServices;
-using BriviRen.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.Framework;
 using BriviRen.Services.ReportServices;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 namespace MivoLix.Views.Master_Data {
     public class DailyReportConfigViewModel : ViewModelBase<ISSMMasterDataService> {

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 
 
 using System.Windows.Threading;
-using BriviRen.ViewModule;
 
 namespace MivoLix.Views.Monitoring
 {

@@ -5,9 +5,7 @@ using BriviRen.Services.MasterDataServices;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfMasterDataService;
 using MivoLix.Views.Common;
-using MivoLix.Views.Menu;
 using MivoLix.Views.Monitoring.ValueObject;
-using Microsoft.Practices.EnterpriseLibrary.Caching;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System;
 using System.Collections;
@@ -438,7 +436,7 @@ namespace MivoLix.Views.Monitoring
                             // is never left null.
                             if (string.IsNullOrEmpty(terminalItem.storeCode) || string.IsNullOrWhiteSpace(terminalItem.storeCode))
                             {
-                                terminalItem.clientType = ClientType.CASH_REGISTER.ToString();
+                                terminalItem.clientType = ClientType.Counter.ToString();
                                 terminalItem.storeCode = MonitoringConstant.Unknow;
                                 terminalItem.syncStatus = 2;
                                 if (terminalItem.note != null)
@@ -453,7 +451,7 @@ namespace MivoLix.Views.Monitoring
                             }
                             else
                             {
-                                terminalItem.clientType = ClientType.STORE.ToString();
+                                terminalItem.clientType = ClientType.Counter.ToString();
                                 if (terminalItem.note == null)
                                 {
                                     terminalItem.note = new terminalNoteVO();

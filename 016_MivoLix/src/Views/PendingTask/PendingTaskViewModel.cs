@@ -19,6 +19,9 @@ using BriviRen.Promotion.Views;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.Services.PromotionServices;
 using BriviRen.WSProxy.WcfPromotionService;
+using approvalVO = BriviRen.WSProxy.WcfUserService.approvalVO;
+using searchTextVO = BriviRen.WSProxy.WcfUserService.searchTextVO;
+using searchDateVO = BriviRen.WSProxy.WcfUserService.searchDateVO;
 
 namespace MivoLix.Views.PendingTask
 {
@@ -395,7 +398,7 @@ namespace MivoLix.Views.PendingTask
                     else
                     {
                         // A promotion code that cannot be found is only logged, and no tab opens.
-                        LogUtil.WriteLog(string.Format("OnDisplayPendingTaskDetail, can't find promotionRule data for {0} and Type: {1}", SelectedPendingTask.refDocNumber, SelectedPendingTask.GetType().FullName), LogCategory.FILE, System.Diagnostics.TraceEventType.Error);
+                        LogUtil.WriteLog(string.Format("OnDisplayPendingTaskDetail, can't find promotionRule data for {0} and Type: {1}", SelectedPendingTask.refDocNumber, SelectedPendingTask.GetType().FullName), LogCategory.General, System.Diagnostics.TraceEventType.Error);
                     }
                     
                     break;

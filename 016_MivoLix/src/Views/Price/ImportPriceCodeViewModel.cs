@@ -26,6 +26,7 @@ using System.Windows.Threading;
 using System.Xml;
 using BriviRen.WSProxy.WcfMasterDataService;
 using Action = System.Action;
+using dataFile = BriviRen.WSProxy.WcfCatalogService.dataFile;
 
 namespace MivoLix.Views.Price
 {
@@ -354,7 +355,7 @@ namespace MivoLix.Views.Price
                 // table is also empty.
                 if (ErrorImportFileList.Count > 0)
                 {
-                    Action act = () => { ((dynamic)MainView).WindowManager.ShowDialog(new MivoLix.ViewModels.ErrorImportDlgModel(ErrorImportFileList)); };
+                    Action act = () => { ((dynamic)MainView).WindowManager.ShowDialog(new MivoLix.Views.ErrorImportDlgModel(ErrorImportFileList)); };
                         UIDispatcher.BeginInvoke(act); 
                     IsBusy = Visibility.Collapsed;
                     return;

@@ -31,8 +31,11 @@ using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Xml;
 using Microsoft.Win32;
 using BriviRen.UserCtrls.DialogHelper;
-using BriviRen.UserCtrls.Controls.Progress;
-using MivoLix.Commons;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
+using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
+using searchTextVO = BriviRen.WSProxy.WcfPurchaseService.searchTextVO;
+using searchDateVO = BriviRen.WSProxy.WcfPurchaseService.searchDateVO;
+using dataFile = BriviRen.WSProxy.WcfPurchaseService.dataFile;
 
 namespace MivoLix.Views.Purchasing
 {
@@ -136,7 +139,7 @@ namespace MivoLix.Views.Purchasing
             else
             {
                 //Get brand of mapping store
-                if (Config.GetInstance.Terminal.ClientType == ClientType.STORE)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     counterSearch.brandCodes = new string[] { Config.GetInstance.Store.BrandCode };
                 }
@@ -323,7 +326,7 @@ namespace MivoLix.Views.Purchasing
                     if (DialogHelper.ShowMessage(LanguageDOM.GetLanguageInstance(l_xmlProvider).GetLanguageByTagName("ConfirmDelete"), Constants.CONFIRM, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                     {
                         // delete from server
-                        LogUtil.WriteLog(string.Format("Begin delete asn"));
+                        LogUtil.WriteLog(string.Format("Begin delete asn"), LogCategory.Procurement, TraceEventType.Information);
                         purchaseService.deleteASNs(IdsList.ToArray());
                         // When every row on the page was deleted and this is not the first page,
                         // the count is fetched again and the search is re-run. On page 1 the list
@@ -355,10 +358,10 @@ namespace MivoLix.Views.Purchasing
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog(String.Format("Exception delete asn {0}", IdsList.ToArray()));
+                LogUtil.WriteLog(String.Format("Exception delete asn {0}", IdsList.ToArray()), LogCategory.Procurement, TraceEventType.Error);
                 DialogHelper.ShowErrorMessage(ex.Message);
             }
-            LogUtil.WriteLog("End delete asn");
+            LogUtil.WriteLog("End delete asn", LogCategory.Procurement, TraceEventType.Information);
         }
 
         private void RefreshData()
@@ -367,9 +370,9 @@ namespace MivoLix.Views.Purchasing
             {
                 try
                 {
-                    LogUtil.WriteLog("Begin get pages");
+                    LogUtil.WriteLog("Begin get pages", LogCategory.Procurement, TraceEventType.Information);
                     long totalItems = purchaseService.countAsn(searchASN);
-                    LogUtil.WriteLog("End get pages");
+                    LogUtil.WriteLog("End get pages", LogCategory.Procurement, TraceEventType.Information);
                     CalculateNumOfPage(totalItems);
                     if (CurrentPage > 0)
                     {

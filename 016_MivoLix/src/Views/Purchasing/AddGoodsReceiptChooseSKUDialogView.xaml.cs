@@ -1,6 +1,5 @@
 using System.Windows;
 using MivoLix.Views.Common;
-using MivoLix.Views.Receiving.AddGoodsReceipt.Model;
 
 namespace MivoLix.Views.Purchasing
 {

@@ -3,9 +3,7 @@ using BriviRen.Framework;
 using BriviRen.UserCtrls.DialogHelper;
 using System.Linq;
 using MivoLix.Views.Common;
-using MivoLix.Views.Receiving.AddGoodsReceiptNew;
 using BriviRen.WSProxy.WcfCatalogService;
-using MivoLix.Views.Receiving.AddGoodsReceipt.Model;
 
 namespace MivoLix.Views.Purchasing
 {

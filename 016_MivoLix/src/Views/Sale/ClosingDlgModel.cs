@@ -20,10 +20,10 @@ using Newtonsoft.Json;
 using BriviRen.Services.LocalService.Models;
 using BriviRen.Security;
 using DevExpress.Spreadsheet.Export;
-using BriviRen.Common.Models;
 using System.Windows.Forms;
 using System.IO;
 using BriviRen.Language;
+using Framework = BriviRen.Framework;
 
 #endregion
 
@@ -158,8 +158,8 @@ namespace MivoLix.Views.Sale
                                                                      DateTime.Now.Date,
                                                                     SelectedFromHour + ":" + SelectedFromMinute,
                                                                     SelectedToHour + ":" + SelectedToMinute,
-                                                                    securityService.CurrentUser.Name, securityService.CurrentUser.LoginDateTime, securityService.CurrentUser.Store.ID,
-                                                                     securityService.CurrentUser.Terminal.ID);
+                                                                    securityService.CurrentUser.Name, securityService.CurrentUser.LoginDateTime, Config.GetInstance.Store.ID,
+                                                                     Config.GetInstance.Terminal.ID);
                  }).Start();
             }
         }
@@ -263,7 +263,7 @@ namespace MivoLix.Views.Sale
         /// <param name="workbook"></param>
         /// <param name="list"></param>
         /// <param name="entity"></param>
-        private void FillData(Workbook workbook, List<ClosingReportDTO> list, RmsEntities entity, string fileName)
+        private static void FillData(Workbook workbook, List<ClosingReportDTO> list, RmsEntities entity, string fileName)
         {
             // Lines are ordered by date, and the later GroupBy keeps the order in which receipts
             // first appear, so each receipt sits at the position of its earliest line.
@@ -321,11 +321,11 @@ namespace MivoLix.Views.Sale
                         // with a 20,000 discount gives 80,000. A PERCENTAGE discount scales the
                         // sold price by (100 - discount) / 100. Any other type leaves the sold
                         // price as it is.
-                        if (x.Detail.DiscountType == (int)DISCOUNT_TYPE.VALUE)
+                        if (x.Detail.DiscountType == Constants.DISCOUNT_TYPE_AMOUNT)
                         {
                             sheet.Cells["H" + i.ToString()].Value = x.Detail.SoldPrice - x.Detail.Discount;
                         }
-                        else if (x.Detail.DiscountType == (int)DISCOUNT_TYPE.PERCENTAGE)
+                        else if (x.Detail.DiscountType == Constants.DISCOUNT_TYPE_PERCENT)
                         {
 
                             sheet.Cells["H" + i.ToString()].Value = (100 - x.Detail.Discount) / 100 * x.Detail.SoldPrice;

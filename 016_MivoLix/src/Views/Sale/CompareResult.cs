@@ -1,12 +1,7 @@
 using System.ComponentModel.Composition;
-using MivoLix.Models.DBEntities;
 using MivoLix.Models.Sales;
-using MivoLix.Models.Common;
-using MivoLix.Models.FlexPOS.HJ;
-using MivoLix.Models.FlexPOS;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Windows;
-using MivoLix.Views.Sale.PoS;
 using System.Text.RegularExpressions;
 using DevExpress.Xpf.Grid;
 

@@ -1,14 +1,8 @@
 using System.ComponentModel.Composition;
-using MivoLix.Models.Common;
 using MivoLix.Models.Sales;
 using System.Windows;
 using DevExpress.Xpf.Grid;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using MivoLix.Models.DBEntities;
-using MivoLix.Views.Sale.PoS;
-using MivoLix.Models.FlexPOS.HJ;
-using MivoLix.Models.FlexPOS;
-using MivoLix.Models.Misc;
 using System.Windows.Controls;
 using BriviRen.Common;
 

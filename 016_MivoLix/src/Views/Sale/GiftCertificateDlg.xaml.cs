@@ -12,6 +12,7 @@ using BriviRen.DBEntity;
 using BriviRen.Framework;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.UserCtrls.AutoComplete;
+using MivoLix.Views.Sale.PoS.PoSHelper;
 
 namespace MivoLix.Views.Sale
 {

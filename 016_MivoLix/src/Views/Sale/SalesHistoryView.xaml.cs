@@ -1,7 +1,6 @@
 using DevExpress.Spreadsheet;
 using BriviRen.Common;
 using BriviRen.Framework;
-using BriviRen.Framework.CustomAttribute;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.UserCtrls;
 using BriviRen.UserCtrls.DialogHelper;
@@ -20,13 +19,13 @@ using Microsoft.Win32;
 using BriviRen.Language;
 using System.Windows;
 using DevExpress.Spreadsheet;
-using BriviRen.Framework.Resource.View;
 using MivoLix.Views.Common;
 using System.Windows.Threading;
 using Caliburn.Micro;
 using Framework = BriviRen.Framework;
 using Services = BriviRen.Services;
 using Security = BriviRen.Security;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 namespace MivoLix.Views.Sale
 {
@@ -358,11 +357,11 @@ namespace MivoLix.Views.Sale
                 EndDate = DateTime.Now;
 
                 HasData = true;
-                if (MasterData.ReceiptStatus != null)
+                if (BriviRen.Common.MasterData.ReceiptStatus != null)
                 {
                     // The default status filter is the single master data status with code "0". If
                     // master data has no statuses, no status filter is applied.
-                    Receipts = MasterData.ReceiptStatus.Cast<typeVO>().Where(x => x.Code.Equals("0")).ToList();
+                    Receipts = BriviRen.Common.MasterData.ReceiptStatus.Cast<typeVO>().Where(x => x.Code.Equals("0")).ToList();
                 }
 
                 // Permissions must be read before LoadCounter, because ViewAllReceipt decides
@@ -407,7 +406,7 @@ namespace MivoLix.Views.Sale
                         inventorySCO.inventoryCodes = counterCodes;
                     }
                 }
-                else if (Framework.Config.GetInstance.Terminal.ClientType == ClientType.Retail)
+                else if (Framework.Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     inventorySCO.brandCodes = new string[] { Framework.Config.GetInstance.Store.BrandCode };
                 }
@@ -438,7 +437,7 @@ namespace MivoLix.Views.Sale
 
             // On a retail client, staff are limited to the loaded counters. ListCounter is null
             // here if the inventory service was not resolved, and then Select throws.
-            if (Framework.Config.GetInstance.Terminal.ClientType == ClientType.Retail)
+            if (Framework.Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 sco.counterCodes = ListCounter.Select(x => x.inventoryCode).ToArray();
             }

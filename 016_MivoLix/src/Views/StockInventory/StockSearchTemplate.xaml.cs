@@ -9,7 +9,6 @@ using BriviRen.Report;
 using BriviRen.Security;
 using BriviRen.Services;
 using BriviRen.ServicesInterface;
-using BriviRen.ServicesInterface.Message;
 using BriviRen.UserCtrls.Combobox;
 using BriviRen.WSProxy;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;

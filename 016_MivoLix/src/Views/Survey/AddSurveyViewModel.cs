@@ -5,7 +5,6 @@ using BriviRen.Transformer.MasterData;
 using BriviRen.Transformer.Survey;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfSurveyService;
-using MivoLix.Models.Survey;
 using MivoLix.Views.Common;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.Services.SurveyServices;

@@ -28,6 +28,8 @@ using BriviRen.Services.UserServices;
 using BriviRen.Services.InventoryServices;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.UserCtrls.DialogHelper;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
+using searchDateVO = BriviRen.WSProxy.WcfSurveyService.searchDateVO;
 
 namespace MivoLix.Views.Survey
 {
@@ -292,7 +294,7 @@ namespace MivoLix.Views.Survey
                 }
                 catch (Exception ex)
                 {
-                    LogUtil.WriteLog($"An exception in ViewLoaded::CustomerCallingListViewModel {ex.Message}\n{ex.StackTrace}", LogCategory.ERROR, TraceEventType.Error);
+                    LogUtil.WriteLog($"An exception in ViewLoaded::CustomerCallingListViewModel {ex.Message}\n{ex.StackTrace}", LogCategory.General, TraceEventType.Error);
                 }
             }
         }
@@ -314,7 +316,7 @@ namespace MivoLix.Views.Survey
             this.ListLimitProcessDays = new BindableCollection<string>();
 
             typeVO[] outputTypeVOs = null;
-            if (Config.GetInstance.Terminal.ClientType == ClientType.LOCAL)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 IMasterLocalService masterLocalService = CALDAVIOUnityContainer.Current.GetInstance<IMasterLocalService>();
                 if (masterLocalService != null)
@@ -373,13 +375,13 @@ namespace MivoLix.Views.Survey
             else
             {
                 // A local terminal with full access still sees only its own store's brand.
-                if (Config.GetInstance.Terminal.ClientType == ClientType.LOCAL)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     inventorySCO.brandCodes = new string[] { Config.GetInstance.Store.BrandCode };
                 }
             }
 
-            if (Config.GetInstance.Terminal.ClientType == ClientType.LOCAL)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 var outputInventoryVOs = CALDAVIOUnityContainer.Current.GetInstance<IInventoryLocalService>().SearchInventory(inventorySCO);
                 if (outputInventoryVOs != null)
@@ -412,7 +414,7 @@ namespace MivoLix.Views.Survey
             // On a local terminal, staff are limited to the counters loaded in initListCounter, so
             // that method must run first. If ListCounterCodes was left null because the search
             // returned nothing, this Select throws.
-            if (Config.GetInstance.Terminal.ClientType == ClientType.LOCAL)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 string[] counterCodes = ListCounterCodes.Select(x => x.inventoryCode).ToArray<string>();
                 staffSCO.counterCodes = counterCodes;
@@ -448,7 +450,7 @@ namespace MivoLix.Views.Survey
 
             this.ListCallingStatus = new BindableCollection<typeVO>();
             typeVO[] outputTypeVOs = null;
-            if (Config.GetInstance.Terminal.ClientType == ClientType.LOCAL)
+            if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
                 outputTypeVOs = CALDAVIOUnityContainer.Current.GetInstance<IMasterLocalService>().GetTypeByClass(TypeClass.CALLING_STATUS);
             }
@@ -539,7 +541,7 @@ namespace MivoLix.Views.Survey
                         }
                         catch (Exception ex)
                         {
-                            LogUtil.WriteLog(ex.Message + "\n" + ex.StackTrace, LogCategory.ERROR, TraceEventType.Error);
+                            LogUtil.WriteLog(ex.Message + "\n" + ex.StackTrace, LogCategory.General, TraceEventType.Error);
                         }
                     }
                 }
@@ -650,7 +652,7 @@ namespace MivoLix.Views.Survey
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog($"An exception in Reminder::Caculate_paging() {ex.Message}\n{ex.StackTrace}", LogCategory.ERROR, TraceEventType.Error);
+                LogUtil.WriteLog($"An exception in Reminder::Caculate_paging() {ex.Message}\n{ex.StackTrace}", LogCategory.General, TraceEventType.Error);
             }
         }
 
@@ -665,7 +667,7 @@ namespace MivoLix.Views.Survey
                 // edited since then have no effect until Search runs again.
                 searchSCO.currentPage = PageSelected;
 
-                if (Config.GetInstance.Terminal.ClientType == ClientType.LOCAL)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     List<customerCallingVO> outAccessoriesSaleVO = CALDAVIOUnityContainer.Current.GetInstance<ISurveyLocalService>().SearchCustomerCalling(searchSCO);
                     // A null result leaves the previous page's rows on screen.
@@ -692,7 +694,7 @@ namespace MivoLix.Views.Survey
             catch (Exception ex)
             {
                 base.IsBusy = Visibility.Collapsed;
-                LogUtil.WriteLog($"An exception in Reminder::GetReminderDataWithPageSelected() {ex.Message}\n{ex.StackTrace}", LogCategory.ERROR, TraceEventType.Error);
+                LogUtil.WriteLog($"An exception in Reminder::GetReminderDataWithPageSelected() {ex.Message}\n{ex.StackTrace}", LogCategory.General, TraceEventType.Error);
             }
 
             base.IsBusy = Visibility.Collapsed;
@@ -795,7 +797,7 @@ namespace MivoLix.Views.Survey
 
                 long pRows = 0;
                 List<customerCallingVO> outputVOs = null;
-                if (Config.GetInstance.Terminal.ClientType == ClientType.LOCAL)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     var localService = CALDAVIOUnityContainer.Current.GetInstance<ISurveyLocalService>();
 
@@ -843,7 +845,7 @@ namespace MivoLix.Views.Survey
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog(ex.Message + "\n" + ex.StackTrace, LogCategory.ERROR, TraceEventType.Error);
+                LogUtil.WriteLog(ex.Message + "\n" + ex.StackTrace, LogCategory.General, TraceEventType.Error);
             }
 
             base.IsBusy = Visibility.Collapsed;
@@ -892,7 +894,7 @@ namespace MivoLix.Views.Survey
             catch (Exception ex)
             {
                 ExceptionPolicy.HandleException(ex, "General");
-                LogUtil.WriteLog($"Exception in OnSelectedCustomerCallingList {ex.Message} \n{ex.StackTrace}", LogCategory.ERROR, TraceEventType.Error);
+                LogUtil.WriteLog($"Exception in OnSelectedCustomerCallingList {ex.Message} \n{ex.StackTrace}", LogCategory.General, TraceEventType.Error);
             }
         }
 
@@ -903,7 +905,7 @@ namespace MivoLix.Views.Survey
                 // Nothing happens unless the user has selected rows and confirmed.
                 if (this.ListCustomerSelected != null && DialogHelper.ShowConfirmMessage(LanguageResource.GetLanguage("ConfirmDelete")) == MessageBoxResult.Yes)
                 {
-                    if (Config.GetInstance.Terminal.ClientType == ClientType.LOCAL)
+                    if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                     {
                         var service = CALDAVIOUnityContainer.Current.GetInstance<ISurveyLocalService>();
                         if (service == null)
@@ -924,7 +926,7 @@ namespace MivoLix.Views.Survey
                                 catch (Exception ex)
                                 {
                                     ExceptionPolicy.HandleException(ex, "General");
-                                    LogUtil.WriteLog($"Exception in ListCustomerCalling.Remove(cus); {ex.Message} \n{ex.StackTrace}", LogCategory.ERROR, TraceEventType.Error);
+                                    LogUtil.WriteLog($"Exception in ListCustomerCalling.Remove(cus); {ex.Message} \n{ex.StackTrace}", LogCategory.General, TraceEventType.Error);
                                 }
                             }
                         }
@@ -944,7 +946,7 @@ namespace MivoLix.Views.Survey
                                     catch (Exception ex)
                                     {
                                         ExceptionPolicy.HandleException(ex, "General");
-                                        LogUtil.WriteLog($"Exception in ListCustomerCalling.Remove(cus); {ex.Message} \n{ex.StackTrace}", LogCategory.ERROR, TraceEventType.Error);
+                                        LogUtil.WriteLog($"Exception in ListCustomerCalling.Remove(cus); {ex.Message} \n{ex.StackTrace}", LogCategory.General, TraceEventType.Error);
                                     }
                                 }
                             }
@@ -955,7 +957,7 @@ namespace MivoLix.Views.Survey
             catch (Exception ex)
             {
                 ExceptionPolicy.HandleException(ex, "General");
-                LogUtil.WriteLog($"Exception in DeleteCustomerCalling {ex.Message} \n{ex.StackTrace}", LogCategory.ERROR, TraceEventType.Error);
+                LogUtil.WriteLog($"Exception in DeleteCustomerCalling {ex.Message} \n{ex.StackTrace}", LogCategory.General, TraceEventType.Error);
             }
         }
 
@@ -970,7 +972,7 @@ namespace MivoLix.Views.Survey
 
                     // This branch tests for SERVER, while the other methods test for LOCAL. Any
                     // other client type takes the local-service path here.
-                    if (Config.GetInstance.Terminal.ClientType == ClientType.SERVER)
+                    if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
                     {
                         outSurvey = dataService.GetCallingSurvey(SelectedCallingVO.surveyNumber, SelectedCallingVO.customerCode);
                         if (outSurvey != null)
@@ -1028,7 +1030,7 @@ namespace MivoLix.Views.Survey
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog($"Exception in EnterResponse {ex.Message} \n{ex.StackTrace}", LogCategory.ERROR, TraceEventType.Error);
+                LogUtil.WriteLog($"Exception in EnterResponse {ex.Message} \n{ex.StackTrace}", LogCategory.General, TraceEventType.Error);
             }
         }
 
@@ -1067,7 +1069,7 @@ namespace MivoLix.Views.Survey
             {
                 Workbook wookbook = new Workbook();
                 List<customerCallingExportSheetVO> outputlist = new List<customerCallingExportSheetVO>();
-                if (Config.GetInstance.Terminal.ClientType == ClientType.LOCAL)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     var localService = CALDAVIOUnityContainer.Current.GetInstance<ISurveyLocalService>();
                     if (localService != null)
@@ -1158,7 +1160,7 @@ namespace MivoLix.Views.Survey
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog("An Exception in CustomerCallingViewModel::ExportToFile " + ex.Message + "\n" + ex.StackTrace, LogCategory.ERROR, TraceEventType.Error);
+                LogUtil.WriteLog("An Exception in CustomerCallingViewModel::ExportToFile " + ex.Message + "\n" + ex.StackTrace, LogCategory.General, TraceEventType.Error);
             }
         }
 

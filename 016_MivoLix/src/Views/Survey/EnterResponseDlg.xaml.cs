@@ -1,7 +1,6 @@
 using BriviRen.Transformer.Procurement.Manager;
 using BriviRen.Transformer.Survey;
 using BriviRen.UserCtrls.Survey;
-using BriviRen.UserCtrls.TabControl;
 using System.Windows.Controls;
 
 namespace MivoLix.Views.Survey
@@ -52,7 +51,7 @@ namespace MivoLix.Views.Survey
                 }
                 // A CLIENT terminal works against the local store database, so the purchase
                 // history is loaded offline; any other client type loads it online.
-                if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType.CompareTo(BriviRen.Framework.ClientType.CLIENT) == 0)
+                if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType.CompareTo(BriviRen.Framework.ClientType.Counter) == 0)
                 {
                     isOnline = false;
                 }

@@ -113,7 +113,7 @@ namespace MivoLix.Views.Survey
                     surveyResult.updateDateSpecified = true;
                     // Only a CLIENT terminal saves locally and stamps the store code and the code
                     // returned by the local save before the result is queued.
-                    if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType.CompareTo(BriviRen.Framework.ClientType.CLIENT) == 0)
+                    if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType.CompareTo(BriviRen.Framework.ClientType.Counter) == 0)
                     {
                         surveyResult.storeCode = BriviRen.Framework.Config.GetInstance.Store.ID;
                         var surveyResultCode = BriviRen.Framework.CALDAVIOUnityContainer.Current.GetInstance<ISurveyLocalService>().SaveSurvey(surveyResult);

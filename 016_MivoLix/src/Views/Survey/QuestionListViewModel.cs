@@ -6,8 +6,6 @@ using BriviRen.Services.LocalService;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.Services.SurveyServices;
 using BriviRen.Transformer.MasterData;
-using BriviRen.Transformer.Report.DTO.SurveyResult;
-using BriviRen.Transformer.Report.TransferObject;
 using BriviRen.Transformer.Survey;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfSurveyService;
@@ -146,7 +144,7 @@ namespace MivoLix.Views.Survey
             {
                 // A CLIENT terminal reads questions from the local store database, every other
                 // client type from the central server.
-                if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType.CompareTo(BriviRen.Framework.ClientType.CLIENT) == 0)
+                if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType.CompareTo(BriviRen.Framework.ClientType.Counter) == 0)
                 {
                     LoadingLocalData();
                 }
@@ -376,7 +374,7 @@ namespace MivoLix.Views.Survey
                     {
                         // Each question is deleted one at a time, so a failure partway through
                         // leaves the earlier ones already deleted.
-                        if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType.CompareTo(BriviRen.Framework.ClientType.CLIENT) == 0)
+                        if (BriviRen.Framework.Config.GetInstance.Terminal.ClientType.CompareTo(BriviRen.Framework.ClientType.Counter) == 0)
                         {
                             surveyLocalService.DeleteQuestion((long)selected.QuestionId);
                         }

@@ -6,7 +6,6 @@ using System.Windows;
 using Caliburn.Micro;
 using BriviRen.Framework;
 using BriviRen.Transformer.Survey;
-using BriviRen.UserCtrls.Controls;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfSurveyService;
 using MivoLix.Views.Common;
@@ -24,7 +23,6 @@ using DevExpress.Utils;
 using System.Linq;
 using BriviRen.Language;
 using BriviRen.Services;
-using MivoLix.Views.Popup;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
 namespace MivoLix.Views.Survey
@@ -139,7 +137,7 @@ namespace MivoLix.Views.Survey
         }
 
         /// <summary>
-        /// Clears and refills Result from the local store on a HomePC terminal or from the server
+        /// Clears and refills Result from the local store on a counter (HomePC) terminal or from the server
         /// otherwise; any exception is shown as a message and the busy indicator is hidden.
         /// </summary>
         protected override void LoadingData()
@@ -149,7 +147,7 @@ namespace MivoLix.Views.Survey
 
             try
             {
-                if (Config.GetInstance.Terminal.ClientType.CompareTo(ClientType.HomePC) == 0)
+                if (Config.GetInstance.Terminal.ClientType.CompareTo(ClientType.Counter) == 0)
                 {
                     LoadingLocalData();
                 }
@@ -308,7 +306,7 @@ namespace MivoLix.Views.Survey
         {
             // Local surveys are keyed by surveyNumber and server surveys by surveyId, so deleting
             // a server row without an id throws on .Value.
-            if (Config.GetInstance.Terminal.ClientType.CompareTo(ClientType.HomePC) == 0)
+            if (Config.GetInstance.Terminal.ClientType.CompareTo(ClientType.Counter) == 0)
             {
                 //Local
                 surveyLocalService.DeleteSurvey(SelectedItem.surveyNumber);
@@ -330,7 +328,7 @@ namespace MivoLix.Views.Survey
                 if (SelectedItem.surveyGroup == 1)
                 {
                     SurveyDTO selectedSurvey;
-                    if (Config.GetInstance.Terminal.ClientType.CompareTo(ClientType.HomePC) == 0)
+                    if (Config.GetInstance.Terminal.ClientType.CompareTo(ClientType.Counter) == 0)
                     {
                         //Load Local Survey
                         selectedSurvey = surveyLocalService.GetSurveyByNumber(SelectedItem.surveyNumber);
@@ -464,7 +462,7 @@ namespace MivoLix.Views.Survey
             {
                 exporting = false;
                 IsBusy = Visibility.Collapsed;
-                LogUtil.WriteLog(string.Format("An Exception in CustomerCallingViewModel::ExportToFile {0}\n{1}", ex.Message, ex.StackTrace), LogCategory.Exception, TraceEventType.Error);
+                LogUtil.WriteLog(string.Format("An Exception in CustomerCallingViewModel::ExportToFile {0}\n{1}", ex.Message, ex.StackTrace), LogCategory.General, TraceEventType.Error);
             }
         }
 
@@ -480,7 +478,7 @@ namespace MivoLix.Views.Survey
 
                 List<customerCallingExportSheetVO> lstCustomerCallingExportSheetVO = new List<customerCallingExportSheetVO>();
 
-                if (Config.GetInstance.Terminal.ClientType == ClientType.HomePC)
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
                 {
                     ISurveyLocalService surveyLocalService = CALDAVIOUnityContainer.Current.GetInstance<ISurveyLocalService>();
                     if (surveyLocalService != null)

@@ -189,7 +189,7 @@ namespace MivoLix.Views.Survey
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog(string.Format("Exception in ExportSheetVO {0} \n{1}", ex.Message, ex.StackTrace), LogCategory.Exception, TraceEventType.Error);
+                LogUtil.WriteLog(string.Format("Exception in ExportSheetVO {0} \n{1}", ex.Message, ex.StackTrace), LogCategory.General, TraceEventType.Error);
             }
         }
         /// <summary>

@@ -12,6 +12,9 @@ using BriviRen.Services.MasterDataServices;
 using BriviRen.Services.CatalogServices;
 using MivoLix.Views.Common;
 using BriviRen.UserCtrls.DialogHelper;
+using typeVO = BriviRen.WSProxy.WcfMasterDataService.typeVO;
+using searchDateVO = BriviRen.WSProxy.WcfCustomerService.searchDateVO;
+using searchTextVO = BriviRen.WSProxy.WcfCustomerService.searchTextVO;
 
 namespace MivoLix.Views.Customer.Model
 {

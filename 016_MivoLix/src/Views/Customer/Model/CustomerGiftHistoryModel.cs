@@ -11,6 +11,8 @@ using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Caliburn.Micro;
 using BriviRen.Services.InventoryServices;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
+using searchDateVO = BriviRen.WSProxy.WcfCustomerService.searchDateVO;
+using searchTextVO = BriviRen.WSProxy.WcfCustomerService.searchTextVO;
 
 namespace MivoLix.Views.Customer.Model
 {

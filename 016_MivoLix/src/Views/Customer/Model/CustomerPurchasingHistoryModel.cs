@@ -1,7 +1,6 @@
 using Caliburn.Micro;
 using DevExpress.Spreadsheet;
 using BriviRen.Framework;
-using BriviRen.Framework.Extension;
 using BriviRen.Services.CustomerServices;
 using BriviRen.Services.LocalService;
 using BriviRen.UserCtrls.DialogHelper;
@@ -17,6 +16,8 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows;
+using searchDateVO = BriviRen.WSProxy.WcfCustomerService.searchDateVO;
+using searchTextVO = BriviRen.WSProxy.WcfCustomerService.searchTextVO;
 
 namespace MivoLix.Views.Customer.Model
 {

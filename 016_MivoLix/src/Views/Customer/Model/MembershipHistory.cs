@@ -1,7 +1,6 @@
 using System;
 using BriviRen.Services.CustomerServices;
 using BriviRen.WSProxy.WcfCustomerService;
-using MivoLix.Common;
 using MivoLix.Views.Common;
 using BriviRen.ServicesInterface.MDITab;
 

@@ -27,8 +27,16 @@ namespace MivoLix.Views.MasterData.Catalog
 
             GetCollectionList();
         }
+        /// <summary>
+        /// Loads the collections (categories of class COLLECTION) with the earlier picks checked;
+        /// an empty result gives an empty list.
+        /// </summary>
         public void GetCollectionList()
         {
+            categoryVO[] categories = CALDAVIOUnityContainer.Current.GetInstance<BriviRen.Services.MasterDataServices.ISSMMasterDataService>().GetCategoryByClass("COLLECTION");
+            CollectionsList = new SelectableObjectList<categoryVO>(new List<categoryVO>(categories ?? new categoryVO[0]));
+            _parent.CheckItem(_parent.CollectionsList, CollectionsList);
+            NotifyOfPropertyChange(() => CollectionsList);
         }
         /// <summary>
         /// Flips the item's selection and returns the last clicked item, whether it was checked or

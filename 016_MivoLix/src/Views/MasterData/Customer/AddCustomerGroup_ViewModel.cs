@@ -1,6 +1,5 @@
 using Caliburn.Micro;
 using BriviRen.ServicesInterface.MDITab;
-using MivoLixOLD;
 
 namespace MivoLix.Views.MasterData.Customer
 {

@@ -1,7 +1,5 @@
 using Caliburn.Micro;
 using BriviRen.ServicesInterface.MDITab;
-using MivoLixOLD;
-using MivoLix.Services.Common;
 
 namespace MivoLix.Views.MasterData.Inventory
 {

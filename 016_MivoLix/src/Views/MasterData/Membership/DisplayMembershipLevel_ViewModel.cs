@@ -1,5 +1,4 @@
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Grid.DataPresenter.Internal;
 using BriviRen.Framework;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.ServicesInterface.MDITab;
@@ -19,7 +18,6 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using MivoLix.CustomException;
 using MivoLix.Views.Common;
 using Caliburn.Micro;
-using DevExpress.Export;
 using System.Windows.Input;
 namespace MivoLix.Views.MasterData.Membership
 {
@@ -199,7 +197,7 @@ namespace MivoLix.Views.MasterData.Membership
                 _CanViewMembershipLevelList = securityService.Authorize(ListOperationName_New.V_Loyalty_Level_L);
                 if (!_CanViewMembershipLevelList)
                 {
-                    throw new SecurityException(ListOperationName_New.V_Loyalty_Level_L, securityService.CurrentUser.StaffCode);
+                    throw new SecurityException(ListOperationName_New.V_Loyalty_Level_L, securityService.CurrentUser.StaffCode, "");
                 }
             }
 

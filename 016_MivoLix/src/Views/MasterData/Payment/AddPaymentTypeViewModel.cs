@@ -3,7 +3,6 @@ using System.Windows;
 using Microsoft.Win32;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using MivoLix.ViewModels;
-using Microsoft.Practices.ServiceLocation;
 using Caliburn.Micro;
 using BriviRen.ServicesInterface.MDITab;
 using System.ServiceModel;

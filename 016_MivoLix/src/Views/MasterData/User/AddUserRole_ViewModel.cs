@@ -11,17 +11,16 @@ using BriviRen.Services.MasterDataServices;
 using BriviRen.ServicesInterface.MDITab;
 using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
-using MivoLix.Common;
 using MivoLix.Views.Common;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System.ServiceModel;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfUserService;
 using MivoLix.CustomException;
-using DevExpress.Xpf.Grid.ConditionalFormatting;
 using System.ComponentModel;
 using System.Windows;
 using BriviRen.WSProxy.WcfMasterDataService;
+using BusinessException = BriviRen.WSProxy.WcfUserService.BusinessException;
 
 namespace MivoLix.Views.MasterData.User
 {

@@ -498,7 +498,7 @@ namespace MivoLix.Views.MasterData.User
             try
             {
                 IsBusy = Visibility.Visible;
-                LogUtil.WriteLog("BEGIN ExportData ", LogCategory.Method, TraceEventType.Information);
+                LogUtil.WriteLog("BEGIN ExportData ", LogCategory.General, TraceEventType.Information);
                 operationVO[] operationList = dataService.GetAllOperations(Config.GetInstance.Terminal.Channel);
 
                 // The empty check comes after the operations call, so that service call is still

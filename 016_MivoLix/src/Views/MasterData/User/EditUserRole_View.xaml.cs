@@ -7,7 +7,6 @@ using System.Windows.Media.Animation;
 using System.Linq;
 using DevExpress.Xpf.Grid;
 using MivoLix.Views.Common;
-using MivoLix.Favourites;
 using MivoLix.ViewModels;
 using BriviRen.DBEntity;
 using BriviRen.Framework;
@@ -353,7 +352,7 @@ namespace MivoLix.Views.MasterData.User {
 				// Policy".
 				var businessOject = ex as System.ServiceModel.FaultException<BriviRen.WSProxy.WcfMasterDataService.BusinessException>;
 				if(businessOject != null) {
-					DialogHelper.ShowErrorMessage(LanguageResource.GetLanguage(errorCode: WSErrorCode.TranslateErrorCode(businessOject.Detail.errorCode)));
+					DialogHelper.ShowErrorMessage(LanguageResource.GetLanguage(WSErrorCode.TranslateErrorCode(businessOject.Detail.errorCode)));
 				}
 				else {
 					DialogHelper.ShowInformationMessage(CurrentTaskStatus);
@@ -371,6 +370,15 @@ namespace MivoLix.Views.MasterData.User {
 
 		public void Close() {
 			base.TryClose();
+		}
+	}
+
+	/// <summary>
+	/// The edit-user-role screen of EditUserRole_ViewModel.
+	/// </summary>
+	public partial class EditUserRole_View : UserControl {
+		public EditUserRole_View() {
+			InitializeComponent();
 		}
 	}
 }

@@ -12,16 +12,12 @@ using System.Xml;
 using System.Windows.Threading;
 using Caliburn.Micro;
 using DevExpress.Spreadsheet;
-using BriviRen.Common.Constants;
 using BriviRen.Common.Model;
 using BriviRen.Common.PoS;
 using BriviRen.Framework;
-using BriviRen.ServicesInterface.MDI;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfMasterDataService;
-using MivoLix.Helper;
-using MivoLix.Modules.MasterData.SizeGroup.ModelDTO;
 using MivoLix.Views.Common;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
@@ -35,6 +31,7 @@ using SpreadsheetGear;
 using XmlDataProvider = System.Windows.Data.XmlDataProvider;
 using ToolTip = System.Windows.Controls.ToolTip;
 using MessageBox = System.Windows.MessageBox;
+using IWorkbook = SpreadsheetGear.IWorkbook;
 
 namespace MivoLix.Views.Master_Data.ApprovalList
 {
@@ -116,7 +113,7 @@ namespace MivoLix.Views.Master_Data.ApprovalList
         /// </summary>
         public void ExportToExcel()
         {
-            LogUtil.WriteLog("BEGIN ExportToExcel", LogCategory.SERVICE, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ExportToExcel", LogCategory.General, TraceEventType.Information);
             try
             {
                 var url = DialogHelper.ShowSaveExcelFileDialog("ApprovalList");
@@ -134,7 +131,7 @@ namespace MivoLix.Views.Master_Data.ApprovalList
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                     throw;
             }
-            LogUtil.WriteLog("END ExportToExcel", LogCategory.SERVICE, TraceEventType.Information);
+            LogUtil.WriteLog("END ExportToExcel", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>

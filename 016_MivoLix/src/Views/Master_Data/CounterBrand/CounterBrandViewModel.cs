@@ -9,7 +9,6 @@ using MivoLix.Views.Master_Data.Inventory;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.ServiceLocation;
 using Microsoft.Win32;
 using SpreadsheetGear;
 using SpreadsheetGear.Data;
@@ -369,7 +368,7 @@ namespace MivoLix.Views.Master_Data.CounterBrand
         {
             try
             {
-                BriviRen.Framework.CALDAVIOUnityContainer caldavioUnityCon = BriviRen.Framework.CALDAVIOUnityContainer.Current;
+                BriviRen.Framework.CALDAVIOUnityServiceLocator caldavioUnityCon = BriviRen.Framework.CALDAVIOUnityContainer.Current;
                 ISSMMasterDataService CategoryService = (ISSMMasterDataService)caldavioUnityCon.GetInstance<CALDAVIOMasterDataService>();
                 this.ListCounterBrand = CategoryService.GetCounterBrands();
             }
@@ -436,7 +435,9 @@ namespace MivoLix.Views.Master_Data.CounterBrand
                                     errorInfor.ErrorImport = true;
                                     errorInfor.SheetName = sheetName;
                                     errorInfor.Sheet = 0;
-                                    errorInfor.ColError = columnsList[i].InnerText;
+                                    // The column reported is the one that matched: the code
+                                    // (column 0) or else the abbreviation (column 2).
+                                    errorInfor.ColError = dt.Rows[i][0].ToString().Equals(dt.Rows[j][0].ToString()) ? columnsList[0].InnerText : columnsList[2].InnerText;
                                     // The DataTable index is turned into a one-based spreadsheet
                                     // row. With startRow 1, the header is sheet row 1, so table
                                     // row 0 is reported as row 2.

@@ -320,7 +320,7 @@ namespace MivoLix.Views.Master_Data.CounterMapping
                 Logger.Write(string.Format("Exception when display List Voucher, exception{0}\n{1}",
 
                                                                 _ex.ToString(), _ex.Message),
-                                                               Constants.LOGCATEGORY_GENERAL,
+                                                               LogCategory.General.ToString(),
                                                                1);
             }
         }
@@ -450,7 +450,7 @@ namespace MivoLix.Views.Master_Data.CounterMapping
                         {
                             Logger.Write(string.Format("An exception when check duplicate space in data input in import CounterMapping: {0}\n{1}",
                                                                 _ex.Message, _ex.StackTrace),
-                                                               Constants.LOGCATEGORY_GENERAL);
+                                                               LogCategory.General.ToString());
                         }
                     }
 
@@ -466,7 +466,7 @@ namespace MivoLix.Views.Master_Data.CounterMapping
             catch (Exception _ex)
             {
                 IsBusy = System.Windows.Visibility.Collapsed;
-                Logger.Write(string.Format("Exception when import purchase order form excel file, exception {0}", _ex.ToString()), Constants.LOGCATEGORY_GENERAL, 1);
+                Logger.Write(string.Format("Exception when import purchase order form excel file, exception {0}", _ex.ToString()), LogCategory.General.ToString(), 1);
             }
         }
 
@@ -483,7 +483,7 @@ namespace MivoLix.Views.Master_Data.CounterMapping
             }
             catch (Exception _ex)
             {
-                Logger.Write(string.Format("Exception when load xml template,exception{0}", _ex.ToString()), Constants.LOGCATEGORY_GENERAL, 1);
+                Logger.Write(string.Format("Exception when load xml template,exception{0}", _ex.ToString()), LogCategory.General.ToString(), 1);
                 DialogHelper.ShowErrorMessage(LanguageResource.GetLanguage("FileFormatImportNotFound"));
             }
         }
@@ -561,7 +561,7 @@ namespace MivoLix.Views.Master_Data.CounterMapping
                     DialogHelper.ShowErrorMessage(error);
                 });
                 this.UIDispatcher.BeginInvoke(showError);
-                Logger.Write(string.Format("Exception when import purchase order form excel file, exception {0}\n{1}", _ex.ToString(), _ex.StackTrace), Constants.LOGCATEGORY_GENERAL, 1);
+                Logger.Write(string.Format("Exception when import purchase order form excel file, exception {0}\n{1}", _ex.ToString(), _ex.StackTrace), LogCategory.General.ToString(), 1);
             }
         }
 
@@ -580,7 +580,7 @@ namespace MivoLix.Views.Master_Data.CounterMapping
             }
             catch (Exception _ex)
             {
-                Logger.Write(string.Format("Exception in ExecuteImport() Counter mapping{0}\n{1}", _ex.Message, _ex.StackTrace), Constants.LOGCATEGORY_GENERAL, 3);
+                Logger.Write(string.Format("Exception in ExecuteImport() Counter mapping{0}\n{1}", _ex.Message, _ex.StackTrace), LogCategory.General.ToString(), 3);
             }
 
             return returnValue;
@@ -697,7 +697,7 @@ namespace MivoLix.Views.Master_Data.CounterMapping
             catch (Exception _ex)
             {
                 success = false;
-                Logger.Write(string.Format("Exception when check data list,exception{0}\n{1}", _ex.ToString(), _ex.StackTrace), Constants.LOGCATEGORY_GENERAL, 1);
+                Logger.Write(string.Format("Exception when check data list,exception{0}\n{1}", _ex.ToString(), _ex.StackTrace), LogCategory.General.ToString(), 1);
             }
             return listErrorImportDto;
         }
@@ -728,7 +728,7 @@ namespace MivoLix.Views.Master_Data.CounterMapping
             catch (Exception _ex)
             {
                 success = false;
-                Logger.Write(string.Format("Exception when format data, exception{0}", _ex.ToString()), Constants.LOGCATEGORY_GENERAL, 1);
+                Logger.Write(string.Format("Exception when format data, exception{0}", _ex.ToString()), LogCategory.General.ToString(), 1);
             }
             return dt;
         }
@@ -795,7 +795,7 @@ namespace MivoLix.Views.Master_Data.CounterMapping
             }
             catch (Exception _ex)
             {
-                Logger.Write(string.Format("Exception when write xml file,exception{0}", _ex.ToString()), Constants.LOGCATEGORY_GENERAL, 1);
+                Logger.Write(string.Format("Exception when write xml file,exception{0}", _ex.ToString()), LogCategory.General.ToString(), 1);
             }
             return lstObject;
         }
@@ -835,7 +835,7 @@ namespace MivoLix.Views.Master_Data.CounterMapping
             {
                 Logger.Write(string.Format("Exception when export size group to excel, exception{0}\n{1}",
                                                                    ex.Message, ex.StackTrace),
-                                                                   Constants.LOGCATEGORY_GENERAL);
+                                                                   LogCategory.General.ToString());
                 DialogHelper.ShowErrorMessage(LanguageResource.GetLanguage("EXPORT_FAIL"));
             }
         }
@@ -920,7 +920,7 @@ namespace MivoLix.Views.Master_Data.CounterMapping
             catch (Exception _ex)
             {
                 IsBusy = System.Windows.Visibility.Hidden;
-                Logger.Write(string.Format("Exception when  exporting size group to excel, exception{0}", _ex.ToString()), Constants.LOGCATEGORY_GENERAL, 1);
+                Logger.Write(string.Format("Exception when  exporting size group to excel, exception{0}", _ex.ToString()), LogCategory.General.ToString(), 1);
             }
         }
 
@@ -964,7 +964,7 @@ namespace MivoLix.Views.Master_Data.CounterMapping
             }
             catch (Exception _ex)
             {
-                Logger.Write(string.Format("Exception when convert customer to table,exception{0}", _ex.ToString()), Constants.LOGCATEGORY_GENERAL, 2);
+                Logger.Write(string.Format("Exception when convert customer to table,exception{0}", _ex.ToString()), LogCategory.General.ToString(), 2);
             }
             return _dtConvert;
         }
@@ -1032,7 +1032,7 @@ namespace MivoLix.Views.Master_Data.CounterMapping
                 }
                 catch (Exception)
                 {
-                    Logger.Write("End get pages", Constants.LOGCATEGORY_GENERAL, 2);
+                    Logger.Write("End get pages", LogCategory.General.ToString(), 2);
                 }
             }));
 

@@ -5,7 +5,6 @@ using BriviRen.ServicesInterface.MDITab;
 using BriviRen.UserCtrls.DialogHelper;
 using MivoLix.Utilities;
 using MivoLix.Views.Common;
-using MivoLix.Views.Master_Data.CustomerCodeMapping;
 using BriviRen.WSProxy.WcfCatalogService;
 using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;

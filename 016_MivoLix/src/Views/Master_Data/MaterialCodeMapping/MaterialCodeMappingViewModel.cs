@@ -2,7 +2,6 @@ using DevExpress.Spreadsheet;
 using DevExpress.XtraSpreadsheet;
 using BriviRen.Common.Model;
 using BriviRen.Framework;
-using BriviRen.Report.Excel;
 using BriviRen.Report.Views.MasterPages;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.Services.MasterDataServices;
@@ -157,7 +156,7 @@ namespace MivoLix.Views.Master_Data.MaterialCodeMapping
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog(string.Format("An exception in Reminder::Caculate_paging() {0}\n{1}", ex.Message, ex.StackTrace), LogCategory.Debug, System.Diagnostics.TraceEventType.Error);
+                LogUtil.WriteLog(string.Format("An exception in Reminder::Caculate_paging() {0}\n{1}", ex.Message, ex.StackTrace), LogCategory.General, System.Diagnostics.TraceEventType.Error);
             }
         }
 
@@ -169,7 +168,7 @@ namespace MivoLix.Views.Master_Data.MaterialCodeMapping
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog(string.Format("An exception in Reminder::GetReminderDataWithPageSelected() {0}\n{1}", ex.Message, ex.StackTrace), LogCategory.Debug, System.Diagnostics.TraceEventType.Error);
+                LogUtil.WriteLog(string.Format("An exception in Reminder::GetReminderDataWithPageSelected() {0}\n{1}", ex.Message, ex.StackTrace), LogCategory.General, System.Diagnostics.TraceEventType.Error);
             }
             this.IsBusy = Visibility.Collapsed;
         }
@@ -733,7 +732,7 @@ namespace MivoLix.Views.Master_Data.MaterialCodeMapping
             }
             catch (Exception ex)
             {
-                LogUtil.WriteLog(ex.Message + "\n" + ex.StackTrace, LogCategory.Debug, System.Diagnostics.TraceEventType.Error);
+                LogUtil.WriteLog(ex.Message + "\n" + ex.StackTrace, LogCategory.General, System.Diagnostics.TraceEventType.Error);
             }
             this.IsBusy = Visibility.Collapsed;
 
@@ -747,7 +746,7 @@ namespace MivoLix.Views.Master_Data.MaterialCodeMapping
         /// </summary>
         public void DoExport(SaveFileDialog pDialog)
         {
-            LogUtil.WriteLog("BEGIN DoExport", LogCategory.Debug, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DoExport", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             try
             {
                 if (Viewer != null)
@@ -764,7 +763,7 @@ namespace MivoLix.Views.Master_Data.MaterialCodeMapping
                 }
             }
             this.IsBusy = Visibility.Collapsed;
-            LogUtil.WriteLog("END DoExport", LogCategory.Debug, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END DoExport", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -772,7 +771,7 @@ namespace MivoLix.Views.Master_Data.MaterialCodeMapping
         /// </summary>
         public void ExportToFile()
         {
-            LogUtil.WriteLog("BEGIN ExportToExcel", LogCategory.Debug, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ExportToExcel", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             try
             {
                 SaveFileDialog save_dlg = new SaveFileDialog();
@@ -801,7 +800,7 @@ namespace MivoLix.Views.Master_Data.MaterialCodeMapping
                     throw;
                 }
             }
-            LogUtil.WriteLog("END ExportToExcel", LogCategory.Debug, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END ExportToExcel", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
         #endregion
 

@@ -5,7 +5,7 @@ using System.Windows;
 using System.Xml.Linq;
 using BriviRen.ServicesInterface.MDITab;
 using MivoLix.Views.Routing.Rollup.Model;
-using RollupFields = BriviRen.WSProxy.RollupInformationWSProxy.RollupFields;
+using RollupFields = MivoLix.Views.Goal.Class.RollupVO;
 
 namespace MivoLix.Views.Routing.Rollup
 {

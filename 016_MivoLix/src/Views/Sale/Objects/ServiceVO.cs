@@ -18,6 +18,12 @@ namespace MivoLix.Views.Sale.Objects
         public string PriceText { get { return ((string.Format("{0:#,##0}", Convert.ToDecimal(Price))) + "VNĐ"); } }
         public string FullyDescription { get { return SKU + " - " + Description; } }
 
+        /// <summary>
+        /// The ingredients the service uses; the service list screen takes them from the first
+        /// cached service.
+        /// </summary>
+        public System.Collections.ObjectModel.ObservableCollection<MivoLix.Models.Catalog.ItemIngredientDTO> IngredientList { get; set; }
+
     }
 
 }

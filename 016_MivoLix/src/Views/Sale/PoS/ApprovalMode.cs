@@ -8,5 +8,6 @@ namespace MivoLix.Views.Sale.PoS
         Normal = 0,
         ExportCustomer = 1,
         ExceedRedeemPts = 2,
+        AccessMenuItem = 3,
     }
 }

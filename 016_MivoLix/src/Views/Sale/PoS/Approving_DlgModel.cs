@@ -81,7 +81,7 @@ namespace MivoLix.Views.Sale.PoS
             #region Offline
             // WFClient terminals check against the local database and local config instead of
             // calling the services.
-            if ((Config.GetInstance.Terminal.ClientType == ClientType.WFClient))
+            if ((Config.GetInstance.Terminal.ClientType == ClientType.Counter))
             {
                 if (ApprovalMode == Sale.PoS.ApprovalMode.AccessMenuItem)
                 {

@@ -16,7 +16,7 @@ namespace MivoLix.Views.Sale.SaleOrder
         private AutoCompleteManager _acmCustomerNameSuggestionRet;
 
         //建立顧客代號/名稱自動提醒
-        IAutoCompleteDataProvider CustomerCodeSuggestionRet = new SuggestionProvider(AutoCompleteType.CustomerCode);
+        IAutoCompleteDataProvider CustomerCodeSuggestionRet = new SuggestionProvider(AutoCompleteType.CustomerID);
         IAutoCompleteDataProvider CustomerNameSuggestionRet = new SuggestionProvider(AutoCompleteType.CustomerName);
 
         public AddReturnOrder()

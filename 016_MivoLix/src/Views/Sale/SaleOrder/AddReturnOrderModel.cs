@@ -13,27 +13,23 @@ using Caliburn.Micro;
 using BriviRen.Common;
 using BriviRen.Common.PoS;
 using BriviRen.Framework;
-using BriviRen.Framework.Transform;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.Services;
 using BriviRen.Services.MasterDataServices;
-using BriviRen.Services.ReturnOrder;
 using BriviRen.Services.UserServices;
-using BriviRen.Services.UserServices.Users;
 using BriviRen.UserCtrls.DialogHelper;
-using BriviRen.UserCtrls.Images;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfUserService;
 using MivoLix.Models.StockInventory;
-using MivoLix.Views.Inventory.ComplaintRequest;
 using MivoLix.Views.Sale.Objects;
 using MivoLix.Views.Common;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 namespace MivoLix.Views.Sale.SaleOrder
 {
     class AddReturnOrderModel
-        : MDITabViewBase<IReturnOrderService>
+        : MDITabViewBase<BriviRen.Services.InventoryServices.ISSMInventoryService>
         , IDataErrorInfo
     {
         #region Field
@@ -426,7 +422,7 @@ namespace MivoLix.Views.Sale.SaleOrder
             if (this.securityService != null)
             {
                 var xmlDataProvider = (XmlDataProvider)Application.Current.Resources["Language"];
-                this.DisplayName = BriviRen.Framework.LanguageDOM.GetInstance(xmlDataProvider).GetLanguageByTagName("AddReturnOrder");
+                this.DisplayName = BriviRen.Framework.LanguageDOM.GetLanguageInstance(xmlDataProvider).GetLanguageByTagName("AddReturnOrder");
                 this.ReturnItemsList = new BindableCollection<returnRequestDetailVO>();
                 this.ReturnOrder = new returnOrderVO();
                 this.ReturnRequest = new ReturnRequestDTO();
@@ -442,19 +438,19 @@ namespace MivoLix.Views.Sale.SaleOrder
             switch (returnRequest.status)
             {
                 case 0://R_NEW
-                    Status = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClassAndCode(BriviRen.Framework.Constants.R_REQUEST_STATUS, BriviRen.Framework.Constants.R_NEW.ToString()).name;
+                    Status = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClassAndCode(BriviRen.Framework.Constants.R_REQUEST_STATUS, BriviRen.Framework.Constants.R_REQUEST_STATUS_OPEN.ToString()).name;
                     break;
                 case 1://R_SUBMITED
-                    Status = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClassAndCode(BriviRen.Framework.Constants.R_REQUEST_STATUS, BriviRen.Framework.Constants.R_SUBMITED.ToString()).name;
+                    Status = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClassAndCode(BriviRen.Framework.Constants.R_REQUEST_STATUS, BriviRen.Framework.Constants.R_REQUEST_STATUS_CONFIRMED.ToString()).name;
                     break;
                 case 2://R_CANCELED
-                    Status = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClassAndCode(BriviRen.Framework.Constants.R_REQUEST_STATUS, BriviRen.Framework.Constants.R_CANCELED.ToString()).name;
+                    Status = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClassAndCode(BriviRen.Framework.Constants.R_REQUEST_STATUS, BriviRen.Framework.Constants.R_REQUEST_STATUS_CLOSED.ToString()).name;
                     break;
                 case 3://R_DISAPROVED
-                    Status = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClassAndCode(BriviRen.Framework.Constants.R_REQUEST_STATUS, BriviRen.Framework.Constants.R_DISAPROVED.ToString()).name;
+                    Status = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClassAndCode(BriviRen.Framework.Constants.R_REQUEST_STATUS, BriviRen.Framework.Constants.R_REQUEST_STATUS_WAITING_APPROVAL.ToString()).name;
                     break;
                 case 4://R_APROVED
-                    Status = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClassAndCode(BriviRen.Framework.Constants.R_REQUEST_STATUS, BriviRen.Framework.Constants.R_APROVED.ToString()).name;
+                    Status = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClassAndCode(BriviRen.Framework.Constants.R_REQUEST_STATUS, BriviRen.Framework.Constants.R_REQUEST_STATUS_APPROVED.ToString()).name;
                     break;
                 default:
                     break;

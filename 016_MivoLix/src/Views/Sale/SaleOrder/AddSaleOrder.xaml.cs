@@ -2,8 +2,6 @@ using dragonz.actb.core;
 using dragonz.actb.provider;
 using BriviRen.Framework;
 using BriviRen.WSProxy;
-using MivoLix.ViewModels.Sale.SaleInvoice;
-using MivoLix.ViewModels.Sale.SaleOrder;
 using System.Windows;
 using System.Windows.Controls;
 

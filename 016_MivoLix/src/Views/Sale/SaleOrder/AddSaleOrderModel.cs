@@ -758,7 +758,7 @@ namespace MivoLix.Views.Sale.SaleOrder
 
         public string CustomerMembershipLevel
         {
-            get { return PoSHelper.SearchCustomerMembershipLevel(CustomerCode); }
+            get { return PoSHelper.SearchCustomerMembershipInfo(CustomerCode).LevelName; }
         }
 
         public string Customer_Group
@@ -1481,6 +1481,11 @@ namespace MivoLix.Views.Sale.SaleOrder
         public string SerializeBonusNameData { get; set; }
 
         public string SerializeBonusItemData { get; set; }
+
+        /// <summary>
+        /// The bonus items of the promotions applied to the order.
+        /// </summary>
+        public BindableCollection<Item> ListPromotionApplied { get; set; }
 
         /// <summary>
         /// This resets the bonus data to an empty list rather than null.

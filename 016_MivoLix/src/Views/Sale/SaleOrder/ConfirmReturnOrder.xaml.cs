@@ -1,5 +1,4 @@
 #region namespace
-using BriviRen.UserCtrls.DynamicPopup;
 using dragonz.actb.core;
 using dragonz.actb.provider;
 using BriviRen.UserCtrls.AutoComplete;
@@ -30,7 +29,7 @@ namespace MivoLix.Views.Sale.SaleOrder
         /// Suggestion source for the customer code box; the provider is built with the field,
         /// before the view loads.
         /// </summary>
-        IAutoCompleteDataProvider CustomerCodeSuggestionRet = new SuggestionProvider(AutoCompleteType.CustomerCode);
+        IAutoCompleteDataProvider CustomerCodeSuggestionRet = new SuggestionProvider(AutoCompleteType.CustomerID);
         AutoCompleteManager _acmCustomerCodeSuggestionRet;
         /// <summary>
         /// Customer name suggestions are prepared here but no manager is attached to them in this

@@ -1,9 +1,7 @@
 using Caliburn.Micro;
-using BriviRen.Common.Attribute;
 using System.Xml.Serialization;
 using MivoLix.Views.Sale.Objects;
 using System.Linq.Expressions;
-using BriviRen.Services.ReturnOrder;
 using BriviRen.Services.InventoryServices;
 using BriviRen.ServicesInterface.MDITab;
  
@@ -13,7 +11,7 @@ namespace MivoLix.Views.Sale.SaleOrder
     /// Permission for confirming return orders is checked when the model is created; list access is
     /// a separate flag.
     /// </summary>
-    class ConfirmReturnOrderModel : MDITabViewBase<IReturnOrderService>
+    class ConfirmReturnOrderModel : MDITabViewBase<BriviRen.Services.InventoryServices.ISSMInventoryService>
     {
         public ConfirmReturnOrderModel()
         {

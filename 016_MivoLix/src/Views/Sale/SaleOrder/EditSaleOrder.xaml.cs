@@ -8,7 +8,6 @@ using Microsoft.Win32;
 using BriviRen.Framework;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Windows.Markup;
-using BriviRen.UserCtrls.DynamicPopup;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.Common.PoS;
 using System.Windows.Controls.Primitives;
@@ -25,7 +24,7 @@ namespace MivoLix.Views.Sale.SaleOrder
     public partial class EditSaleOrder : UserControl
     {
         #region declare variable
-        IAutoCompleteDataProvider CustomerCodeSuggestion = new SuggestionProvider(AutoCompleteType.CustomerCode);
+        IAutoCompleteDataProvider CustomerCodeSuggestion = new SuggestionProvider(AutoCompleteType.CustomerID);
         AutoCompleteManager _acmCustomerCodeSuggestion;
         IAutoCompleteDataProvider CustomerNameSuggestion = new SuggestionProvider(AutoCompleteType.CustomerName);
         AutoCompleteManager _acmCustomerNameSuggestion;

@@ -15,15 +15,12 @@ using dragonz.actb.provider;
 using BriviRen.UserCtrls.AutoComplete;
 using System.Windows.Media.Converters;
 using System.Windows.Media.Media3D;
-using BriviRen.UserCtrls.DynamicPopup;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 using System.Windows.Markup;
 using System.IO.Packaging;
-using BriviRen.Report.Templates;
 using System.Data.Common;
 using System.Threading;
-using BriviRen.UserCtrls.PopupMessage;
 using System.Windows.Threading;
  
 #endregion
@@ -43,7 +40,7 @@ namespace MivoLix.Views.Sale.SaleOrder
         /// <summary>
         /// Customer code and name boxes get suggestion providers of the matching type.
         /// </summary>
-        IAutoCompleteDataProvider CustomerCodeSuggestion = new SuggestionProvider(AutoCompleteType.CustomerCode);
+        IAutoCompleteDataProvider CustomerCodeSuggestion = new SuggestionProvider(AutoCompleteType.CustomerID);
         AutoCompleteManager _acmCustomerCodeSuggestion;
         IAutoCompleteDataProvider CustomerNameSuggestion = new SuggestionProvider(AutoCompleteType.CustomerName);
         AutoCompleteManager _acmCustomerNameSuggestion;

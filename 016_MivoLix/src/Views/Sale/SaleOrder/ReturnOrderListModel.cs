@@ -8,15 +8,12 @@ using System.Xml.Serialization;
 
 using Caliburn.Micro;
 using BriviRen.Common;
-using BriviRen.Cache.Entity;
 using BriviRen.Framework;
 using BriviRen.Services.InventoryServices;
 using BriviRen.Services.MasterDataServices;
-using BriviRen.Services.ReturnOrder;
 using BriviRen.Services.UserServices;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.UserCtrls.DialogHelper;
-using MivoLix.Objects;
 using MivoLix.Views.Common;
 using MivoLix.Views.Sale.Objects;
 using BriviRen.WSProxy.WcfInventoryService;
@@ -29,7 +26,7 @@ namespace MivoLix.Views.Sale.SaleOrder
     /// View model for the return order list screen; all loading runs from the constructor, so a
     /// failure there leaves the screen with whatever lists were set before the throw.
     /// </summary>
-    class ReturnOrderListModel : MDITabViewBase<IReturnOrderService>
+    class ReturnOrderListModel : MDITabViewBase<BriviRen.Services.InventoryServices.ISSMInventoryService>
     {
         /// <summary>
         /// Relative path, so it resolves against the process working directory; both the delete and

@@ -14,7 +14,7 @@ namespace MivoLix.Views.Sale.SaleOrder
     {
         private AutoCompleteManager _acmCustomerCodeSuggestionRet;
         private AutoCompleteManager _acmCustomerNameSuggestionRet;
-        IAutoCompleteDataProvider CustomerCodeSuggestionRet = new BriviRen.UserCtrls.AutoComplete.SuggestionProvider(AutoCompleteType.CustomerCode);
+        IAutoCompleteDataProvider CustomerCodeSuggestionRet = new BriviRen.UserCtrls.AutoComplete.SuggestionProvider(AutoCompleteType.CustomerID);
         IAutoCompleteDataProvider CustomerNameSuggestionRet = new BriviRen.UserCtrls.AutoComplete.SuggestionProvider(AutoCompleteType.CustomerName);
         public ViewReturnOrder()
         {

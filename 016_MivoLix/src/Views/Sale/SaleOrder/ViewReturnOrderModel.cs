@@ -1,10 +1,8 @@
 using Caliburn.Micro;
-using BriviRen.Command;
 using BriviRen.Framework;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.Services.InventoryServices;
 using BriviRen.Services.LocalService;
-using BriviRen.Services.ReturnOrder;
 using BriviRen.Report.Services;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfInventoryService;
@@ -16,21 +14,16 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Input;
 using System.Xml.Serialization;
-using BriviRen.Services.StoreHouse;
-using MivoLix.Views.Sale.SaleOrder.Reprint;
-using MivoLix.Views.StoreHouse.Claim;
 using BriviRen.Language;
 using MivoLix.Views.Sale.Objects;
-using MivoLix.Views.SAP;
 using MivoLix.Views.Sale;
 using MivoLix.Views.Common;
 using BriviRen.Common.PoS;
 using BriviRen.Common;
-using BriviRen.WSProxy.WcfMasterManagementService;
 
 namespace MivoLix.Views.Sale.SaleOrder
 {
-    class ViewReturnOrderModel : MDITabViewBase<IReturnOrderService>, IDataErrorInfo
+    class ViewReturnOrderModel : MDITabViewBase<BriviRen.Services.InventoryServices.ISSMInventoryService>, IDataErrorInfo
     {
         #region Properties
 

@@ -9,6 +9,9 @@ using MivoLix.Models;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.Services.InventoryServices;
 using MivoLix.Models.Sales;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
+using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
+using searchTextVO = BriviRen.WSProxy.WcfUserService.searchTextVO;
 
 namespace MivoLix.Views.Staff.Infrastructure
 {
@@ -238,7 +241,7 @@ namespace MivoLix.Views.Staff.Infrastructure
                         {
                             titleCodes = new searchTextVO()
                             {
-                                eq = Constants.STAFF_TITLE_CM
+                                eq = BriviRen.Framework.Constants.STAFF_TITLE_CM
                             },
                             deleteFlag = false,
                             deleteFlagSpecified = true

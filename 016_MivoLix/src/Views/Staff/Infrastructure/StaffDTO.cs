@@ -28,6 +28,7 @@ namespace MivoLix.Views.Staff.Infrastructure
     using System.Reflection;
     using System.Windows;
     using System.Windows.Input;
+    using dataFile = BriviRen.WSProxy.WcfUserService.dataFile;
     using WCF = BriviRen.WSProxy.WcfUserService;
 
     public class StaffDTO : PropertyChangedBase, IDataErrorInfo
@@ -598,7 +599,7 @@ namespace MivoLix.Views.Staff.Infrastructure
             var userService = CALDAVIOUnityContainer.Current.GetInstance<IUserService>();
             staffSCO staffSearch = new staffSCO();
             staffSearch.titleCodes = new WCF.searchTextVO();
-            staffSearch.titleCodes.eq = Constants.STAFF_TITLE_CM;
+            staffSearch.titleCodes.eq = BriviRen.Framework.Constants.STAFF_TITLE_CM;
             staffSearch.deleteFlag = false;
             staffSearch.deleteFlagSpecified = true;
 
@@ -1200,11 +1201,11 @@ namespace MivoLix.Views.Staff.Infrastructure
                     break;
 
                 case "SelectedRole":
-                    result = ValidateUtils.ColectionNotNullOrEmpty("UserRole", SelectedRole);
+                    result = ValidateUtils.ValidateCollectionNotNullOrEmpty("UserRole", SelectedRole);
                     break;
 
                 case "SelectedChannel":
-                    result = ValidateUtils.ColectionNotNullOrEmpty("Channel", SelectedChannel);
+                    result = ValidateUtils.ValidateCollectionNotNullOrEmpty("Channel", SelectedChannel);
                     break;
 
                 case "SelectedAccountStatus":
@@ -1212,7 +1213,7 @@ namespace MivoLix.Views.Staff.Infrastructure
                     break;
 
                 case "SelectedBrand":
-                    result = ValidateUtils.ColectionNotNullOrEmpty("Brand", SelectedBrand);
+                    result = ValidateUtils.ValidateCollectionNotNullOrEmpty("Brand", SelectedBrand);
                     break;
             }
             return result;

@@ -1,12 +1,7 @@
-using DevExpress.Xpf.Utils;
 using BriviRen.WSProxy.WcfUserService;
-using MivoLix.Views.Staff.ViewModels;
-using BriviRen.Common.Constant;
-using BriviRen.Common.ContextSession;
 using BriviRen.Common.Utils;
 using Caliburn.Micro;
 using BriviRen.Framework;
-using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
 using System;
 using System.Windows;
 using DevExpress.XtraEditors.DXErrorProvider;

@@ -1,8 +1,6 @@
 using EntLib = Microsoft.Practices.EnterpriseLibrary;
 using System.ServiceModel;
 using System.Windows;
-using BriviRen.Services.StockServices;
-using BriviRen.WSProxy.WcfStockService;
 using MivoLix.Views.Common;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.Framework;

@@ -1,17 +1,11 @@
 using Caliburn.Micro;
-using DevExpress.Office.Utils;
 using DevExpress.Xpf.Core;
-using DevExpress.Xpf.DemoBase;
-using DevExpress.Xpf.Printing;
 using DevExpress.Xpf.RichEdit;
 using BriviRen;
 using BriviRen.Common;
 using BriviRen.Security;
 using BriviRen.Services;
-using BriviRen.ServicesInterface.Message;
-using BriviRen.ServicesInterface.MDI;
 using BriviRen.ServicesInterface.MDITab;
-using BriviRen.UserCtrls.Toast;
 using BriviRen.WSProxy;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Practices.EnterpriseLibrary.Logging;

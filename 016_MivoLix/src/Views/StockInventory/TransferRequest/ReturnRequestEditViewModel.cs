@@ -1,28 +1,16 @@
 using Caliburn.Micro;
 using BriviRen.Security;
 using BriviRen.Services;
-using BriviRen.ServicesInterface.Common;
-using BriviRen.ServicesInterface.Message;
-using BriviRen.ServicesInterface.MDI;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.Common;
 using BriviRen.UserCtrls.ImageButton;
 using BriviRen.Framework;
-using DevExpress.Xpf.DemoBase;
 using System.Windows;
-using BriviRen.ServicesInterface.Message;
-using BriviRen.ServicesInterface.MDIList;
-using BriviRen.ServicesInterface.Permission;
-using DevExpress.Xpf.Printing;
 using DevExpress.Xpf.RichEdit;
 using BriviRen.WSProxy;
-using DevExpress.Office.Utils;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using MivoLix.Views.ItemMaster;
-using BriviRen.UserCtrls.Toast;
 using DevExpress.Xpf.Core;
 using BriviRen.Language;
-using PresentationControls;
 
 namespace MivoLix.Views.StockInventory.TransferRequest
 {

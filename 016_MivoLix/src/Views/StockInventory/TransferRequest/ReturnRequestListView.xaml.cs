@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using BriviRen.ItemMaster.ServiceProxy;
 using BriviRen.Services;
 using System.Windows.Controls;
 

@@ -25,6 +25,10 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Input;
 using BriviRen.UserCtrls.DialogHelper;
+using searchTextVO = BriviRen.WSProxy.WcfInventoryService.searchTextVO;
+using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
+using searchDateVO = BriviRen.WSProxy.WcfInventoryService.searchDateVO;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 namespace MivoLix.Views.StockInventory.TransferRequest
 {
@@ -441,7 +445,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 deleteFlagSpecified = true,
             };
 
-            LogUtil.WriteLog("BEGIN ReturnRequestListViewModel", LogCategory.Debug, TraceEventType.Verbose);
+            LogUtil.WriteLog("BEGIN ReturnRequestListViewModel", LogCategory.General, TraceEventType.Verbose);
 
             // Permission flags must be set before LoadDefaultData, because LoadCounters reads
             // viewAllCounter to decide how to narrow the counter list.
@@ -469,7 +473,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             // count.
             _dispatcher.AddJob(GetPages);
             _dispatcher.AddJob(GetReturnRequestList);
-            LogUtil.WriteLog("END ReturnRequestListViewModel", LogCategory.Debug, TraceEventType.Verbose);
+            LogUtil.WriteLog("END ReturnRequestListViewModel", LogCategory.General, TraceEventType.Verbose);
         }
         #endregion
         #region Private methods
@@ -478,7 +482,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         private void initialization()
         {
-            LogUtil.WriteLog("BEGIN initialization", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN initialization", LogCategory.General, TraceEventType.Information);
             ReturnRequestList = new BindableCollection<ReturnRequestDTO>();
             Staffs = new BindableCollection<staffVO>();
             Counters = new BindableCollection<inventoryVO>();
@@ -490,19 +494,19 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             firstDispatcher = new CALDAVIODispatcher(true);
             secondDispatcher = new CALDAVIODispatcher(true);
 
-            LogUtil.WriteLog("Load Request Status List", LogCategory.Debug, TraceEventType.Verbose);
+            LogUtil.WriteLog("Load Request Status List", LogCategory.General, TraceEventType.Verbose);
             // These lookups run on the constructor thread. They must finish before any list page
             // is built, because GetSmallReturnRequestList reads RequestStatusList and CounterList.
             RequestStatusList = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClass(Constants.R_REQUEST_STATUS);
 
-            LogUtil.WriteLog("Load Staff List", LogCategory.Debug, TraceEventType.Verbose);
+            LogUtil.WriteLog("Load Staff List", LogCategory.General, TraceEventType.Verbose);
             StaffList = CALDAVIOUnityContainer.Current.GetInstance<IUserService>().searchStaff(new staffSCO
             {
                 deleteFlag = false,
                 deleteFlagSpecified = true,
             });
 
-            LogUtil.WriteLog("Load Counter List", LogCategory.Debug, TraceEventType.Verbose);
+            LogUtil.WriteLog("Load Counter List", LogCategory.General, TraceEventType.Verbose);
             CounterList = CALDAVIOUnityContainer.Current.GetInstance<ISSMInventoryService>().searchInventory(new inventorySCO
             {
                 deleteFlag = false,
@@ -519,7 +523,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
 
             SearchItemCmd = new DelegateCommand(Search);
 
-            LogUtil.WriteLog("END initialization", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END initialization", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -527,7 +531,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void Clear()
         {
-            LogUtil.WriteLog("BEGIN Clear", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Clear", LogCategory.General, TraceEventType.Information);
 
             ToDate = null;
             FromDate = null;
@@ -536,7 +540,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             SelectedRequestBy = null;
             SelectedStatus = null;
 
-            LogUtil.WriteLog("END Clear", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END Clear", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -544,7 +548,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void Search()
         {
-            LogUtil.WriteLog("BEGIN Search", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Search", LogCategory.General, TraceEventType.Information);
 
             _searchReturnRequest = new returnRequestSCO
             {
@@ -606,7 +610,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             GetPages();
             LoadPage();
 
-            LogUtil.WriteLog("END Search", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END Search", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -614,7 +618,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void GoFirst()
         {
-            LogUtil.WriteLog("BEGIN GoFirst", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoFirst", LogCategory.General, TraceEventType.Information);
 
             if (CanGoFirst)
             {
@@ -624,7 +628,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             // same applies to the other Go methods.
             GetReturnRequestList();
 
-            LogUtil.WriteLog("END GoFirst", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END GoFirst", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -632,7 +636,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void GoPrevious()
         {
-            LogUtil.WriteLog("BEGIN GoPrevious", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoPrevious", LogCategory.General, TraceEventType.Information);
 
             if (CanGoPrevious)
             {
@@ -640,7 +644,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             }
             GetReturnRequestList();
 
-            LogUtil.WriteLog("END GoPrevious", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END GoPrevious", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -648,7 +652,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void GoNext()
         {
-            LogUtil.WriteLog("BEGIN GoNext", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoNext", LogCategory.General, TraceEventType.Information);
 
             if (CanGoNext)
             {
@@ -656,7 +660,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             }
             GetReturnRequestList();
 
-            LogUtil.WriteLog("END GoNext", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END GoNext", LogCategory.General, TraceEventType.Information);
         }
 
 
@@ -665,7 +669,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void GoLast()
         {
-            LogUtil.WriteLog("BEGIN GoLast", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GoLast", LogCategory.General, TraceEventType.Information);
 
             if (CanGoLast)
             {
@@ -675,7 +679,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             }
             GetReturnRequestList();
 
-            LogUtil.WriteLog("END GoLast", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END GoLast", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -683,7 +687,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void GetReturnRequestList()
         {
-            LogUtil.WriteLog("BEGIN GetReturnRequestList", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetReturnRequestList", LogCategory.General, TraceEventType.Information);
             try
             {
                 int page = PageSelected;
@@ -699,7 +703,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     throw;
                 }
             }
-            LogUtil.WriteLog("END GetReturnRequestList", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END GetReturnRequestList", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -707,16 +711,16 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void GetPages()
         {
-            LogUtil.WriteLog("BEGIN GetPages", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetPages", LogCategory.General, TraceEventType.Information);
             try
             {
-                LogUtil.WriteLog("Count records of Return Request", LogCategory.Debug, TraceEventType.Verbose);
+                LogUtil.WriteLog("Count records of Return Request", LogCategory.General, TraceEventType.Verbose);
                 MAX_RECORDS = dataService.countReturnRequest(_searchReturnRequest);
                 // Integer division gives the number of full pages, and the remainder check below
                 // adds one more for a partial page. For example, 45 records with a MAX_RECORD of
                 // 20 gives 2 full pages, and the remainder of 5 makes it 3.
                 MAX_PAGE = (int)MAX_RECORDS / BriviRen.Framework.Constants.MAX_RECORD;
-                LogUtil.WriteLog(string.Format("MAX_PAGE: {0}", MAX_PAGE), LogCategory.Debug, TraceEventType.Verbose);
+                LogUtil.WriteLog(string.Format("MAX_PAGE: {0}", MAX_PAGE), LogCategory.General, TraceEventType.Verbose);
 
                 // The remainder is taken on the long record count, but the division above casts to
                 // int first. Both agree only while the count fits in an int.
@@ -783,7 +787,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     throw;
                 }
             }
-            LogUtil.WriteLog("END GetPages", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END GetPages", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -791,7 +795,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void PagingProcess()
         {
-            LogUtil.WriteLog("BEGIN PagingProcess", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN PagingProcess", LogCategory.General, TraceEventType.Information);
             try
             {
                 GetReturnRequestList();
@@ -804,7 +808,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     throw;
                 }
             }
-            LogUtil.WriteLog("END PagingProcess", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END PagingProcess", LogCategory.General, TraceEventType.Information);
 
         }
 
@@ -813,9 +817,9 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void Close()
         {
-            LogUtil.WriteLog("BEGIN Close", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Close", LogCategory.General, TraceEventType.Information);
             TryClose();
-            LogUtil.WriteLog("END Close", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END Close", LogCategory.General, TraceEventType.Information);
         }
 
         #endregion
@@ -834,7 +838,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void DeleteItem()
         {
-            LogUtil.WriteLog("BEGIN Delete Item", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Delete Item", LogCategory.General, TraceEventType.Information);
 
             try
             {
@@ -857,7 +861,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 }
             }
 
-            LogUtil.WriteLog("END DeleteItem", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END DeleteItem", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -865,7 +869,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void EditReturnRequest()
         {
-            LogUtil.WriteLog("BEGIN EditReturnRequest", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN EditReturnRequest", LogCategory.General, TraceEventType.Information);
             if (!CanEditFlag)
             {
                 return;
@@ -888,12 +892,12 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             {
                 ExceptionPolicy.HandleException(ex, "General");
             }
-            LogUtil.WriteLog("END EditReturnRequest", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END EditReturnRequest", LogCategory.General, TraceEventType.Information);
         }
 
         public void ViewReturnRequest()
         {
-            LogUtil.WriteLog("BEGIN ViewReturnRequest", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ViewReturnRequest", LogCategory.General, TraceEventType.Information);
             if (!CanViewFlag)
             {
                 return;
@@ -955,7 +959,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             {
                 ExceptionPolicy.HandleException(ex, "General");
             }
-            LogUtil.WriteLog("END ViewReturnRequest", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END ViewReturnRequest", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -963,7 +967,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void ConfirmReturnRequest()
         {
-            LogUtil.WriteLog("BEGIN ConfirmReturnRequest", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ConfirmReturnRequest", LogCategory.General, TraceEventType.Information);
             if (!CanConfirmFlag)
             {
                 return;
@@ -983,14 +987,14 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             {
                 ExceptionPolicy.HandleException(ex, "General");
             }
-            LogUtil.WriteLog("END ConfirmReturnRequest", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END ConfirmReturnRequest", LogCategory.General, TraceEventType.Information);
         }
 
         #region report
 
         public void PushDataToExcel(List<ReturnRequestDTO> pListDTO, string pFileName)
         {
-            LogUtil.WriteLog("BEGIN PushDataToExcel ", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN PushDataToExcel ", LogCategory.General, TraceEventType.Information);
             try
             {
                 if (pListDTO == null || pListDTO.Count <= 0)
@@ -1084,14 +1088,14 @@ namespace MivoLix.Views.StockInventory.TransferRequest
 
             IsBusy = Visibility.Collapsed;
             DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("MSG_EXP_002"));
-            LogUtil.WriteLog("End PushDataToExcel ", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("End PushDataToExcel ", LogCategory.General, TraceEventType.Information);
         }
 
         public void ExportData(string pFileName)
         {
             try
             {
-                LogUtil.WriteLog("BEGIN ExportData ", LogCategory.Debug, TraceEventType.Information);
+                LogUtil.WriteLog("BEGIN ExportData ", LogCategory.General, TraceEventType.Information);
 
                 var rows = new List<ReturnRequestDTO>();
 
@@ -1108,7 +1112,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("EXPORT_FAIL"));
             }
             IsBusy = Visibility.Collapsed;
-            LogUtil.WriteLog("BEGIN GetSmallReturnRequestList", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetSmallReturnRequestList", LogCategory.General, TraceEventType.Information);
         }
 
         public void ExportToFile()
@@ -1157,7 +1161,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         private void LoadStatus()
         {
-            LogUtil.WriteLog("BEGIN LoadStatus", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadStatus", LogCategory.General, TraceEventType.Information);
 
             typeVO[] typeArr = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClass(Constants.R_REQUEST_STATUS);
             if (typeArr != null)
@@ -1165,7 +1169,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 // When the service returns null, StatusList stays null.
                 this.StatusList = new BindableCollection<typeVO>(typeArr);
             }
-            LogUtil.WriteLog("END LoadStatus", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END LoadStatus", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -1174,7 +1178,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// <param name="page"></param>
         private void GetSmallReturnRequestList(int page)
         {
-            LogUtil.WriteLog("BEGIN GetSmallReturnRequestList", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN GetSmallReturnRequestList", LogCategory.General, TraceEventType.Information);
             try
             {
                 // Page 0 stands for no results, as set by GetPages. No query is sent in that case.
@@ -1211,7 +1215,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     throw;
                 }
             }
-            LogUtil.WriteLog("END GetSmallReturnRequestList", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END GetSmallReturnRequestList", LogCategory.General, TraceEventType.Information);
 
         }
 
@@ -1219,11 +1223,11 @@ namespace MivoLix.Views.StockInventory.TransferRequest
 
         private void LoadPage()
         {
-            LogUtil.WriteLog("BEGIN LoadPage", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadPage", LogCategory.General, TraceEventType.Information);
             try
             {
                 int page = PageSelected;
-                LogUtil.WriteLog(string.Format("Get Return Request List page {0}", page), LogCategory.Debug, TraceEventType.Verbose);
+                LogUtil.WriteLog(string.Format("Get Return Request List page {0}", page), LogCategory.General, TraceEventType.Verbose);
 
                 // Clearing and loading are queued as two jobs on one dispatcher so the clear
                 // always happens before the rows of the new page are added.
@@ -1244,7 +1248,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     throw;
                 }
             }
-            LogUtil.WriteLog("END LoadPage", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END LoadPage", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -1252,7 +1256,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         private void CheckAuthorize()
         {
-            LogUtil.WriteLog("BEGIN CheckAuthorize", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN CheckAuthorize", LogCategory.General, TraceEventType.Information);
             //Check screen have permission or not
             CheckPermission(ListOperationName_New.V_Return_Req_L);
 
@@ -1276,7 +1280,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             NotifyOfPropertyChange(() => CanEdit);
             NotifyOfPropertyChange(() => CanView);
             NotifyOfPropertyChange(() => CanConfirm);
-            LogUtil.WriteLog("END CheckAuthorize", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END CheckAuthorize", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -1284,7 +1288,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         private void LoadDefaultData()
         {
-            LogUtil.WriteLog("BEGIN LoadDefaultData", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadDefaultData", LogCategory.General, TraceEventType.Information);
             try
             {
                 LoadCounters();
@@ -1296,7 +1300,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 ExceptionPolicy.HandleException(ex, "Data Access Policy");
 
             }
-            LogUtil.WriteLog("END LoadDefaultData", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END LoadDefaultData", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -1304,7 +1308,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         private void LoadCounters()
         {
-            LogUtil.WriteLog("BEGIN LoadCounters", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadCounters", LogCategory.General, TraceEventType.Information);
 
             var searchInventory = new inventorySCO
             {
@@ -1314,7 +1318,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 inventoryType = new searchNumberVO() { eq = 1, eqSpecified = true }
             };
 
-            LogUtil.WriteLog("Get Counter List", LogCategory.Debug, TraceEventType.Verbose);
+            LogUtil.WriteLog("Get Counter List", LogCategory.General, TraceEventType.Verbose);
 
             if (!viewAllCounter)
             {
@@ -1344,7 +1348,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 this.Counters.AddRange(counters);
             }
 
-            LogUtil.WriteLog("END LoadCounters", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END LoadCounters", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>
@@ -1352,21 +1356,21 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         private void LoadStaffs()
         {
-            LogUtil.WriteLog("BEGIN LoadStaffs", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadStaffs", LogCategory.General, TraceEventType.Information);
             var searchStaff = new staffSCO
             {
                 deleteFlag = false,
                 deleteFlagSpecified = true,
                 channel = Config.GetInstance.Terminal.Channel
             };
-            LogUtil.WriteLog("Get StaffList", LogCategory.Debug, TraceEventType.Verbose);
+            LogUtil.WriteLog("Get StaffList", LogCategory.General, TraceEventType.Verbose);
 
             staffVO[] staffArr = CALDAVIOUnityContainer.Current.GetInstance<IUserService>().searchStaff(searchStaff);
             if (staffArr != null)
             {
                 this.Staffs = new BindableCollection<staffVO>(staffArr);
             }
-            LogUtil.WriteLog("END LoadStaffs", LogCategory.Debug, TraceEventType.Information);
+            LogUtil.WriteLog("END LoadStaffs", LogCategory.General, TraceEventType.Information);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System.Windows;
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Validation;
 using DevExpress.Xpf.Grid;
 using BriviRen.Common;
 using MivoLix.Views.Common;

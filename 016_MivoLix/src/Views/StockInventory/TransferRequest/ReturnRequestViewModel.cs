@@ -4,7 +4,6 @@ using BriviRen.Common;
 using BriviRen.Framework;
 using BriviRen.Language;
 using BriviRen.Security;
-using BriviRen.ServicesInterface.MDI;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.Services.InventoryServices;
 using BriviRen.Services.MasterDataServices;
@@ -37,6 +36,7 @@ using BusinessException = BriviRen.WSProxy.WcfInventoryService.BusinessException
 using searchTextVO = BriviRen.WSProxy.WcfInventoryService.searchTextVO;
 using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
 using approvalVO = BriviRen.WSProxy.WcfUserService.approvalVO;
+using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 
 namespace MivoLix.Views.StockInventory.TransferRequest
 {
@@ -270,7 +270,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public ReturnRequestViewModel()
         {
-            LogUtil.WriteLog("BEGIN ReturnRequestViewModel", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ReturnRequestViewModel", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             CheckPermission(MivoLix.ListOperationName_New.A_Return_Req);
             rrMode = ReturnRequestMode.Edit;
             this.canEdit = true;
@@ -303,7 +303,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             // The requester defaults to the logged-in staff member. It stays null when that staff
             // code is not among the loaded staff.
             ReturnRequest.RequestedBy = Staffs.Where(x => x.staffCode.Equals(userLoginCode)).FirstOrDefault();
-            LogUtil.WriteLog("END ReturnRequestViewModel", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END ReturnRequestViewModel", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
 
@@ -372,11 +372,11 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             rrMode = mode;
             CheckAuthorize();
             Initialization();
-            LogUtil.WriteLog("Get Request Status List", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+            LogUtil.WriteLog("Get Request Status List", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
             // The status list must be loaded before GetDataFromReturnRequestVO maps the request.
             RequestStatusList = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClass(Constants.R_REQUEST_STATUS);
 
-            LogUtil.WriteLog("Get Return Request By Number", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+            LogUtil.WriteLog("Get Return Request By Number", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
             var currentReturnRequestVO = dataService.getReturnRequestByNumber(selectedReturnRequest.ReturnRequestNo);
             // If the number is no longer found, the fresh empty request from Initialization is
             // kept.
@@ -516,10 +516,10 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             rrMode = mode;
             CheckAuthorize();
             Initialization();
-            LogUtil.WriteLog("Get Request Status List", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+            LogUtil.WriteLog("Get Request Status List", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
             RequestStatusList = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClass(Constants.R_REQUEST_STATUS);
 
-            LogUtil.WriteLog("Get Return Request By Number", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+            LogUtil.WriteLog("Get Return Request By Number", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
 
             // The VO is mapped straight into the fresh DTO created by Initialization.
             ReturnRequest.GetDataFromReturnRequestVO(selectedReturnRequestVO, this.Staffs, this.inventoryList, RequestStatusList, this.ReasonCodes, this.ReturnTypes);
@@ -626,7 +626,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
 
         public void RejectAll()
         {
-            LogUtil.WriteLog("BEGIN RejectAll", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN RejectAll", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             foreach (var item in ReturnRequest.ReturnList)
             {
                 // A confirmed quantity of 0 passes ConfirmQty validation, which only rejects null
@@ -634,7 +634,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 item.ConfirmQty = 0;
                 ReturnRequest.Refresh();
             }
-            LogUtil.WriteLog("END RejectAll", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END RejectAll", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -645,7 +645,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         {
             // The blank entry row is removed first, so an untouched new request has no rows and
             // closes without a prompt.
-            LogUtil.WriteLog("BEGIN CanClose", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN CanClose", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             RemoveBlankRow();
             // Confirm mode closes without asking.
             if (rrMode != ReturnRequestMode.Confirm)
@@ -674,12 +674,12 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             }
 
             base.CanClose(callback);
-            LogUtil.WriteLog("END CanClose", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END CanClose", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         public void Close()
         {
-            LogUtil.WriteLog("BEGIN Close", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Close", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             // Closing is ignored while a save, submit or approval job is running.
             if (IsInProgress)
             {
@@ -687,7 +687,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             }
 
             TryClose();
-            LogUtil.WriteLog("END Close", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END Close", LogCategory.General, System.Diagnostics.TraceEventType.Information);
 
         }
 
@@ -701,7 +701,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
 
         public void DeleteReturn()
         {
-            LogUtil.WriteLog("BEGIN DeleteReturn", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DeleteReturn", LogCategory.General, System.Diagnostics.TraceEventType.Information);
 
             // Every row selected in the grid is removed, not only SelectedReturn. Rows are removed
             // only while the request has status 0.
@@ -715,7 +715,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                         lstTempReturnRequestDetails.Add(item as MivoLix.Models.StockInventory.ReturnRequestDetailDTO);
                     }
 
-                    LogUtil.WriteLog("Remove selected item out of Return List", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog("Remove selected item out of Return List", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     ReturnRequest.ReturnList.RemoveRange(lstTempReturnRequestDetails);
 
                     // Removing rows can empty the list, so the save and submit guards are
@@ -725,7 +725,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     ReturnGridControl.RefreshData();
                 }
             }
-            LogUtil.WriteLog("END DeleteReturn", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END DeleteReturn", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         public bool CanDeleteExchange
@@ -738,7 +738,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
 
         public void DeleteExchange()
         {
-            LogUtil.WriteLog("BEGIN DeleteExchange", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DeleteExchange", LogCategory.General, System.Diagnostics.TraceEventType.Information);
 
             if (ExchangeGridControl.SelectedItems != null)
             {
@@ -752,21 +752,21 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                         lstTempReturnRequestDetails.Add(item as MivoLix.Models.StockInventory.ReturnRequestDetailDTO);
                     }
 
-                    LogUtil.WriteLog("Remove selected item out of Exchange List", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog("Remove selected item out of Exchange List", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     ReturnRequest.ExchangeList.RemoveRange(lstTempReturnRequestDetails);
                 }
             }
-            LogUtil.WriteLog("END DeleteExchange", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END DeleteExchange", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         public void ReturnGridKeyUp(object sender, KeyEventArgs key)
         {
-            LogUtil.WriteLog("BEGIN ReturnGridKeyUp", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ReturnGridKeyUp", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             // Only the Enter key moves on to the next row. Every other key only writes the BEGIN
             // and END log entries.
             if (key.Key != Key.Return)
             {
-                LogUtil.WriteLog("END ReturnGridKeyUp", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+                LogUtil.WriteLog("END ReturnGridKeyUp", LogCategory.General, System.Diagnostics.TraceEventType.Information);
                 return;
             }
 
@@ -774,19 +774,19 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             // SetApproval modes Enter only moves the focus.
             if (this.rrMode == ReturnRequestMode.Edit && this.ReturnRequest.StatusCode != 0)
             {
-                LogUtil.WriteLog("Return Request Status is not Open", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("Return Request Status is not Open", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 return;
             }
 
             if (SelectedReturn == null)
             {
-                LogUtil.WriteLog("Selected Return is null", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("Selected Return is null", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 return;
             }
 
             if (SelectedReturn.sku == null)
             {
-                LogUtil.WriteLog("SelectedReturn.sku is null", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("SelectedReturn.sku is null", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 return;
             }
 
@@ -816,15 +816,15 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             (sender as DevExpress.Xpf.Grid.GridControl).View.FocusedRowHandle = currentRow + 1;
             (sender as DevExpress.Xpf.Grid.GridControl).CurrentColumn = (sender as DevExpress.Xpf.Grid.GridControl).Columns[0];
 
-            LogUtil.WriteLog("END ReturnGridKeyUp", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END ReturnGridKeyUp", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         public void ExchangeGridKeyUp(object sender, KeyEventArgs key)
         {
-            LogUtil.WriteLog("BEGIN ExchangeGridKeyUp", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ExchangeGridKeyUp", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             if (key.Key != Key.Return)
             {
-                LogUtil.WriteLog("END ExchangeGridKeyUp", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+                LogUtil.WriteLog("END ExchangeGridKeyUp", LogCategory.General, System.Diagnostics.TraceEventType.Information);
                 return;
             }
 
@@ -869,7 +869,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             (sender as DevExpress.Xpf.Grid.GridControl).View.FocusedRowHandle = currentRow + 1;
             (sender as DevExpress.Xpf.Grid.GridControl).CurrentColumn = (sender as DevExpress.Xpf.Grid.GridControl).Columns[0];
 
-            LogUtil.WriteLog("END ExchangeGridKeyUp", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END ExchangeGridKeyUp", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -878,7 +878,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void ItemPropertyChanged(object sender, PropertyChangedEventArgs Arg)
         {
-            LogUtil.WriteLog("BEGIN ItemPropertyChanged", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN ItemPropertyChanged", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             NotifyOfPropertyChange(() => this.CanSave);
             NotifyOfPropertyChange(() => this.CanSubmit);
             var changedItem = sender as MivoLix.Models.StockInventory.ReturnRequestDetailDTO;
@@ -886,7 +886,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             {
                 SearchItemBySKU(changedItem);
             }
-            LogUtil.WriteLog("END ItemPropertyChanged", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END ItemPropertyChanged", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -921,7 +921,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
 
         public void Save()
         {
-            LogUtil.WriteLog("BEGIN Save", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Save", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             // Save, DoApproveOrReject and Submit run the same validation: header fields first,
             // then every return row, then any error already on exchange rows. Only after all of
             // that is the server work queued.
@@ -953,7 +953,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             if (ReturnRequest.ReturnList.Count() > 0)
             {
                 bool b = false;
-                LogUtil.WriteLog("Validate Return List", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("Validate Return List", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 var data = ReturnRequest.ReturnList[ReturnRequest.ReturnList.Count() - 1];
                 if (data.OnGetError == null)
                 {
@@ -986,7 +986,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
 
             if (ReturnRequest.ExchangeList.Count() > 0)
             {
-                LogUtil.WriteLog("Validate Exchange List", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("Validate Exchange List", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 var data = ReturnRequest.ExchangeList[ReturnRequest.ExchangeList.Count() - 1];
                 if (data.OnGetError == null)
                 {
@@ -1047,7 +1047,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             {
                 Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "General");
             }
-            LogUtil.WriteLog("END Save", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END Save", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -1057,7 +1057,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void DoApproveOrReject(bool isReject = false)
         {
-            LogUtil.WriteLog("BEGIN Approve", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Approve", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             if (!this.CanSave)
             {
                 return;
@@ -1081,7 +1081,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             if (ReturnRequest.ReturnList.Count() > 0)
             {
                 bool b = false;
-                LogUtil.WriteLog("Validate Return List", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("Validate Return List", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 var data = ReturnRequest.ReturnList[ReturnRequest.ReturnList.Count() - 1];
                 if (data.OnGetError == null)
                 {
@@ -1109,7 +1109,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
 
             if (ReturnRequest.ExchangeList.Count() > 0)
             {
-                LogUtil.WriteLog("Validate Exchange List", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("Validate Exchange List", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 var data = ReturnRequest.ExchangeList[ReturnRequest.ExchangeList.Count() - 1];
                 if (data.OnGetError == null)
                 {
@@ -1162,7 +1162,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             {
                 Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "General");
             }
-            LogUtil.WriteLog("END Approve", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END Approve", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -1191,7 +1191,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void Submit()
         {
-            LogUtil.WriteLog("BEGIN Submit", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Submit", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             if (!this.CanSubmit)
             {
                 return;
@@ -1216,7 +1216,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             if (ReturnRequest.ReturnList.Count() > 0)
             {
                 bool b = false;
-                LogUtil.WriteLog("Validate Return List", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("Validate Return List", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 var data = ReturnRequest.ReturnList[ReturnRequest.ReturnList.Count() - 1];
                 if (data.OnGetError == null)
                 {
@@ -1244,7 +1244,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
 
             if (ReturnRequest.ExchangeList.Count() > 0)
             {
-                LogUtil.WriteLog("Validate Exchange List", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("Validate Exchange List", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 var data = ReturnRequest.ExchangeList[ReturnRequest.ExchangeList.Count() - 1];
                 if (data.OnGetError == null)
                 {
@@ -1296,7 +1296,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             {
                 Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "General");
             }
-            LogUtil.WriteLog("END Submit", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END Submit", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -1305,7 +1305,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         private void RemoveBlankRow()
         {
-            LogUtil.WriteLog("BEGIN RemoveBlankRow", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN RemoveBlankRow", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             MivoLix.Models.StockInventory.ReturnRequestDetailDTO currentItem = null;
             if (ReturnRequest.ReturnList != null)
             {
@@ -1329,12 +1329,12 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     }
                 }
             }
-            LogUtil.WriteLog("END RemoveBlankRow", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END RemoveBlankRow", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private void UpdateData()
         {
-            LogUtil.WriteLog("BEGIN UpdateData", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN UpdateData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             if (ReturnRequest == null)
             {
                 return;
@@ -1390,32 +1390,32 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 }
                 return;
             }
-            LogUtil.WriteLog("END UpdateData", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END UpdateData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private void SendData()
         {
-            LogUtil.WriteLog("BEGIN SendData", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN SendData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             if (ReturnRequest == null)
             {
                 return;
             }
             try
             {
-                LogUtil.WriteLog("Add Return Request", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("Add Return Request", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 var rrvo = ReturnRequest.PutReturnRequestVO(this.Staffs);
                 rrvo.status = 0; // Open
                 // Only a positive result from addReturnRequest counts as success. Otherwise the
                 // status shows Failed and the tab stays open with its data.
                 if (this.dataService.addReturnRequest(rrvo) > 0)
                 {
-                    LogUtil.WriteLog("Add Return Request Success", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog("Add Return Request Success", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     CurrentTaskStatus = LanguageResource.Success;
                     var msg = LanguageResource.Success;
                     this.UIDispatcher.BeginInvoke(new System.Action(() =>
                     {
                         DialogHelper.ShowInformationMessage(msg);
-                        LogUtil.WriteLog("Clear Return List, ExchangeList, Approvers List", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                        LogUtil.WriteLog("Clear Return List, ExchangeList, Approvers List", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                         this.ReturnRequest.ReturnList.Clear();
                         this.ReturnRequest.ExchangeList.Clear();
                         Close();
@@ -1424,7 +1424,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 }
                 else
                 {
-                    LogUtil.WriteLog("Add Return Request Fail", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog("Add Return Request Fail", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     CurrentTaskStatus = LanguageResource.Failed;
                 }
             }
@@ -1449,12 +1449,12 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     }
                 }
             }
-            LogUtil.WriteLog("END SendData", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END SendData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private void SubmitData()
         {
-            LogUtil.WriteLog("BEGIN SubmitData", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN SubmitData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             if (ReturnRequest == null)
             {
                 return;
@@ -1465,7 +1465,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             NotProcessing = false;
             try
             {
-                LogUtil.WriteLog("Submit Return Request", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("Submit Return Request", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 returnRequestVO returnRequestVO = ReturnRequest.PutReturnRequestVO(this.Staffs);
                 returnRequestVO.status = 3; // Pending
                 ApprovalResultDTO submitReturnRequestResult = new ApprovalResultDTO();
@@ -1524,18 +1524,18 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 // number, but the tab stays open and shows Failed.
                 if (!isDoneSelectApprovalFlow)
                 {
-                    LogUtil.WriteLog("Submit Return Request Fail", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog("Submit Return Request Fail", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     CurrentTaskStatus = LanguageResource.Failed;
                 }
                 else
                 {
-                    LogUtil.WriteLog("Submit Return Request Success", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog("Submit Return Request Success", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     CurrentTaskStatus = LanguageResource.Success;
                     var msg = LanguageResource.Success;
                     this.UIDispatcher.BeginInvoke(new System.Action(() =>
                     {
                         DialogHelper.ShowInformationMessage(msg);
-                        LogUtil.WriteLog("Clear Return List, ExchangeList, Approvers List", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                        LogUtil.WriteLog("Clear Return List, ExchangeList, Approvers List", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                         this.ReturnRequest.ReturnList.Clear();
                         this.ReturnRequest.ExchangeList.Clear();
                         Close();
@@ -1566,12 +1566,12 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             {
                 this.NotProcessing = true;
             }
-            LogUtil.WriteLog("END SubmitData", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END SubmitData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private void UpdateSubmitData()
         {
-            LogUtil.WriteLog("BEGIN UpdateSubmitData", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN UpdateSubmitData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             if (ReturnRequest == null)
             {
                 return;
@@ -1628,7 +1628,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 // Update Return Request
                 if (!isDoneSelectApprovalFlow)
                 {
-                    LogUtil.WriteLog("Submit Return Request Fail", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog("Submit Return Request Fail", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     CurrentTaskStatus = LanguageResource.Failed;
                     return;
                 }
@@ -1671,12 +1671,12 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             {
                 NotProcessing = true;
             }
-            LogUtil.WriteLog("END UpdateSubmitData", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END UpdateSubmitData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private void DoApprovalReturnRequest(bool isReject)
         {
-            LogUtil.WriteLog("BEGIN DoApprovalReturnRequest", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN DoApprovalReturnRequest", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             if (ReturnRequest == null)
             {
                 return;
@@ -1767,7 +1767,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 {
                     DialogHelper.ShowErrorMessage("MSG_DAT_003");
                 }
-                LogUtil.WriteLog("END DoApprovalReturnRequest", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+                LogUtil.WriteLog("END DoApprovalReturnRequest", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             }
             catch (Exception ex)
             {
@@ -1775,13 +1775,13 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 // otherwise the exception's own message.
                 Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "Logistic");
                 DialogHelper.ShowErrorMessage(ex.InnerException == null ? ex.Message : ex.InnerException.Message);
-                LogUtil.WriteLog("END DoApprovalReturnRequest", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+                LogUtil.WriteLog("END DoApprovalReturnRequest", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             }
         }
 
         public void CounterSelectionChange()
         {
-            LogUtil.WriteLog("BEGIN CounterSelectionChange", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN CounterSelectionChange", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             foreach (MivoLix.Models.StockInventory.ReturnRequestDetailDTO item in ReturnRequest.ReturnList)
             {
                 // Each sku is set again so that, where the setter raises PropertyChanged,
@@ -1794,17 +1794,17 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             {
                 item.sku = item.sku;
             }
-            LogUtil.WriteLog("END CounterSelectionChange", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END CounterSelectionChange", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         public void OpenAddReturnRequest()
         {
-            LogUtil.WriteLog("BEGIN OpenAddReturnRequest", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN OpenAddReturnRequest", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             {
                 dynamic view = this.MainView.DisplayMDIView<ReturnRequestViewModel>("AddReturnRequest");
                 this.MainView.ActivateItem(view);
             }
-            LogUtil.WriteLog("END OpenAddReturnRequest", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END OpenAddReturnRequest", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
         #endregion
 
@@ -1844,7 +1844,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public void SetValidateForReturnGrid()
         {
-            LogUtil.WriteLog("BEGIN SetValidateForReturnGrid", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN SetValidateForReturnGrid", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             foreach (var returnItem in ReturnRequest.ReturnList)
             {
                 if (returnItem != null)
@@ -1855,12 +1855,12 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     returnItem.OnGetError += new MivoLix.Models.StockInventory.ReturnRequestDetailDTO.GetErrorDelegate(OnValidateReturnRequestDetail);
                 }
             }
-            LogUtil.WriteLog("END SetValidateForReturnGrid", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END SetValidateForReturnGrid", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private void SetValidateForExchangeGrid()
         {
-            LogUtil.WriteLog("BEGIN SetValidateForExchangeGrid", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN SetValidateForExchangeGrid", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             foreach (var exchangeItem in ReturnRequest.ExchangeList)
             {
                 if (exchangeItem != null)
@@ -1871,7 +1871,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     exchangeItem.OnGetError += new MivoLix.Models.StockInventory.ReturnRequestDetailDTO.GetErrorDelegate(OnValidateExchangeRequestDetail);
                 }
             }
-            LogUtil.WriteLog("END SetValidateForExchangeGrid", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END SetValidateForExchangeGrid", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -1880,22 +1880,22 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         private void InitNewItemToReturnGrid()
         {
-            LogUtil.WriteLog("BEGIN InitNewItemToReturnGrid", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN InitNewItemToReturnGrid", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             MivoLix.Models.StockInventory.ReturnRequestDetailDTO returnItem = new MivoLix.Models.StockInventory.ReturnRequestDetailDTO();
             if (returnItem != null)
                 returnItem.PropertyChanged += new PropertyChangedEventHandler(ItemPropertyChanged);
             ReturnRequest.ReturnList.Add(returnItem);
-            LogUtil.WriteLog("END InitNewItemToReturnGrid", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END InitNewItemToReturnGrid", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private void InitNewItemToExchangeGrid()
         {
-            LogUtil.WriteLog("BEGIN InitNewItemToExchangeGrid", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN InitNewItemToExchangeGrid", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             MivoLix.Models.StockInventory.ReturnRequestDetailDTO returnItem = new MivoLix.Models.StockInventory.ReturnRequestDetailDTO();
             if (returnItem != null)
                 returnItem.PropertyChanged += new PropertyChangedEventHandler(ItemPropertyChanged);
             ReturnRequest.ExchangeList.Add(returnItem);
-            LogUtil.WriteLog("END InitNewItemToExchangeGrid", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END InitNewItemToExchangeGrid", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         #endregion
@@ -1906,7 +1906,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         private void Initialization()
         {
-            LogUtil.WriteLog("BEGIN Initialization", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN Initialization", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             l_xmlProvider = (System.Windows.Data.XmlDataProvider)Application.Current.Resources["Language"];
             ReturnRequest = new MivoLix.Models.StockInventory.ReturnRequestDTO();
             this.InventoryList = new BindableCollection<inventoryVO>();
@@ -1924,27 +1924,27 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             // on these lists.
             LoadStaffs();
             LoadDefaultData();
-            LogUtil.WriteLog("END Initialization", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END Initialization", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private void CheckAuthorize()
         {
-            LogUtil.WriteLog("BEGIN CheckAuthorize", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN CheckAuthorize", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             V_Return_Req_L = HavePermission(MivoLix.ListOperationName_New.V_Return_Req_L);
             NotifyOfPropertyChange(() => V_Return_Req_L);
 
             A_Return_Req = HavePermission(MivoLix.ListOperationName_New.A_Return_Req);
             NotifyOfPropertyChange(() => A_Return_Req);
-            LogUtil.WriteLog("END CheckAuthorize", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END CheckAuthorize", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         public void LoadDefaultData()
         {
-            LogUtil.WriteLog("BEGIN LoadDefaultData", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadDefaultData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             this.LoadCounters();
             this.LoadReasonCodes();
             this.LoadReturnTypes();
-            LogUtil.WriteLog("END LoadDefaultData", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END LoadDefaultData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         /// <summary>
@@ -1954,7 +1954,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         private void LoadCounters()
         {
-            LogUtil.WriteLog("BEGIN LoadCounters", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadCounters", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             var sco = new inventorySCO
             {
                 deleteFlag = false,
@@ -1965,13 +1965,13 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             var counterCodes = CALDAVIOUnityContainer.Current.GetInstance<CALDAVIOSecurityService>().CurrentUser.CounterCodes;
             if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
             {
-                LogUtil.WriteLog("User login with mode Office", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
-                LogUtil.WriteLog("Load all the counters of all counter brands", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("User login with mode Office", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("Load all the counters of all counter brands", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 sco.inventoryCodes = null;
             }
-            else if (Config.GetInstance.Terminal.ClientType == ClientType.POS)
+            else if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
-                LogUtil.WriteLog("User login with mode Counter", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("User login with mode Counter", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 sco.brandCodes = new string[] { Config.GetInstance.Store.BrandCode };
 
                 // When the user has no counter codes, inventoryCodes is left as it is and only the
@@ -1981,7 +1981,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     // More than one counter code restricts the list to exactly those counters.
                     if (counterCodes.Length > 1)
                     {
-                        LogUtil.WriteLog("Only view data of her own counter", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                        LogUtil.WriteLog("Only view data of her own counter", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                         sco.inventoryCodes = counterCodes;
                     }
                     else if (counterCodes.Length == 1)
@@ -1990,12 +1990,12 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                         // single non-empty code restricts the list to that one counter.
                         if (counterCodes[0] == "")
                         {
-                            LogUtil.WriteLog("Show up all the counters that have counter brand the same as the current counter brand", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                            LogUtil.WriteLog("Show up all the counters that have counter brand the same as the current counter brand", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                             sco.inventoryCodes = null;
                         }
                         else
                         {
-                            LogUtil.WriteLog("Only view data of her own counter", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                            LogUtil.WriteLog("Only view data of her own counter", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                             sco.inventoryCodes = counterCodes;
                         }
                     }
@@ -2007,12 +2007,12 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             {
                 this.InventoryList.AddRange(inventories);
             }
-            LogUtil.WriteLog("END LoadCounters", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END LoadCounters", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private void LoadStaffs()
         {
-            LogUtil.WriteLog("BEGIN LoadStaffs", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadStaffs", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             searchStaff = new staffSCO
             {
                 deleteFlag = false,
@@ -2022,7 +2022,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
 
             // On POS terminals only staff attached to the store ID are loaded. The requester
             // default and the mapping of RequestedByCode can only find those staff.
-            if (Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.POS)
+            if (Config.GetInstance.Terminal.ClientType == BriviRen.Framework.ClientType.Counter)
                 searchStaff.counterCodes = new string[] { Config.GetInstance.Store.ID };
 
             var staffs = CALDAVIOUnityContainer.Current.GetInstance<IUserService>().searchStaff(searchStaff);
@@ -2030,23 +2030,23 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             {
                 this.Staffs = new BindableCollection<staffVO>(staffs);
             }
-            LogUtil.WriteLog("END LoadStaffs", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END LoadStaffs", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private void LoadReasonCodes()
         {
-            LogUtil.WriteLog("BEGIN LoadReasonCodes", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadReasonCodes", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             var reasonCodes = BriviRen.Common.MasterData.ReasonCodes;
             if (reasonCodes != null)
             {
                 this.ReasonCodes = new BindableCollection<categoryVO>(reasonCodes);
             }
-            LogUtil.WriteLog("END LoadReasonCodes", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END LoadReasonCodes", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private void LoadReturnTypes()
         {
-            LogUtil.WriteLog("BEGIN LoadReturnTypes", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN LoadReturnTypes", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             types = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>()
               .GetTypeByClass(Constants.RETURN_TYPE);
 
@@ -2054,13 +2054,13 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             {
                 this.ReturnTypes = new BindableCollection<typeVO>(types);
             }
-            LogUtil.WriteLog("END LoadReturnTypes", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END LoadReturnTypes", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
         #endregion
 
         public void SearchItemBySKU(MivoLix.Models.StockInventory.ReturnRequestDetailDTO _item)
         {
-            LogUtil.WriteLog("BEGIN SearchItemBySKU", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN SearchItemBySKU", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             // Lookups are skipped while a save, submit or approval job is running. Those jobs
             // uppercase every sku, and any change notification from that must not start stock
             // searches mid-save.
@@ -2102,17 +2102,17 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 }
                 stockItemSCO.inventoryCode.eq = ReturnRequest.Counter.counterCode;
 
-                LogUtil.WriteLog("Call searchStockItem from service", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                LogUtil.WriteLog("Call searchStockItem from service", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                 var stockItemVOs = dataService.searchStockItem(stockItemSCO);
                 var StockItemVO = new stockItemVO();
                 if (stockItemVOs == null)
                 {
-                    LogUtil.WriteLog("Data is not found", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog("Data is not found", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     return;
                 }
                 else
                 {
-                    LogUtil.WriteLog("Data is found", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Verbose);
+                    LogUtil.WriteLog("Data is found", LogCategory.General, System.Diagnostics.TraceEventType.Verbose);
                     CurrentTaskStatus = LanguageResource.Found;
                     StockItemVO = stockItemVOs.FirstOrDefault();
                     // Outside Edit mode, a found item gets the first reason code, the first return
@@ -2141,7 +2141,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "General");
                 return;
             }
-            LogUtil.WriteLog("END SearchItemBySKU", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END SearchItemBySKU", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
 
         private void InitializeVisibilityOfBtn()
@@ -2207,7 +2207,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         private string OnValidateReturnRequest(MivoLix.Models.StockInventory.ReturnRequestDTO sender, string propertyName)
         {
-            LogUtil.WriteLog("BEGIN OnValidateReturnRequest", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN OnValidateReturnRequest", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             if (sender == null || string.IsNullOrEmpty(propertyName))
             {
                 return null;
@@ -2220,14 +2220,14 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 case "RequestedDate":
                     if (!sender.RequestedDate.HasValue)
                     {
-                        LogUtil.WriteLog("Requested Date is null", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Error);
+                        LogUtil.WriteLog("Requested Date is null", LogCategory.General, System.Diagnostics.TraceEventType.Error);
                         msg = string.Format(LanguageResource.GetLanguage("MSG_INP_001"), "Requested Date");
                     }
                     break;
                 case "Counter":
                     if (sender.Counter == null)
                     {
-                        LogUtil.WriteLog("Counter is null", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Error);
+                        LogUtil.WriteLog("Counter is null", LogCategory.General, System.Diagnostics.TraceEventType.Error);
                         msg = string.Format(LanguageResource.GetLanguage("MSG_INP_001"), "Counter");
                     }
 
@@ -2235,14 +2235,14 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 case "RequestedBy":
                     if (sender.RequestedBy == null)
                     {
-                        LogUtil.WriteLog("Requested By is null", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Error);
+                        LogUtil.WriteLog("Requested By is null", LogCategory.General, System.Diagnostics.TraceEventType.Error);
                         msg = string.Format(LanguageResource.GetLanguage("MSG_INP_001"), "Requested By");
                     }
                     break;
                 case "ReasonCode":
                     if (sender.ReasonCode == null)
                     {
-                        LogUtil.WriteLog("Reason Code is null", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Error);
+                        LogUtil.WriteLog("Reason Code is null", LogCategory.General, System.Diagnostics.TraceEventType.Error);
                         msg = string.Format(LanguageResource.GetLanguage("MSG_INP_001"), "Reason Code");
                         break;
                     }
@@ -2250,19 +2250,19 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     // the same way as a missing one.
                     if (!ReasonCodes.Contains(sender.ReasonCode))
                     {
-                        LogUtil.WriteLog("Reason Code is null", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Error);
+                        LogUtil.WriteLog("Reason Code is null", LogCategory.General, System.Diagnostics.TraceEventType.Error);
                         msg = string.Format(LanguageResource.GetLanguage("MSG_INP_001"), "Reason Code");
                     }
                     break;
                 case "ReturnType":
                     if (sender.ReturnType == null)
                     {
-                        LogUtil.WriteLog("Return Type is null", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Error);
+                        LogUtil.WriteLog("Return Type is null", LogCategory.General, System.Diagnostics.TraceEventType.Error);
                         msg = string.Format(LanguageResource.GetLanguage("MSG_INP_001"), "Return Type");
                     }
                     break;
             }
-            LogUtil.WriteLog("END OnValidateReturnRequest", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END OnValidateReturnRequest", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return msg;
         }
 
@@ -2272,7 +2272,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         public string OnValidateReturnRequestDetail(MivoLix.Models.StockInventory.ReturnRequestDetailDTO sender, string propertyName)
         {
-            LogUtil.WriteLog("BEGIN OnValidateReturnRequestDetail", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN OnValidateReturnRequestDetail", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             if (sender == null || string.IsNullOrEmpty(propertyName))
             {
                 return null;
@@ -2285,7 +2285,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 case "sku":
                     if (string.IsNullOrEmpty(sender.sku))
                     {
-                        LogUtil.WriteLog("Material Code is null", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Error);
+                        LogUtil.WriteLog("Material Code is null", LogCategory.General, System.Diagnostics.TraceEventType.Error);
                         msg = string.Format(LanguageResource.GetLanguage("MSG_INP_001"), "Material Code");
                         break;
                     }
@@ -2293,12 +2293,12 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     // reported as not found.
                     if (string.IsNullOrEmpty(sender.MaterialDescription) || ReturnRequest.Counter == null)
                     {
-                        LogUtil.WriteLog(string.Format("Material Code/ EAN/UPC: {0}  is not found", sender.sku), LogCategory.UserInterface, System.Diagnostics.TraceEventType.Error);
+                        LogUtil.WriteLog(string.Format("Material Code/ EAN/UPC: {0}  is not found", sender.sku), LogCategory.General, System.Diagnostics.TraceEventType.Error);
                         msg = string.Format(LanguageResource.GetLanguage("MSG_LOG_011"));
                     }
                     else if ((ReturnRequest.ReturnList != null) && (ReturnRequest.ReturnList.Where(x => x.sku != null && x.sku.Equals(sender.sku)).Count() > 1))
                     {
-                        LogUtil.WriteLog(string.Format("Material Code/ EAN/UPC: {0}  is duplicated", sender.sku), LogCategory.UserInterface, System.Diagnostics.TraceEventType.Error);
+                        LogUtil.WriteLog(string.Format("Material Code/ EAN/UPC: {0}  is duplicated", sender.sku), LogCategory.General, System.Diagnostics.TraceEventType.Error);
                         msg = string.Format(LanguageResource.GetLanguage("MSG_LOG_023"));
                     }
 
@@ -2347,7 +2347,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     }
                     break;
             }
-            LogUtil.WriteLog("END OnValidateReturnRequestDetail", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END OnValidateReturnRequestDetail", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return msg;
         }
 
@@ -2357,7 +2357,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         private string OnValidateExchangeRequestDetail(MivoLix.Models.StockInventory.ReturnRequestDetailDTO sender, string propertyName)
         {
-            LogUtil.WriteLog("BEGIN OnValidateExchangeRequestDetail", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN OnValidateExchangeRequestDetail", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             if (sender == null || string.IsNullOrEmpty(propertyName))
             {
                 return null;
@@ -2369,19 +2369,19 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 case "sku":
                     if (string.IsNullOrEmpty(sender.sku))
                     {
-                        LogUtil.WriteLog("Material Code is null", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Error);
+                        LogUtil.WriteLog("Material Code is null", LogCategory.General, System.Diagnostics.TraceEventType.Error);
                         msg = string.Format(LanguageResource.GetLanguage("MSG_INP_001"), "Material Code");
                         break;
                     }
 
                     if (string.IsNullOrEmpty(sender.MaterialDescription) || ReturnRequest.Counter == null)
                     {
-                        LogUtil.WriteLog(string.Format("Material Code/ EAN/UPC: {0} is not found.", sender.sku), LogCategory.UserInterface, System.Diagnostics.TraceEventType.Error);
+                        LogUtil.WriteLog(string.Format("Material Code/ EAN/UPC: {0} is not found.", sender.sku), LogCategory.General, System.Diagnostics.TraceEventType.Error);
                         msg = string.Format(LanguageResource.GetLanguage("MSG_LOG_011"));
                     }
                     else if ((ReturnRequest.ExchangeList != null) && (ReturnRequest.ExchangeList.Where( x => x.sku != null && x.sku.Equals(sender.sku)).Count() > 1))
                     {
-                        LogUtil.WriteLog(string.Format("Material Code/ EAN/UPC: {0}  is duplicated", sender.sku), LogCategory.UserInterface, System.Diagnostics.TraceEventType.Error);
+                        LogUtil.WriteLog(string.Format("Material Code/ EAN/UPC: {0}  is duplicated", sender.sku), LogCategory.General, System.Diagnostics.TraceEventType.Error);
                         msg = string.Format(LanguageResource.GetLanguage("MSG_LOG_023"));
                     }
 
@@ -2389,14 +2389,14 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                 case "Qty":
                     if (sender.Qty == 0)
                     {
-                        LogUtil.WriteLog("Qty is null", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Error);
+                        LogUtil.WriteLog("Qty is null", LogCategory.General, System.Diagnostics.TraceEventType.Error);
                         msg = string.Format(LanguageResource.GetLanguage("MSG_INP_001"), "Qty");
                         break;
                     }
 
                     break;
             }
-            LogUtil.WriteLog("END OnValidateExchangeRequestDetail", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END OnValidateExchangeRequestDetail", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return msg;
         }
 
@@ -2405,7 +2405,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         /// </summary>
         private string OnValidateWithApprovalView(MivoLix.Models.StockInventory.ReturnRequestDetailDTO sender, string propertyName)
         {
-            LogUtil.WriteLog("BEGIN OnValidateWithApprovalView", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("BEGIN OnValidateWithApprovalView", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             if (sender == null || string.IsNullOrEmpty(propertyName))
             {
                 return null;
@@ -2426,7 +2426,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     }
                     break;
             }
-            LogUtil.WriteLog("END OnValidateWithApprovalView", LogCategory.UserInterface, System.Diagnostics.TraceEventType.Information);
+            LogUtil.WriteLog("END OnValidateWithApprovalView", LogCategory.General, System.Diagnostics.TraceEventType.Information);
             return msg;
         }
 
@@ -2621,7 +2621,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
 
                     string filePath = open_dlg.FileName;
                     string fileExt = Path.GetExtension(open_dlg.FileName);
-                    IWorkbook hssfworkbook;
+                    NPOI.SS.UserModel.IWorkbook hssfworkbook;
                     using (FileStream file = new FileStream(filePath, FileMode.Open, FileAccess.Read))
                     {
                         // Only a lower-cased ".xls" extension selects the HSSF (old binary)

@@ -1,7 +1,6 @@
 using Caliburn.Micro;
 using MivoLix.Views.Common;
 using System;
-using MivoLix.Views.Master_Data.OutletHierarchyParent;
 
 using System.ComponentModel;
 

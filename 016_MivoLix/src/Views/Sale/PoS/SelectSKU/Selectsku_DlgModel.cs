@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using Caliburn.Micro;
 
-using BriviRen.Services.StockServices;
 using BriviRen.WSProxy.WcfInventoryService;
-using BriviRen.WSProxy.CommonService;
 using BriviRen.Framework;
 
 namespace MivoLix.Views.Sale.PoS.SelectSKU

@@ -1,0 +1,15 @@
+using System.Windows;
+
+namespace MivoLix.Views.Sale.PoS
+{
+    /// <summary>
+    /// Interaction logic for ConfirmGiftCardDlg.xaml
+    /// </summary>
+    public partial class ConfirmGiftCardDlg : Window
+    {
+        public ConfirmGiftCardDlg()
+        {
+            InitializeComponent();
+        }
+    }
+}
