@@ -184,7 +184,7 @@ namespace MivoLix.Views
 
 		public void Open_InventoryDetail()
 		{
-			this.DisplayMDIView<DisplayInventoryDetailsViewModel>("InventoryDetails");
+			this.DisplayMDIView<InventoryViewModel>("InventoryDetails");
 		}
 
 		public void Open_AddZone()
@@ -199,7 +199,7 @@ namespace MivoLix.Views
 
 		public void Open_AdvanceSearchRetailInven()
 		{
-			m_wndManager.ShowDialog(new RetailInvenFilterDlgModel());
+			this.DisplayMDIView<DisplayInventoryStockViewModel>("StocksList");
 		}
 
 		public void Open_CostingDetail()
@@ -214,12 +214,12 @@ namespace MivoLix.Views
 
 		public void Open_MoveInventory()
 		{
-			m_wndManager.ShowDialog(new MoveInventoryDlgModel());
+			this.DisplayMDIView<CreateStockTransferViewModel>("TransferStock");
 		}
 
 		public void Open_IncreaseOrDecreaseQty()
 		{
-			m_wndManager.ShowDialog(new IncreaseOrDecreaseQtyDlgModel());
+			this.DisplayMDIView<CreateStockForInventoryViewModel>("AdjustStock");
 		}
 
 		public void Open_TrackingDetails()
