@@ -1,77 +1,15 @@
 namespace MivoLix.Views.MasterData.Catalog
 {
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Windows.Threading;
     using BriviRen.Framework;
-    using BriviRen.Services.MasterDataServices;
-    using BriviRen.WSProxy.WcfMasterDataService;
-    using Caliburn.Micro;
 
     /// <summary>
-    /// Brand picker for the item filter dialog: lists the brands (categories of class
-    /// BRAND) with the earlier picks checked, and on close writes the checked codes back to
-    /// the parent's BrandsList.
+    /// Picker of the brands (categories of class BRAND) for the item filter dialog's BrandsList.
     /// </summary>
-    public class BrandsListViewModel : Screen
+    public class BrandsListViewModel : CategoryListViewModel
     {
-        private ItemFilterView_DlgModel _parent;
-        private Dispatcher _UIDispatcher;
-        public SelectableObject<categoryVO> SelectedBrand { get; set; }
-        public SelectableObjectList<categoryVO> BrandsList { get; set; }
-
         public BrandsListViewModel(ItemFilterView_DlgModel parent)
+            : base(parent, CategoryConstant.BRAND, parent.BrandsList, codes => parent.BrandsList = codes)
         {
-            // Captured on the creating (UI) thread so selection notifications marshal to it.
-            _UIDispatcher = Dispatcher.CurrentDispatcher;
-            this._parent = parent;
-
-            GetBrandsList();
-        }
-
-        /// <summary>
-        /// Loads the categories; an empty result gives an empty list.
-        /// </summary>
-        public void GetBrandsList()
-        {
-            categoryVO[] categories = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetCategoryByClass(CategoryConstant.BRAND);
-            BrandsList = new SelectableObjectList<categoryVO>((categories ?? new categoryVO[0]).ToList());
-            _parent.CheckItem(_parent.BrandsList, BrandsList);
-            NotifyOfPropertyChange(() => BrandsList);
-        }
-
-        public void CheckUncheckItem(SelectableObject<categoryVO> item)
-        {
-            item.Selected = !item.Selected;
-            item.NotifySelectedChanged(_UIDispatcher);
-            SelectedBrand = item;
-        }
-
-        public void Close()
-        {
-            TryClose();
-        }
-
-        /// <summary>
-        /// However the dialog ends, the parent gets the checked codes (an empty array when none).
-        /// </summary>
-        public override void CanClose(System.Action<bool> callback)
-        {
-            CheckItem();
-            base.CanClose(callback);
-        }
-
-        private void CheckItem()
-        {
-            List<string> codes = new List<string>();
-            foreach (SelectableObject<categoryVO> item in BrandsList)
-            {
-                if (item.Selected)
-                {
-                    codes.Add(item.Item.categoryCode);
-                }
-            }
-            this._parent.BrandsList = codes.ToArray();
         }
     }
 }

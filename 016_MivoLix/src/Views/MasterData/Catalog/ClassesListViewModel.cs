@@ -1,77 +1,13 @@
 namespace MivoLix.Views.MasterData.Catalog
 {
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Windows.Threading;
-    using BriviRen.Framework;
-    using BriviRen.Services.MasterDataServices;
-    using BriviRen.WSProxy.WcfMasterDataService;
-    using Caliburn.Micro;
-
     /// <summary>
-    /// Class picker for the item filter dialog: lists the classes (categories of class
-    /// CLASS) with the earlier picks checked, and on close writes the checked codes back to
-    /// the parent's ClassesList.
+    /// Picker of the classes (categories of class CLASS) for the item filter dialog's ClassesList.
     /// </summary>
-    public class ClassesListViewModel : Screen
+    public class ClassesListViewModel : CategoryListViewModel
     {
-        private ItemFilterView_DlgModel _parent;
-        private Dispatcher _UIDispatcher;
-        public SelectableObject<categoryVO> SelectedClass { get; set; }
-        public SelectableObjectList<categoryVO> ClassesList { get; set; }
-
         public ClassesListViewModel(ItemFilterView_DlgModel parent)
+            : base(parent, "CLASS", parent.ClassesList, codes => parent.ClassesList = codes)
         {
-            // Captured on the creating (UI) thread so selection notifications marshal to it.
-            _UIDispatcher = Dispatcher.CurrentDispatcher;
-            this._parent = parent;
-
-            GetClassesList();
-        }
-
-        /// <summary>
-        /// Loads the categories; an empty result gives an empty list.
-        /// </summary>
-        public void GetClassesList()
-        {
-            categoryVO[] categories = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetCategoryByClass("CLASS");
-            ClassesList = new SelectableObjectList<categoryVO>((categories ?? new categoryVO[0]).ToList());
-            _parent.CheckItem(_parent.ClassesList, ClassesList);
-            NotifyOfPropertyChange(() => ClassesList);
-        }
-
-        public void CheckUncheckItem(SelectableObject<categoryVO> item)
-        {
-            item.Selected = !item.Selected;
-            item.NotifySelectedChanged(_UIDispatcher);
-            SelectedClass = item;
-        }
-
-        public void Close()
-        {
-            TryClose();
-        }
-
-        /// <summary>
-        /// However the dialog ends, the parent gets the checked codes (an empty array when none).
-        /// </summary>
-        public override void CanClose(System.Action<bool> callback)
-        {
-            CheckItem();
-            base.CanClose(callback);
-        }
-
-        private void CheckItem()
-        {
-            List<string> codes = new List<string>();
-            foreach (SelectableObject<categoryVO> item in ClassesList)
-            {
-                if (item.Selected)
-                {
-                    codes.Add(item.Item.categoryCode);
-                }
-            }
-            this._parent.ClassesList = codes.ToArray();
         }
     }
 }

@@ -1,77 +1,13 @@
 namespace MivoLix.Views.MasterData.Catalog
 {
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Windows.Threading;
-    using BriviRen.Framework;
-    using BriviRen.Services.MasterDataServices;
-    using BriviRen.WSProxy.WcfMasterDataService;
-    using Caliburn.Micro;
-
     /// <summary>
-    /// SubClass picker for the item filter dialog: lists the sub-classes (categories of class
-    /// SUB_CLASS) with the earlier picks checked, and on close writes the checked codes back to
-    /// the parent's SubClassesList.
+    /// Picker of the sub-classes (categories of class SUB_CLASS) for the item filter dialog's SubClassesList.
     /// </summary>
-    public class SubClassesListViewModel : Screen
+    public class SubClassesListViewModel : CategoryListViewModel
     {
-        private ItemFilterView_DlgModel _parent;
-        private Dispatcher _UIDispatcher;
-        public SelectableObject<categoryVO> SelectedSubClass { get; set; }
-        public SelectableObjectList<categoryVO> SubClassesList { get; set; }
-
         public SubClassesListViewModel(ItemFilterView_DlgModel parent)
+            : base(parent, "SUB_CLASS", parent.SubClassesList, codes => parent.SubClassesList = codes)
         {
-            // Captured on the creating (UI) thread so selection notifications marshal to it.
-            _UIDispatcher = Dispatcher.CurrentDispatcher;
-            this._parent = parent;
-
-            GetSubClassesList();
-        }
-
-        /// <summary>
-        /// Loads the categories; an empty result gives an empty list.
-        /// </summary>
-        public void GetSubClassesList()
-        {
-            categoryVO[] categories = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetCategoryByClass("SUB_CLASS");
-            SubClassesList = new SelectableObjectList<categoryVO>((categories ?? new categoryVO[0]).ToList());
-            _parent.CheckItem(_parent.SubClassesList, SubClassesList);
-            NotifyOfPropertyChange(() => SubClassesList);
-        }
-
-        public void CheckUncheckItem(SelectableObject<categoryVO> item)
-        {
-            item.Selected = !item.Selected;
-            item.NotifySelectedChanged(_UIDispatcher);
-            SelectedSubClass = item;
-        }
-
-        public void Close()
-        {
-            TryClose();
-        }
-
-        /// <summary>
-        /// However the dialog ends, the parent gets the checked codes (an empty array when none).
-        /// </summary>
-        public override void CanClose(System.Action<bool> callback)
-        {
-            CheckItem();
-            base.CanClose(callback);
-        }
-
-        private void CheckItem()
-        {
-            List<string> codes = new List<string>();
-            foreach (SelectableObject<categoryVO> item in SubClassesList)
-            {
-                if (item.Selected)
-                {
-                    codes.Add(item.Item.categoryCode);
-                }
-            }
-            this._parent.SubClassesList = codes.ToArray();
         }
     }
 }

@@ -1,77 +1,13 @@
 namespace MivoLix.Views.MasterData.Catalog
 {
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Windows.Threading;
-    using BriviRen.Framework;
-    using BriviRen.Services.MasterDataServices;
-    using BriviRen.WSProxy.WcfMasterDataService;
-    using Caliburn.Micro;
-
     /// <summary>
-    /// SubDepartment picker for the item filter dialog: lists the sub-departments (categories of class
-    /// SUB_DEPARTMENT) with the earlier picks checked, and on close writes the checked codes back to
-    /// the parent's SubDepartmentsList.
+    /// Picker of the sub-departments (categories of class SUB_DEPARTMENT) for the item filter dialog's SubDepartmentsList.
     /// </summary>
-    public class SubDepartmentsListViewModel : Screen
+    public class SubDepartmentsListViewModel : CategoryListViewModel
     {
-        private ItemFilterView_DlgModel _parent;
-        private Dispatcher _UIDispatcher;
-        public SelectableObject<categoryVO> SelectedSubDepartment { get; set; }
-        public SelectableObjectList<categoryVO> SubDepartmentsList { get; set; }
-
         public SubDepartmentsListViewModel(ItemFilterView_DlgModel parent)
+            : base(parent, "SUB_DEPARTMENT", parent.SubDepartmentsList, codes => parent.SubDepartmentsList = codes)
         {
-            // Captured on the creating (UI) thread so selection notifications marshal to it.
-            _UIDispatcher = Dispatcher.CurrentDispatcher;
-            this._parent = parent;
-
-            GetSubDepartmentsList();
-        }
-
-        /// <summary>
-        /// Loads the categories; an empty result gives an empty list.
-        /// </summary>
-        public void GetSubDepartmentsList()
-        {
-            categoryVO[] categories = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetCategoryByClass("SUB_DEPARTMENT");
-            SubDepartmentsList = new SelectableObjectList<categoryVO>((categories ?? new categoryVO[0]).ToList());
-            _parent.CheckItem(_parent.SubDepartmentsList, SubDepartmentsList);
-            NotifyOfPropertyChange(() => SubDepartmentsList);
-        }
-
-        public void CheckUncheckItem(SelectableObject<categoryVO> item)
-        {
-            item.Selected = !item.Selected;
-            item.NotifySelectedChanged(_UIDispatcher);
-            SelectedSubDepartment = item;
-        }
-
-        public void Close()
-        {
-            TryClose();
-        }
-
-        /// <summary>
-        /// However the dialog ends, the parent gets the checked codes (an empty array when none).
-        /// </summary>
-        public override void CanClose(System.Action<bool> callback)
-        {
-            CheckItem();
-            base.CanClose(callback);
-        }
-
-        private void CheckItem()
-        {
-            List<string> codes = new List<string>();
-            foreach (SelectableObject<categoryVO> item in SubDepartmentsList)
-            {
-                if (item.Selected)
-                {
-                    codes.Add(item.Item.categoryCode);
-                }
-            }
-            this._parent.SubDepartmentsList = codes.ToArray();
         }
     }
 }
