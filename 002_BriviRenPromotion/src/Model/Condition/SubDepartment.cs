@@ -1,12 +1,5 @@
-using BriviRen.Framework;
 using BriviRen.Language;
 using BriviRen.Promotion.Infrastructure.Utils;
-using BriviRen.Promotion.Infrastructure.VO;
-using BriviRen.UserCtrls.ChoosingBox;
-using BriviRen.UserCtrls.DialogHelper;
-using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using BriviRen.Common.Promotion;
 
 namespace BriviRen.Promotion.Model.Condition
 {
@@ -14,32 +7,21 @@ namespace BriviRen.Promotion.Model.Condition
 	/// Sub-department condition backed by the FRANCHISE hierarchy class and shown with the
 	/// FRANCHISE label.
 	/// </summary>
-	public class SubDepartment : ItemBase
+	public class SubDepartment : HierarchyItemBase
 	{
         public SubDepartment()
             : base()
         {
         }
 
-        public void AddItem()
+        protected override string LabelKey
         {
-            ItemLookupView view = new ItemLookupView(LanguageManager.GetResource(LanguageKeys.FRANCHISE), Load(), ListItem, SetIdentication);
-            DialogHelper.ShowImportDialog(view);
-            IEnumerable<Item> lstItem = view.ViewModelContext.Source.GetAllSelectedItem();
-            // The selection replaces ListItem wholesale, so an empty dialog result clears the
-            // condition.
-            ListItem = new ObservableCollection<Item>(lstItem);
+            get { return LanguageKeys.FRANCHISE; }
         }
 
-        public static List<Item> Load()
+        protected override string HierarchyClass
         {
-            var classes = dataService.GetProductHierarchyByClass("FRANCHISE");
-            List<Item> items = new List<Item>();
-            foreach (var franchise in classes)
-            {
-                items.Add(new Item { ItemCode = franchise.sapCode, ItemName = franchise.posName });
-            }
-            return items;
+            get { return "FRANCHISE"; }
         }
 
         public override string[] SetIdentication()
