@@ -360,64 +360,7 @@ namespace DevExpress.Spreadsheet
                 {
                     return null;
                 }
-                return s =>
-                {
-                    if (left)
-                    {
-                        if (line >= 0)
-                        {
-                            s.LeftStyle = line;
-                        }
-                        if (setColor)
-                        {
-                            s.LeftColor = color;
-                        }
-                    }
-                    if (right)
-                    {
-                        if (line >= 0)
-                        {
-                            s.RightStyle = line;
-                        }
-                        if (setColor)
-                        {
-                            s.RightColor = color;
-                        }
-                    }
-                    if (top)
-                    {
-                        if (line >= 0)
-                        {
-                            s.TopStyle = line;
-                        }
-                        if (setColor)
-                        {
-                            s.TopColor = color;
-                        }
-                    }
-                    if (bottom)
-                    {
-                        if (line >= 0)
-                        {
-                            s.BottomStyle = line;
-                        }
-                        if (setColor)
-                        {
-                            s.BottomColor = color;
-                        }
-                    }
-                    if (diagonal)
-                    {
-                        if (line >= 0)
-                        {
-                            s.DiagonalStyle = line;
-                        }
-                        if (setColor)
-                        {
-                            s.DiagonalColor = color;
-                        }
-                    }
-                };
+                return s => s.SetBorders(left, right, top, bottom, diagonal, line, color, setColor);
             });
         }
     }

@@ -1323,61 +1323,10 @@ namespace SpreadsheetGear
                         }
                         return s =>
                         {
-                            if (left)
+                            s.SetBorders(left, right, top, bottom, diagonal, kind, color, setColor);
+                            if (diagonal && kind >= 0)
                             {
-                                if (kind >= 0)
-                                {
-                                    s.LeftStyle = kind;
-                                }
-                                if (setColor)
-                                {
-                                    s.LeftColor = color;
-                                }
-                            }
-                            if (right)
-                            {
-                                if (kind >= 0)
-                                {
-                                    s.RightStyle = kind;
-                                }
-                                if (setColor)
-                                {
-                                    s.RightColor = color;
-                                }
-                            }
-                            if (top)
-                            {
-                                if (kind >= 0)
-                                {
-                                    s.TopStyle = kind;
-                                }
-                                if (setColor)
-                                {
-                                    s.TopColor = color;
-                                }
-                            }
-                            if (bottom)
-                            {
-                                if (kind >= 0)
-                                {
-                                    s.BottomStyle = kind;
-                                }
-                                if (setColor)
-                                {
-                                    s.BottomColor = color;
-                                }
-                            }
-                            if (diagonal)
-                            {
-                                if (kind >= 0)
-                                {
-                                    s.DiagonalStyle = kind;
-                                    s.DiagonalType |= current == BordersIndex.DiagonalUp ? 1 : 2;
-                                }
-                                if (setColor)
-                                {
-                                    s.DiagonalColor = color;
-                                }
+                                s.DiagonalType |= current == BordersIndex.DiagonalUp ? 1 : 2;
                             }
                         };
                     });

@@ -96,6 +96,29 @@ namespace SpreadsheetModel
 
         private string m_key;
 
+        /// <summary>
+        /// Sets the line style (when line &gt;= 0) and/or colour (when setColor) of the chosen sides.
+        /// </summary>
+        public void SetBorders(bool left, bool right, bool top, bool bottom, bool diagonal, int line, int? color, bool setColor)
+        {
+            if (line >= 0)
+            {
+                if (left) LeftStyle = line;
+                if (right) RightStyle = line;
+                if (top) TopStyle = line;
+                if (bottom) BottomStyle = line;
+                if (diagonal) DiagonalStyle = line;
+            }
+            if (setColor)
+            {
+                if (left) LeftColor = color;
+                if (right) RightColor = color;
+                if (top) TopColor = color;
+                if (bottom) BottomColor = color;
+                if (diagonal) DiagonalColor = color;
+            }
+        }
+
         public StyleData Clone()
         {
             var copy = (StyleData)MemberwiseClone();
