@@ -1,5 +1,3 @@
-using System.Collections.ObjectModel;
-using BriviRen.Common.Promotion;
 using BriviRen.Promotion.Infrastructure.VO;
 
 namespace BriviRen.Promotion.Model.Condition
@@ -8,25 +6,12 @@ namespace BriviRen.Promotion.Model.Condition
     /// Membership condition: the customer's membership codes are matched against ListItem; Expression 0 asks for all of
     /// them, 1 for any and 2 for none.
     /// </summary>
-    public class Membership : ConditionBase
+    public class Membership : CodeListCondition
     {
         public Membership()
             : base()
         {
             this.Type = ConditionType.Membership_Type;
-        }
-
-        public int Expression { get; set; }
-
-        private ObservableCollection<Item> _listItem = new ObservableCollection<Item>();
-        public ObservableCollection<Item> ListItem
-        {
-            get { return _listItem; }
-            set
-            {
-                _listItem = value;
-                NotifyOfPropertyChange(() => this.ListItem);
-            }
         }
     }
 }

@@ -1,5 +1,3 @@
-using System.Collections.ObjectModel;
-using BriviRen.Common.Promotion;
 using BriviRen.Promotion.Infrastructure.VO;
 
 namespace BriviRen.Promotion.Model.Condition
@@ -8,25 +6,12 @@ namespace BriviRen.Promotion.Model.Condition
     /// Membership level condition: the customer's level code is matched against ListItem; Expression 0 asks for all of
     /// them, 1 for any and 2 for none.
     /// </summary>
-    public class MembershipLevel : ConditionBase
+    public class MembershipLevel : CodeListCondition
     {
         public MembershipLevel()
             : base()
         {
             this.Type = ConditionType.MembershipLevel_Type;
-        }
-
-        public int Expression { get; set; }
-
-        private ObservableCollection<Item> _listItem = new ObservableCollection<Item>();
-        public ObservableCollection<Item> ListItem
-        {
-            get { return _listItem; }
-            set
-            {
-                _listItem = value;
-                NotifyOfPropertyChange(() => this.ListItem);
-            }
         }
     }
 }

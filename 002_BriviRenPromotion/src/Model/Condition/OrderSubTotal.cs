@@ -1,5 +1,3 @@
-using System.Collections.ObjectModel;
-using BriviRen.Common.Promotion;
 using BriviRen.Promotion.Infrastructure.VO;
 
 namespace BriviRen.Promotion.Model.Condition
@@ -10,7 +8,7 @@ namespace BriviRen.Promotion.Model.Condition
     /// comparison code in Expression. DoNotAllowDeduct keeps the amount out of the deductions
     /// recorded for the reward dialog.
     /// </summary>
-    public class OrderSubTotal : ConditionBase
+    public class OrderSubTotal : CodeListCondition
     {
         public OrderSubTotal()
             : base()
@@ -18,23 +16,10 @@ namespace BriviRen.Promotion.Model.Condition
             this.Type = ConditionType.Order_Sub_Total;
         }
 
-        public int Expression { get; set; }
-
         public decimal OrderTotal { get; set; }
 
         public bool DoNotAllowDeduct { get; set; }
 
         public int ItemExpression { get; set; }
-
-        private ObservableCollection<Item> _listItem = new ObservableCollection<Item>();
-        public ObservableCollection<Item> ListItem
-        {
-            get { return _listItem; }
-            set
-            {
-                _listItem = value;
-                NotifyOfPropertyChange(() => this.ListItem);
-            }
-        }
     }
 }
