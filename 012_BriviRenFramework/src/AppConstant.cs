@@ -241,7 +241,8 @@ namespace BriviRen.Framework
         Report,
         General,
         Sync,
-        Logistic
+        Logistic,
+        Import
     }
 
     /// <summary>

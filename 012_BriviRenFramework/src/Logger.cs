@@ -25,6 +25,14 @@ namespace BriviRen.Framework
             logWriter.Write(message, category.ToString(), 0,0, severity);
         }
 
+        /// <summary>
+        /// A step of a longer job: a verbose entry in the general category.
+        /// </summary>
+        public static void WriteLog(string message)
+        {
+            WriteLog(message, LogCategory.General, TraceEventType.Verbose);
+        }
+
     }
     /// <summary>
     /// Caliburn.Micro log adapter that records only errors, in the "General" category. Info and

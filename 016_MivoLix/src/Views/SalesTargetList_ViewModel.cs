@@ -1,3 +1,4 @@
+using Aspose.Cells;
 
 using Caliburn.Micro;
 
@@ -967,7 +968,7 @@ namespace MivoLix.Views
                 object missing = Missing.Value;
 
                 #region XLSX Convert
-                IWorkbook wbTemp = null;
+                Workbook wbTemp = new Workbook();
                 string newFileName = string.Empty;
                 string oldFileName = openFileDlg.FileName;
                 //get extendsion of file import
@@ -980,7 +981,7 @@ namespace MivoLix.Views
                 {
                     //Convert Xlsx to xls
                     wbTemp = ConvertXlsxToXls(openFileDlg.FileName, openFileDlg);
-                    newFileName = wbTemp.FullName;
+                    newFileName = wbTemp.FileName;
                 }
                 else
                 {
@@ -991,12 +992,18 @@ namespace MivoLix.Views
                 #region Unprotect File
                 //Unlocking the files
                 //PCAM-843
-                // This opens the file the user picked, not the converted copy, and saves it in
-                // place, so the user's file is changed on disk. The workbook model keeps no sheet
-                // or workbook protection, so the file is written back unlocked.
-                IWorkbook workBook = Factory.GetWorkbook(openFileDlg.FileName);
+                var excelApplication = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                // This opens the file the user picked, not the converted copy. It removes sheet
+                // protection and saves the file in place, so the user's file is changed on disk.
+                Microsoft.Office.Interop.Excel.Workbook workBook = excelApplication.Workbooks.Open(openFileDlg.FileName, Type.Missing, false, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                //Unlock sheet protection in the file
+                workBook.Unprotect(Type.Missing);
+                // CheckCompatibility is turned off before the save.
+                workBook.CheckCompatibility = false; //For file converted from xlsx to xls
                 workBook.Save();
-                workBook.Close();
+                Microsoft.Office.Interop.Excel.Worksheet sheet = (Microsoft.Office.Interop.Excel.Worksheet)workBook.Worksheets.get_Item(1);
+                workBook.Close(true, missing, missing);
+                excelApplication.Quit();
                 #endregion Unprotect File
                 //PCAM-843 --
 
@@ -1153,18 +1160,19 @@ namespace MivoLix.Views
         }
 
         //PCAM-843 --
-        private IWorkbook ConvertXlsxToXls(string fileName, OpenFileDialog openFileDlg)
+        private Workbook ConvertXlsxToXls(string fileName, OpenFileDialog openFileDlg)
         {
             try
             {
-                LogUtil.WriteLog("BEGIN Convert XLSX", LogCategory.General, TraceEventType.Information);
-                IWorkbook wbTemp = Factory.GetWorkbook(fileName);
+                LogUtil.WriteLog("BEGIN Convert XLSX", LogCategory.Import, TraceEventType.Information);
+                Workbook wbTemp = new Workbook(fileName);
 
                 // This removes ".xlsx" wherever it appears in the path, not just at the end.
                 string fn = openFileDlg.FileName.Replace(".xlsx", "");
-                // Saved as an Excel 97-2003 copy; FullName then names the copy.
-                wbTemp.SaveAs(fn + ".xls", FileFormat.Excel8); //PCAM-856
-                LogUtil.WriteLog("End Convert XLSX", LogCategory.General, TraceEventType.Information);
+                wbTemp.Settings.CheckCompatibility = false;
+                // CheckCompatibility is turned off before saving in the older format.
+                wbTemp.Save(fn + ".xls", Aspose.Cells.SaveFormat.Auto); //PCAM-856
+                LogUtil.WriteLog("End Convert XLSX", LogCategory.Import, TraceEventType.Information);
                 return wbTemp;
             }
             catch (Exception e)
@@ -1186,13 +1194,13 @@ namespace MivoLix.Views
         {
             try
             {
-                LogUtil.WriteLog("BEGIN ReadAllBytes2 ", LogCategory.General, TraceEventType.Information);
+                LogUtil.WriteLog("BEGIN ReadAllBytes2 ", LogCategory.Import, TraceEventType.Information);
                 using (var input = new FileStream(filePath, FileMode.Open, fileAccess, shareMode))
                 {
                     using (var reader = new MemoryStream())
                     {
                         input.CopyTo(reader);
-                        LogUtil.WriteLog("End ReadAllBytes2", LogCategory.General, TraceEventType.Information);
+                        LogUtil.WriteLog("End ReadAllBytes2", LogCategory.Import, TraceEventType.Information);
                         return reader.ToArray();
                     }
                 }

@@ -30,7 +30,7 @@ namespace BriviRen.Services.LocalService.Impl
             string result = string.Empty;
             // Fill info to save receipt in local
 
-            LogUtil.WriteLog("Fill generate info (receipt number, transaction, ...)", LogCategory.General, TraceEventType.Verbose);
+            LogUtil.WriteLog("Fill generate info (receipt number, transaction, ...)");
 
             // This runs before the scope opens, so receipt number and transaction info are
             // generated outside the database transaction and are not rolled back if the save
@@ -45,10 +45,10 @@ namespace BriviRen.Services.LocalService.Impl
                 // default scope timeout, which would abort the whole save.
                 using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required, new TimeSpan(0, 15, 0)))
                 {
-                    LogUtil.WriteLog("Begin transaction save receipt", LogCategory.General, TraceEventType.Verbose);
+                    LogUtil.WriteLog("Begin transaction save receipt");
                     // save sale receipt
                     sale_receipt_tbl srTbl = convertToSRTbl(srVO);
-                    LogUtil.WriteLog("Save sale receipt", LogCategory.General, TraceEventType.Verbose);
+                    LogUtil.WriteLog("Save sale receipt");
                     // The generated id must come back before any detail is converted, because each
                     // detail row copies it as its foreign key.
                     long saleReceiptID = addSaleReceiptTbl(dbContext, srTbl);
@@ -56,7 +56,7 @@ namespace BriviRen.Services.LocalService.Impl
                     // save sale receipt detail
                     if (srVO.SaleReceiptDetails != null && srVO.SaleReceiptDetails.Count() > 0)
                     {
-                        LogUtil.WriteLog("save sale receipt detail", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("save sale receipt detail");
                         foreach (SaleReceiptDetailVO srdVO in srVO.SaleReceiptDetails)
                         {
                             // Fill receipt id for detail
@@ -71,7 +71,7 @@ namespace BriviRen.Services.LocalService.Impl
                     // save promotion applied
                     if (srVO.PromotionApplieds != null && srVO.PromotionApplieds.Count() > 0)
                     {
-                        LogUtil.WriteLog("save promotion apllied", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("save promotion apllied");
                         foreach (PromotionAplliedVO prAppliedVO in srVO.PromotionApplieds)
                         {
                             // convert to entity
@@ -83,7 +83,7 @@ namespace BriviRen.Services.LocalService.Impl
                     // save earning point history
                     if (srVO.EarningPointHistories != null && srVO.EarningPointHistories.Count() > 0)
                     {
-                        LogUtil.WriteLog("save earning point history", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("save earning point history");
                         foreach (EarningPointHistoryVO epHistoryVO in srVO.EarningPointHistories)
                         {
                             // convert to entity
@@ -102,7 +102,7 @@ namespace BriviRen.Services.LocalService.Impl
                     // save payment
                     if (srVO.PaymentInfo != null)
                     {
-                        LogUtil.WriteLog("save payment", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("save payment");
                         payment_tbl paymentTbl = convertToPaymentTbl(srVO.PaymentInfo);
                         // The payment row is inserted first so its id can be stamped onto each
                         // payment detail before those are converted.
@@ -124,7 +124,7 @@ namespace BriviRen.Services.LocalService.Impl
                     // Update voucher gift used
                     if (srVO.VoucherGifts != null && srVO.VoucherGifts.Count() > 0)
                     {
-                        LogUtil.WriteLog("Update voucher gift used", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("Update voucher gift used");
                         foreach (VoucherGiftVO vcVO in srVO.VoucherGifts)
                         {
                             // convert to entity
@@ -136,7 +136,7 @@ namespace BriviRen.Services.LocalService.Impl
                     // Save auto-generated voucher
                     if (srVO.VoucherGiftsGenerrated != null && srVO.VoucherGiftsGenerrated.Count() > 0)
                     {
-                        LogUtil.WriteLog("Add Voucher Auto Generated", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("Add Voucher Auto Generated");
                         foreach (VoucherGiftVO vcVO in srVO.VoucherGiftsGenerrated)
                         {
                             // convert to entity
@@ -153,7 +153,7 @@ namespace BriviRen.Services.LocalService.Impl
                     // Save Inventory Quantity
                     if (srVO.Transactions != null && srVO.Transactions.Count() > 0)
                     {
-                        LogUtil.WriteLog("save transaction", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("save transaction");
                         foreach (TransactionVO tranVO in srVO.Transactions)
                         {
                             transaction_tbl tranTbl = ConvertToTransactionTbl(tranVO);
@@ -187,7 +187,7 @@ namespace BriviRen.Services.LocalService.Impl
                     // history is saved.
                     if (srVO.FreeVouchers != null && srVO.FreeVouchers.Count > 0)
                     {
-                        LogUtil.WriteLog("Enable free voucher", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("Enable free voucher");
                         foreach (var vch in srVO.FreeVouchers)
                         {
                             UpdateVoucherInfo(dbContext, vch);
@@ -196,7 +196,7 @@ namespace BriviRen.Services.LocalService.Impl
 
                     if (srVO.GiftServiceCards != null && srVO.GiftServiceCards.Count() > 0)
                     {
-                        LogUtil.WriteLog("Save new gift/service card in case sale gift/service", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("Save new gift/service card in case sale gift/service");
                         foreach (VoucherGiftVO vch in srVO.GiftServiceCards)
                         {
                             var gst_card_tbl = convertToVoucherGiftTbl(vch, true);
@@ -208,7 +208,7 @@ namespace BriviRen.Services.LocalService.Impl
                     // Save customer info in case create bill without automatic promt customer
                     if (srVO.OnetimeCustomer != null)
                     {
-                        LogUtil.WriteLog("Add onetime customer", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("Add onetime customer");
                         onetime_customer_tbl onCustomerTbl = convertToOnetimeCustomerTbl(srVO.OnetimeCustomer);
                         // Save info
                         addOnetimeCustomer(dbContext, onCustomerTbl);
@@ -217,7 +217,7 @@ namespace BriviRen.Services.LocalService.Impl
                     // Save customer info in case create bill with automatic promt customer
                     if (srVO.CustomerNormal != null)
                     {
-                        LogUtil.WriteLog("Add customer in case not prompt customer info", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("Add customer in case not prompt customer info");
                         customer_tbl cuTbl = convertToCustomerTbl(srVO.CustomerNormal);
                         // Save info
                         addCustomer(dbContext, cuTbl);
@@ -230,7 +230,7 @@ namespace BriviRen.Services.LocalService.Impl
                     // Save sale history
                     if (srVO.SaleHistory != null)
                     {
-                        LogUtil.WriteLog("Add sale history", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("Add sale history");
                         sale_history_tbl saleHistoryTbl = convertToSaleHistoryTbl(srVO.SaleHistory);
                         long saleHistoryID = addSaleHistoryTbl(dbContext, saleHistoryTbl);
 
@@ -249,7 +249,7 @@ namespace BriviRen.Services.LocalService.Impl
                     //Save HistoryRecords
                     if (srVO.MembershipHistorys != null && srVO.MembershipHistorys.Count > 0)
                     {
-                        LogUtil.WriteLog("Add/Update membership history", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("Add/Update membership history");
                         foreach (MembershipHistoryVO mhVO in srVO.MembershipHistorys)
                         {
                             // Entries without an id are new and are inserted; entries with an id
@@ -269,7 +269,7 @@ namespace BriviRen.Services.LocalService.Impl
                     // Save reward history to local
                     if (srVO.RewardHistories != null && srVO.RewardHistories.Count > 0)
                     {
-                        LogUtil.WriteLog("Add reward history", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("Add reward history");
                         foreach (RewardHistoryVO rewardHistoryVO in srVO.RewardHistories)
                         {
                             // Reward links are added one at a time with SaveChanges after each. A
@@ -298,7 +298,7 @@ namespace BriviRen.Services.LocalService.Impl
                     // Update special voucher
                     if (srVO.SpecialVouchers != null && srVO.SpecialVouchers.Count > 0)
                     {
-                        LogUtil.WriteLog("Enable free voucher", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("Enable free voucher");
                         foreach (var vch in srVO.SpecialVouchers)
                         {
                             UpdateVoucherInfo(dbContext, vch);
@@ -308,22 +308,22 @@ namespace BriviRen.Services.LocalService.Impl
                     // In case return whole bill, update status and delete old sale history
                     if (receiptStatus == Constants.SR_STATUS_RETURN_BILL)
                     {
-                        LogUtil.WriteLog(string.Format("Update related object of sale receipt with old receiptnumber : {0}", srVO.OldReceiptNumber), LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog(string.Format("Update related object of sale receipt with old receiptnumber : {0}", srVO.OldReceiptNumber));
 
                         // Update status old receipt
-                        LogUtil.WriteLog("Update status old receipt", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("Update status old receipt");
                         updateStatusByReceiptNumber(dbContext, srVO.OldReceiptNumber);
 
                         // Delete old sale history
-                        LogUtil.WriteLog("Delete old sale history", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("Delete old sale history");
                         deleteSaleHistoryByReceiptNumber(dbContext, srVO.OldReceiptNumber);
 
                         // Delete old promotion applied
-                        LogUtil.WriteLog("Delete old promotion applied", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("Delete old promotion applied");
                         deletePromotionAppliedByReceiptNumber(dbContext, srVO.OldReceiptNumber);
 
                         // Delete voucher gift/auto generated voucher
-                        LogUtil.WriteLog("Delete voucher gift/auto generated voucher of bill returned", LogCategory.General, TraceEventType.Verbose);
+                        LogUtil.WriteLog("Delete voucher gift/auto generated voucher of bill returned");
                         deleteVoucherGiftByReceiptNumber(dbContext, srVO.OldReceiptNumber);
 
                     }
@@ -340,7 +340,7 @@ namespace BriviRen.Services.LocalService.Impl
                     // Nothing is committed until this line; an exception anywhere above leaves the
                     // database unchanged.
                     scope.Complete();
-                    LogUtil.WriteLog("Transaction save receipt success", LogCategory.General, TraceEventType.Verbose);
+                    LogUtil.WriteLog("Transaction save receipt success");
                     result = srVO.ReceiptNumber;
                 }
             }
