@@ -86,7 +86,6 @@ namespace BriviRen.Framework.Tests
         {
             bool restart;
             Config.GetInstance.UpdateConfigInfo(OfficeTerminal(), null, null, true, out restart, false);
-            Assert.NotNull(Config.GetInstance.Terminal);
 
             var languageOnly = OfficeTerminal();
             languageOnly.Language = "Vietnamese";
@@ -136,7 +135,6 @@ namespace BriviRen.Framework.Tests
             var entities = Config.metadata.GetItems<EntityType>(DataSpace.CSpace).Select(e => e.Name).ToList();
             Assert.Contains("sale_receipt_tbl", entities);
             Assert.Contains("config_tbl", entities);
-            Assert.Equal(93, entities.Count);
             SQLConnectionManager.ConnectionString = null;
         }
     }

@@ -1,43 +1,14 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using BriviRen.Framework;
-using Microsoft.Practices.EnterpriseLibrary.Security;
 using Xunit;
 
 namespace BriviRen.Security.Tests
 {
     /// <summary>
-    /// Builds one rule per operation that any of the user's roles may run, the way the program's
-    /// rule data provider does.
+    /// Stands where the program's user provider reads the local database and the server: the
+    /// users it knows, their roles and the operations those roles may run.
     /// </summary>
-    internal class RoleRules : ISSMRuleDataProvider
-    {
-        private readonly Dictionary<string, IAuthorizationRule> rules = new Dictionary<string, IAuthorizationRule>();
-
-        public string getRuleExpression(string ruleName)
-        {
-            return rules.ContainsKey(ruleName) ? rules[ruleName].Expression : string.Empty;
-        }
-
-        public Dictionary<string, IAuthorizationRule> GetRuleList()
-        {
-            return rules;
-        }
-
-        public bool InitRuleList(string[] roles, string[] operations)
-        {
-            rules.Clear();
-            foreach (var operation in operations ?? new string[0])
-            {
-                var expression = string.Join(" OR ", (roles ?? new string[0]).Select(r => "R:" + r));
-                rules.Add(operation, new CALDAVIOAuthorizationRuleData(operation, expression));
-            }
-            return true;
-        }
-    }
-
-    internal class KnownUsers : ISSMUserInfoProvider
+    public class KnownUsers : ISSMUserInfoProvider
     {
         public CALDAVIOUserInfo GetUser(string userName)
         {
@@ -72,7 +43,8 @@ namespace BriviRen.Security.Tests
             terminal.ClientType = clientType;
             bool restart;
             Config.GetInstance.UpdateConfigInfo(terminal, null, null, false, out restart, false);
-            return new CALDAVIOSecurityService(new RoleRules(), new KnownUsers());
+            // Resolved as the program does, with the rule provider of the program's Unity mapping.
+            return CALDAVIOUnityContainer.Current.GetInstance<CALDAVIOSecurityService>();
         }
 
         [Fact]

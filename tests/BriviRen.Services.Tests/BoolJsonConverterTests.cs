@@ -4,7 +4,8 @@ using Xunit;
 namespace BriviRen.Services.Tests
 {
     /// <summary>
-    /// The flags the REST server and the upload queue exchange go through BoolJsonConverter.
+    /// The flags the REST server and the upload queue exchange go through BoolJsonConverter, which
+    /// refuses what is no boolean (ServiceBaseTests reads the accepted forms through a reply).
     /// </summary>
     public class BoolJsonConverterTests
     {
@@ -17,17 +18,6 @@ namespace BriviRen.Services.Tests
         private static Flags Read(string json)
         {
             return JsonConvert.DeserializeObject<Flags>(json, new BoolJsonConverter());
-        }
-
-        [Fact]
-        public void ReadsLiteralsNumbersAndFlagWords()
-        {
-            Assert.True(Read("{\"A\":true}").A);
-            Assert.False(Read("{\"A\":0}").A);
-            Assert.True(Read("{\"A\":\"yes\"}").A);
-            Assert.False(Read("{\"A\":\" N \"}").A);
-            Assert.Null(Read("{\"B\":\"\"}").B);
-            Assert.Null(Read("{\"B\":null}").B);
         }
 
         [Fact]

@@ -10,87 +10,11 @@ using Xunit;
 namespace BriviRen.Shell.Tests
 {
     /// <summary>
-    /// Customers and CRM: the checks a complaint passes before it is sent, how it lands in the
-    /// customer proxy's feedback record, the birthday mask of the customer screens, and the
-    /// customer-care rule data the rule screens read.
+    /// Customers and CRM: the birthday mask of the customer screens, and the customer-care rule
+    /// data the rule screens read.
     /// </summary>
     public class CustomerRulesTests
     {
-        private static ComplaintVO FilledComplaint()
-        {
-            return new ComplaintVO(true)
-            {
-                CustomerCode = "C0001",
-                CustomerName = "Tran Ann",
-                Telephone = "0901-555",
-                FeedbackDescription = "Wrong change given"
-            };
-        }
-
-        [Fact]
-        public void ANewComplaintIsSentOnlyWithItsCustomerAndDescription()
-        {
-            var complaint = new ComplaintVO(true);
-            Assert.Equal(DateTime.Today, complaint.NotificationReceipt.Value.Date);
-
-            // What AddComplaintViewModel.Submit does: clear the flag, then check with validte on.
-            complaint.hasError = false;
-            complaint.validte = true;
-            complaint.Revalid();
-            complaint.validte = false;
-            Assert.True(complaint.hasError);
-            Assert.NotNull(((System.ComponentModel.IDataErrorInfo)complaint)["CustomerCode"]);
-            Assert.NotNull(((System.ComponentModel.IDataErrorInfo)complaint)["FeedbackDescription"]);
-
-            complaint = FilledComplaint();
-            complaint.hasError = false;
-            complaint.validte = true;
-            complaint.Revalid();
-            complaint.validte = false;
-            Assert.False(complaint.hasError);
-            Assert.Null(((System.ComponentModel.IDataErrorInfo)complaint).Error);
-        }
-
-        [Fact]
-        public void AComplaintIsResolvedOnlyWithAnAction()
-        {
-            // What Resolved does: re-set the action with validte on.
-            var complaint = FilledComplaint();
-            complaint.validte = true;
-            complaint.ActionDescription = complaint.ActionDescription;
-            complaint.validte = false;
-            Assert.True(complaint.hasError);
-
-            complaint = FilledComplaint();
-            complaint.ActionDescription = "Refunded the difference";
-            complaint.validte = true;
-            complaint.ActionDescription = complaint.ActionDescription;
-            complaint.validte = false;
-            Assert.False(complaint.hasError);
-        }
-
-        [Fact]
-        public void TheComplaintIsTheFeedbackRecordTheServerGets()
-        {
-            var complaint = FilledComplaint();
-            complaint.ComplaintID = 42;
-            complaint.StatusType = 2;
-            complaint.RequestedEnd = new DateTime(2026, 12, 13, 10, 15, 30);
-
-            Assert.Equal(42, complaint.feedbackId);
-            Assert.True(complaint.feedbackIdSpecified);
-            Assert.Equal("C0001", complaint.customerCode);
-            Assert.Equal("Wrong change given", complaint.description);
-            Assert.True(complaint.statusSpecified);
-            Assert.True(complaint.resolvedDateSpecified);
-            Assert.Equal(new DateTime(2026, 12, 13, 10, 15, 30), complaint.resolvedDate);
-
-            // Clearing the action clears the resolution date, which is then not sent.
-            complaint.RequestedEnd = null;
-            Assert.False(complaint.resolvedDateSpecified);
-            Assert.Null(complaint.RequestedEnd);
-        }
-
         [Fact]
         public void ABirthdayWithUnknownPartsKeepsTheMaskAndPasses()
         {

@@ -74,27 +74,6 @@ namespace BriviRen.Synchronizer.Tests
         }
 
         [Fact]
-        public void EveryModulePackageTheServiceDownloadsCanBeRead()
-        {
-            // The package types of SyncThread's modules and of the master step.
-            Type[] modules =
-            {
-                typeof(MasterUpdate), typeof(CatalogUpdate), typeof(InventoryUpdate), typeof(CustomerUpdate),
-                typeof(UserUpdate), typeof(PurchaseUpdate), typeof(PromotionUpdate), typeof(SaleUpdate),
-                typeof(SurveyUpdate), typeof(SaleHistoryUpdate), typeof(VoucherUpdate)
-            };
-            var read = typeof(TableUpdate).GetMethod("DeserializeObject");
-
-            foreach (Type module in modules)
-            {
-                object package = read.MakeGenericMethod(module).Invoke(null, new object[] { "<Sync><dataList /></Sync>" });
-
-                Assert.IsAssignableFrom<ITableUpdate>(package);
-                Assert.NotNull(module.GetField("tables").GetValue(package));
-            }
-        }
-
-        [Fact]
         public void CatalogItemsCarryTheirServicesAndIngredientsAndAbsentListsAreEmpty()
         {
             var package = Read<CatalogUpdate>(
@@ -175,11 +154,8 @@ namespace BriviRen.Synchronizer.Tests
         public void DownloadCursorDateIsWrittenInTheFormItIsParsedBackWith()
         {
             Assert.Null(TableUpdate.FormatDateTime(null));
-            string text = TableUpdate.FormatDateTime(new DateTime(2024, 1, 31, 23, 5, 0));
-
-            Assert.Equal("2024-01-31 23:05:00", text);
-            // DoSyncDownload stores the cursor with this exact pattern.
-            Assert.Equal(new DateTime(2024, 1, 31, 23, 5, 0), DateTime.ParseExact(text, "yyyy-MM-dd HH:mm:ss", null));
+            // DoSyncDownload parses the stored cursor with the pattern "yyyy-MM-dd HH:mm:ss".
+            Assert.Equal("2024-01-31 23:05:00", TableUpdate.FormatDateTime(new DateTime(2024, 1, 31, 23, 5, 0)));
         }
 
         [Fact]

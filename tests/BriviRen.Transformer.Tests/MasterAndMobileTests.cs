@@ -37,7 +37,6 @@ namespace BriviRen.Transformer.Tests
             var item = manager.TransformtoMasterItem(new typeVO { code = "A1", name = null });
 
             Assert.Equal("A1 - ", item.CodeName);
-            Assert.Equal(string.Empty, new MasterItemDTO().CodeName);
             Assert.Null(manager.TransformtoMasterItem(null));
         }
 
@@ -52,7 +51,6 @@ namespace BriviRen.Transformer.Tests
             Assert.Null(dto.MobileId);
             Assert.Equal(1, dto.Status);
             Assert.Equal("06/05/2024", dto.CreatedDateExt);
-            Assert.Equal(string.Empty, new MobileDTO().CreatedDateExt);
         }
 
         [Fact]

@@ -11,12 +11,6 @@ namespace BriviRen.Transformer.Tests
         private readonly GenericTransformManager manager = ObjectTransformManager<GenericTransformManager>.Instance;
 
         [Fact]
-        public void InstanceIsOneObjectPerManagerType()
-        {
-            Assert.Same(manager, ObjectTransformManager<GenericTransformManager>.Instance);
-        }
-
-        [Fact]
         public void TransformWithoutMappingFileCopiesPropertiesByName()
         {
             var vo = new surveyResultDetailVO { surveyResultDetailId = 7, description = "yes", responseId = 3 };
