@@ -1143,11 +1143,9 @@ namespace MivoLix.Views
                     string strColumnName = columnName;
                     switch (strColumnName)
                     {
-                        // The case label is "ReportURL" but the property is ReportUrl, and
-                        // SaveSetting notifies ReportUrl. This case only runs when a binding
-                        // queries that exact column name. An empty or null address sets _hasError
-                        // and blocks the save.
-                        case "ReportURL":
+                        // SaveSetting notifies ReportUrl first, so this case runs before the
+                        // others. An empty or null address sets _hasError and blocks the save.
+                        case "ReportUrl":
                             if (this.ReportUrl == null || string.Empty.Equals(this.ReportUrl))
                             {
                                 result = "ReportURL";
