@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.ServiceProcess;
 using System.Threading;
 using Caliburn.Micro;
+using BriviRen.DBEntity;
 using BriviRen.Framework;
 using BriviRen.Services.LocalService;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
@@ -57,8 +60,6 @@ namespace MivoLix.Views.MainView
 
                 if (cleanDB)
                 {
-                    // The cleanup path runs a worker with an empty body, so the flag is never
-                    // cleared on that path and the screen keeps ticking.
                     var cleanDBThread = new Thread(cleanupDB);
                     cleanDBThread.Start();
                 }
@@ -205,8 +206,54 @@ namespace MivoLix.Views.MainView
 
         }
 
+        /// <summary>
+        /// Removes the rows marked deleted (delete_flag set) from the tables that the sync service
+        /// keeps in step with the server, the tables that synchronization_tbl lists for download:
+        /// the program reads none of those rows, and the server keeps its own copy. Within a module
+        /// the highest priority goes first, so rows are removed before the rows they refer to
+        /// (streets before wards, stock before its inventory). A table with no delete_flag column
+        /// is passed over by the statement itself; a table whose deleted rows are still referred
+        /// to is logged and left, as a failing statement of an upgrade script is. The flag is
+        /// cleared on success or failure, which closes the screen.
+        /// </summary>
         static void cleanupDB()
         {
+            try
+            {
+                using (RmsEntities entities = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+                {
+                    List<string> tables = entities.synchronization_tbl
+                        .Where(o => o.download_flag == true)
+                        .OrderBy(o => o.module)
+                        .ThenByDescending(o => o.priority)
+                        .Select(o => o.table_name)
+                        .ToList();
+
+                    foreach (string table in tables)
+                    {
+                        try
+                        {
+                            entities.Database.ExecuteSqlCommand(
+                                "IF COL_LENGTH(@table, 'delete_flag') IS NOT NULL " +
+                                "EXEC (N'DELETE FROM ' + QUOTENAME(@table) + N' WHERE delete_flag = 1');",
+                                new SqlParameter("@table", table));
+                        }
+                        catch (Exception err)
+                        {
+                            Logger.Write(String.Format("Error when cleaning up table {0} {1}  ", table, err.Message), "General");
+                        }
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                ExceptionPolicy.HandleException(exception, "POS");
+            }
+            finally
+            {
+                SQLConnectionManager.CloseSharedConnections();
+                UpgradingDB = false;
+            }
         }
 
         /// <summary>

@@ -524,12 +524,12 @@ namespace BriviRen.Services.LocalService.Impl
                 entities.Database.ExecuteSqlCommand(query);
                 query = "DELETE FROM inventory_detail_tbl;";
                 entities.Database.ExecuteSqlCommand(query);
-                // Clearing the last download markers for the two transaction tables makes the next
-                // synchronisation fetch them from the start, matching the now empty local tables.
-                // Each statement runs on its own, so a failure part way leaves the earlier deletes
-                // in place.
+                // Clearing the last download markers for the emptied tables makes the next
+                // synchronisation fetch the transactions and the stock from the start, matching the
+                // now empty local tables. Each statement runs on its own, so a failure part way
+                // leaves the earlier deletes in place.
                 query = "UPDATE synchronization_tbl SET last_down_date = NULL, last_down_id = NULL " +
-                        "WHERE table_name IN ('transaction_tbl','transaction_detail_tbl');";
+                        "WHERE table_name IN ('transaction_tbl','transaction_detail_tbl','inventory_detail_tbl');";
                 entities.Database.ExecuteSqlCommand(query);
                 entities.SaveChanges();
             }
