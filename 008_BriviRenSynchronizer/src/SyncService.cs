@@ -24,9 +24,45 @@ namespace BriviRen.Synchronizer
         // Do something while starting Sync Service
         public override void OnSyncStartInstance()
         {
+            WriteSyncStatus(SyncStatus.Running, null);
         }
         public override void OnSyncStopInstance()
         {
+            WriteSyncStatus(SyncStatus.NotRunning, null);
+        }
+
+        /// <summary>
+        /// Writes the service's state on the first db_server_tbl row, where the program's
+        /// synchronization screen reads it: the status always, and with a note also the time of
+        /// the pass that just ended and its result. A failed write is logged and not rethrown, so
+        /// it never stops a pass.
+        /// </summary>
+        private void WriteSyncStatus(SyncStatus status, string note)
+        {
+            try
+            {
+                using (RmsEntities dbEntities = TableUpdate.DBEntities)
+                {
+                    db_server_tbl dbServerTbl = (from o in dbEntities.db_server_tbl
+                                                 select o).FirstOrDefault();
+
+                    if (dbServerTbl != null)
+                    {
+                        dbServerTbl.syn_status = (int)status;
+                        if (note != null)
+                        {
+                            dbServerTbl.last_syn_date = DateTime.Now;
+                            dbServerTbl.note = note;
+                        }
+                        dbEntities.SaveChanges();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogUtil.WriteLog(string.Format("An error occurred in WriteSyncStatus({0}, {1})", status, note), LogCategory.Sync, TraceEventType.Error);
+                ExceptionPolicy.HandleException(ex, "Sync");
+            }
         }
 
         /// <summary>
@@ -87,6 +123,7 @@ namespace BriviRen.Synchronizer
 
             // Logging: Indicate start of function
             LogUtil.WriteLog("BEGIN - Start to download data from server", LogCategory.Sync, TraceEventType.Verbose);
+            WriteSyncStatus(SyncStatus.Synchronizing, null);
 
             // Get API of WebServices
             try
@@ -100,6 +137,7 @@ namespace BriviRen.Synchronizer
                 strResult = "Service Error: retreiving proxy in OnSyncDataFromServer()";
                 LogUtil.WriteLog(strResult, LogCategory.Sync, TraceEventType.Error);
                 ExceptionPolicy.HandleException(ex, "Sync");
+                WriteSyncStatus(SyncStatus.Error, strResult);
                 return;
             }
 
@@ -577,7 +615,7 @@ namespace BriviRen.Synchronizer
             switch (retValue)
             {
                 // Only retValue from the master step reaches this switch. The resulting text is
-                // assigned but not logged afterwards.
+                // written below as the note of the pass.
                 case SyncErrorCode.Successed:
                     strResult = "Successed";
                     break;
@@ -600,6 +638,10 @@ namespace BriviRen.Synchronizer
                     break;
             }
             #endregion
+
+            // The pass is over for the screen: idle after a good master step, in error otherwise.
+            // Codes the switch does not name leave the note empty.
+            WriteSyncStatus(retValue >= 0 ? SyncStatus.Running : SyncStatus.Error, strResult ?? string.Empty);
 
             LogUtil.WriteLog("END - Stop to download data from server", LogCategory.Sync, TraceEventType.Verbose);
         }

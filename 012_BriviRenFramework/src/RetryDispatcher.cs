@@ -1,7 +1,10 @@
+using BriviRen.DBEntity;
 using Caliburn.Micro;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
 
 namespace BriviRen.Framework
 {
@@ -97,7 +100,8 @@ namespace BriviRen.Framework
 
     /// <summary>
     /// Bindable list of request details for one ReportType; each change also raises "ReportDetail"
-    /// so bindings refresh.
+    /// so bindings refresh. The requests are the terminal's upload queue, sync_upload_tbl, read
+    /// when the report is made and again on each Load.
     /// </summary>
     public class RequestReport : BaseNotifyPropertyChanged
     {
@@ -108,6 +112,41 @@ namespace BriviRen.Framework
         {
             ReportType = p_ReportType;
             ReportDetail = new BindableCollection<RequestReportDetail>();
+            Load();
+        }
+
+        /// <summary>
+        /// Reads the queued uploads of this report's kind again, oldest first: the request id is
+        /// the row's id and the method its server operation. A queued upload has no expiry and
+        /// no retry limit: the sync service posts it on every pass until the server takes it.
+        /// Without the database the list stays empty and the failure is logged.
+        /// </summary>
+        public void Load()
+        {
+            ReportDetail.Clear();
+            try
+            {
+                using (RmsEntities entities = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+                {
+                    var rows = RetryDispatcher.Select(entities.sync_upload_tbl, ReportType)
+                        .OrderBy(o => o.created_date)
+                        .Select(o => new { o.sync_upload_id, o.url, o.created_date })
+                        .ToList();
+                    foreach (var row in rows)
+                    {
+                        ReportDetail.Add(new RequestReportDetail(row.sync_upload_id.ToString(), row.url, row.created_date ?? DateTime.MinValue, DateTime.MaxValue, 0));
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogUtil.WriteLog(string.Format("Can not read the {0} requests of sync_upload_tbl: {1}", ReportType, ex.Message), LogCategory.Sync, TraceEventType.Error);
+            }
+            finally
+            {
+                SQLConnectionManager.CloseSharedConnections();
+            }
+            NotifyPropertyChanged("ReportDetail");
         }
         public void AddDetail(RequestReportDetail p_Detail)
         {
@@ -142,5 +181,101 @@ namespace BriviRen.Framework
             }
         }
 
+    }
+
+    /// <summary>
+    /// The terminal's upload queue, sync_upload_tbl. SyncUploadServices queues each change as a
+    /// row; the sync service posts the rows oldest first, removes those the server took and writes
+    /// the error on those it did not, which it posts again on its next pass. A row with an error is
+    /// a failed request, one without is a remaining request; a row marked deleted is neither.
+    /// </summary>
+    public static class RetryDispatcher
+    {
+        /// <summary>
+        /// The rows of the queue that a report of the given kind lists.
+        /// </summary>
+        public static IQueryable<sync_upload_tbl> Select(IQueryable<sync_upload_tbl> rows, ReportType type)
+        {
+            rows = rows.Where(o => o.delete_flag == false);
+            if (type == ReportType.Failed)
+            {
+                return rows.Where(o => o.error_message != null);
+            }
+            return rows.Where(o => o.error_message == null);
+        }
+
+        /// <summary>
+        /// Asks the sync service to run a pass now, as the synchronization screen does: it reads
+        /// the force flag of db_server_tbl within seconds and posts the whole queue, oldest first,
+        /// so no request goes ahead of one queued before it.
+        /// </summary>
+        public static void DispatchAll()
+        {
+            try
+            {
+                using (RmsEntities entities = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+                {
+                    db_server_tbl dbserver = entities.db_server_tbl.FirstOrDefault();
+                    if (dbserver != null)
+                    {
+                        dbserver.force_syn_flag = true;
+                        entities.SaveChanges();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogUtil.WriteLog(string.Format("Can not ask the sync service to upload the queue: {0}", ex.Message), LogCategory.Sync, TraceEventType.Error);
+            }
+            finally
+            {
+                SQLConnectionManager.CloseSharedConnections();
+            }
+        }
+
+        /// <summary>
+        /// Puts failed requests back among the remaining ones by clearing their error.
+        /// </summary>
+        public static void Requeue(IEnumerable<string> requestIDs)
+        {
+            Update(requestIDs, false);
+        }
+
+        /// <summary>
+        /// Takes requests out of the queue for good: they are never posted.
+        /// </summary>
+        public static void Delete(IEnumerable<string> requestIDs)
+        {
+            Update(requestIDs, true);
+        }
+
+        private static void Update(IEnumerable<string> requestIDs, bool delete)
+        {
+            List<long> ids = requestIDs.Select(long.Parse).ToList();
+            try
+            {
+                using (RmsEntities entities = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+                {
+                    List<sync_upload_tbl> rows = entities.sync_upload_tbl.Where(o => ids.Contains(o.sync_upload_id)).ToList();
+                    if (delete)
+                    {
+                        entities.sync_upload_tbl.RemoveRange(rows);
+                    }
+                    else
+                    {
+                        rows.ForEach(o => { o.error_message = null; o.update_date = DateTime.Now; });
+                    }
+                    entities.SaveChanges();
+                }
+            }
+            catch (Exception ex)
+            {
+                LogUtil.WriteLog(string.Format("Can not change the requests {0} of sync_upload_tbl: {1}", string.Join(",", ids), ex.Message), LogCategory.Sync, TraceEventType.Error);
+            }
+            finally
+            {
+                SQLConnectionManager.CloseSharedConnections();
+            }
+        }
     }
 }

@@ -426,8 +426,14 @@ namespace MivoLix.Views
         }
 
 
+        /// <summary>
+        /// The number of uploads still queued in sync_upload_tbl and of those whose last post
+        /// failed, as the request viewer lists them.
+        /// </summary>
         public void GetNumberRequestOfQueue(ref int num_remainning, ref int num_dead)
         {
+            num_remainning = new BriviRen.Framework.RequestReport(BriviRen.Framework.ReportType.Remaining).ReportDetail.Count;
+            num_dead = new BriviRen.Framework.RequestReport(BriviRen.Framework.ReportType.Failed).ReportDetail.Count;
         }
 
         public void Check_Request_Failed_Queue(Object sender, ElapsedEventArgs e)

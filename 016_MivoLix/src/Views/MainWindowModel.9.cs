@@ -339,6 +339,7 @@ namespace MivoLix.Views
                     return;
                 int iAvailabelQueueItemNum = 0;
                 int iDeadQueueItemNum = 0;
+                GetNumberRequestOfQueue(ref iAvailabelQueueItemNum, ref iDeadQueueItemNum);
                 ServiceControllerStatus syncServiceStatus = CheckSyncServiceStatus();
                 // The note is sent only when the service status or either count differs from the
                 // last values sent. The cached values are updated only after a successful send, so

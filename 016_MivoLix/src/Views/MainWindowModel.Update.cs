@@ -133,11 +133,12 @@ namespace MivoLix.Views
         }
 
         /// <summary>
-        /// "Force Commit Request Queue": sends every queued server request now.
+        /// "Force Commit Request Queue": asks the sync service to upload the queued requests
+        /// (sync_upload_tbl) now, as "Synchronize now" does.
         /// </summary>
         private void ForceCommitRequestQueue()
         {
-            CALDAVIOCommonServicesProvider.Current.RequestManager.DispatchAllPendingRequests();
+            RetryDispatcher.DispatchAll();
         }
 
         /// <summary>

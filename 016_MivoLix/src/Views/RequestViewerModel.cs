@@ -102,13 +102,14 @@ namespace MivoLix.Views
         {
             try
             {
-                // Empties both reports and then raises change notices so the button states and
-                // bound lists update. Any exception, including null reports, is swallowed so an
-                // event handler cannot crash the view.
-                Failed.ReportDetail.Clear();
-                Remaining.ReportDetail.Clear();
+                // Reads both reports from the upload queue again and then raises change notices so
+                // the button states and bound lists update. Any exception, including null reports,
+                // is swallowed so an event handler cannot crash the view.
+                Failed.Load();
+                Remaining.Load();
                 NotifyOfPropertyChange(() => CanDispatchRequest);
                 NotifyOfPropertyChange(() => CanEnqueueRequest);
+                NotifyOfPropertyChange(() => CanDeleteRequest);
                 NotifyOfPropertyChange(() => Failed);
                 NotifyOfPropertyChange(() => Remaining);
             }
@@ -124,13 +125,15 @@ namespace MivoLix.Views
         /// <param name="p_selectedList">The selected requests.</param>
         public void DispatchRequest(IList p_selectedList)
         {
-            // A null or empty selection skips the loop, but the lists are still refreshed.
+            // A null or empty selection skips the loop, but the lists are still refreshed. The
+            // service posts the whole queue in order, so dispatching asks it for a pass now.
             if (p_selectedList != null && p_selectedList.Count > 0)
             {
                 for (int i = 0; i < p_selectedList.Count; i++)
                 {
                     var value = (RequestReportDetail)p_selectedList[i];
                 }
+                RetryDispatcher.DispatchAll();
             }
             RefreshList();
         }
@@ -151,10 +154,13 @@ namespace MivoLix.Views
                 if (result != MessageBoxResult.Yes)
                     return;
 
+                List<string> requestIDs = new List<string>();
                 for (int i = 0; i < p_selectedList.Count; i++)
                 {
                     var value = (RequestReportDetail)p_selectedList[i];
+                    requestIDs.Add(value.RequestID);
                 }
+                RetryDispatcher.Delete(requestIDs);
             }
             RefreshList();
         }
@@ -180,17 +186,19 @@ namespace MivoLix.Views
         /// <param name="p_selectedList">The selected requests.</param>
         public void EnqueueRequest(IList p_selectedList)
         {
-            // Unlike dispatch and delete, this method never calls RefreshList, so the lists and
-            // button states are not updated afterwards.
             if (p_selectedList != null && p_selectedList.Count > 0)
             {
+                List<string> requestIDs = new List<string>();
                 for (int i = 0; i < p_selectedList.Count; i++)
                 {
                     var value = (RequestReportDetail)p_selectedList[i];
+                    requestIDs.Add(value.RequestID);
                     if (p_selectedList.Count == 0)
                         break;
                 }
+                RetryDispatcher.Requeue(requestIDs);
             }
+            RefreshList();
         }
 
         /// <summary>

@@ -634,7 +634,8 @@ namespace BriviRen.Synchronizer.Serialization.Tables
 
         /// <summary>
         /// Posts every pending upload, oldest first, then deletes only the ones that were sent.
-        /// Failed uploads stay queued and are retried on the next call.
+        /// Failed uploads stay queued with their error, which the program's request viewer and
+        /// the terminal's report to the server count as failed, and are retried on the next call.
         /// </summary>
         public static void Upload()
         {
@@ -648,6 +649,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
             if (record != null && record.Count() > 0)
             {
                 List<long> success_data = new List<long>();
+                Dictionary<long, string> failed_data = new Dictionary<long, string>();
                 for (int i = 0; i < record.Count(); i++)
                 {
                     try
@@ -658,10 +660,11 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                     catch (Exception ex)
                     {
                         LogUtil.WriteLog(string.Format("Upload module = {0}, data = {1} has error {2}", record[i].module, record[i].request_data, ex.ToString()), LogCategory.Sync, TraceEventType.Error);
+                        failed_data[record[i].sync_upload_id] = ex.Message;
                     }
                 }
 
-                if (success_data.Count() > 0)
+                if (success_data.Count() > 0 || failed_data.Count() > 0)
                 {
                     using (RmsEntities p_Entity = DBEntities)
                     {
@@ -669,6 +672,12 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                         // ends before this step, posts that already succeeded will be sent again.
                         var record_delete = p_Entity.sync_upload_tbl.Where(x => success_data.Contains(x.sync_upload_id)).ToList();
                         p_Entity.sync_upload_tbl.RemoveRange(record_delete);
+                        List<long> failed_ids = failed_data.Keys.ToList();
+                        foreach (var record_failed in p_Entity.sync_upload_tbl.Where(x => failed_ids.Contains(x.sync_upload_id)).ToList())
+                        {
+                            record_failed.error_message = failed_data[record_failed.sync_upload_id];
+                            record_failed.update_date = DateTime.Now;
+                        }
                         p_Entity.SaveChanges();
                     }
                 }
