@@ -30,9 +30,19 @@ namespace DevExpress.Xpf.Grid
         public bool ShowGroupPanel { get; set; }
     }
 
+    /// <summary>Whether a table view selects one row, several rows or several cells.</summary>
+    public enum MultiSelectMode
+    {
+        None,
+        Row,
+        Cell
+    }
+
     public class TableView : GridViewBase
     {
         public bool AutoWidth { get; set; }
+
+        public MultiSelectMode MultiSelectMode { get; set; }
     }
 
     /// <summary>
