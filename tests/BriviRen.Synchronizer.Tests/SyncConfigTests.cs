@@ -80,7 +80,7 @@ namespace BriviRen.Synchronizer.Tests
         }
 
         [Fact]
-        public void WithoutTheDatabaseTheConfigIsReadButNotAcceptedAndAFailedMasterStepHoldsBackTheOtherModules()
+        public void WithoutTheDatabaseTheConfigIsReadButNotAcceptedAndAFailedMasterStepHoldsBackTheOtherModulesAndEndsThePassInError()
         {
             File.WriteAllText(ConfigFile, TerminalConfig(
                 "<logDownloadResult>true</logDownloadResult><syncCatalogModule>false</syncCatalogModule>" +
@@ -114,16 +114,26 @@ namespace BriviRen.Synchronizer.Tests
             // The download list comes from the database, so without it the server is never asked.
             Assert.Empty(RecordingSyncWS.Calls);
 
-            string[] begun;
+            string[] lines;
             using (var reader = new StreamReader(new FileStream(LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
             {
                 reader.BaseStream.Seek(logStart, SeekOrigin.Begin);
-                begun = reader.ReadToEnd().Split('\n')
-                    .Where(l => l.Contains("BEGIN - Start downloading data from server for '"))
-                    .Select(l => l.Split('\'')[1])
-                    .ToArray();
+                lines = reader.ReadToEnd().Split('\n');
             }
+            string[] begun = lines
+                .Where(l => l.Contains("BEGIN - Start downloading data from server for '"))
+                .Select(l => l.Split('\'')[1])
+                .ToArray();
             Assert.Equal(new[] { "MASTER" }, begun);
+
+            // The state the synchronization screen reads from db_server_tbl: synchronizing while
+            // the pass runs, then in error with the pass's result as its note. Without the
+            // database each write is logged instead.
+            string[] states = lines
+                .Where(l => l.Contains("WriteSyncStatus("))
+                .Select(l => l.Substring(l.IndexOf("WriteSyncStatus(") + 16).TrimEnd('\r'))
+                .ToArray();
+            Assert.Equal(new[] { "Synchronizing, )", "Error, Database Error)" }, states);
         }
     }
 }
