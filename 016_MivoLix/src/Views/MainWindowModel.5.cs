@@ -74,8 +74,12 @@ namespace MivoLix.Views
 
 		#region Item
 
+		/// <summary>
+		/// Promotion campaigns are shown in the promotion list.
+		/// </summary>
 		public void Open_ShowPromotionCampaign()
 		{
+			Open_PromotionList();
 		}
 
 		public void Open_AddCartPromotion()

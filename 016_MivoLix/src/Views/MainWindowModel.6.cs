@@ -76,8 +76,12 @@ namespace MivoLix.Views
             m_wndManager.ShowDialog(wndCheckUpdate);
         }
 
+       /// <summary>
+       /// The sale tab given opens the list of its held bills and loads the bill chosen there.
+       /// </summary>
        public void Open_OnHoldBillListDialog(object p_Subcriber)
         {
+            (p_Subcriber as AddSalesReceiptModel)?.m_btnCtrlB();
         }
 
         /// <summary>
@@ -139,12 +143,17 @@ namespace MivoLix.Views
         }
         
 
+        /// <summary>
+        /// E-mail templates are kept by the terminal's campaign site, as marketing is.
+        /// </summary>
         public void Open_EmailTemplateList()
         {
+            Open_AddMarketing();
         }
 
         public void Open_AddEmailTemplate()
         {
+            Open_AddMarketing();
         }
 
         /// <summary>

@@ -269,6 +269,14 @@ namespace MivoLix.Views
 		{
 			m_wndManager.ShowDialog(new ClosingDlgModel());
 		}
+
+		/// <summary>
+		/// Pay-in or pay-out of the cash drawer; the dialog queues the payment for upload itself.
+		/// </summary>
+		public void Open_PayIn_Dlg()
+		{
+			m_wndManager.ShowDialog(new PayIn_DlgModel(true));
+		}
 		#endregion
 
 		#region Reports

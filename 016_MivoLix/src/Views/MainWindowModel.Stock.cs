@@ -182,6 +182,11 @@ namespace MivoLix.Views
 			m_wndManager.ShowDialog(new AddNewItemDlgModel());
 		}
 
+		public void Open_SubstitutionList()
+		{
+			this.DisplayMDIView<SubstitutionListModel>("SubstitutionList");
+		}
+
 		public void Open_InventoryDetail()
 		{
 			this.DisplayMDIView<InventoryViewModel>("InventoryDetails");
