@@ -1,26 +1,48 @@
+using BriviRen.Framework;
 using BriviRen.Language;
 using BriviRen.Promotion.Infrastructure.Utils;
+using BriviRen.Promotion.Infrastructure.VO;
+using BriviRen.UserCtrls.ChoosingBox;
+using BriviRen.UserCtrls.DialogHelper;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using BriviRen.Common.Promotion;
 
 namespace BriviRen.Promotion.Model.Condition
 {
 	/// <summary>
 	/// Brand condition whose items are chosen from the BRAND product hierarchy.
 	/// </summary>
-	public class Brand : HierarchyItemBase
+	public class Brand : ItemBase
 	{
         public Brand()
             : base()
         {
         }
 
-        protected override string LabelKey
+        public void AddItem()
         {
-            get { return LanguageKeys.BRAND; }
+            // The lookup dialog is seeded with the current ListItem so earlier choices show as
+            // preselected.
+            ItemLookupView view = new ItemLookupView(LanguageManager.GetResource(LanguageKeys.BRAND), Load(), ListItem, SetIdentication);
+            DialogHelper.ShowImportDialog(view);
+            IEnumerable<Item> lstItem = view.ViewModelContext.Source.GetAllSelectedItem();
+            // ListItem is replaced by exactly what the dialog selects, so items cleared in the
+            // dialog are removed from the condition.
+            ListItem = new ObservableCollection<Item>(lstItem);
         }
 
-        protected override string HierarchyClass
+        public static List<Item> Load()
         {
-            get { return "BRAND"; }
+            // Hierarchy entries become items with sapCode as the item code and posName as the
+            // display name.
+            var classes = dataService.GetProductHierarchyByClass("BRAND");
+            List<Item> items = new List<Item>();
+            foreach (var _Class in classes)
+            {
+                items.Add(new Item { ItemCode = _Class.sapCode, ItemName = _Class.posName });
+            }
+            return items;
         }
 
         public override string[] SetIdentication()

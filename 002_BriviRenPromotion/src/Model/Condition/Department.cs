@@ -1,26 +1,44 @@
+using BriviRen.Framework;
 using BriviRen.Language;
 using BriviRen.Promotion.Infrastructure.Utils;
+using BriviRen.Promotion.Infrastructure.VO;
+using BriviRen.UserCtrls.ChoosingBox;
+using BriviRen.UserCtrls.DialogHelper;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using BriviRen.Common.Promotion;
 
 namespace BriviRen.Promotion.Model.Condition
 {
 	/// <summary>
 	/// Department condition backed by the AXE hierarchy class and shown with the AXIS label.
 	/// </summary>
-	public class Department : HierarchyItemBase
+	public class Department : ItemBase
 	{
         public Department()
             : base()
         {
         }
 
-        protected override string LabelKey
+        public void AddItem()
         {
-            get { return LanguageKeys.AXIS; }
+            ItemLookupView view = new ItemLookupView(LanguageManager.GetResource(LanguageKeys.AXIS), Load(), ListItem, SetIdentication);
+            DialogHelper.ShowImportDialog(view);
+            IEnumerable<Item> lstItem = view.ViewModelContext.Source.GetAllSelectedItem();
+            // The selection replaces ListItem wholesale, so an empty dialog result clears the
+            // condition.
+            ListItem = new ObservableCollection<Item>(lstItem);
         }
 
-        protected override string HierarchyClass
+        public static List<Item> Load()
         {
-            get { return "AXE"; }
+            var classes = dataService.GetProductHierarchyByClass("AXE");
+            List<Item> items = new List<Item>();
+            foreach (var axe in classes)
+            {
+                items.Add(new Item { ItemCode = axe.sapCode, ItemName = axe.posName });
+            }
+            return items;
         }
 
         public override string[] SetIdentication()

@@ -1,5 +1,12 @@
+using BriviRen.Framework;
 using BriviRen.Language;
 using BriviRen.Promotion.Infrastructure.Utils;
+using BriviRen.Promotion.Infrastructure.VO;
+using BriviRen.UserCtrls.ChoosingBox;
+using BriviRen.UserCtrls.DialogHelper;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using BriviRen.Common.Promotion;
 
 namespace BriviRen.Promotion.Model.Condition
 {
@@ -7,21 +14,32 @@ namespace BriviRen.Promotion.Model.Condition
 	/// Sub-department condition backed by the FRANCHISE hierarchy class and shown with the
 	/// FRANCHISE label.
 	/// </summary>
-	public class SubDepartment : HierarchyItemBase
+	public class SubDepartment : ItemBase
 	{
         public SubDepartment()
             : base()
         {
         }
 
-        protected override string LabelKey
+        public void AddItem()
         {
-            get { return LanguageKeys.FRANCHISE; }
+            ItemLookupView view = new ItemLookupView(LanguageManager.GetResource(LanguageKeys.FRANCHISE), Load(), ListItem, SetIdentication);
+            DialogHelper.ShowImportDialog(view);
+            IEnumerable<Item> lstItem = view.ViewModelContext.Source.GetAllSelectedItem();
+            // The selection replaces ListItem wholesale, so an empty dialog result clears the
+            // condition.
+            ListItem = new ObservableCollection<Item>(lstItem);
         }
 
-        protected override string HierarchyClass
+        public static List<Item> Load()
         {
-            get { return "FRANCHISE"; }
+            var classes = dataService.GetProductHierarchyByClass("FRANCHISE");
+            List<Item> items = new List<Item>();
+            foreach (var franchise in classes)
+            {
+                items.Add(new Item { ItemCode = franchise.sapCode, ItemName = franchise.posName });
+            }
+            return items;
         }
 
         public override string[] SetIdentication()
