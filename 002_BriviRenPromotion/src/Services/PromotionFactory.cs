@@ -1,7 +1,12 @@
+using BriviRen.Common.Promotion;
+using BriviRen.Promotion.Infrastructure;
 using BriviRen.Promotion.Infrastructure.VO;
 using BriviRen.Promotion.Model.Condition;
+using BriviRen.Promotion.Models.Bonus;
 using BriviRen.Promotion.Models.Condition;
+using Caliburn.Micro;
 using System;
+using System.Collections.ObjectModel;
 using System.ComponentModel.Composition;
 
 namespace BriviRen.Promotion.Services
@@ -140,6 +145,76 @@ namespace BriviRen.Promotion.Services
             }
 
             return condition;
+        }
+
+        /// <summary>
+        /// Creates the reward of a code of the promotion's bonus list (master data
+        /// GetPromotionBonusByType, or the BONUS_CATEGORY types of a counter), with the lists its
+        /// editor fills; an unknown code gives null. Each reward's Serialize writes the
+        /// BonusEngine call that runs it at the till.
+        /// </summary>
+        public static BonusBase CreateBonus(string Code)
+        {
+            BonusBase bonus = null;
+            switch (Code)
+            {
+                case PromotionConstants.DISCOUNT_ON_BILL:
+                    bonus = new BonusDiscount(BonusType.Bonus_Order_Discount);
+                    break;
+                case PromotionConstants.DISCOUNT_ON_BILL_WITH_LIMITATION:
+                    bonus = new BonusDiscount(BonusType.Bonus_Order_Discount_With_Limitation);
+                    break;
+                // The item and product hierarchy discounts (the BONUS_* codes of CategoryConstant)
+                // list their SKUs or hierarchy codes in ItemsList, which DiscountItemsInCombo
+                // reads.
+                case "BONUS_SKU":
+                    bonus = new BonusDiscount(BonusType.Bonus_Item_Discount) { ItemsList = new ObservableCollection<Product>() };
+                    break;
+                case "BONUS_BRAND":
+                    bonus = new BonusDiscount(BonusType.Bonus_Brand) { ItemsList = new ObservableCollection<Product>() };
+                    break;
+                case "BONUS_AXE":
+                    bonus = new BonusDiscount(BonusType.Bonus_Department) { ItemsList = new ObservableCollection<Product>() };
+                    break;
+                case "BONUS_FRANCHISE":
+                    bonus = new BonusDiscount(BonusType.Bonus_Sub_Department) { ItemsList = new ObservableCollection<Product>() };
+                    break;
+                case "BONUS_FUNCTION":
+                    bonus = new BonusDiscount(BonusType.Bonus_Class) { ItemsList = new ObservableCollection<Product>() };
+                    break;
+                case PromotionConstants.DISCOUNT_NEXT_ITEM:
+                    bonus = new BonusDiscountItem();
+                    break;
+                case PromotionConstants.EARNING_POINT:
+                    bonus = new BonusEarningPoint();
+                    break;
+                case PromotionConstants.EARNING_POINT_FOR_ITEM:
+                    bonus = new BonusEarningPointForItem();
+                    break;
+                case PromotionConstants.REFERAL_EARNING_POINT:
+                    bonus = new BonusReferalEarningPoint();
+                    break;
+                case "FREE_PRODUCT":
+                    bonus = new BonusFreeProduct { FreeProductList = new BindableCollection<Product>() };
+                    break;
+                case "BONUS_FREE_GIFT":
+                    bonus = new BonusFreeGift { FreeProductList = new BindableCollection<Product>() };
+                    break;
+                case "BONUS_FREE_SERVICE":
+                    bonus = new BonusFreeService { FreeProductList = new BindableCollection<Product>() };
+                    break;
+                case "BONUS_FREE_SERVICE_CARD":
+                    bonus = new BonusFreeServiceCard { FreeProductList = new BindableCollection<Product>() };
+                    break;
+                case "GIVE_COUPON":
+                    bonus = new BonusGiveCoupon();
+                    break;
+                case "ALERT":
+                    bonus = new BonusAlert();
+                    break;
+            }
+
+            return bonus;
         }
 
     }

@@ -11,7 +11,10 @@ using BriviRen.Framework;
 using BriviRen.Language;
 using BriviRen.Promotion.Infrastructure.VO;
 using BriviRen.Promotion.Model.Condition;
+using BriviRen.Promotion.Services;
 using BriviRen.Services.InventoryServices;
+using BriviRen.Services.LocalService;
+using BriviRen.Services.MasterDataServices;
 using BriviRen.Services.PromotionServices;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.ServicesInterface.Promotion;
@@ -55,6 +58,8 @@ namespace BriviRen.Promotion.View
         private Add_Group _conditions;
         private BindableCollection<BonusBase> _bonuses;
         private BonusBase _selectedBonus;
+        private BindableCollection<ItemVO> _bonusList;
+        private string _selectedBonusType;
         private BindableCollection<attachmentVO> _attachments;
         private BindableCollection<inventoryVO> _inventoriesList;
         private IList _selectedInventories;
@@ -230,6 +235,7 @@ namespace BriviRen.Promotion.View
             CanUnPushlishPromotion = HavePermission(ListOperationName_New.UNP_Promotion);
 
             LoadCounters(vo);
+            LoadBonusList();
             HasData = true;
             NotifyOfPropertyChange(() => PromotionType0);
             NotifyOfPropertyChange(() => StatusName);
@@ -272,6 +278,39 @@ namespace BriviRen.Promotion.View
             {
                 logWriter.Write(ex, "Promotion");
             }
+        }
+
+        /// <summary>
+        /// The rewards a rule of the screen's type can give, listed as Add_Condition lists the
+        /// conditions: a counter reads its BONUS_CATEGORY types whose note is the type, any other
+        /// terminal asks the master data service.
+        /// </summary>
+        private void LoadBonusList()
+        {
+            typeVO[] types = null;
+            try
+            {
+                if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
+                {
+                    types = CALDAVIOUnityContainer.Current.GetInstance<IMasterLocalService>().SearchType(CategoryConstant.BONUS_CATEGORY, false)
+                        .Where(x => x.delete_flag == false && x.note == type.ToString())
+                        .Select(x => new typeVO { code = x.type_code, name = x.type_name })
+                        .ToArray();
+                }
+                else
+                {
+                    types = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetPromotionBonusByType(type);
+                }
+            }
+            catch (EndpointNotFoundException)
+            {
+                DialogHelper.ShowErrorMessage(LanguageManager.GetResource(LanguageKeys.ServerDisconnect));
+            }
+            catch (Exception ex)
+            {
+                logWriter.Write(ex, "Promotion");
+            }
+            BonusList = new BindableCollection<ItemVO>((types ?? new typeVO[0]).Select(x => new ItemVO { code = x.code, name = x.name }));
         }
 
         private static PromotionVO ToPromotionVO(object obj)
@@ -467,6 +506,32 @@ namespace BriviRen.Promotion.View
             }
         }
 
+        /// <summary>
+        /// The rewards to choose from (code and name).
+        /// </summary>
+        public BindableCollection<ItemVO> BonusList
+        {
+            get { return _bonusList; }
+            set
+            {
+                _bonusList = value;
+                NotifyOfPropertyChange(() => BonusList);
+            }
+        }
+
+        /// <summary>
+        /// Code of the reward that AddBonus adds.
+        /// </summary>
+        public string SelectedBonusType
+        {
+            get { return _selectedBonusType; }
+            set
+            {
+                _selectedBonusType = value;
+                NotifyOfPropertyChange(() => SelectedBonusType);
+            }
+        }
+
         public BindableCollection<attachmentVO> Attachments
         {
             get { return _attachments; }
@@ -618,13 +683,14 @@ namespace BriviRen.Promotion.View
         #region Conditions and bonuses
 
         /// <summary>
-        /// Adds an empty condition to the root group; choosing its SelectedCondition creates the
-        /// condition itself.
+        /// Adds an empty condition to the given group (the root when none is given); choosing its
+        /// SelectedCondition creates the condition itself.
         /// </summary>
-        public void AddCondition()
+        public void AddCondition(ConditionBase parent)
         {
-            var condition = new Add_Condition(type) { Parent = Conditions };
-            Conditions.Childs.Add(condition);
+            var node = parent ?? Conditions;
+            var condition = new Add_Condition(type) { Parent = node };
+            node.Childs.Add(condition);
         }
 
         /// <summary>
@@ -642,6 +708,19 @@ namespace BriviRen.Promotion.View
             if (condition != null && condition.Parent != null)
             {
                 condition.Parent.Childs.Remove(condition);
+            }
+        }
+
+        /// <summary>
+        /// Adds the reward chosen in BonusList, with empty values, and shows it for editing.
+        /// </summary>
+        public void AddBonus()
+        {
+            BonusBase bonus = PromotionFactory.CreateBonus(SelectedBonusType);
+            if (bonus != null)
+            {
+                Bonuses.Add(bonus);
+                SelectedBonus = bonus;
             }
         }
 

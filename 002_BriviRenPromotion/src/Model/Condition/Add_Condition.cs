@@ -112,9 +112,14 @@ namespace BriviRen.Promotion.Model.Condition
             set
             {
                 // Assigning a selection replaces ConditionObj with a new factory instance, so any
-                // values already entered on the previous condition are lost.
+                // values already entered on the previous condition are lost. A rule read back
+                // sets ConditionObj before its first selection, and that condition stays.
+                bool readBack = _SelectedCondition == null && ConditionObj != null;
                 _SelectedCondition = value;
-                ConditionObj = PromotionFactory.CreateCondition(_SelectedCondition);
+                if (!readBack)
+                {
+                    ConditionObj = PromotionFactory.CreateCondition(_SelectedCondition);
+                }
                 // When the factory returns null for an unknown name, Type keeps its old value
                 // while ConditionObj becomes null.
                 if (ConditionObj != null)
