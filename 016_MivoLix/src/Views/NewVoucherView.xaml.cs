@@ -4,12 +4,9 @@ namespace MivoLix.Views
 
     public partial class NewVoucherView : UserControl
     {
-        /// <summary>
-        /// The constructor never calls InitializeComponent, so the XAML content is not loaded by
-        /// this class.
-        /// </summary>
         public NewVoucherView()
         {
+            InitializeComponent();
         }
     }
 }
