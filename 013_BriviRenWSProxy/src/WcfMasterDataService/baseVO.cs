@@ -10,6 +10,7 @@ namespace BriviRen.WSProxy.WcfMasterDataService {
     [System.Xml.Serialization.XmlInclude(typeof(countryVO))]
     [System.Xml.Serialization.XmlInclude(typeof(creditCardTypeVO))]
     [System.Xml.Serialization.XmlInclude(typeof(customerGroupVO))]
+    [System.Xml.Serialization.XmlInclude(typeof(customerVO))]
     [System.Xml.Serialization.XmlInclude(typeof(districtVO))]
     [System.Xml.Serialization.XmlInclude(typeof(errorImportVO))]
     [System.Xml.Serialization.XmlInclude(typeof(extraInfoSchedulerVO))]

@@ -29,6 +29,7 @@ using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Logger = Microsoft.Practices.EnterpriseLibrary.Logging.Logger;
+using customerVO = BriviRen.WSProxy.WcfCustomerService.customerVO;
 
 namespace MivoLix.Utilities
 {

@@ -5,6 +5,7 @@ using BriviRen.WSProxy.WcfSaleService;
 using BriviRen.WSProxy.WcfSurveyService;
 using rewardHistoryVO = BriviRen.WSProxy.WcfCustomerService.rewardHistoryVO;
 using earningPointHistoryVO = BriviRen.WSProxy.WcfCustomerService.earningPointHistoryVO;
+using customerVO = BriviRen.WSProxy.WcfCustomerService.customerVO;
 namespace BriviRen.Services.SyncUploadServices
 {
     /// <summary>

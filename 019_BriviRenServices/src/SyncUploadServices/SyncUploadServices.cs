@@ -12,6 +12,7 @@ using BriviRen.WSProxy.WcfSurveyService;
 using Newtonsoft.Json;
 using rewardHistoryVO = BriviRen.WSProxy.WcfCustomerService.rewardHistoryVO;
 using earningPointHistoryVO = BriviRen.WSProxy.WcfCustomerService.earningPointHistoryVO;
+using customerVO = BriviRen.WSProxy.WcfCustomerService.customerVO;
 namespace BriviRen.Services.SyncUploadServices
 {
     /// <summary>

@@ -42,6 +42,7 @@ using BriviRen.UserCtrls.DialogHelper;
 using membershipLevelVO = BriviRen.WSProxy.WcfMasterDataService.membershipLevelVO;
 using searchTextVO = BriviRen.WSProxy.WcfCustomerService.searchTextVO;
 using searchDateVO = BriviRen.WSProxy.WcfCustomerService.searchDateVO;
+using customerVO = BriviRen.WSProxy.WcfCustomerService.customerVO;
 
 namespace MivoLix.Views.AdvanceSearch
 {

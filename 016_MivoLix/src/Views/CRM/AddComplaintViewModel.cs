@@ -24,6 +24,7 @@ using DevExpress.Xpf.Grid;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using BriviRen.DBEntity;
 using BriviRen.Services.LocalService;
+using customerVO = BriviRen.WSProxy.WcfCustomerService.customerVO;
 
 namespace MivoLix.Views.CRM
 {

@@ -28,6 +28,7 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using SpreadsheetGear;
 using SpreadsheetGear.Data;
+using customerVO = BriviRen.WSProxy.WcfCustomerService.customerVO;
 
 
 

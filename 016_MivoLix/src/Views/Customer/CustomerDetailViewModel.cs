@@ -33,6 +33,7 @@ using inventorySCO = BriviRen.WSProxy.WcfInventoryService.inventorySCO;
 using searchNumberVO = BriviRen.WSProxy.WcfInventoryService.searchNumberVO;
 using staffVO = BriviRen.WSProxy.WcfUserService.staffVO;
 using consentDetailVO = BriviRen.WSProxy.WcfCustomerService.consentDetailVO;
+using customerVO = BriviRen.WSProxy.WcfCustomerService.customerVO;
 
 namespace MivoLix.Views.Customer
 {

@@ -43,6 +43,7 @@ using consentFormVO = BriviRen.WSProxy.WcfCustomerService.consentFormVO;
 using customerExtraInfoVO = BriviRen.WSProxy.WcfCustomerService.customerExtraInfoVO;
 using staffVO = BriviRen.WSProxy.WcfUserService.staffVO;
 using searchTextVO = BriviRen.WSProxy.WcfUserService.searchTextVO;
+using customerVO = BriviRen.WSProxy.WcfCustomerService.customerVO;
 
 namespace MivoLix.Views.Customer
 {

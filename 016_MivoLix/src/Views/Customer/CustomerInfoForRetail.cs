@@ -12,6 +12,7 @@ using BriviRen.Common.Utils;
 using BriviRen.Language;
 using DevExpress.Xpf.Editors;
 using customerExtraInfoVO = BriviRen.WSProxy.WcfCustomerService.customerExtraInfoVO;
+using customerVO = BriviRen.WSProxy.WcfCustomerService.customerVO;
 
 namespace MivoLix.Views.Customer
 {

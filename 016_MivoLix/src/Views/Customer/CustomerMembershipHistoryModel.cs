@@ -16,6 +16,7 @@ using System.ServiceModel;
 using System.Windows;
 using System.Windows.Data;
 using membershipLevelVO = BriviRen.WSProxy.WcfCustomerService.membershipLevelVO;
+using customerVO = BriviRen.WSProxy.WcfCustomerService.customerVO;
 
 namespace MivoLix.Views.Customer
 {

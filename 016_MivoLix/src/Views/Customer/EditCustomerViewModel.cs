@@ -474,6 +474,29 @@ namespace MivoLix.Views.Customer
             }
         }
 
+        /// <summary>
+        /// This overload handles a customer chosen from the master-data search. It joins the phones
+        /// as "tel1 - tel2", so tel1 "0901" and tel2 "0902" give "0901 - 0902".
+        /// </summary>
+        public void OnCustomer_SelectionChanged(object sender, BriviRen.WSProxy.WcfMasterDataService.customerVO selectedCustomer)
+        {
+            // IsClear is held false while the referral fields are set from code, so
+            // ChangeNameTextbox does not wipe the fields being filled.
+            IsClear = false;
+            this.ReferredByName = selectedCustomer.lastName + " " + selectedCustomer.firstName;
+            string phone = "";
+            if (!string.IsNullOrEmpty(selectedCustomer.tel1))
+            {
+                phone += selectedCustomer.tel1;
+            }
+            if (!string.IsNullOrEmpty(selectedCustomer.tel2))
+            {
+                phone = phone + " - " + selectedCustomer.tel2;
+            }
+            this.ReferredByPhone = phone;
+            this.ReferredByCode = selectedCustomer.customerCode;
+            IsClear = true;
+        }
         #endregion
         #region IDataErrorInfo Members
         private bool b_cutomerInfo;

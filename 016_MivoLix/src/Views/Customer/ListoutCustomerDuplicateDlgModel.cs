@@ -19,6 +19,7 @@ using MivoLix.Views.Customer;
 using Caliburn.Micro;
 using BriviRen.Services.CustomerServices;
 using BriviRen.Services.LocalService;
+using customerVO = BriviRen.WSProxy.WcfCustomerService.customerVO;
 
 namespace MivoLix.Views.Customer
 {

@@ -14,6 +14,7 @@ using DevExpress.Xpf.Core;
 using BriviRen.Services.CustomerServices;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.Services.InventoryServices;
+using customerVO = BriviRen.WSProxy.WcfCustomerService.customerVO;
 
 namespace MivoLix.Views.Customer
 {
