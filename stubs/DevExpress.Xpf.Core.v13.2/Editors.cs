@@ -213,6 +213,12 @@ namespace DevExpress.Xpf.Editors
 
         public string DisplayMember { get; set; }
 
+        /// <summary>The member of an item that the edit value holds (the item itself when empty).</summary>
+        public string ValueMember { get; set; }
+
+        /// <summary>The text that joins the checked items of a multi-select combo box.</summary>
+        public string SeparatorString { get; set; }
+
         /// <summary>Filter applied to the items that the drop-down lists.</summary>
         public CriteriaOperator FilterCriteria { get; set; }
 
