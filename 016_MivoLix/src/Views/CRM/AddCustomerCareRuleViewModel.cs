@@ -31,6 +31,8 @@ namespace MivoLix.Views.CRM
 		private BindableCollection<RecipientVO> _AvailableRecipientList;
 		private BindableCollection<RecipientVO> _selectedRecipientList;
 		private ObservableCollection<object> _ConditionList;
+		private string _Description;
+		private string _RecipientType;
 
 		public AddCustomerCareRuleViewModel()
         {
@@ -505,6 +507,48 @@ namespace MivoLix.Views.CRM
 			{
 				LoadStaffList();
 			}
+			RecipientType = type.Content as string;
+		}
+
+		/// <summary>
+		/// The rule's text, which the rule list shows.
+		/// </summary>
+		public string Description
+		{
+			get { return _Description; }
+			set
+			{
+				this._Description = value;
+				this.NotifyOfPropertyChange(() => this.Description);
+			}
+		}
+
+		/// <summary>
+		/// "Customer" or "Staff", as last chosen in the recipient type list.
+		/// </summary>
+		public string RecipientType
+		{
+			get { return _RecipientType; }
+			set
+			{
+				this._RecipientType = value;
+				this.NotifyOfPropertyChange(() => this.RecipientType);
+			}
+		}
+
+		/// <summary>
+		/// Adds the rule to XmlData/CRM/CustomerCareRuleData.xml under a new code, with the object
+		/// of its condition, its run mode and its recipient type, and closes the tab.
+		/// </summary>
+		public void Save()
+		{
+			CustomerCareRuleVO rule = new CustomerCareRuleVO();
+			rule.Description = Description;
+			rule.ObjectName = MainSelectedObject;
+			rule.IsTimeDependent = IsTimeDependent;
+			rule.RecipientType = RecipientType;
+			XmlCustomerCareRule.SaveRule(rule);
+			TryClose();
 		}
 	}
 }

@@ -40,6 +40,7 @@ namespace MivoLix.Views.CRM
         private BindableCollection<RecipientVO> _AvailableRecipientList;
         private BindableCollection<RecipientVO> _selectedRecipientList;
         private ObservableCollection<object> _ConditionList;
+        private string _RecipientType = "Customer";
 
         public CustomerCareRuleVO SelectedCustomerCareRule
         {
@@ -51,6 +52,16 @@ namespace MivoLix.Views.CRM
             {
                 this._selectedCustomerCareRule = value;
                 this.NotifyOfPropertyChange<CustomerCareRuleVO>((System.Linq.Expressions.Expression<Func<CustomerCareRuleVO>>)(() => this.SelectedCustomerCareRule));
+                // The screen shows the rule picked in the list, so Save writes back what was
+                // edited and not the starting text.
+                if (value != null)
+                {
+                    this.Description = value.Description;
+                    this.MainSelectedObject = value.ObjectName;
+                    this.LoadConditionFieldList();
+                    this.IsTimeDependent = value.IsTimeDependent;
+                    this.RecipientType = value.RecipientType;
+                }
             }
         }
 
@@ -613,6 +624,42 @@ namespace MivoLix.Views.CRM
             {
                 this.LoadStaffList();
             }
+            this.RecipientType = type.Content as string;
+        }
+
+        /// <summary>
+        /// "Customer" or "Staff": the recipients the rule goes to. The screen starts on customers.
+        /// </summary>
+        public string RecipientType
+        {
+            get
+            {
+                return this._RecipientType;
+            }
+            set
+            {
+                this._RecipientType = value;
+                this.NotifyOfPropertyChange("RecipientType");
+            }
+        }
+
+        /// <summary>
+        /// Writes the rule back to XmlData/CRM/CustomerCareRuleData.xml in place of the rule picked
+        /// in the list (a new code when none was picked), and closes the tab.
+        /// </summary>
+        public void Save()
+        {
+            CustomerCareRuleVO rule = new CustomerCareRuleVO();
+            if (this.SelectedCustomerCareRule != null)
+            {
+                rule.Code = this.SelectedCustomerCareRule.Code;
+            }
+            rule.Description = this.Description;
+            rule.ObjectName = this.MainSelectedObject;
+            rule.IsTimeDependent = this.IsTimeDependent;
+            rule.RecipientType = this.RecipientType;
+            XmlCustomerCareRule.SaveRule(rule);
+            this.TryClose();
         }
 
         /// <summary>
