@@ -624,13 +624,12 @@ namespace MivoLix.Views
 
         public void Open_AddSubList()
         {
-            // Subscriber lists and campaigns are kept by the e-mail/SMS campaign site.
-            Open_AddMarketing();
+            DisplayMDIView<MivoLix.Views.CRM.MarketingCampaign.AddSubscriberListViewModel>("TitleAddSubList");
         }
 
         public void Open_SubList()
         {
-            Open_AddMarketing();
+            DisplayMDIView<MivoLix.Views.CRM.MarketingCampaign.SubscriberListViewModel>("TitleSubList");
         }
 
         /// <summary>
@@ -661,7 +660,7 @@ namespace MivoLix.Views
 
         public void Open_MarketingList()
         {
-            Open_AddMarketing();
+            DisplayMDIView<MivoLix.Views.CRM.MarketingCampaign.MarketingCampaignListModel>("TitleMarketingList");
         }
 
         public void Open_ViewReturnOrder()
