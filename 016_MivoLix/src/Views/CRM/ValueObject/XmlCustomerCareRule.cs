@@ -32,13 +32,10 @@ namespace MivoLix.Views.CRM.ValueObject
         public static void SaveRule(CustomerCareRuleVO p_rule)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(XmlCustomerCareRule));
-            XmlCustomerCareRule data = null;
-            if (File.Exists(FilePath))
+            XmlCustomerCareRule data;
+            using (FileStream file = new FileStream(FilePath, FileMode.Open))
             {
-                using (FileStream file = new FileStream(FilePath, FileMode.Open))
-                {
-                    data = (XmlCustomerCareRule)serializer.Deserialize(file);
-                }
+                data = (XmlCustomerCareRule)serializer.Deserialize(file);
             }
 
             List<CustomerCareRuleVO> rules = new List<CustomerCareRuleVO>();
