@@ -107,12 +107,12 @@ namespace MivoLix.Views
                         GetReceiptInfo(Constants.SR_STATUS_HOLD);
                         saleLocalService.AddSaleReceipt(receiptVO, Constants.SR_STATUS_HOLD);
                         ChangeMode(false);
-                        ShowScreenInputValueForGift(item, isForceClose);
+                        ShowScreenInputValueForGift(item, ref isForceClose);
                     }
                     else if (confirmGC.IsVoid)
                     {
                         ChangeMode(false);
-                        ShowScreenInputValueForGift(item, isForceClose);
+                        ShowScreenInputValueForGift(item, ref isForceClose);
                     }
                     else
                     {
@@ -137,7 +137,7 @@ namespace MivoLix.Views
                             ChangeMode(false);
                         }
 
-                        ShowScreenInputValueForGift(item, isForceClose);
+                        ShowScreenInputValueForGift(item, ref isForceClose);
                     }
                     else //Không quan tâm workflow có chuyển sang chế độ bán hàng hay không, cứ bán GC đã
                     {
@@ -147,13 +147,13 @@ namespace MivoLix.Views
             }
             else //Đang ở chế độ bán GC
             {
-                ShowScreenInputValueForGift(item, isForceClose);
+                ShowScreenInputValueForGift(item, ref isForceClose);
             }
 
             return isForceClose;
         }
 
-        private void ShowScreenInputValueForGift(ItemWrapper item, bool isForceClose)
+        private void ShowScreenInputValueForGift(ItemWrapper item, ref bool isForceClose)
         {
             SellGiftCardViewModel dlgModel = new SellGiftCardViewModel();
             base.MainView.Open_SellGiftCard(dlgModel);
