@@ -704,7 +704,7 @@ namespace MivoLix.Views
         #region Open_AddSaleOrder
         public void Open_AddSaleOrder()
         {
-            // Only the toolbar is hidden; no screen is opened.
+            ActivateItem(OpenMDIView<MivoLix.Views.Sale.SaleOrder.AddSaleOrderModel>("AddSaleOrderTitle"));
             ToolbarVisibility = Visibility.Collapsed;
         }
         #endregion Open_AddSaleOrder
@@ -712,7 +712,8 @@ namespace MivoLix.Views
         #region Open_SaleOrderList
         public void Open_SaleOrderList()
         {
-           
+            ActivateItem(OpenMDIView<MivoLix.Views.Sale.SaleOrder.ListSaleOrderModel>("SaleOrderListTitle"));
+            ToolbarVisibility = Visibility.Collapsed;
         }
         #endregion Open_SaleOrderList
 

@@ -423,6 +423,12 @@ namespace MivoLix.Views
 
         public void Open_EditSaleOrder(string p_strOrderID)
         {
+            // The order number is set through the edit model's own property, which loads the saved
+            // order into the screen.
+            MivoLix.Views.Sale.SaleOrder.EditSaleOrderModel l_model = OpenMDIView<MivoLix.Views.Sale.SaleOrder.EditSaleOrderModel>("EditSaleOrderTitle");
+            l_model.OrderNumber = p_strOrderID;
+            ActivateItem(l_model);
+            ToolbarVisibility = System.Windows.Visibility.Collapsed;
         }
 
 

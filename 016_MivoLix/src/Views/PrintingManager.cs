@@ -5,6 +5,7 @@ using BriviRen.DBEntity;
 using BriviRen.Framework;
 using BriviRen.Report.Template.Bill_Receipt_Thermal;
 using BriviRen.Report.Template.Dailyreport;
+using BriviRen.Report.Template.PayinPayout;
 using BriviRen.Services.InventoryServices;
 using BriviRen.Services.LocalService;
 using BriviRen.UserCtrls.DialogHelper;
@@ -159,6 +160,10 @@ namespace MivoLix.Views
                         else if (contextobject.TemplateName == "DailyReport")
                         {
                             PrintReportDaily(@"PrintTemplates\"+ contextobject.TemplateName, xmlString, strPrinterName);
+                        }
+                        else if (contextobject.TemplateName == "PayinPayout.rpt")
+                        {
+                            PrintReportPayinPayout(contextobject.DataSource, strPrinterName, contextobject.NumOfCopy);
                         }
                     }
                 }
@@ -1397,6 +1402,72 @@ namespace MivoLix.Views
             }
 
 
+        }
+
+        /// <summary>
+        /// Prints a pay-in or pay-out slip (PayinPayout.rpt) from the Payin row of a
+        /// PayinPayoutSchema, with the store of the counter in the header, once for each copy
+        /// asked. Without a printer name the slip is previewed instead. Errors are logged.
+        /// </summary>
+        public void PrintReportPayinPayout(DataSet data, string pPrinterName = "", uint NumOfcopy = 1)
+        {
+            try
+            {
+                Dictionary<string, string> dicFields = new Dictionary<string, string>();
+                DataTable payin = data.Tables["Payin"];
+                if (payin != null && payin.Rows.Count > 0)
+                {
+                    DataRow row = payin.Rows[0];
+                    foreach (DataColumn column in payin.Columns)
+                    {
+                        object value = row[column];
+                        if (value is decimal)
+                        {
+                            dicFields[column.ColumnName] = ((decimal)value).ToString("#,##0");
+                        }
+                        else if (value is DateTime)
+                        {
+                            dicFields[column.ColumnName] = ((DateTime)value).ToString("dd'/'MM'/'yyyy hh:mm:ss tt");
+                        }
+                        else
+                        {
+                            dicFields[column.ColumnName] = Convert.ToString(value);
+                        }
+                    }
+                }
+
+                PayinPayoutReport rp = new PayinPayoutReport();
+                try
+                {
+                    db_server_tbl counterInfo = CALDAVIOUnityContainer.Current.GetInstance<IMasterLocalService>().getCounterInfo();
+                    rp.MappingHeader(counterInfo.store_name, counterInfo.store_address, counterInfo.store_tel);
+                }
+                catch (Exception ex)
+                {
+                    m_logWriter.Write(string.Format("[Print] An exception was throw when executing get Counter Info : [{0}], exception [{1}]", ex.Message, ex.StackTrace));
+                }
+                rp.MappingData(dicFields);
+                rp.CreateDocument();
+
+                using (ReportPrintTool printTool = new ReportPrintTool(rp))
+                {
+                    if (string.IsNullOrWhiteSpace(pPrinterName) || pPrinterName == PrintReceiptUtilities.PrinterPreview)
+                    {
+                        Caliburn.Micro.Execute.OnUIThread(() => printTool.ShowPreviewDialog());
+                    }
+                    else
+                    {
+                        for (uint i = 0; i < NumOfcopy; i++)
+                        {
+                            printTool.Print(pPrinterName);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_logWriter.Write(string.Format("[Print] An exception was throw when executing print PrintReportPayinPayout : [{0}], exception [{1}]", ex.Message, ex.StackTrace));
+            }
         }
 
         /// <summary>

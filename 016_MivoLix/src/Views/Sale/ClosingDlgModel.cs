@@ -19,6 +19,7 @@ using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Newtonsoft.Json;
 using BriviRen.Services.LocalService.Models;
 using BriviRen.Security;
+using BriviRen.Services.UserServices;
 using DevExpress.Spreadsheet.Export;
 using System.Windows.Forms;
 using System.IO;
@@ -160,6 +161,9 @@ namespace MivoLix.Views.Sale
                                                                     SelectedToHour + ":" + SelectedToMinute,
                                                                     securityService.CurrentUser.Name, securityService.CurrentUser.LoginDateTime, Config.GetInstance.Store.ID,
                                                                      Config.GetInstance.Terminal.ID);
+                     // The closing time goes on the user_log_tbl row of this log-in, found by the
+                     // id RecordLoginDateTime gave it, as the log-out time does.
+                     CALDAVIOUserInfoProvider.RecordClosingDateTime(securityService.CurrentUser.UserLogId, securityService.CurrentUser.UserName, DateTime.Now);
                  }).Start();
             }
         }

@@ -20,7 +20,8 @@ namespace MivoLix.Views.Sale
         /// the given day between the two times ("hour:minute", e.g. "9:5"), held and deleted
         /// receipts left out, are written into a new workbook under a header row by FillData and
         /// saved to the file name. Nothing is saved when the period has no lines; failures are
-        /// logged.
+        /// logged with the user and the log-in time the closing belongs to (the closing time
+        /// itself is recorded by the dialog on that log-in's row).
         /// </summary>
         private class ClosingReportService
         {
@@ -50,7 +51,7 @@ namespace MivoLix.Views.Sale
                 }
                 catch (Exception ex)
                 {
-                    Logger.Write(string.Format("An Exception in ClosingReportService for [{0}] {1}\n{2}", p_strUserName, ex.Message, ex.StackTrace), "General");
+                    Logger.Write(string.Format("An Exception in ClosingReportService for [{0}] logged in at [{1}] {2}\n{3}", p_strUserName, p_LoginDateTime, ex.Message, ex.StackTrace), "General");
                 }
                 SQLConnectionManager.CloseSharedConnections();
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Xml.Serialization;
 using Caliburn.Micro;
 using BriviRen.Common.PoS;
 
@@ -57,6 +58,11 @@ namespace MivoLix.Views.Sale.SaleOrder
         public string InventoryCode { get; set; }
         public string InventoryName { get; set; }
         public decimal CurrentDebt { get; set; }
+        /// <summary>
+        /// Left to ReturnSaleOrderVO.Deadline, which hides it with an element of its own: the
+        /// serializer refuses a hiding member whose element differs from the hidden one.
+        /// </summary>
+        [XmlIgnore]
         public DateTime? Deadline { get; set; }
         public decimal ClaimAmount { get; set; }
         public decimal PromptPaymentAmount { get; set; }
