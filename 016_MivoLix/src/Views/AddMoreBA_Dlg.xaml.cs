@@ -4,12 +4,9 @@ namespace MivoLix.Views
 
     public partial class AddMoreBA_Dlg : Window
     {
-        /// <summary>
-        /// The constructor never calls InitializeComponent, so the XAML grid is not loaded by this
-        /// class.
-        /// </summary>
         public AddMoreBA_Dlg()
         {
+            InitializeComponent();
         }
     }
 }
