@@ -51,6 +51,7 @@ namespace BriviRen.WSProxy.WcfPurchaseService {
     [System.Xml.Serialization.XmlInclude(typeof(asnSCO))]
     [System.Xml.Serialization.XmlInclude(typeof(goodsReceiptSCO))]
     [System.Xml.Serialization.XmlInclude(typeof(itemSCO))]
+    [System.Xml.Serialization.XmlInclude(typeof(poPlanningSCO))]
     [System.Xml.Serialization.XmlInclude(typeof(poRequestSCO))]
     [System.Xml.Serialization.XmlInclude(typeof(purchaseOrderSCO))]
     [System.Xml.Serialization.XmlInclude(typeof(replenishmentProgramSCO))]
@@ -2121,6 +2122,49 @@ namespace BriviRen.WSProxy.WcfPurchaseService {
         public string varianceName {
             get { return varianceNameField; }
             set { varianceNameField = value; RaisePropertyChanged("varianceName"); }
+        }
+    }
+
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.8.4084.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://webservices.rms.briviren.ralvoria.com/")]
+    public partial class poPlanningSCO : baseSCO {
+        private searchTextVO assigneeField;
+        private searchTextVO brandField;
+        private searchDateVO createdDateField;
+        private searchTextVO plannerField;
+        private searchTextVO poPlanningNumberField;
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 0)]
+        public searchTextVO assignee {
+            get { return assigneeField; }
+            set { assigneeField = value; RaisePropertyChanged("assignee"); }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 1)]
+        public searchTextVO brand {
+            get { return brandField; }
+            set { brandField = value; RaisePropertyChanged("brand"); }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 2)]
+        public searchDateVO createdDate {
+            get { return createdDateField; }
+            set { createdDateField = value; RaisePropertyChanged("createdDate"); }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 3)]
+        public searchTextVO planner {
+            get { return plannerField; }
+            set { plannerField = value; RaisePropertyChanged("planner"); }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 4)]
+        public searchTextVO poPlanningNumber {
+            get { return poPlanningNumberField; }
+            set { poPlanningNumberField = value; RaisePropertyChanged("poPlanningNumber"); }
         }
     }
 

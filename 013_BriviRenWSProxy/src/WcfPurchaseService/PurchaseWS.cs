@@ -524,6 +524,44 @@ namespace BriviRen.WSProxy.WcfPurchaseService {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(baseVO))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(baseSCO))]
         void generateServicePoRequest();
+        
+        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BriviRen.WSProxy.WcfPurchaseService.BusinessException), Action="", Name="BusinessException")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(baseVO))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(baseSCO))]
+        [return: System.ServiceModel.MessageParameterAttribute(Name="return")]
+        BriviRen.WSProxy.WcfPurchaseService.addPoPlanningResponse addPoPlanning(BriviRen.WSProxy.WcfPurchaseService.addPoPlanning request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BriviRen.WSProxy.WcfPurchaseService.BusinessException), Action="", Name="BusinessException")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(baseVO))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(baseSCO))]
+        BriviRen.WSProxy.WcfPurchaseService.updatePoPlanningResponse updatePoPlanning(BriviRen.WSProxy.WcfPurchaseService.updatePoPlanning request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BriviRen.WSProxy.WcfPurchaseService.BusinessException), Action="", Name="BusinessException")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(baseVO))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(baseSCO))]
+        [return: System.ServiceModel.MessageParameterAttribute(Name="return")]
+        BriviRen.WSProxy.WcfPurchaseService.countPoPlanningResponse countPoPlanning(BriviRen.WSProxy.WcfPurchaseService.countPoPlanning request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BriviRen.WSProxy.WcfPurchaseService.BusinessException), Action="", Name="BusinessException")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(baseVO))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(baseSCO))]
+        [return: System.ServiceModel.MessageParameterAttribute(Name="return")]
+        BriviRen.WSProxy.WcfPurchaseService.searchPoPlanningResponse searchPoPlanning(BriviRen.WSProxy.WcfPurchaseService.searchPoPlanning request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BriviRen.WSProxy.WcfPurchaseService.BusinessException), Action="", Name="BusinessException")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(baseVO))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(baseSCO))]
+        BriviRen.WSProxy.WcfPurchaseService.deletePoPlanningResponse deletePoPlanning(BriviRen.WSProxy.WcfPurchaseService.deletePoPlanning request);
     }
 }
 

@@ -818,6 +818,64 @@ namespace BriviRen.WSProxy.WcfPurchaseService {
             BriviRen.WSProxy.WcfPurchaseService.addVarianceResponse retVal = ((BriviRen.WSProxy.WcfPurchaseService.PurchaseWS)(this)).addVariance(inValue);
             return retVal.@return;
         }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        BriviRen.WSProxy.WcfPurchaseService.addPoPlanningResponse BriviRen.WSProxy.WcfPurchaseService.PurchaseWS.addPoPlanning(BriviRen.WSProxy.WcfPurchaseService.addPoPlanning request) {
+            return base.Channel.addPoPlanning(request);
+        }
+        
+        public long addPoPlanning(BriviRen.WSProxy.WcfPurchaseService.poPlanningVO PoPlanningVO) {
+            BriviRen.WSProxy.WcfPurchaseService.addPoPlanning inValue = new BriviRen.WSProxy.WcfPurchaseService.addPoPlanning();
+            inValue.PoPlanningVO = PoPlanningVO;
+            BriviRen.WSProxy.WcfPurchaseService.addPoPlanningResponse retVal = ((BriviRen.WSProxy.WcfPurchaseService.PurchaseWS)(this)).addPoPlanning(inValue);
+            return retVal.@return;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        BriviRen.WSProxy.WcfPurchaseService.updatePoPlanningResponse BriviRen.WSProxy.WcfPurchaseService.PurchaseWS.updatePoPlanning(BriviRen.WSProxy.WcfPurchaseService.updatePoPlanning request) {
+            return base.Channel.updatePoPlanning(request);
+        }
+        
+        public void updatePoPlanning(BriviRen.WSProxy.WcfPurchaseService.poPlanningVO PoPlanningVO) {
+            BriviRen.WSProxy.WcfPurchaseService.updatePoPlanning inValue = new BriviRen.WSProxy.WcfPurchaseService.updatePoPlanning();
+            inValue.PoPlanningVO = PoPlanningVO;
+            BriviRen.WSProxy.WcfPurchaseService.updatePoPlanningResponse retVal = ((BriviRen.WSProxy.WcfPurchaseService.PurchaseWS)(this)).updatePoPlanning(inValue);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        BriviRen.WSProxy.WcfPurchaseService.countPoPlanningResponse BriviRen.WSProxy.WcfPurchaseService.PurchaseWS.countPoPlanning(BriviRen.WSProxy.WcfPurchaseService.countPoPlanning request) {
+            return base.Channel.countPoPlanning(request);
+        }
+        
+        public long countPoPlanning(BriviRen.WSProxy.WcfPurchaseService.poPlanningSCO searchCriteria) {
+            BriviRen.WSProxy.WcfPurchaseService.countPoPlanning inValue = new BriviRen.WSProxy.WcfPurchaseService.countPoPlanning();
+            inValue.searchCriteria = searchCriteria;
+            BriviRen.WSProxy.WcfPurchaseService.countPoPlanningResponse retVal = ((BriviRen.WSProxy.WcfPurchaseService.PurchaseWS)(this)).countPoPlanning(inValue);
+            return retVal.@return;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        BriviRen.WSProxy.WcfPurchaseService.searchPoPlanningResponse BriviRen.WSProxy.WcfPurchaseService.PurchaseWS.searchPoPlanning(BriviRen.WSProxy.WcfPurchaseService.searchPoPlanning request) {
+            return base.Channel.searchPoPlanning(request);
+        }
+        
+        public BriviRen.WSProxy.WcfPurchaseService.poPlanningVO[] searchPoPlanning(BriviRen.WSProxy.WcfPurchaseService.poPlanningSCO searchCriteria) {
+            BriviRen.WSProxy.WcfPurchaseService.searchPoPlanning inValue = new BriviRen.WSProxy.WcfPurchaseService.searchPoPlanning();
+            inValue.searchCriteria = searchCriteria;
+            BriviRen.WSProxy.WcfPurchaseService.searchPoPlanningResponse retVal = ((BriviRen.WSProxy.WcfPurchaseService.PurchaseWS)(this)).searchPoPlanning(inValue);
+            return retVal.@return;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        BriviRen.WSProxy.WcfPurchaseService.deletePoPlanningResponse BriviRen.WSProxy.WcfPurchaseService.PurchaseWS.deletePoPlanning(BriviRen.WSProxy.WcfPurchaseService.deletePoPlanning request) {
+            return base.Channel.deletePoPlanning(request);
+        }
+        
+        public void deletePoPlanning(long id) {
+            BriviRen.WSProxy.WcfPurchaseService.deletePoPlanning inValue = new BriviRen.WSProxy.WcfPurchaseService.deletePoPlanning();
+            inValue.id = id;
+            BriviRen.WSProxy.WcfPurchaseService.deletePoPlanningResponse retVal = ((BriviRen.WSProxy.WcfPurchaseService.PurchaseWS)(this)).deletePoPlanning(inValue);
+        }
         #endregion
     }
 }
