@@ -197,7 +197,7 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
 
             // Paging calls the service methods by these names: one fetches a page of up to
             // MAX_ITEM_PER_PAGE items, the other returns the total count.
-            this.PagingObject = new PagingFunction<poPlanningVO, IPurchaseService, baseSCO>(Constant.MAX_ITEM_PER_PAGE, "searchPoPlanning", "countPoPlanning");
+            this.PagingObject = new PagingFunction<poPlanningVO, IPurchaseService, poPlanningSCO>(Constant.MAX_ITEM_PER_PAGE, "searchPoPlanning", "countPoPlanning");
 
             PagingObject.BusyChange += new BusyChange(BusyChange);
 
@@ -208,6 +208,9 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
             NotifyOfPropertyChange(() => PagingObject);
 
             HeaderObject = new SearchPPPresenter();
+            HeaderObject.BeginSearch += SearchObject_BeginSearch;
+            // The first page is the unfiltered search.
+            HeaderObject.Search();
 
             this.BusyChange(false);
         }
@@ -275,7 +278,7 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
         }
         
         #region Generic Paging
-        public PagingFunction<poPlanningVO, IPurchaseService, baseSCO> PagingObject
+        public PagingFunction<poPlanningVO, IPurchaseService, poPlanningSCO> PagingObject
         {
             get { return _pagingObj; }
             set
@@ -285,7 +288,7 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
             }
         }
 
-        private PagingFunction<poPlanningVO, IPurchaseService, baseSCO> _pagingObj;
+        private PagingFunction<poPlanningVO, IPurchaseService, poPlanningSCO> _pagingObj;
 
         /// <summary>
         /// Each page replaces the whole list instead of appending to it. A null list means nothing
@@ -332,8 +335,7 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
 
         private void SearchObject_BeginSearch(object sco)
         {
-       
-            
+            this.PagingObject.LoadData(sco as poPlanningSCO);
         }
         #endregion
 

@@ -233,6 +233,13 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
         public void ViewLoad(object obj)
         {
             this.ViewPage = obj as PurchasingPlanningView;
+            // The plan is usually constructed before its view is loaded (from the menu, the list
+            // and the program preview); it is built again now that there is a pivot to fill.
+            if (HasData && dto != null && ReplenishmentPresentData != null && ReplenishmentPresentData.ViewPage != this.ViewPage)
+            {
+                var plan = dto;
+                new System.Threading.Thread(() => ConstructAsync(plan)).Start();
+            }
             if (ViewActivedSuccess != null)
             {
                 ViewActivedSuccess(this);

@@ -13,6 +13,7 @@ using System.Linq.Expressions;
 using System.Threading;
 
 using BriviRen.Procurement.Infrastructure.Utils;
+using BriviRen.Procurement.Views.Replenishment;
 using searchTextVO = BriviRen.WSProxy.WcfUserService.searchTextVO;
 
 namespace BriviRen.Procurement.Views.PurchasingPlanning
@@ -26,6 +27,8 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
         private SearchItemPresenter _itemDataContext;
 
         public LoadData LoadDataDone;
+
+        public event SearchEvent BeginSearch;
 
         public SearchItemPresenter ItemDataContext
         {
@@ -153,8 +156,48 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
             NotifyOfPropertyChange(() => CreateDate);
         }
 
+        /// <summary>
+        /// Builds the planning criteria from the filled fields and hands them to BeginSearch;
+        /// deleted plans are always left out. The pickers are read only once they are loaded.
+        /// </summary>
         public void Search()
         {
+            if (BeginSearch != null)
+            {
+                var sco = new WSProxy.WcfPurchaseService.poPlanningSCO();
+                sco.deleteFlag = false;
+                sco.deleteFlagSpecified = true;
+
+                if (!string.IsNullOrEmpty(PPNo))
+                {
+                    sco.poPlanningNumber = new WSProxy.WcfPurchaseService.searchTextVO { eq = PPNo };
+                }
+
+                if (CreateDate != null)
+                {
+                    sco.createdDate = new WSProxy.WcfPurchaseService.searchDateVO { eq = CreateDate.Value, eqSpecified = true };
+                }
+
+                if (ItemDataContext != null)
+                {
+                    if (ItemDataContext.condition11 is staffVO)
+                    {
+                        sco.planner = new WSProxy.WcfPurchaseService.searchTextVO { eq = (ItemDataContext.condition11 as staffVO).staffCode };
+                    }
+
+                    if (ItemDataContext.condition12 is staffVO)
+                    {
+                        sco.assignee = new WSProxy.WcfPurchaseService.searchTextVO { eq = (ItemDataContext.condition12 as staffVO).staffCode };
+                    }
+
+                    if (ItemDataContext.condition13 is counterBrandVO)
+                    {
+                        sco.brand = new WSProxy.WcfPurchaseService.searchTextVO { eq = (ItemDataContext.condition13 as counterBrandVO).Code };
+                    }
+                }
+
+                BeginSearch(sco);
+            }
         }
 
         #endregion Events
