@@ -79,5 +79,35 @@ namespace BriviRen.Procurement.Tests
             Assert.Equal(3, sheet.Cells["L4"].Value.NumericValue);
             Assert.True(sheet.Cells["D5"].Value.IsEmpty);
         }
+
+        [Theory]
+        [InlineData(typeof(ExportElredexServiceBaseImpl), "A3", "MC Code", "B5")]
+        [InlineData(typeof(ExportObroraServiceImpl), "B2", "SKU", "B3")]
+        [InlineData(typeof(ExportRobinServiceImpl), "D2", "SKU", "D3")]
+        public void EachDistributorFileIsFilledFromItsShippedTemplate(Type exporter, string heading, string headingText, string skuCell)
+        {
+            var orders = new List<POItemVO> { Order("C1", Detail("S1", 4)) };
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            var export = (IExportService)Activator.CreateInstance(exporter);
+            bool succeeded = false;
+            export.OnSuccess += (sender, e) => succeeded = true;
+
+            try
+            {
+                // The template is read from ReportTemplate beside the program.
+                export.ExportData(orders, file, null);
+                var book = new Workbook();
+                book.LoadDocument(file);
+                var sheet = book.Worksheets[0];
+
+                Assert.True(succeeded);
+                Assert.Equal(headingText, sheet.Cells[heading].Value.TextValue);
+                Assert.Equal("S1", sheet.Cells[skuCell].Value.TextValue);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
