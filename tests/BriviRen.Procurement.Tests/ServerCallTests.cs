@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using System.Xml.Linq;
 using BriviRen.Framework;
 using BriviRen.Procurement.Infrastructure.VO.PurchasingPlanning;
+using BriviRen.Services.MasterDataServices;
 using BriviRen.Services.PurchaseServices;
 using BriviRen.ServicesInterface.MDITab;
 using BriviRen.Transformer;
@@ -20,11 +21,11 @@ using Xunit;
 namespace BriviRen.Procurement.Tests
 {
     /// <summary>
-    /// The purchase plans go to the server through the purchase service as the program resolves it
-    /// (App.config maps the service and its proxy, the terminal's server URL replaces the
-    /// endpoint's "https:/"); a local HTTP listener plays the SOAP server.
+    /// The purchase plans and the schedulers' settings go to the server through the services as
+    /// the program resolves them (App.config maps the services and their proxies, the terminal's
+    /// server URL replaces the endpoints' "https:/"); a local HTTP listener plays the SOAP server.
     /// </summary>
-    public class PlanningServerTests : IDisposable
+    public class ServerCallTests : IDisposable
     {
         private const string ServiceNamespace = "http://webservices.rms.briviren.ralvoria.com/";
         private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
@@ -35,7 +36,7 @@ namespace BriviRen.Procurement.Tests
         private readonly CancellationTokenSource stop = new CancellationTokenSource();
         private readonly Task server;
 
-        public PlanningServerTests()
+        public ServerCallTests()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -44,7 +45,7 @@ namespace BriviRen.Procurement.Tests
 
             Config.GetInstance.Reset();
             ((Config.TerminalInfo)Config.GetInstance.Terminal).ServerURL = "http://localhost:" + port;
-            listener.Prefixes.Add("http://localhost:" + port + "/services/PurchaseWS/");
+            listener.Prefixes.Add("http://localhost:" + port + "/services/");
             listener.Start();
             server = Task.Run(() => Serve());
         }
@@ -144,6 +145,25 @@ namespace BriviRen.Procurement.Tests
             Assert.Equal("ST01", sent.Element("plannerCode").Value);
             Assert.Equal("S1", sent.Element("poPlanningDetailVOs").Element("sku").Value);
             Assert.Equal(12, decimal.Parse(sent.Element("poPlanningDetailVOs").Element("orderedQty").Value));
+        }
+
+        [Fact]
+        public void ASchedulerReadsItsSettingsAndAppliesNewOnesOnTheServer()
+        {
+            replies["getSchedulerConfig"] = "<return><configKey>scheduler_stock_check_time</configKey><runable>true</runable>"
+                + "<runningTimeVOs><day>2</day><hour>6</hour><minute>30</minute></runningTimeVOs></return>";
+            var service = new CALDAVIOMasterDataService();
+
+            // What the stock scheduler dialog loads, then what its Apply sends.
+            var stored = service.GetSchedulerConfig("scheduler_stock_check_time");
+            stored.runable = false;
+            service.UpdateSchedulerConfig(stored);
+
+            Assert.Equal("scheduler_stock_check_time", Requests("getSchedulerConfig").Single().Element("arg0").Value);
+            Assert.Equal("30", stored.runningTimeVOs.Single().minute);
+            var sent = Requests("updateSchedulerConfig").Single().Element("arg0");
+            Assert.Equal("false", sent.Element("runable").Value);
+            Assert.Equal("2", sent.Element("runningTimeVOs").Element("day").Value);
         }
     }
 }
