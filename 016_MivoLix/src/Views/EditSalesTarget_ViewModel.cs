@@ -178,7 +178,7 @@ namespace MivoLix.Views
                 // OpenOrCreate makes an empty file when none exists. Deserializing an empty or
                 // malformed file throws, the inner catch turns that into null, and the list stays
                 // empty rather than the load failing.
-                FileStream sr = new FileStream(string.Format(@"XmlData/ChildGoalList.xml"), FileMode.OpenOrCreate);
+                FileStream sr = new FileStream(string.Format(@"XmlData/Goal/ChildGoal.xml"), FileMode.OpenOrCreate);
                 list_ChildGoal = new List<ChildGoal>();
                 try
                 {
@@ -714,7 +714,7 @@ namespace MivoLix.Views
                 items.ListChildGoal = list_ChildGoal.ToArray();
                 // FileMode.Create truncates the file, and the whole goal list is written back each
                 // time.
-                FileStream sw = new FileStream("XmlData/ChildGoalList.xml", FileMode.Create);
+                FileStream sw = new FileStream("XmlData/Goal/ChildGoal.xml", FileMode.Create);
                 xs.Serialize(sw, items);
                 sw.Close();
 

@@ -664,7 +664,7 @@ namespace MivoLix.Views
 
                 // OpenOrCreate does not truncate. If the new XML is shorter than the existing
                 // file, the old trailing bytes stay in place.
-                FileStream targetItem = new FileStream("XmlData/ChildGoalList.xml", FileMode.OpenOrCreate);
+                FileStream targetItem = new FileStream(xmlChildGoalPath, FileMode.OpenOrCreate);
                 XmlSerializer serializer = new XmlSerializer(typeof(ChildGoalList));
                 serializer.Serialize(targetItem, cgl);
 
