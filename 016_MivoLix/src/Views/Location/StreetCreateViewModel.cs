@@ -340,9 +340,8 @@ namespace MivoLix.Views.Location
             {
                 try
                 {
-                    // Selecting a province only empties the lower lists and loads no districts
-                    // from the service, so DistrictsList stays empty after this runs.
-                    DistrictsList = new districtVO[0];
+                    // Selecting a province loads its districts and empties the ward list.
+                    DistrictsList = dataService.GetDistrictsByProvince(SelectedProvince.provinceCode);
                     NotifyOfPropertyChange(() => this.DistrictsList);
                     WardsList = new wardVO[0];
                     NotifyOfPropertyChange(() => this.WardsList);
