@@ -1,4 +1,10 @@
 using System;
+using System.Linq;
+using BriviRen.Framework;
+using BriviRen.Services.MasterDataServices;
+using BriviRen.WSProxy.WcfMasterDataService;
+using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
+using MivoLix.Views.Master_Data.Inventory;
 using Caliburn.Micro;
 using BriviRen.ServicesInterface.MDITab;
 using System.Windows.Controls;
@@ -13,8 +19,8 @@ namespace MivoLix.Views
     {
         #region Binding Properties
 
-        private BindableCollection<String> _itemsSource;
-        public BindableCollection<String> ItemsSource
+        private BindableCollection<categoryVO> _itemsSource;
+        public BindableCollection<categoryVO> ItemsSource
         {
             get { return _itemsSource; }
             // The notice lets the bound list rebind when the collection is swapped.
@@ -27,9 +33,47 @@ namespace MivoLix.Views
         public StoreAreaListViewModel() 
             : base()
         {
-            ItemsSource = new BindableCollection<string>();
-            // Seeds one sample entry; this list holds plain strings, not value objects.
-            ItemsSource.Add("ABC");
+            ItemsSource = new BindableCollection<categoryVO>();
+            GetStoreAreas();
+        }
+
+        private categoryVO m_selectedStoreArea;
+        /// <summary>
+        /// The row that OnSelectedStoreArea opens for editing.
+        /// </summary>
+        public categoryVO SelectedStoreArea
+        {
+            get { return m_selectedStoreArea; }
+            set { m_selectedStoreArea = value; NotifyOfPropertyChange(() => SelectedStoreArea); }
+        }
+
+        /// <summary>
+        /// Loads the store areas: the master-data categories of class LocationConstant.STORE_AREA.
+        /// </summary>
+        public void GetStoreAreas()
+        {
+            new CALDAVIODispatcher(true).AddJob(new JobWithoutParam(() =>
+            {
+                try
+                {
+                    categoryVO[] rows = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetCategoryByClass(LocationConstant.STORE_AREA);
+                    ItemsSource = new BindableCollection<categoryVO>(rows ?? new categoryVO[0]);
+                    SelectedStoreArea = ItemsSource.FirstOrDefault();
+                }
+                catch (Exception ex)
+                {
+                    logWriter.Write("End get store areas", "General", 2);
+                    if (ExceptionPolicy.HandleException(ex, "UI Policy"))
+                    {
+                        throw;
+                    }
+                }
+            }));
+        }
+
+        public void AddStoreArea()
+        {
+            MainView.Open_AddStoreArea();
         }
 
         /// <summary>
@@ -39,6 +83,7 @@ namespace MivoLix.Views
         {
             EditStoreAreaViewModel temp = MainView.GetMDIView<EditStoreAreaViewModel>();
             temp = new EditStoreAreaViewModel();
+            temp.StoreArea = SelectedStoreArea;
             MainView.ActivateItem(temp);
         }
     }
