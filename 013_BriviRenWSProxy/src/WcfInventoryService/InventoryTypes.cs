@@ -2,6 +2,7 @@ namespace BriviRen.WSProxy.WcfInventoryService
 {
     [System.Serializable]
     [System.Xml.Serialization.XmlInclude(typeof(adjustStockVO))]
+    [System.Xml.Serialization.XmlInclude(typeof(approvalVO))]
     [System.Xml.Serialization.XmlInclude(typeof(counterVO))]
     [System.Xml.Serialization.XmlInclude(typeof(inventoryCheckItemVO))]
     [System.Xml.Serialization.XmlInclude(typeof(inventoryCheckVO))]
@@ -2116,10 +2117,10 @@ namespace BriviRen.WSProxy.WcfInventoryService
         private System.DateTime createdDateField;
         private bool createdDateFieldSpecified;
         private returnRequestDetailVO[] exchangeListField;
-        private BriviRen.WSProxy.WcfUserService.approvalVO nextApprovalField;
+        private BriviRen.WSProxy.WcfInventoryService.approvalVO nextApprovalField;
         private string noteField;
         private string reasonCodeField;
-        private BriviRen.WSProxy.WcfUserService.approvalVO rejectedApprovalField;
+        private BriviRen.WSProxy.WcfInventoryService.approvalVO rejectedApprovalField;
         private string requestNumberField;
         private string requesterCodeField;
         private string requesterNameField;
@@ -2198,7 +2199,7 @@ namespace BriviRen.WSProxy.WcfInventoryService
         }
 
         [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 5)]
-        public BriviRen.WSProxy.WcfUserService.approvalVO nextApproval
+        public BriviRen.WSProxy.WcfInventoryService.approvalVO nextApproval
         {
             get { return this.nextApprovalField; }
             set
@@ -2231,7 +2232,7 @@ namespace BriviRen.WSProxy.WcfInventoryService
         }
 
         [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 8)]
-        public BriviRen.WSProxy.WcfUserService.approvalVO rejectedApproval
+        public BriviRen.WSProxy.WcfInventoryService.approvalVO rejectedApproval
         {
             get { return this.rejectedApprovalField; }
             set
@@ -2750,6 +2751,87 @@ namespace BriviRen.WSProxy.WcfInventoryService
     [System.Diagnostics.DebuggerStepThrough]
     [System.ComponentModel.DesignerCategory("code")]
     [System.Xml.Serialization.XmlType(Namespace = "http://webservices.rms.briviren.example/")]
+    public partial class approvalVO : baseVO
+    {
+        private long approvalIdField;
+        private bool approvalIdFieldSpecified;
+        private string approverCodeField;
+        private string approverNameField;
+        private string commentField;
+        private string refDocNumberField;
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 0)]
+        public long approvalId
+        {
+            get { return this.approvalIdField; }
+            set
+            {
+                this.approvalIdField = value;
+                this.RaisePropertyChanged("approvalId");
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnore]
+        public bool approvalIdSpecified
+        {
+            get { return this.approvalIdFieldSpecified; }
+            set
+            {
+                this.approvalIdFieldSpecified = value;
+                this.RaisePropertyChanged("approvalIdSpecified");
+            }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 1)]
+        public string approverCode
+        {
+            get { return this.approverCodeField; }
+            set
+            {
+                this.approverCodeField = value;
+                this.RaisePropertyChanged("approverCode");
+            }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 2)]
+        public string approverName
+        {
+            get { return this.approverNameField; }
+            set
+            {
+                this.approverNameField = value;
+                this.RaisePropertyChanged("approverName");
+            }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 3)]
+        public string comment
+        {
+            get { return this.commentField; }
+            set
+            {
+                this.commentField = value;
+                this.RaisePropertyChanged("comment");
+            }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 4)]
+        public string refDocNumber
+        {
+            get { return this.refDocNumberField; }
+            set
+            {
+                this.refDocNumberField = value;
+                this.RaisePropertyChanged("refDocNumber");
+            }
+        }
+    }
+
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.8.4084.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://webservices.rms.briviren.example/")]
     public partial class transferRequestVO : baseVO
     {
     }
@@ -2768,10 +2850,10 @@ namespace BriviRen.WSProxy.WcfInventoryService
         private System.DateTime createDateField;
         private bool createDateFieldSpecified;
         private inventoryVO desInventoryField;
-        private BriviRen.WSProxy.WcfUserService.approvalVO nextApprovalField;
+        private BriviRen.WSProxy.WcfInventoryService.approvalVO nextApprovalField;
         private transferNoteVO noteField;
         private string refDocNumField;
-        private BriviRen.WSProxy.WcfUserService.approvalVO rejectedApprovalField;
+        private BriviRen.WSProxy.WcfInventoryService.approvalVO rejectedApprovalField;
         private string requestStaffCodeField;
         private string requestStaffNameField;
         private inventoryVO srcInventoryField;
@@ -2872,7 +2954,7 @@ namespace BriviRen.WSProxy.WcfInventoryService
         }
 
         [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 6)]
-        public BriviRen.WSProxy.WcfUserService.approvalVO nextApproval
+        public BriviRen.WSProxy.WcfInventoryService.approvalVO nextApproval
         {
             get { return this.nextApprovalField; }
             set
@@ -2905,7 +2987,7 @@ namespace BriviRen.WSProxy.WcfInventoryService
         }
 
         [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 9)]
-        public BriviRen.WSProxy.WcfUserService.approvalVO rejectedApproval
+        public BriviRen.WSProxy.WcfInventoryService.approvalVO rejectedApproval
         {
             get { return this.rejectedApprovalField; }
             set

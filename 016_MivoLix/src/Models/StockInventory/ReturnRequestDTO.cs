@@ -5,6 +5,7 @@ using Caliburn.Micro;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.WSProxy.WcfMasterDataService;
 using BriviRen.WSProxy.WcfUserService;
+using approvalVO = BriviRen.WSProxy.WcfInventoryService.approvalVO;
 using BriviRen.Report.Template;
 using System;
 using BriviRen.Framework;

@@ -19,6 +19,7 @@ using System.Threading;
 using SpreadsheetGear;
 using NPOI.SS.Formula.Functions;
 using BriviRen.WSProxy.WcfUserService;
+using approvalVO = BriviRen.WSProxy.WcfUserService.approvalVO;
 using DevExpress.Spreadsheet;
 using BriviRen.Framework;
 using Microsoft.Win32;

@@ -7,6 +7,7 @@ using BriviRen.Services.MasterDataServices;
 using BriviRen.Transformer;
 using BriviRen.WSProxy.WcfInventoryService;
 using BriviRen.WSProxy.WcfUserService;
+using approvalVO = BriviRen.WSProxy.WcfInventoryService.approvalVO;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Win32;
 using System;
