@@ -278,6 +278,9 @@ namespace MivoLix.Views
                     // Clearing both keyword fields leaves the item list to search by the filter
                     // criteria alone.
                     itemListTab._itemSearch.advancedSearchText = itemListTab.KeywordItemSearch = null;
+                    // The year and season have no criterion in the item search.
+                    MivoLix.Models.Catalog.ItemSearchCondition.Fill(itemListTab._itemSearch, ItemNo, FactoryCode, DepartmentsList,
+                        SubDepartmentsList, ClassesList, SubClassesList, BrandsList, CollectionsList);
                     itemListTab.GetItemList();
 
                     itemListTab.GetPages();

@@ -109,7 +109,7 @@ namespace MivoLix.Views
 				if (_openFileDialog.FileName.EndsWith("Error.xls") || _openFileDialog.FileName.EndsWith("Error.xlsx"))
 				{
 					IWindowManager _wndManager = IoC.Get<IWindowManager>();
-					ErrorImportDlgModel _errorImportItemDialogModel = new ErrorImportDlgModel(new BriviRen.Common.Model.ErrorImportDTO[0]);
+					ErrorImportDlgModel _errorImportItemDialogModel = new ErrorImportDlgModel(MivoLix.Models.Importer.ErrorImportFileReader.Read(_openFileDialog.FileName));
 					_errorImportItemDialogModel.DisplayName = LanguageDOM.GetLanguageInstance(xmlLanguageProvider).GetLanguageByTagName("ErrorImportItemView");
 					_wndManager.ShowDialog(_errorImportItemDialogModel, null);
 				}
@@ -143,7 +143,7 @@ namespace MivoLix.Views
 				if (_openFileDialog.FileName.EndsWith("Error.xls") || _openFileDialog.FileName.EndsWith("Error.xlsx"))
 				{
 					IWindowManager _wndManager = IoC.Get<IWindowManager>();
-					ErrorImportDlgModel _errorImportItemDialogModel = new ErrorImportDlgModel(new BriviRen.Common.Model.ErrorImportDTO[0]);
+					ErrorImportDlgModel _errorImportItemDialogModel = new ErrorImportDlgModel(MivoLix.Models.Importer.ErrorImportFileReader.Read(_openFileDialog.FileName));
 					_errorImportItemDialogModel.DisplayName = LanguageDOM.GetLanguageInstance(xmlLanguageProvider).GetLanguageByTagName("ErrorImportPrice");
 					_wndManager.ShowDialog(_errorImportItemDialogModel, null);
 				}

@@ -28,12 +28,12 @@ namespace MivoLix.Views.MasterData.Catalog
             GetCollectionList();
         }
         /// <summary>
-        /// Loads the collections (categories of class COLLECTION) with the earlier picks checked;
+        /// Loads the collections (the franchises, categories of class FRANCHISE) with the earlier picks checked;
         /// an empty result gives an empty list.
         /// </summary>
         public void GetCollectionList()
         {
-            categoryVO[] categories = CALDAVIOUnityContainer.Current.GetInstance<BriviRen.Services.MasterDataServices.ISSMMasterDataService>().GetCategoryByClass("COLLECTION");
+            categoryVO[] categories = CALDAVIOUnityContainer.Current.GetInstance<BriviRen.Services.MasterDataServices.ISSMMasterDataService>().GetCategoryByClass(CategoryConstant.FRANCHISE);
             CollectionsList = new SelectableObjectList<categoryVO>(new List<categoryVO>(categories ?? new categoryVO[0]));
             _parent.CheckItem(_parent.CollectionsList, CollectionsList);
             NotifyOfPropertyChange(() => CollectionsList);

@@ -1,12 +1,14 @@
 namespace MivoLix.Views.MasterData.Catalog
 {
+    using BriviRen.Framework;
+
     /// <summary>
-    /// Picker of the departments (categories of class DEPARTMENT) for the item filter dialog's DepartmentsList.
+    /// Picker of the departments (the catalogue's axes, categories of class AXE) for the item filter dialog's DepartmentsList.
     /// </summary>
     public class DepartmentsListViewModel : CategoryListViewModel
     {
         public DepartmentsListViewModel(ItemFilterView_DlgModel parent)
-            : base(parent, "DEPARTMENT", parent.DepartmentsList, codes => parent.DepartmentsList = codes)
+            : base(parent, CategoryConstant.AXE, parent.DepartmentsList, codes => parent.DepartmentsList = codes)
         {
         }
     }
