@@ -481,6 +481,24 @@ namespace MivoLix.Views
                 }
 
                 SelectedPriceCode.priceIdSpecified = true;
+                // Rules dated today or later (the selected ones) are saved: a rule added here has no
+                // id yet and is added for the code's SKU, a loaded one is updated. Older rules are
+                // left as they are.
+                foreach (SelectableObject<priceVO> p in limitsVoList.Where(x => x.Selected))
+                {
+                    p.Item.priceSpecified = true;
+                    if (p.Item.priceId == 0)
+                    {
+                        p.Item.sku = SelectedPriceCode.sku;
+                        p.Item.upc = SelectedPriceCode.upc;
+                        dataService.AddPrice(p.Item);
+                    }
+                    else
+                    {
+                        p.Item.priceIdSpecified = true;
+                        dataService.UpdatePrice(p.Item);
+                    }
+                }
                 CurrentTaskStatus = LanguageResource.MsgDataSavedSuccess;
                 DialogHelper.ShowInformationMessage(CurrentTaskStatus);
                 _success = true;

@@ -3,6 +3,7 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using System.Collections.Generic;
+using System.Linq;
 using BriviRen.WSProxy.WcfCatalogService;
 
 namespace BriviRen.Services.CatalogServices
@@ -381,12 +382,20 @@ namespace BriviRen.Services.CatalogServices
             return 0;
         }
 
+        /// <summary>
+        /// The rules of a price code are the prices of its SKU: the price with this id is found
+        /// among the prices that are not deleted, and every price of the same SKU is returned. An
+        /// unknown id gives no rules.
+        /// </summary>
         public override priceVO[] GetPriceRuleByPriceId(long priceId)
         {
             logWriter.Write("Begin get pricerule by id", "General", 2);
             try
             {
                 ws = (CatalogWSClient)GetWsProxy<CatalogWS>();
+                priceVO[] prices = ws.searchPrice(new priceSCO { deleteFlag = false, deleteFlagSpecified = true }) ?? new priceVO[0];
+                priceVO priceCode = prices.FirstOrDefault(p => p.priceId == priceId);
+                return priceCode == null ? new priceVO[0] : prices.Where(p => p.sku == priceCode.sku).ToArray();
             }
             catch (System.ServiceModel.EndpointNotFoundException ex)
             {
