@@ -331,7 +331,15 @@ namespace MivoLix.Views
 
         public void Open_AddPhysicalCount()
         {
-            this.DisplayMDIView<AddPhysicalCountViewModel>("AddPhysicalCount");
+            // A count is entered against a request: the one chosen in an open check list, else
+            // the check list opens for the user to choose it.
+            InventoryCheckListViewModel l_list = this.GetMDIView<InventoryCheckListViewModel>();
+            if (l_list != null && l_list.SelectedInventoryCheckRequest != null)
+            {
+                l_list.AddPhysicalCount();
+                return;
+            }
+            this.DisplayMDIView<InventoryCheckListViewModel>("PhysicalCountHistory");
         }
 
         public void Open_InventoryStockTransferHistory()
@@ -466,7 +474,16 @@ namespace MivoLix.Views
 
         public void Open_EditReturnRequest()
         {
-            DisplayMDIView<ReturnRequestEditViewModel>("TitleAddEmail");
+            // A return request is edited on the return request screen: the one chosen in an open
+            // return request list opens there in edit mode, else the list opens for the user to
+            // choose it.
+            ReturnRequestListViewModel l_list = GetMDIView<ReturnRequestListViewModel>();
+            if (l_list != null && l_list.SelectedReturnRequest != null)
+            {
+                l_list.EditReturnRequest();
+                return;
+            }
+            Open_ReturnRequestList();
         }
 
         public void Open_ASNList()

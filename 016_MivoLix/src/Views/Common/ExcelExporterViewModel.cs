@@ -27,6 +27,7 @@ namespace MivoLix.Views.Common
     /// dispatchers, shows progress, and saves the workbook as .xlsx. If saving fails, the user can
     /// retry or pick another file name.
     /// </summary>
+    [UseView("ExcelExporterView")]
     public class ExcelExporterViewModel<DataObjectType> : Screen
     {
         public delegate Property[] getColumnNamesDelegate();

@@ -553,7 +553,7 @@ namespace MivoLix.Views.Inventory
                 MainView.WindowManager.ShowDialog(dlgRejectionComment);
                 // Blank or whitespace-only comments are treated as a cancel: nothing is sent and
                 // the screen stays open.
-                if (dlgRejectionComment != null && !string.IsNullOrEmpty(dlgRejectionComment.RejectionComment.Trim()))
+                if (dlgRejectionComment != null && !string.IsNullOrWhiteSpace(dlgRejectionComment.RejectionComment))
                 {
                     _transfer.nextApproval.comment = dlgRejectionComment.RejectionComment;
                     var userSrv = CALDAVIOUnityContainer.Current.GetInstance<BriviRen.Services.UserServices.IUserService>();

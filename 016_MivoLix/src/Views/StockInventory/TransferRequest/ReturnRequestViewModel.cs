@@ -1737,7 +1737,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
 
                             if (viewModel != null)
                             {
-                                if (!string.IsNullOrEmpty(viewModel.RejectionComment.Trim()))
+                                if (!string.IsNullOrWhiteSpace(viewModel.RejectionComment))
                                 {
                                     // The comment is copied onto nextApproval and into the
                                     // approvalVO sent to rejectDocument.
