@@ -213,6 +213,9 @@ namespace DevExpress.Xpf.Editors
 
         public string DisplayMember { get; set; }
 
+        /// <summary>The member of an item that the edit value holds (the item itself when unset).</summary>
+        public string ValueMember { get; set; }
+
         /// <summary>Filter applied to the items that the drop-down lists.</summary>
         public CriteriaOperator FilterCriteria { get; set; }
 
