@@ -216,6 +216,9 @@ namespace DevExpress.Xpf.Editors
         /// <summary>The member of an item that the edit value holds (the item itself when unset).</summary>
         public string ValueMember { get; set; }
 
+        /// <summary>The text between the checked items of a multi-select combo box.</summary>
+        public string SeparatorString { get; set; }
+
         /// <summary>Filter applied to the items that the drop-down lists.</summary>
         public CriteriaOperator FilterCriteria { get; set; }
 
