@@ -508,6 +508,15 @@ namespace MivoLix.Views
         }
 
 
+        /// <summary>
+        /// Opens the shell's dialog of purchase order lines to receive; the lines chosen there are
+        /// entered into this receipt.
+        /// </summary>
+        public void SelectItemsToReceive()
+        {
+            MainView.Open_SelectItemToReceiveDialog();
+        }
+
         public void ViewReport()
         {
 

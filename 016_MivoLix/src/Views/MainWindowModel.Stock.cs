@@ -469,7 +469,19 @@ namespace MivoLix.Views
         {
             SelectItemToReceive_DlgModel model = new SelectItemToReceive_DlgModel();
             m_wndManager.ShowDialog(model);
-            
+            // The purchase order lines left in the dialog (the marked ones, or all of them) are
+            // entered into the open goods receipt, each by its SKU with its ordered quantity.
+            AddGoodsReceiptModel receipt = GetMDIView<AddGoodsReceiptModel>();
+            if (receipt != null && model.DataList != null)
+            {
+                PurchasingConstant constant = new PurchasingConstant();
+                foreach (System.Data.DataRow row in model.DataList.Rows)
+                {
+                    receipt.CodeTbx = row[constant.ITEMNO] as string;
+                    receipt.QtyTbx = Convert.ToDecimal(row[constant.TOTALORDERQTY]);
+                    receipt.Enter();
+                }
+            }
         }
 
         public void Open_EditReturnRequest()

@@ -18,7 +18,7 @@ namespace MivoLix.Views
 	/// Dialog model that pages through purchase order items. TotalItems is kept as the sum of
 	/// TOTALORDERQTY over the rows marked in the ALL column.
 	/// </summary>
-	internal class SelectItemDlgModel : ViewModelBase<IPurchaseService>
+	public class SelectItemDlgModel : ViewModelBase<IPurchaseService>
 	{
 		#region reference
 		private PurchasingConstant constant = new PurchasingConstant();
@@ -488,9 +488,26 @@ namespace MivoLix.Views
 		#endregion Implement
 
 		#region Method
+		/// <summary>
+		/// One row per purchase order line, unmarked: the order's number and name, the item number
+		/// (its SKU, hidden by OnAutoGeneratingColumn), the factory code (its UPC), the item name and
+		/// the ordered quantity.
+		/// </summary>
 		public DataTable ConvertItemToTable(purchaseOrderDetailVO[] list)
 		{
-			return null;
+			DataTable table = new DataTable();
+			table.Columns.Add(constant.ALL, typeof(bool));
+			table.Columns.Add(constant.PONO);
+			table.Columns.Add(constant.PONAME);
+			table.Columns.Add(constant.ITEMNO);
+			table.Columns.Add(constant.FACTORYCODE);
+			table.Columns.Add(constant.ITEMNAME);
+			table.Columns.Add(constant.TOTALORDERQTY, typeof(int));
+			foreach (purchaseOrderDetailVO item in list)
+			{
+				table.Rows.Add(false, item.purchaseOrderNumber, item.purchaseOrderName, item.sku, item.upc, item.itemNameEn, decimal.ToInt32(item.quantity));
+			}
+			return table;
 		}
 		#endregion Method
 

@@ -16,10 +16,10 @@ using Caliburn.Micro;
 
 namespace MivoLix.Views
 {
-    public partial class SelectItemToReceive_DlgModel : Caliburn.Micro.Screen
+    public partial class SelectItemToReceive_DlgModel : SelectItemDlgModel
     {
         //GEN-BEGIN:ClassDeclare SelectItemToReceive_DlgModel
-        public SelectItemToReceive_DlgModel()
+        public SelectItemToReceive_DlgModel() : base(null, null, null, null, null)
         {
         //GEN-END:ClassDeclare SelectItemToReceive_DlgModel
         }
