@@ -109,7 +109,7 @@ namespace MivoLix.Views
 				if (_openFileDialog.FileName.EndsWith("Error.xls") || _openFileDialog.FileName.EndsWith("Error.xlsx"))
 				{
 					IWindowManager _wndManager = IoC.Get<IWindowManager>();
-					ErrorImportDlgModel _errorImportItemDialogModel = new ErrorImportDlgModel(new BriviRen.Common.Model.ErrorImportDTO[0]);
+					ErrorImportDlgModel _errorImportItemDialogModel = new ErrorImportDlgModel(MivoLix.Models.Importer.ErrorImportFileReader.Read(_openFileDialog.FileName));
 					_errorImportItemDialogModel.DisplayName = LanguageDOM.GetLanguageInstance(xmlLanguageProvider).GetLanguageByTagName("ErrorImportItemView");
 					_wndManager.ShowDialog(_errorImportItemDialogModel, null);
 				}
@@ -143,7 +143,7 @@ namespace MivoLix.Views
 				if (_openFileDialog.FileName.EndsWith("Error.xls") || _openFileDialog.FileName.EndsWith("Error.xlsx"))
 				{
 					IWindowManager _wndManager = IoC.Get<IWindowManager>();
-					ErrorImportDlgModel _errorImportItemDialogModel = new ErrorImportDlgModel(new BriviRen.Common.Model.ErrorImportDTO[0]);
+					ErrorImportDlgModel _errorImportItemDialogModel = new ErrorImportDlgModel(MivoLix.Models.Importer.ErrorImportFileReader.Read(_openFileDialog.FileName));
 					_errorImportItemDialogModel.DisplayName = LanguageDOM.GetLanguageInstance(xmlLanguageProvider).GetLanguageByTagName("ErrorImportPrice");
 					_wndManager.ShowDialog(_errorImportItemDialogModel, null);
 				}
@@ -336,7 +336,15 @@ namespace MivoLix.Views
 
         public void Open_AddPhysicalCount()
         {
-            this.DisplayMDIView<AddPhysicalCountViewModel>("AddPhysicalCount");
+            // A count is entered against a request: the one chosen in an open check list, else
+            // the check list opens for the user to choose it.
+            InventoryCheckListViewModel l_list = this.GetMDIView<InventoryCheckListViewModel>();
+            if (l_list != null && l_list.SelectedInventoryCheckRequest != null)
+            {
+                l_list.AddPhysicalCount();
+                return;
+            }
+            this.DisplayMDIView<InventoryCheckListViewModel>("PhysicalCountHistory");
         }
 
         public void Open_InventoryStockTransferHistory()
@@ -466,12 +474,33 @@ namespace MivoLix.Views
         {
             SelectItemToReceive_DlgModel model = new SelectItemToReceive_DlgModel();
             m_wndManager.ShowDialog(model);
-            
+            // The purchase order lines left in the dialog (the marked ones, or all of them) are
+            // entered into the open goods receipt, each by its SKU with its ordered quantity.
+            AddGoodsReceiptModel receipt = GetMDIView<AddGoodsReceiptModel>();
+            if (receipt != null && model.DataList != null)
+            {
+                PurchasingConstant constant = new PurchasingConstant();
+                foreach (System.Data.DataRow row in model.DataList.Rows)
+                {
+                    receipt.CodeTbx = row[constant.ITEMNO] as string;
+                    receipt.QtyTbx = Convert.ToDecimal(row[constant.TOTALORDERQTY]);
+                    receipt.Enter();
+                }
+            }
         }
 
         public void Open_EditReturnRequest()
         {
-            DisplayMDIView<ReturnRequestEditViewModel>("TitleAddEmail");
+            // A return request is edited on the return request screen: the one chosen in an open
+            // return request list opens there in edit mode, else the list opens for the user to
+            // choose it.
+            ReturnRequestListViewModel l_list = GetMDIView<ReturnRequestListViewModel>();
+            if (l_list != null && l_list.SelectedReturnRequest != null)
+            {
+                l_list.EditReturnRequest();
+                return;
+            }
+            Open_ReturnRequestList();
         }
 
         public void Open_ASNList()
