@@ -653,6 +653,23 @@ namespace MivoLix.Views
             {
                 ChildGoalList items = new ChildGoalList();
                 XmlSerializer xs = new XmlSerializer(typeof(ChildGoalList));
+                // The amount boxes that InitAmountDataType enabled hold the target and stretch
+                // target as edited, in the text it showed them in; they go back into the goal.
+                if (moneyIsEnabled)
+                {
+                    Cg_ChildGoal.Target = TargetMoney;
+                    Cg_ChildGoal.StretchTarget = StretchTargetMoney;
+                }
+                else if (integerIsEnabled)
+                {
+                    Cg_ChildGoal.Target = TargetInteger;
+                    Cg_ChildGoal.StretchTarget = StretchTargetInteger;
+                }
+                else if (decimalIsEnabled)
+                {
+                    Cg_ChildGoal.Target = TargetDecimal;
+                    Cg_ChildGoal.StretchTarget = StretchTargetDecimal;
+                }
                 // A grid count that differs from ChildID means rows were removed on screen. Each
                 // ID no longer in the grid is detached from this goal in list_ChildGoal.
                 if (ChildGoals != null && ChildGoals.Count != Cg_ChildGoal.ChildID.Count)
