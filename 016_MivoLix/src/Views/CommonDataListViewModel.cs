@@ -289,13 +289,12 @@ namespace MivoLix.Views
             LogUtil.WriteLog("END CommonDataListViewModel", LogCategory.General, TraceEventType.Information);
         }
         /// <summary>
-        /// This constructor only records the trimmed keyword. It selects no type, so TypeSelected
-        /// and NewType stay unset until something assigns them.
+        /// Loads the types and the first type's rows as the list does, then records the trimmed
+        /// keyword for the export.
         /// </summary>
-        public CommonDataListViewModel(string keyWord)
+        public CommonDataListViewModel(string keyWord) : this()
         {
             LogUtil.WriteLog("BEGIN CommonDataListViewModel", LogCategory.General, TraceEventType.Information);
-            Init();
 
             if (keyWord != null)
             {
