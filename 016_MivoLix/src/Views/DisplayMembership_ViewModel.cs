@@ -312,6 +312,8 @@ namespace MivoLix.Views
                 // than showing stale rows.
                 MemberList.Clear();
                 LogUtil.WriteLog("Call SearchMembership Method", BriviRenCategory.General, TraceEventType.Verbose);
+                // The page shown is the one picked last, by the pager buttons or the combo box.
+                _searchMember.currentPage = PageSelected;
                 membershipVO[] members = dataService.SearchMembership(_searchMember);
                 // A null result from the service leaves the list empty instead of failing
                 // AddRange.

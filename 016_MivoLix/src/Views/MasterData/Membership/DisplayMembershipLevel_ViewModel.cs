@@ -205,7 +205,8 @@ namespace MivoLix.Views.MasterData.Membership
             DisplayName = LanguageDOM.GetLanguageInstance(_langDoc).GetLanguageByTagName("DisplayMembershipLevel_Title");
            
             // The search object is built once and reused for every count and load. Later searches
-            // only change advancedSearchText, and deleted levels are always filtered out.
+            // change advancedSearchText, each load sets the page, and deleted levels are always
+            // filtered out.
             _searchMemberLevel = new membershipLevelSCO
             {
                 advancedSearchText = KeyWordString,
@@ -293,6 +294,8 @@ namespace MivoLix.Views.MasterData.Membership
                    // stays empty and shows no rows from the page before.
                    MemberLevelList.Clear();
 
+                   // The page shown is the one picked last, by the pager buttons or the combo box.
+                   _searchMemberLevel.currentPage = PageSelected;
                    membershipLevelVO[] _memberLevelTmp = dataService.SearchMembershipLevel(_searchMemberLevel);
                    if (_memberLevelTmp != null)
                    {
@@ -481,8 +484,8 @@ namespace MivoLix.Views.MasterData.Membership
                         {                            
                             dataService.DeleteMembershipLevel(_ids.ToArray());
                             // If the deleted row was the last one on its page, the view moves back
-                            // one page. GetPages then recounts and resets to page 1, while the
-                            // list load that follows reads the page stored in the search object.
+                            // one page. GetPages then recounts and resets to page 1, and the list
+                            // load that follows reads the page selected when it runs.
                             if (_ids.Count == MemberLevelList.Count)
                             {
                                 if (PageSelected > 1)
