@@ -149,8 +149,8 @@ namespace BriviRen.UserCtrls.ChoosingBox
             string path = BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowOpenExcelFileDialog("ItemImport");
             if (!string.IsNullOrEmpty(path))
             {
-                // Runs on a worker thread. Rows are compared by Item.SKU against the imported
-                // ItemCode. Unlike the other dialog, no message is shown when the file has no
+                // Runs on a worker thread. Rows are compared by their ItemCode, as the other
+                // dialog does. Unlike the other dialog, no message is shown when the file has no
                 // items.
                 Thread th = new Thread(() =>
                 {
@@ -160,7 +160,7 @@ namespace BriviRen.UserCtrls.ChoosingBox
                     {
                         items.Apply(t =>
                         {
-                            var item = Source.Where(x => x.Item.SKU.Equals(t.ItemCode)).FirstOrDefault();
+                            var item = Source.Where(x => x.Item.ItemCode.Equals(t.ItemCode)).FirstOrDefault();
                             if (item != null)
                             {
                                 item.Selected = true;
