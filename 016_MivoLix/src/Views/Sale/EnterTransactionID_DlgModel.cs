@@ -70,8 +70,11 @@ namespace MivoLix.Views.Sale
             }
         }
 
-        private itemClassVO _listCategory;
-        public itemClassVO ListCategory
+        /// <summary>
+        /// The reason picked for a sample item: one of the store's reason codes.
+        /// </summary>
+        private categoryVO _listCategory;
+        public categoryVO ListCategory
         {
             get
             {
@@ -83,6 +86,12 @@ namespace MivoLix.Views.Sale
                 NotifyOfPropertyChange(() => ListCategory);
             }
         }
+
+        /// <summary>
+        /// The reasons offered for a sample item (payment type 4): the categories of class
+        /// REASON_CODE that MasterData keeps.
+        /// </summary>
+        public BindableCollection<categoryVO> ReasonCodes { get; set; }
 
         private bool _autoApplyReason;
         public bool AutoApplyReason
@@ -159,6 +168,17 @@ namespace MivoLix.Views.Sale
                     Message = LanguageResource.GetLanguage("EnterReasonBody");
                     NotifyOfPropertyChange(() => Message);
                     SampleVisibility = Visibility.Visible;
+                    // The first reason is chosen until the cashier picks another, so OK always
+                    // hands back a reason when the store has any.
+                    var reasonCodes = BriviRen.Common.MasterData.ReasonCodes;
+                    if (reasonCodes != null)
+                    {
+                        ReasonCodes = new BindableCollection<categoryVO>(reasonCodes);
+                        if (ReasonCodes.Count > 0)
+                        {
+                            ListCategory = ReasonCodes[0];
+                        }
+                    }
                     break;
                 case 5:
                     DisplayName = LanguageResource.GetLanguage("EnterServiceTitle");
