@@ -311,6 +311,9 @@ namespace MivoLix.Views.Sale.SaleOrder
                     Staffs = new BindableCollection<WSProxy.WcfUserService.staffVO>(staffVOs);
                 }
 
+                // The status filter offers the return-order statuses whose names the list shows.
+                StatusList = BriviRen.Framework.CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClass(BriviRen.Framework.Constants.R_ORDER_STATUS);
+
                 ReturnOrderList = new WSProxy.WcfInventoryService.returnOrderVO[0];
                 // Keeps the page combobox disabled until GetPages finds at least one record.
                 ComboboxLoad = false;
@@ -334,8 +337,9 @@ namespace MivoLix.Views.Sale.SaleOrder
             logWriter.Write("Begin get Return Order List", "General", 2); 
             try
             {
-                // An empty search object is sent, so the date, counter, status and staff filters
-                // on this screen are not applied here.
+                LoadReturnSaleOrderFile();
+                // The return order search object carries no criteria, so the filters of this
+                // screen are applied below to the orders the service returns.
                 var returnOrderSCO = new WSProxy.WcfInventoryService.returnOrderSCO();
                 ReturnOrderList = BriviRen.Framework.CALDAVIOUnityContainer.Current.GetInstance<ISSMInventoryService>().searchReturnOrder(returnOrderSCO);
                 // If the service returns null, this loop throws, and the catch below handles it
@@ -351,6 +355,7 @@ namespace MivoLix.Views.Sale.SaleOrder
                         BriviRen.Framework.CALDAVIOUnityContainer.Current.GetInstance<IUserService>()
                             .getStaffByCode(invent.confirmerCode).staffCodeName;
                 }
+                ReturnOrderList = ReturnOrderList.Where(MatchesFilters).ToArray();
             }
             catch (Exception ex)
             {
@@ -360,6 +365,31 @@ namespace MivoLix.Views.Sale.SaleOrder
                     throw;
                 }
             }
+        }
+
+        /// <summary>
+        /// An order is listed when it matches every filter that is set: its number and request
+        /// number contain the typed texts, ignoring case; it was created between the two dates;
+        /// it has the chosen status, and the chosen approver confirmed it. A return order carries
+        /// no counter and no requester, so those two filters narrow nothing.
+        /// </summary>
+        private bool MatchesFilters(WSProxy.WcfInventoryService.returnOrderVO p_Order)
+        {
+            return Contains(p_Order.returnOrderNumber, ReturnOrderNo)
+                && Contains(p_Order.requestNumber, ReturnRequestNo)
+                && (!FromDate.HasValue || p_Order.createdDate.Date >= FromDate.Value.Date)
+                && (!ToDate.HasValue || p_Order.createdDate.Date <= ToDate.Value.Date)
+                && (SelectedStatus == null || p_Order.status.ToString() == SelectedStatus.code)
+                && (SelectedApprover == null || p_Order.confirmerCode == SelectedApprover.staffCode);
+        }
+
+        private static bool Contains(string p_strField, string p_strText)
+        {
+            if (string.IsNullOrWhiteSpace(p_strText))
+            {
+                return true;
+            }
+            return p_strField != null && p_strField.IndexOf(p_strText.Trim(), StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
         public void GetPages()
@@ -415,6 +445,30 @@ namespace MivoLix.Views.Sale.SaleOrder
         public void ViewDetail()
         {
             MainView.Open_ViewReturnOrder();
+        }
+
+        public void AddReturnOrder()
+        {
+            MainView.DisplayMDIView<AddReturnOrderModel>("AddReturnOrder");
+        }
+
+        /// <summary>
+        /// Opens the selected returned sale order on the edit screen, which writes it back into
+        /// the file and reloads this list.
+        /// </summary>
+        public void EditReturnSale()
+        {
+            if (SelectedReturnSale == null)
+            {
+                return;
+            }
+            EditReturnOrderModel model = MainView.OpenMDIView<EditReturnOrderModel>("EditReturnSaleOrder");
+            if (model != null)
+            {
+                model.SelectedReturnSaleOrder = SelectedReturnSale;
+                model.LoadData();
+                MainView.ActivateItem(model);
+            }
         }
 
         public void OnSelectedItems(System.Collections.IList list)
@@ -534,6 +588,8 @@ namespace MivoLix.Views.Sale.SaleOrder
                 // This can be null when the file holds no list element, so callers must handle a
                 // null return as well as an empty list.
                 listStore = myAccountConfigVO.ListReturnSaleOrder;
+                // The returned sale orders of the file are the rows that edit and delete act on.
+                ReturnSaleOrderList = new BindableCollection<ReturnSaleOrderVO>(listStore ?? new List<ReturnSaleOrderVO>());
             }
             catch (Exception)
             {
