@@ -268,6 +268,8 @@ namespace DevExpress.Xpf.Editors
 
         public SelectionMode SelectionMode { get; set; }
 
+        public string DisplayMember { get; set; }
+
         public ObservableCollection<object> SelectedItems
         {
             get { return selectedItems; }

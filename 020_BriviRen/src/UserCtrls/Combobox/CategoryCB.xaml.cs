@@ -8,7 +8,7 @@ using System.Windows;
 
 namespace BriviRen.UserCtrls.Combobox
 {
-    public partial class CategoryCB : ComboBoxEdit
+    public partial class CategoryCB : ComboBoxEdit, IHandle<object>
     {
         #region Properties
         IEventAggregator Aggregator { get; set; }
