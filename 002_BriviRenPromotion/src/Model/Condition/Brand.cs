@@ -6,10 +6,10 @@ using BriviRen.UserCtrls.ChoosingBox;
 using BriviRen.UserCtrls.DialogHelper;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using BriviRen.Common.Promotion;
 
 namespace BriviRen.Promotion.Model.Condition
 {
+    using Common = BriviRen.Common.Promotion;
 	/// <summary>
 	/// Brand condition whose items are chosen from the BRAND product hierarchy.
 	/// </summary>
@@ -26,21 +26,21 @@ namespace BriviRen.Promotion.Model.Condition
             // preselected.
             ItemLookupView view = new ItemLookupView(LanguageManager.GetResource(LanguageKeys.BRAND), Load(), ListItem, SetIdentication);
             DialogHelper.ShowImportDialog(view);
-            IEnumerable<Item> lstItem = view.ViewModelContext.Source.GetAllSelectedItem();
+            IEnumerable<Common.Item> lstItem = view.ViewModelContext.Source.GetAllSelectedItem();
             // ListItem is replaced by exactly what the dialog selects, so items cleared in the
             // dialog are removed from the condition.
-            ListItem = new ObservableCollection<Item>(lstItem);
+            ListItem = new ObservableCollection<Common.Item>(lstItem);
         }
 
-        public static List<Item> Load()
+        public static List<Common.Item> Load()
         {
             // Hierarchy entries become items with sapCode as the item code and posName as the
             // display name.
             var classes = dataService.GetProductHierarchyByClass("BRAND");
-            List<Item> items = new List<Item>();
+            List<Common.Item> items = new List<Common.Item>();
             foreach (var _Class in classes)
             {
-                items.Add(new Item { ItemCode = _Class.sapCode, ItemName = _Class.posName });
+                items.Add(new Common.Item { ItemCode = _Class.sapCode, ItemName = _Class.posName });
             }
             return items;
         }

@@ -6,10 +6,10 @@ using BriviRen.UserCtrls.ChoosingBox;
 using BriviRen.UserCtrls.DialogHelper;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using BriviRen.Common.Promotion;
 
 namespace BriviRen.Promotion.Model.Condition
 {
+    using Common = BriviRen.Common.Promotion;
 	/// <summary>
 	/// Department condition backed by the AXE hierarchy class and shown with the AXIS label.
 	/// </summary>
@@ -24,19 +24,19 @@ namespace BriviRen.Promotion.Model.Condition
         {
             ItemLookupView view = new ItemLookupView(LanguageManager.GetResource(LanguageKeys.AXIS), Load(), ListItem, SetIdentication);
             DialogHelper.ShowImportDialog(view);
-            IEnumerable<Item> lstItem = view.ViewModelContext.Source.GetAllSelectedItem();
+            IEnumerable<Common.Item> lstItem = view.ViewModelContext.Source.GetAllSelectedItem();
             // The selection replaces ListItem wholesale, so an empty dialog result clears the
             // condition.
-            ListItem = new ObservableCollection<Item>(lstItem);
+            ListItem = new ObservableCollection<Common.Item>(lstItem);
         }
 
-        public static List<Item> Load()
+        public static List<Common.Item> Load()
         {
             var classes = dataService.GetProductHierarchyByClass("AXE");
-            List<Item> items = new List<Item>();
+            List<Common.Item> items = new List<Common.Item>();
             foreach (var axe in classes)
             {
-                items.Add(new Item { ItemCode = axe.sapCode, ItemName = axe.posName });
+                items.Add(new Common.Item { ItemCode = axe.sapCode, ItemName = axe.posName });
             }
             return items;
         }
