@@ -1,15 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.ServiceModel;
-using System.ServiceModel.Channels;
-using System.Text;
-using System.Threading.Tasks;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using MivoLix.Views.Goal.Class;
+using BriviRen.Tests.Shared;
 using MivoLix.Views.Master_Data.Inventory;
 using Xunit;
 using Inventory = BriviRen.WSProxy.WcfInventoryService;
@@ -24,47 +19,6 @@ namespace BriviRen.Shell.Tests
     /// </summary>
     public class MasterDataJobsTests
     {
-        private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
-
-        /// <summary>
-        /// Runs one call of a proxy against a local listener that answers with the given body, and
-        /// hands back the request's body element.
-        /// </summary>
-        private static XElement Exchange<TClient>(string body, Func<Binding, EndpointAddress, TClient> client, Action<TClient> call)
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string url = "http://localhost:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/services/";
-            probe.Stop();
-            var listener = new HttpListener();
-            listener.Prefixes.Add(url);
-            listener.Start();
-            XDocument request = null;
-            var server = Task.Run(() =>
-            {
-                var context = listener.GetContext();
-                using (var reader = new StreamReader(context.Request.InputStream))
-                {
-                    request = XDocument.Parse(reader.ReadToEnd());
-                }
-                var reply = Encoding.UTF8.GetBytes(
-                    "<S:Envelope xmlns:S=\"http://schemas.xmlsoap.org/soap/envelope/\"><S:Body>" + body + "</S:Body></S:Envelope>");
-                context.Response.ContentType = "text/xml; charset=utf-8";
-                context.Response.OutputStream.Write(reply, 0, reply.Length);
-                context.Response.Close();
-            });
-            try
-            {
-                call(client(new BasicHttpBinding(), new EndpointAddress(url)));
-                server.Wait();
-                return request.Root.Element(Soap + "Body").Elements().Single();
-            }
-            finally
-            {
-                listener.Close();
-            }
-        }
-
         [Fact]
         public void ALocationAddedToItsCounterIsSentWithTheCounterUpdate()
         {
@@ -79,7 +33,7 @@ namespace BriviRen.Shell.Tests
                 }
             };
 
-            XElement sent = Exchange("<ns2:updateCounterResponse xmlns:ns2=\"" + ns + "\"/>",
+            XElement sent = SoapExchange.Run("<ns2:updateCounterResponse xmlns:ns2=\"" + ns + "\"/>",
                 (binding, address) => new Inventory.InventoryWSClient(binding, address),
                 client => client.updateCounter(counter));
 
@@ -106,7 +60,7 @@ namespace BriviRen.Shell.Tests
                 sortOrderSpecified = true
             };
             int id = 0;
-            XElement added = Exchange("<ns2:addCategoryResponse xmlns:ns2=\"" + ns + "\"><return>17</return></ns2:addCategoryResponse>",
+            XElement added = SoapExchange.Run("<ns2:addCategoryResponse xmlns:ns2=\"" + ns + "\"><return>17</return></ns2:addCategoryResponse>",
                 (binding, address) => new Master.MasterWSClient(binding, address),
                 client => id = client.addCategory(area));
 
@@ -119,13 +73,13 @@ namespace BriviRen.Shell.Tests
 
             // A sort order not marked as given is not sent at all.
             area.sortOrderSpecified = false;
-            added = Exchange("<ns2:addCategoryResponse xmlns:ns2=\"" + ns + "\"><return>18</return></ns2:addCategoryResponse>",
+            added = SoapExchange.Run("<ns2:addCategoryResponse xmlns:ns2=\"" + ns + "\"><return>18</return></ns2:addCategoryResponse>",
                 (binding, address) => new Master.MasterWSClient(binding, address),
                 client => client.addCategory(area));
             Assert.Null(added.Element("category").Element("sortOrder"));
 
             Master.categoryVO[] zones = null;
-            XElement listed = Exchange("<ns2:getCategoryByClassResponse xmlns:ns2=\"" + ns + "\"><return>" +
+            XElement listed = SoapExchange.Run("<ns2:getCategoryByClassResponse xmlns:ns2=\"" + ns + "\"><return>" +
                 "<categoryClass>ZONE</categoryClass><categoryCode>Z1</categoryCode><categoryName>Cold room</categoryName></return></ns2:getCategoryByClassResponse>",
                 (binding, address) => new Master.MasterWSClient(binding, address),
                 client => zones = client.getCategoryByClass(LocationConstant.ZONE));
