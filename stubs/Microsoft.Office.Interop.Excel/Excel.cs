@@ -76,21 +76,13 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// Closes the workbook, saving it first when SaveChanges is true (to Filename where one is given).
+        /// Closes the workbook, writing it back to its file first when SaveChanges is true.
         /// </summary>
         public void Close(object SaveChanges, object Filename, object RouteWorkbook)
         {
             if (SaveChanges is bool && (bool)SaveChanges)
             {
-                string file = Filename as string;
-                if (string.IsNullOrEmpty(file))
-                {
-                    Save();
-                }
-                else
-                {
-                    NpoiFile.Save(m_data, file, NpoiFile.KindFromExtension(file, FileKind.Xlsx));
-                }
+                Save();
             }
         }
     }
@@ -105,12 +97,12 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// The sheet at a position counted from 1, or of a name.
+        /// The sheet at a position counted from 1.
         /// </summary>
         public object get_Item(object Index)
         {
-            SheetData sheet = Index is string ? m_data.FindSheet((string)Index) : m_data.Sheets[Convert.ToInt32(Index) - 1];
-            if (sheet == null)
+            int position = Convert.ToInt32(Index);
+            if (position < 1 || position > m_data.Sheets.Count)
             {
                 throw new ArgumentException("No sheet " + Index);
             }
