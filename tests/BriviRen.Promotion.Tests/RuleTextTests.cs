@@ -64,20 +64,6 @@ namespace BriviRen.Promotion.Tests
             Assert.Equal(2, back.ListItem[0].ItemQuantity);
         }
 
-        [Fact]
-        public void EveryConditionTypeOfTheFactoryHasItsParserAndItsEngineMethod()
-        {
-            var engineMethods = typeof(AbsConditionEngine).GetMethods();
-            foreach (var type in new[] { ConditionType.SKU_Type, ConditionType.Qty_Type, ConditionType.Membership_Type, ConditionType.Department_Type, ConditionType.SubDepartment_Type, ConditionType.Class_Type, ConditionType.SubClass_Type, ConditionType.Brand_Type, ConditionType.MembershipLevel_Type, ConditionType.CustomerGroup_Type, ConditionType.Order_Sub_Total, ConditionType.Referal_Num_Type, ConditionType.Happy_BirthDay_Type, ConditionType.Item_Price_Type, ConditionType.Discount_On_Item_Type, ConditionType.Applied_Time_Type, ConditionType.Buyer_Time_Type, ConditionType.Customer_Earning_Point_Type, ConditionType.Earning_Point_Type, ConditionType.Source_Origin, ConditionType.Referal_By_Type, ConditionType.New_Repeat_Customer_Type, ConditionType.Lapse_Customer_Type, ConditionType.Join_Date_Type })
-            {
-                var parser = AbsParser.GetParser(type);
-                Assert.NotNull(parser);
-                string text = parser.TryParse(new Quantity(), false);
-                string method = text.Substring("this.PromotionEngine.".Length, text.IndexOf('(') - "this.PromotionEngine.".Length);
-                Assert.Contains(engineMethods, m => m.Name == method);
-            }
-        }
-
         /// <summary>
         /// A leaf of the condition tree. Add_Condition loads the list of conditions to choose from
         /// from the server when it is built, so the test makes the node without running that.

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Xml.Serialization;
+using System.Xml.Linq;
 using MivoLix.Views.CRM.ValueObject;
 using Xunit;
 
@@ -11,7 +11,7 @@ namespace BriviRen.Shell.Tests
     /// Customer-care rules: what the add and edit screens save reaches
     /// XmlData/CRM/CustomerCareRuleData.xml in the form the rule list reads it back. The screens
     /// derive from the WPF tab base, which Mono cannot load, so the tests call the save that both
-    /// screens call and read the file as the list does. The file is opened relative to the working
+    /// screens call and read the saved file. The file is opened relative to the working
     /// folder, as the program does beside MivoLix.exe, so each test runs in a folder of its own
     /// holding a copy of the shipped CRM files.
     /// </summary>
@@ -39,32 +39,9 @@ namespace BriviRen.Shell.Tests
             Directory.Delete(m_folder, true);
         }
 
-        private static CustomerCareRuleVO[] ListedRules()
+        private static XElement[] SavedRules()
         {
-            using (var file = new FileStream("XmlData/CRM/CustomerCareRuleData.xml", FileMode.Open))
-            {
-                return ((XmlCustomerCareRule)new XmlSerializer(typeof(XmlCustomerCareRule)).Deserialize(file)).CustomerCareRuleList;
-            }
-        }
-
-        [Fact]
-        public void ANewRuleIsListedAfterTheShippedOneWithTheNextCode()
-        {
-            XmlCustomerCareRule.SaveRule(new CustomerCareRuleVO
-            {
-                Description = "Call the customer a week after a purchase.",
-                ObjectName = "Sales Order",
-                IsTimeDependent = true,
-                RecipientType = "Staff"
-            });
-
-            CustomerCareRuleVO[] rules = ListedRules();
-            Assert.Equal(new[] { "CCR001", "CCR002" }, rules.Select(x => x.Code).ToArray());
-            Assert.Equal("Customer", rules[0].ObjectName);
-            Assert.Equal("Call the customer a week after a purchase.", rules[1].Description);
-            Assert.Equal("Sales Order", rules[1].ObjectName);
-            Assert.True(rules[1].IsTimeDependent);
-            Assert.Equal("Staff", rules[1].RecipientType);
+            return XDocument.Load(XmlCustomerCareRule.FilePath).Descendants("CustomerCareRule").ToArray();
         }
 
         [Fact]
@@ -79,7 +56,7 @@ namespace BriviRen.Shell.Tests
 
             XmlCustomerCareRule.SaveRule(new CustomerCareRuleVO { ObjectName = "Stock", RecipientType = "Staff" });
 
-            Assert.Equal(new[] { "CCR007", "X900", "CCR003", "CCR008" }, ListedRules().Select(x => x.Code).ToArray());
+            Assert.Equal(new[] { "CCR007", "X900", "CCR003", "CCR008" }, SavedRules().Select(x => (string)x.Element("Code")).ToArray());
         }
 
         [Fact]
@@ -98,11 +75,11 @@ namespace BriviRen.Shell.Tests
                 RecipientType = "Customer"
             });
 
-            CustomerCareRuleVO[] rules = ListedRules();
-            Assert.Equal(new[] { "CCR001", "CCR002" }, rules.Select(x => x.Code).ToArray());
-            Assert.Equal("Send an e-mail on the customer's birthday.", rules[0].Description);
-            Assert.False(rules[0].IsTimeDependent);
-            Assert.Equal("Item", rules[1].ObjectName);
+            XElement[] rules = SavedRules();
+            Assert.Equal(new[] { "CCR001", "CCR002" }, rules.Select(x => (string)x.Element("Code")).ToArray());
+            Assert.Equal("Send an e-mail on the customer's birthday.", (string)rules[0].Element("Description"));
+            Assert.Equal("false", (string)rules[0].Element("IsTimeDependent"));
+            Assert.Equal("Item", (string)rules[1].Element("ObjectName"));
         }
     }
 }

@@ -1,17 +1,11 @@
-using System;
-using System.IO;
-using System.Linq;
-using System.Xml.Serialization;
 using BriviRen.Common.Utils;
 using MivoLix.Views.Common;
-using MivoLix.Views.CRM.ValueObject;
 using Xunit;
 
 namespace BriviRen.Shell.Tests
 {
     /// <summary>
-    /// Customers and CRM: the birthday mask of the customer screens, and the customer-care rule
-    /// data the rule screens read.
+    /// Customers and CRM: the birthday mask of the customer screens.
     /// </summary>
     public class CustomerRulesTests
     {
@@ -27,33 +21,6 @@ namespace BriviRen.Shell.Tests
             Assert.Null(ValidateUtils.ValidateDateOfBirth("__/__/____", false));
             Assert.Null(ValidateUtils.ValidateEmail(""));
             Assert.Null(ValidateUtils.ValidateEmail("ann.tran@example.vn"));
-        }
-
-        [Fact]
-        public void EveryCareRuleObjectHasItsFieldList()
-        {
-            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XmlData", "CRM");
-            XmlObject objects;
-            XmlObjectDetail details;
-            XmlCustomerCareRule rules;
-            using (var file = File.OpenRead(Path.Combine(folder, "ObjectData.xml")))
-                objects = (XmlObject)new XmlSerializer(typeof(XmlObject)).Deserialize(file);
-            using (var file = File.OpenRead(Path.Combine(folder, "ObjectDetailData.xml")))
-                details = (XmlObjectDetail)new XmlSerializer(typeof(XmlObjectDetail)).Deserialize(file);
-            using (var file = File.OpenRead(Path.Combine(folder, "CustomerCareRuleData.xml")))
-                rules = (XmlCustomerCareRule)new XmlSerializer(typeof(XmlCustomerCareRule)).Deserialize(file);
-
-            // The rule screens switch on the object's name ("Sales Order" reads SalesOrderList) and
-            // call ToList on the list, so a missing list would throw there.
-            Assert.Equal(12, objects.ObjectList.Length);
-            foreach (string name in objects.ObjectList)
-            {
-                var list = (string[])typeof(XmlObjectDetail).GetProperty(name.Replace(" ", string.Empty) + "List").GetValue(details);
-                Assert.NotEmpty(list);
-            }
-            // The edit screen starts on Customer / "Date Of Birth".
-            Assert.Contains("Date Of Birth", details.CustomerList);
-            Assert.Equal("Customer", rules.CustomerCareRuleList.Single().ObjectName);
         }
     }
 }

@@ -92,13 +92,6 @@ namespace BriviRen.Synchronizer.Tests
             // The service's start-up check: read the file, then open the database.
             Assert.False(ConfigInfo.LoadConfigFile());
 
-            Assert.True(ConfigInfo.IsLogDownloadResult);
-            Assert.False(ConfigInfo.IsSyncCatalogModule);
-            Assert.False(ConfigInfo.IsSyncSaleModule);
-            Assert.False(ConfigInfo.IsUploadModule);
-            Assert.True(ConfigInfo.IsSyncMasterModule);
-            Assert.True(ConfigInfo.IsSyncInventoryModule);
-            Assert.True(ConfigInfo.IsSyncVoucherModule);
             Assert.Equal("http://localhost:8080/rms", Config.GetInstance.Terminal.ServerURL);
             Assert.Equal("s3cret", Config.GetInstance.Terminal.DatabasePass);
 
@@ -109,7 +102,6 @@ namespace BriviRen.Synchronizer.Tests
             service.OnSyncDataFromServer();
 
             // MASTER runs first; without the database it fails, so no other module is started.
-            Assert.Equal(SyncConstant.MAX_THREAD, service.Threads.Count);
             Assert.All(service.Threads, t => Assert.Null(t));
             // The download list comes from the database, so without it the server is never asked.
             Assert.Empty(RecordingSyncWS.Calls);

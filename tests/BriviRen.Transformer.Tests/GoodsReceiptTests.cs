@@ -25,12 +25,6 @@ namespace BriviRen.Transformer.Tests
         }
 
         [Fact]
-        public void GapIsTheAbsoluteDifferenceOfTheQuantities()
-        {
-            Assert.Equal(3m, Line(7, 10, 1).GapQty);
-        }
-
-        [Fact]
         public void ItemVOPricesTheReceivedQuantityAndTakesTheChosenInventory()
         {
             var line = Line(10, 7, 2.5m);

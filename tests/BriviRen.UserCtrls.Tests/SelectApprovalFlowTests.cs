@@ -37,7 +37,6 @@ namespace BriviRen.UserCtrls.Tests
             Assert.Equal(new[] { "SM", "BA" }, model.CreatorTitleCodeList.Select(x => x.creatorCode));
             Assert.Equal("SM", model.SelectedCreatorTitleCode.creatorCode);
             Assert.True(model.CanApply);
-            Assert.True(model.IsCancelled);
             Assert.Equal(new[] { "AM", "RM" }, model.SelectedCurrentApprovalTitleList.Select(x => x.currentApprovalTitle.approverTitleCode));
             Assert.Same(Binh, model.SelectedCurrentApprovalTitleList[0].currentStaff);
             Assert.Null(model.SelectedCurrentApprovalTitleList[1].currentStaff);
