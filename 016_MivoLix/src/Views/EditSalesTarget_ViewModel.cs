@@ -679,7 +679,7 @@ namespace MivoLix.Views
                     {
                         listIDInGrid.Add(item.ID);
                     }
-                    for (int i = 0; i < Cg_ChildGoal.ChildID.Count; i++)
+                    for (int i = Cg_ChildGoal.ChildID.Count - 1; i >= 0; i--)
                     {
                         if (!listIDInGrid.Contains(Cg_ChildGoal.ChildID[i]))
                         {
