@@ -33,7 +33,16 @@ namespace MivoLix.Views.Monitoring
             {
                 _historyTerminal = value;
                 NotifyOfPropertyChange(() => HistoryTerminal);
+                NotifyOfPropertyChange(() => HistoryTerminalRows);
             }
+        }
+
+        /// <summary>
+        /// The loaded terminal as the one row of the details grid; none until LoadTerminalHistory finds it.
+        /// </summary>
+        public terminalVO[] HistoryTerminalRows
+        {
+            get { return _historyTerminal == null ? new terminalVO[0] : new[] { _historyTerminal }; }
         }
 
         public TerminalDetailViewModel()
