@@ -281,6 +281,41 @@ namespace BriviRen.WSProxy.WcfPromotionService {
     [System.ComponentModel.DesignerCategory("code")]
     [System.Xml.Serialization.XmlType(Namespace = "http://webservices.rms.briviren.ralvoria.com/")]
     public partial class attachmentVO : baseVO {
+        private long attachmentIdField;
+        private int attachmentTypeField;
+        private string dataFileField;
+        private string fileNameField;
+        private string fullPathField;
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 0)]
+        public long attachmentId {
+            get { return attachmentIdField; }
+            set { attachmentIdField = value; RaisePropertyChanged("attachmentId"); }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 1)]
+        public int attachmentType {
+            get { return attachmentTypeField; }
+            set { attachmentTypeField = value; RaisePropertyChanged("attachmentType"); }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 2)]
+        public string dataFile {
+            get { return dataFileField; }
+            set { dataFileField = value; RaisePropertyChanged("dataFile"); }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 3)]
+        public string fileName {
+            get { return fileNameField; }
+            set { fileNameField = value; RaisePropertyChanged("fileName"); }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 4)]
+        public string fullPath {
+            get { return fullPathField; }
+            set { fullPathField = value; RaisePropertyChanged("fullPath"); }
+        }
     }
 
     [System.Serializable]
