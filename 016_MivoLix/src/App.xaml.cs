@@ -32,6 +32,8 @@ namespace MivoLix
                 return;
             }
             string language = Config.GetInstance.Terminal.Language;
+            // Any setting other than "English" reads the Vietnamese file, as the shell does.
+            if (!string.IsNullOrEmpty(language) && language != "English") language = "Vietnamese";
             if (string.IsNullOrEmpty(language) || !File.Exists(LanguageFile(language)))
             {
                 language = "English";
