@@ -245,15 +245,16 @@ namespace MivoLix.Views
 		}
 
 		/// <summary>
-		/// Shared by the sale screen and the stock menu. Without an AddSalesReceiptModel the list
-		/// opens read-only. From a sale it opens selectable, filtered to this store's inventory,
-		/// and selected SKUs go to the sale's OnSelectedSKU.
+		/// Shared by the sale and sale order screens and the stock menu. Without an AddSalesReceiptModel
+		/// or AddSaleOrderModel the list opens read-only. From a sale or an order it opens selectable,
+		/// filtered to this store's inventory, and selected SKUs go to its OnSelectedSKU.
 		/// </summary>
 		public void Open_InventoryStockList(object p_Subcriber)
 		{
 			DisplayInventoryStockViewModel model = this.OpenMDIView<DisplayInventoryStockViewModel>("StocksList");
 			AddSalesReceiptModel salesModel = p_Subcriber as AddSalesReceiptModel;
-			if (salesModel == null)
+			MivoLix.Views.Sale.SaleOrder.AddSaleOrderModel orderModel = p_Subcriber as MivoLix.Views.Sale.SaleOrder.AddSaleOrderModel;
+			if (salesModel == null && orderModel == null)
 			{
 				model.StockMode = (int)Constants.StockMode.STOCK_DEFAULT_LIST;
 				model.CanSelectItem = false;
@@ -270,7 +271,7 @@ namespace MivoLix.Views
 				model.NotifyOfPropertyChange(() => model.CanSelectItem);
 				model.NotifyOfPropertyChange(() => model.LstInventory);
 				model.LoadDataManual();
-				model.DoActionForSelectedItemsEvent += new DisplayInventoryStockViewModel.action<BriviRen.WSProxy.WcfInventoryService.stockItemVO>(salesModel.OnSelectedSKU);
+				model.DoActionForSelectedItemsEvent += salesModel != null ? new DisplayInventoryStockViewModel.action<BriviRen.WSProxy.WcfInventoryService.stockItemVO>(salesModel.OnSelectedSKU) : orderModel.OnSelectedSKU;
 			}
 			// Raised in both branches because CanSelectItem and StockMode have changed.
 			model.NotifyOfPropertyChange(() => model.CanDoActionForSelectedItems);
