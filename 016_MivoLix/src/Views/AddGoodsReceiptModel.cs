@@ -519,7 +519,11 @@ namespace MivoLix.Views
 
         public void ViewReport()
         {
-
+            // The discrepancy report of the lines entered so far, as Save shows it for the saved receipt.
+            if (GoodsReceipt != null && GoodsReceipt.ItemList != null)
+            {
+                Utilities.DiscrepancyReportUtilities.ExportDiscrepancyExcel(GoodsReceipt.ItemList.Select(x => x.PutGoodsReceiptItemVO()).ToArray(), GoodsReceipt.Inventory != null ? GoodsReceipt.Inventory.inventoryCodeName : null);
+            }
         }
 
         /// <summary>
