@@ -148,6 +148,21 @@ namespace BriviRen.Procurement.Tests
         }
 
         [Fact]
+        public void TheReceiveDialogGetsTheLinesOfTheOrdersTheServerFinds()
+        {
+            replies["searchPurchaseOrder"] = "<return><orderNumber>PO1</orderNumber><purchaseOrderDetailVOs><sku>S1</sku></purchaseOrderDetailVOs>"
+                + "<purchaseOrderDetailVOs><sku>S2</sku></purchaseOrderDetailVOs></return><return><orderNumber>PO2</orderNumber></return>"
+                + "<return><orderNumber>PO3</orderNumber><purchaseOrderDetailVOs><sku>S3</sku></purchaseOrderDetailVOs></return>";
+            IPurchaseService service = CALDAVIOUnityContainer.Current.GetInstance<IPurchaseService>();
+            var search = new purchaseOrderSCO { poNumber = new searchTextVO { like = "PO" } };
+
+            // What the receive dialog loads and pages by.
+            Assert.Equal(new[] { "S1", "S2", "S3" }, service.searchPurchaseOrderItem(search).Select(x => x.sku));
+            Assert.Equal(3, service.countPurchaseOrderItem(search));
+            Assert.All(Requests("searchPurchaseOrder"), x => Assert.Equal("PO", x.Element("searchCriteria").Element("poNumber").Element("like").Value));
+        }
+
+        [Fact]
         public void ASchedulerReadsItsSettingsAndAppliesNewOnesOnTheServer()
         {
             replies["getSchedulerConfig"] = "<return><configKey>scheduler_stock_check_time</configKey><runable>true</runable>"

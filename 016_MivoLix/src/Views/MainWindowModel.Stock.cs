@@ -474,11 +474,11 @@ namespace MivoLix.Views
         public void Open_SelectItemToReceiveDialog()
         {
             SelectItemToReceive_DlgModel model = new SelectItemToReceive_DlgModel();
-            m_wndManager.ShowDialog(model);
-            // The purchase order lines left in the dialog (the marked ones, or all of them) are
-            // entered into the open goods receipt, each by its SKU with its ordered quantity.
+            bool? result = m_wndManager.ShowDialog(model);
+            // When the dialog returns true, the purchase order lines left in it (the marked ones, or
+            // all of them) are entered into the open goods receipt, each by its SKU with its ordered quantity.
             AddGoodsReceiptModel receipt = GetMDIView<AddGoodsReceiptModel>();
-            if (receipt != null && model.DataList != null)
+            if (result == true && receipt != null && model.DataList != null)
             {
                 PurchasingConstant constant = new PurchasingConstant();
                 foreach (System.Data.DataRow row in model.DataList.Rows)

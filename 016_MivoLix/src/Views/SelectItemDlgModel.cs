@@ -332,7 +332,7 @@ namespace MivoLix.Views
 						i--;
 					}
 				}
-				TryClose();
+				TryClose(true);
 			}
 			catch (Exception ex)
 			{
@@ -350,7 +350,7 @@ namespace MivoLix.Views
 			{
 				logWriter.Write("Begin add item to goodsreceipt grid", "General", 2);
 				// Closes without removing any rows, so every loaded row stays in DataList.
-				TryClose();
+				TryClose(true);
 			}
 			catch (Exception ex)
 			{

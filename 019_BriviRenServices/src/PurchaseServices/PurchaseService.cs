@@ -107,12 +107,12 @@ namespace BriviRen.Services.PurchaseServices
         {
             string message = "Begin search purchase order item...";
             logWriter.Write(message, "General", 2);
-            // A proxy is obtained but nothing is called on it. The method always returns null
-            // whatever the criteria.
-            ws = GetWsProxy<PurchaseWS>() as PurchaseWSClient;
+            // The lines of the orders the same criteria find, order by order; null when the order
+            // search gives null.
+            purchaseOrderVO[] poOrders = searchPurchaseOrder(pOrderSearch);
             message = "End search purchase order item";
             logWriter.Write(message, "General", 2);
-            return null;
+            return poOrders == null ? null : poOrders.Where(x => x.purchaseOrderDetailVOs != null).SelectMany(x => x.purchaseOrderDetailVOs).ToArray();
         }
 
         public override void deletePurchaseOrders(long[] ids)
@@ -143,9 +143,9 @@ namespace BriviRen.Services.PurchaseServices
         {
             string message = "Begin count purchase order item...";
             logWriter.Write(message, "General", 2);
-            ws = GetWsProxy<PurchaseWS>() as PurchaseWSClient;
-            // Always returns 0. The proxy is never called with pOrderSearch.
-            long value = 0;
+            // The number of lines searchPurchaseOrderItem gives for the same criteria.
+            purchaseOrderDetailVO[] items = searchPurchaseOrderItem(pOrderSearch);
+            long value = items == null ? 0 : items.Length;
             message = "End count purchase order item";
             logWriter.Write(message, "General", 2);
             return value;
