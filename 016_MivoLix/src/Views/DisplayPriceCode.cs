@@ -482,8 +482,8 @@ namespace MivoLix.Views
 
                 SelectedPriceCode.priceIdSpecified = true;
                 // Rules dated today or later (the selected ones) are saved: a rule added here has no
-                // id yet and is added for the code's SKU, a loaded one is updated. Older rules are
-                // left as they are.
+                // id yet and is added for the code's SKU, keeping the id it is given, a loaded one is
+                // updated. Older rules are left as they are.
                 foreach (SelectableObject<priceVO> p in limitsVoList.Where(x => x.Selected))
                 {
                     p.Item.priceSpecified = true;
@@ -491,7 +491,7 @@ namespace MivoLix.Views
                     {
                         p.Item.sku = SelectedPriceCode.sku;
                         p.Item.upc = SelectedPriceCode.upc;
-                        dataService.AddPrice(p.Item);
+                        p.Item.priceId = dataService.AddPrice(p.Item).priceId;
                     }
                     else
                     {
