@@ -1,5 +1,6 @@
 using System;
 using System.ServiceModel;
+using Omu.ValueInjecter;
 using BriviRen.Services.MasterDataServices;
 using BriviRen.UserCtrls.DialogHelper;
 using BriviRen.WSProxy.WcfMasterDataService;
@@ -38,20 +39,11 @@ namespace MivoLix.Views
             get { return m_storeArea; }
             set
             {
-                m_storeArea = value == null ? null : new categoryVO()
-                {
-                    categoryId = value.categoryId,
-                    categoryIdSpecified = true,
-                    categoryClass = value.categoryClass,
-                    categoryCode = value.categoryCode,
-                    categoryName = value.categoryName,
-                    description = value.description,
-                    sortOrder = value.sortOrder,
-                    sortOrderSpecified = true,
-                    deleteFlag = value.deleteFlag
-                };
+                m_storeArea = value == null ? null : (categoryVO)new categoryVO().InjectFrom(value);
                 if (m_storeArea != null)
                 {
+                    m_storeArea.categoryIdSpecified = true;
+                    m_storeArea.sortOrderSpecified = true;
                     m_storeArea.PropertyChanged += (sender, e) => NotifyOfPropertyChange(() => CanSave);
                     IsActive = !m_storeArea.deleteFlag;
                 }
