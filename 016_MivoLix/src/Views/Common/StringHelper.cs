@@ -24,6 +24,19 @@ namespace MivoLix.Views.Common
         }
 
         /// <summary>
+        /// Whether the field holds the typed text, ignoring case and the text's outer spaces; an
+        /// empty text matches every field, a missing field none. The list filters use it.
+        /// </summary>
+        public static bool ContainsText(string p_strField, string p_strText)
+        {
+            if (string.IsNullOrWhiteSpace(p_strText))
+            {
+                return true;
+            }
+            return p_strField != null && p_strField.IndexOf(p_strText.Trim(), StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        /// <summary>
         /// Joins the items with commas and no trailing comma: {"a","b"} gives "a,b". A null item
         /// adds nothing, so {"a",null} gives "a,". A null or empty array gives "".
         /// </summary>

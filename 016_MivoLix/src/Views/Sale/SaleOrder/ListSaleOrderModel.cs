@@ -1,6 +1,6 @@
-using System;
 using System.Xml;
 using BriviRen.ServicesInterface.MDITab;
+using MivoLix.Views.Common;
 
 namespace MivoLix.Views.Sale.SaleOrder
 {
@@ -42,18 +42,9 @@ namespace MivoLix.Views.Sale.SaleOrder
             {
                 XmlElement order = row as XmlElement;
                 return order != null
-                    && Contains(order["CustomerCode"], CustomerCode)
-                    && Contains(order["CustomerName"], CustomerName);
+                    && StringHelper.ContainsText(order["CustomerCode"]?.InnerText, CustomerCode)
+                    && StringHelper.ContainsText(order["CustomerName"]?.InnerText, CustomerName);
             };
-        }
-
-        private static bool Contains(XmlElement p_Field, string p_strText)
-        {
-            if (string.IsNullOrWhiteSpace(p_strText))
-            {
-                return true;
-            }
-            return p_Field != null && p_Field.InnerText.IndexOf(p_strText.Trim(), StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
         public void EditOrder()

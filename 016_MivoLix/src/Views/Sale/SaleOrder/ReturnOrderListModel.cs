@@ -375,21 +375,12 @@ namespace MivoLix.Views.Sale.SaleOrder
         /// </summary>
         private bool MatchesFilters(WSProxy.WcfInventoryService.returnOrderVO p_Order)
         {
-            return Contains(p_Order.returnOrderNumber, ReturnOrderNo)
-                && Contains(p_Order.requestNumber, ReturnRequestNo)
+            return StringHelper.ContainsText(p_Order.returnOrderNumber, ReturnOrderNo)
+                && StringHelper.ContainsText(p_Order.requestNumber, ReturnRequestNo)
                 && (!FromDate.HasValue || p_Order.createdDate.Date >= FromDate.Value.Date)
                 && (!ToDate.HasValue || p_Order.createdDate.Date <= ToDate.Value.Date)
                 && (SelectedStatus == null || p_Order.status.ToString() == SelectedStatus.code)
                 && (SelectedApprover == null || p_Order.confirmerCode == SelectedApprover.staffCode);
-        }
-
-        private static bool Contains(string p_strField, string p_strText)
-        {
-            if (string.IsNullOrWhiteSpace(p_strText))
-            {
-                return true;
-            }
-            return p_strField != null && p_strField.IndexOf(p_strText.Trim(), StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
         public void GetPages()
