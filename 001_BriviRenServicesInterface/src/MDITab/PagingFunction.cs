@@ -158,7 +158,22 @@ namespace BriviRen.ServicesInterface.MDITab
     /// </summary>
     public void LoadData()
     {
-      Thread threadSearch11 = new System.Threading.Thread (() => { LoadDataAsync(); });
+      // Load threads take turns, so each reads the page selected when its turn comes; the
+      // caller never waits for them.
+      Thread threadSearch11 = new System.Threading.Thread (() =>
+      {
+        lock (_loadLock)
+        {
+          try
+          {
+            LoadDataAsync();
+          }
+          catch (Exception)
+          {
+            // A failed search on this thread leaves the current page data in place.
+          }
+        }
+      });
       threadSearch11.Start();
     }
 
@@ -171,23 +186,30 @@ namespace BriviRen.ServicesInterface.MDITab
       PageSelected = 1;
       LoadDataAsync();
     }
+    private readonly object _loadLock = new object();
     public void LoadDataAsync()
     {
       if (BusyChange != null)
         this.BusyChange(true);
-      if (isCheckDeleteFlag)
+      try
       {
-        scoItem.GetType().GetProperty("deleteFlag").SetValue(scoItem, false, null);
-        scoItem.GetType().GetProperty("deleteFlagSpecified").SetValue(scoItem, true, null);
+        if (isCheckDeleteFlag)
+        {
+          scoItem.GetType().GetProperty("deleteFlag").SetValue(scoItem, false, null);
+          scoItem.GetType().GetProperty("deleteFlagSpecified").SetValue(scoItem, true, null);
+        }
+        scoItem.GetType().GetProperty("currentPage").SetValue(scoItem, PageSelected, null);
+        scoItem.GetType().GetProperty("maxResult").SetValue(scoItem, MAX_PAGE, null);
+        // A result that is not an ItemClass array comes through as null to Change handlers.
+        var Result = _dataService.GetType().GetMethod(searchingMethod).Invoke(_dataService, new Object[] { scoItem }) as ItemClass[];
+        if (Change != null)
+          Change(Result as ItemClass[]);
       }
-      scoItem.GetType().GetProperty("currentPage").SetValue(scoItem, PageSelected, null);
-      scoItem.GetType().GetProperty("maxResult").SetValue(scoItem, MAX_PAGE, null);
-      // A result that is not an ItemClass array comes through as null to Change handlers.
-      var Result = _dataService.GetType().GetMethod(searchingMethod).Invoke(_dataService, new Object[] { scoItem }) as ItemClass[];
-      if (Change != null)
-        Change(Result as ItemClass[]);
-      if (BusyChange != null)
-        this.BusyChange(false);
+      finally
+      {
+        if (BusyChange != null)
+          this.BusyChange(false);
+      }
       // Recounts after every search so the page list follows data that has changed since the last
       // load.
       Paging();
