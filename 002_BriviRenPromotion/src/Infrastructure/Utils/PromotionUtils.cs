@@ -190,7 +190,7 @@ namespace BriviRen.Promotion.Infrastructure.Utils
             {
                 // Promotions that are not auto-applied are only registered by ID and name; their
                 // bonuses are not emitted.
-                actions.Append(String.Format("BonusEngine.AddPromotion({0},\"{1}\")", vo.ID, vo.Name));
+                actions.Append(String.Format("BonusEngine.AddPromotion({0},\"{1}\");", vo.ID, vo.Name));
             }
             
             if (vo.StopOtherRule)
@@ -233,7 +233,7 @@ namespace BriviRen.Promotion.Infrastructure.Utils
         /// </summary>
         public static void ParseTreeInfo(ConditionBase node, StringBuilder outResult, bool javaScript)
         {
-            if (node.Childs.Count == 0)//is leaf
+            if (node.Childs.Count == 0 && !(node is Add_Group))//is leaf
             {
                 string expression = GetExpressionNode(node, javaScript);
                 if (expression != string.Empty)
@@ -266,14 +266,22 @@ namespace BriviRen.Promotion.Infrastructure.Utils
             }
 
             outResult.Append(String.Format("{0}(",fix));
+            int start = outResult.Length;
             foreach (var item in node.Childs)
             {
+                int before = outResult.Length;
                 ParseTreeInfo(item, outResult, javaScript);
-                outResult.Append(subFix);
+                if (outResult.Length > before)
+                {
+                    outResult.Append(subFix);
+                }
             }
-            // Removes the separator left after the last child. With no children this branch never
-            // runs, because empty nodes are treated as leaves.
-            outResult.Replace(subFix, string.Empty, outResult.Length - (subFix.Length), (subFix.Length));
+            // Removes the separator left after the last child. Nothing is removed when no child
+            // added any text.
+            if (outResult.Length > start)
+            {
+                outResult.Replace(subFix, string.Empty, outResult.Length - (subFix.Length), (subFix.Length));
+            }
             outResult.Append(")");
         }
         /// <summary>

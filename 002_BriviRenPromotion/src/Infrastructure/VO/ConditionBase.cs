@@ -48,7 +48,7 @@ namespace BriviRen.Promotion.Infrastructure.VO
 
         /// <summary>
         /// A new node defaults to the group type and an empty child list, and ParseTreeInfo treats
-        /// an empty child list as a leaf.
+        /// an empty child list as a leaf, except on an Add_Group.
         /// </summary>
         public ConditionBase()
         {
