@@ -15,6 +15,7 @@ namespace BriviRen.Promotion.Infrastructure.VO
     public class PromotionVO
     {
         #region Field
+        private static XmlSerializer _ruleSerializer;
 
         #endregion
 
@@ -195,7 +196,7 @@ namespace BriviRen.Promotion.Infrastructure.VO
                         // The extra types let the serializer handle the concrete subclasses held
                         // in Conditions and Bonuses. Without them, a derived type in the XML fails
                         // to deserialize.
-                        XmlSerializer serializer = new XmlSerializer(typeof(PromotionVO), PromotionUtils.allSupportType.ToArray());
+                        XmlSerializer serializer = _ruleSerializer ?? (_ruleSerializer = new XmlSerializer(typeof(PromotionVO), PromotionUtils.allSupportType.ToArray()));
                         dto = (PromotionVO)serializer.Deserialize(reader);
                         // These fields come from the service record and overwrite any values held
                         // in the XML.
