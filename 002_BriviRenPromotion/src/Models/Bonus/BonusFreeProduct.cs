@@ -74,10 +74,12 @@ namespace BriviRen.Promotion.Models.Bonus
             // bonus with no products.
             if (null != FreeProductList && 0 < FreeProductList.Count)
             {
-                var jsonString = JsonConvert.SerializeObject(this);
+                var jsonString = JsonConvert.SerializeObject(this, new JsonSerializerSettings { StringEscapeHandling = StringEscapeHandling.EscapeHtml });
+                jsonString = jsonString.Replace("@", "\\u0040");
                 // Double quotes become '@' so the JSON can sit inside the double-quoted script
                 // argument; the engine side must turn '@' back into quotes.
                 jsonString = jsonString.Replace('"', '@');
+                jsonString = jsonString.Replace("\\", "\\\\");
                 builder.Append(string.Format("BonusEngine.GetFreeProduct(\"{0}\");", jsonString));
             }
             return builder;
