@@ -33,8 +33,9 @@ namespace BriviRen.Promotion.Models.Bonus
         public override StringBuilder Serialize()
         {
             StringBuilder builder = new StringBuilder();
-            // Note is inserted as is, so a double quote inside it ends the script string early.
-            return builder.Append(string.Format("BonusEngine.ShowMessageAtler(\"{0}\"); ", Note));
+            // Backslashes and double quotes in Note are escaped so they stay inside the script string.
+            string escapedNote = (Note ?? string.Empty).Replace("\\", "\\\\").Replace("\"", "\\\"");
+            return builder.Append(string.Format("BonusEngine.ShowMessageAtler(\"{0}\"); ", escapedNote));
         }
     }   
 }
