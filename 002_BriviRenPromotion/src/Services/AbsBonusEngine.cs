@@ -589,9 +589,11 @@ namespace BriviRen.Promotion.Services
 
         /// <summary>
         /// Splits any line with quantity above 1 and promotions into one single-unit line per
-        /// promotion, with its discount cleared. The original line keeps the rest of the units and
-        /// loses its promotions. For example, quantity 3 with 2 promotions gives two new lines of 1
-        /// and leaves 1 on the original.
+        /// promotion while at least one unit stays on the original, with its discount cleared.
+        /// The original line keeps the rest of the units and
+        /// the promotions not split off. For example, quantity 3 with 2 promotions gives two new
+        /// lines of 1 and leaves 1 on the original; quantity 2 with 2 promotions gives one new line
+        /// and leaves 1 with the second promotion on the original.
         /// </summary>
         protected void SplitItemPromotion()
         {
@@ -604,7 +606,8 @@ namespace BriviRen.Promotion.Services
                 if (it.Quantity > 1 && it.ItemPromotions != null && it.ItemPromotions.Any())
                 {
                     var Promotions = it.ItemPromotions.ToList();
-                    for (int j = 0; j < Promotions.Count; j++)
+                    int j = 0;
+                    for (; j < Promotions.Count && it.Quantity > 1; j++)
                     {
                         ItemWrapper item = new ItemWrapper();
                         item.InjectFrom(it);
@@ -616,7 +619,7 @@ namespace BriviRen.Promotion.Services
                         it.Quantity--;
                         Model.ItemsSource.Add(item);
                     }
-                    it.ItemPromotions = new List<ItemPromotion>();
+                    it.ItemPromotions = Promotions.Skip(j).ToList();
                 }
             }
 
