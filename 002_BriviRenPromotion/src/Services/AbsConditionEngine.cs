@@ -80,8 +80,8 @@ namespace BriviRen.Promotion.Services
         #region " PROTECTED UTILITIES "
         
         /// <summary>
-        /// Reverses the quote escaping applied in AbsParser.TryParse. Any literal '@' in the
-        /// original values also becomes '"', which can break deserialization.
+        /// Reverses the quote escaping applied in AbsParser.TryParse, which writes a literal '@'
+        /// in the values as \u0040.
         /// </summary>
         protected virtual ConditionModel Parse<ConditionModel>(string json) where ConditionModel : ConditionBase
         {

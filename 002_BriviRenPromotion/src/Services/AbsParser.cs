@@ -20,6 +20,7 @@ namespace BriviRen.Promotion.Services
         public virtual string TryParse<DetailMethod>(DetailMethod method, ConditionBase condition)
         {
             var json = JsonConvert.SerializeObject(condition);
+            json = json.Replace("@", "\\u0040").Replace("\\", "\\\\");
             json = json.Replace('"', '@');
             return string.Format(expression, "this.PromotionEngine", method, json);
         }

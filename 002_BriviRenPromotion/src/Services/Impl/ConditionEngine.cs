@@ -113,7 +113,7 @@ namespace BriviRen.Promotion.Services.Impl
         {
             string matchcode = string.Empty;
             // The payload arrives with '@' in place of double quotes, so it is turned back into
-            // valid JSON before deserializing. Any literal '@' in the data is also replaced.
+            // valid JSON before deserializing. A literal '@' in the data arrives as \u0040.
             json = json.Replace('@', '\"');
             T model = JsonConvert.DeserializeObject<T>(json);
             Model.BonusTime = 1;
