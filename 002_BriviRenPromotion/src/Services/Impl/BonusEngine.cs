@@ -155,7 +155,10 @@ namespace BriviRen.Promotion.Services.Impl
                     if (this.Model.EarningPointMinus.ContainsKey(this.PromotionCode))
                     {
                         appliedcounter = this.Model.EarningPointMinus[this.PromotionCode];
-                        this.Model.EarningPointMinus.Remove(this.PromotionCode);
+                        if (this.PromotionType == 1)
+                        {
+                            this.Model.EarningPointMinus.Remove(this.PromotionCode);
+                        }
                     }
 
                     // For type 1 promotions the earning-point deduction is scaled by the runtime
@@ -334,6 +337,7 @@ namespace BriviRen.Promotion.Services.Impl
             {
                 runtimeCounter = (int)cachedTemp;
             }
+            decimal appliedAmount = 0;
             if (this.Model.BillInfo.SubTotal != 0)
             {
                 for (int counter = 0; counter < runtimeCounter; counter++)
@@ -380,10 +384,11 @@ namespace BriviRen.Promotion.Services.Impl
                                 // A fixed amount is capped by the room left under the monthly
                                 // limit: limit 500, month sales 450, discount 100 gives a 50
                                 // discount.
-                                if ((grossSale + discount) > limitAmount)
+                                if ((grossSale + appliedAmount + discount) > limitAmount)
                                 {
                                     //hit limitation
-                                    this.Model.BillInfo.BillPromotions.Add(new BillPromotion(this.PromotionCode, string.Empty, limitAmount - grossSale, 0, this.PromotionType));
+                                    this.Model.BillInfo.BillPromotions.Add(new BillPromotion(this.PromotionCode, string.Empty, limitAmount - grossSale - appliedAmount, 0, this.PromotionType));
+                                    appliedAmount = limitAmount - grossSale;
                                     this.hitLimitAmount = true;
                                     this.LimitationDiscountMessage = string.Format(
                                         LanguageManager.GetResource("BONUS_APPLIED_SUCCESS_HIT_LIMIT"),
@@ -397,6 +402,7 @@ namespace BriviRen.Promotion.Services.Impl
                                 else
                                 {
                                     this.Model.BillInfo.BillPromotions.Add(new BillPromotion(this.PromotionCode, string.Empty, discount, 0, this.PromotionType));
+                                    appliedAmount += discount;
                                 }
                                 break;
                         }
@@ -556,21 +562,18 @@ namespace BriviRen.Promotion.Services.Impl
                 object cachedTemp = cache.Pop(this.key);
                 if (cachedTemp != null)
                 {
+                    bool matched = false;
                     (cachedTemp as BonusModel).GetListProduct().Apply(y => ItemsSources.Apply(x =>
                     {
-                        // Every pair of cached product and sale line adds a match result, so any
-                        // non-matching line records a false and fails the promotion under the
-                        // matchAllOther rule.
+                        // One match result is recorded for the whole cached selection; it is
+                        // true when at least one sale line matches a cached product.
                         if (x.SKU.Equals(y.SKU))
                         {
-                            matchAllOther.Add(true);
+                            matched = true;
                             StartDiscountBaseItem(x, bonusDiscount);
                         }
-                        else
-                        {
-                            matchAllOther.Add(false);
-                        }
                     }));
+                    matchAllOther.Add(matched);
                     WritePromotionLog();
                 }
                 else
