@@ -22,6 +22,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace BriviRen.Promotion.Services.Impl
 {
@@ -240,8 +241,8 @@ namespace BriviRen.Promotion.Services.Impl
                 Model.PromotionQuantityCollection = new Dictionary<string, decimal>();
             }
             // The first recorded quantity ratio for a promotion is kept, and later evaluations do
-            // not overwrite it. A zero TotalItemQuantity makes this decimal division throw.
-            if (result && !Model.PromotionQuantityCollection.ContainsKey(PromotionCode))
+            // not overwrite it. No ratio is recorded when TotalItemQuantity is zero.
+            if (result && totalItemQty != 0 && !Model.PromotionQuantityCollection.ContainsKey(PromotionCode))
             {
                 Model.PromotionQuantityCollection.Add(PromotionCode, resultTemp / totalItemQty);
             }
@@ -465,6 +466,19 @@ namespace BriviRen.Promotion.Services.Impl
             return result;
         }
 
+        private static bool ContainsMonth(string months, int month)
+        {
+            foreach (Match m in Regex.Matches(months, @"\d+"))
+            {
+                int value;
+                if (int.TryParse(m.Value, out value) && value == month)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         #region Condition
 
         /// <summary>
@@ -637,7 +651,7 @@ namespace BriviRen.Promotion.Services.Impl
         /// <summary>
         /// Birthday condition. Method 0 selects inclusive tests; any other method selects the
         /// negated forms. Uses the customer's stored birthday day and month and the local clock. A
-        /// customer row with a null birthday day or month throws when .Value is read.
+        /// customer row with a null birthday day or month does not match.
         /// </summary>
         public override bool IsOnBirthday(string json, bool test = false)
         {
@@ -654,11 +668,14 @@ namespace BriviRen.Promotion.Services.Impl
                     if (lstCust != null && lstCust.Any())
                     {
                         customer_tbl dbCust = lstCust.FirstOrDefault();
-                        customer = new customerVO()
+                        if (dbCust.birthday_day.HasValue && dbCust.birthday_month.HasValue)
                         {
-                            birthdayDay = dbCust.birthday_day.Value,
-                            birthdayMonth = dbCust.birthday_month.Value
-                        };
+                            customer = new customerVO()
+                            {
+                                birthdayDay = dbCust.birthday_day.Value,
+                                birthdayMonth = dbCust.birthday_month.Value
+                            };
+                        }
                     }
                 }
                 SQLConnectionManager.CloseSharedConnections();
@@ -680,9 +697,9 @@ namespace BriviRen.Promotion.Services.Impl
                             case 1:
                                 DateTime ZeroDate = DateTime.Now.Date;
                                 // The birthday is placed in the current year. A 29 February
-                                // birthday throws in a non-leap year. A window that crosses the
+                                // birthday falls on 28 February in a non-leap year. A window that crosses the
                                 // new year does not see a birthday on the other side of it.
-                                currentTime = new DateTime(DateTime.Now.Year, customer.birthdayMonth, customer.birthdayDay).Date;
+                                currentTime = new DateTime(DateTime.Now.Year, customer.birthdayMonth, Math.Min(customer.birthdayDay, DateTime.DaysInMonth(DateTime.Now.Year, customer.birthdayMonth))).Date;
                                 result = currentTime.Date <= (DateTime.Now.AddDays(datemonth).Date) &&
                                     (ZeroDate.AddDays(-(datemonth)).Date <= currentTime.Date);
                                 break;
@@ -691,7 +708,7 @@ namespace BriviRen.Promotion.Services.Impl
                                 // DayNumber.
                                 datemonth = datemonth + 7;
                                 DateTime ZeroDate1 = DateTime.Now.Date;
-                                currentTime = new DateTime(DateTime.Now.Year, customer.birthdayMonth, customer.birthdayDay).Date;
+                                currentTime = new DateTime(DateTime.Now.Year, customer.birthdayMonth, Math.Min(customer.birthdayDay, DateTime.DaysInMonth(DateTime.Now.Year, customer.birthdayMonth))).Date;
                                 result = currentTime.Date <= (DateTime.Now.AddDays(datemonth).Date) &&
                                     (ZeroDate1.AddDays(-(datemonth)).Date <= currentTime.Date);
                                 break;
@@ -702,9 +719,9 @@ namespace BriviRen.Promotion.Services.Impl
                                 result = customer.birthdayMonth <= DateTime.Now.Month + datemonth && result2;
                                 break;
                             case 4:
-                                // A substring test on the Months text, so month 1 also matches
-                                // "10", "11" or "12" in the list.
-                                result = months.Contains(customer.birthdayMonth.ToString());
+                                // Each number in the Months text is compared with the birthday
+                                // month as a whole number.
+                                result = ContainsMonth(months, customer.birthdayMonth);
                                 break;
                             case 5:
                                 result = customer.birthdayDay == DateTime.Now.Day;
@@ -734,7 +751,7 @@ namespace BriviRen.Promotion.Services.Impl
                                 result = customer.birthdayMonth > (DateTime.Now.Month + datemonth) || result2;
                                 break;
                             case 4:
-                                result = months.Contains(customer.birthdayMonth.ToString());
+                                result = !ContainsMonth(months, customer.birthdayMonth);
                                 break;
                             case 5:
                                 result = customer.birthdayDay != DateTime.Now.Day;
@@ -751,9 +768,9 @@ namespace BriviRen.Promotion.Services.Impl
         }
 
         /// <summary>
-        /// Discount condition. Each unused line that has promotions is compared, but result keeps
-        /// only the last line's outcome. With IsAllItem, the result instead requires every unused
-        /// line to have promotions, because the quantities summed must equal the total.
+        /// Discount condition. Each unused line that has promotions is compared, and one matching
+        /// line is enough. With IsAllItem, the result instead requires every unused line to match,
+        /// because the matched quantities summed must equal the total.
         /// </summary>
         public override bool HasEnoughItemDiscount(string json, bool test = false)
         {
@@ -780,8 +797,11 @@ namespace BriviRen.Promotion.Services.Impl
                         {
                             itemDiscountAmount = row.ItemPromotions.Sum(x => x.DiscountAmount);
                         }
-                        result = CompareValue(itemDiscountAmount, discountAmount, model.DiscountExpression);
-                        quantity += (int)row.Quantity;
+                        if (CompareValue(itemDiscountAmount, discountAmount, model.DiscountExpression))
+                        {
+                            result = true;
+                            quantity += (int)row.Quantity;
+                        }
                     }
                 }
                 if (model.IsAllItem)
@@ -1000,7 +1020,7 @@ namespace BriviRen.Promotion.Services.Impl
         {
             int result = 0;
             int result2 = 0;
-            if (CheckValidCustomer())
+            if (test || CheckValidCustomer())
             {
                 List<saleReceiptVO> sales = null;
                 DbSet<sale_history_tbl> setSale = null;
