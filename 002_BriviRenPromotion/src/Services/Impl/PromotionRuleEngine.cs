@@ -201,9 +201,8 @@ namespace BriviRen.Promotion.Services.Impl
                     // fails on the next line.
                     PromotionVO p = item_ as PromotionVO;
 
-                    // The value is discarded, but a missing or non-int entry throws. That aborts
-                    // the whole run into the catch.
-                    _ = (int)cache.Pop(p.Code + "promotion_runtime__suffix");
+                    // The value is discarded; a missing or non-int entry is ignored.
+                    _ = cache.Pop(p.Code + "promotion_runtime__suffix") as int?;
 
                     // This key uses OnStore plus Code, not the update date, so it does not change
                     // when the promotion changes.
