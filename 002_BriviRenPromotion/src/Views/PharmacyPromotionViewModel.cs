@@ -57,10 +57,10 @@ namespace BriviRen.Promotion.Views
                 SchemeGroupList = new BindableCollection<categoryVO>(result);
                 if (promotionObject.SchemaGroup != null)
                 {
-                    // First throws when no loaded category matches a stored scheme code, unlike
-                    // the FirstOrDefault used for brands.
+                    // FirstOrDefault leaves no selection when no loaded category matches a stored
+                    // scheme code, as for brands.
                     SelectedSchemeGroups = result.Where(x => promotionObject.SchemaGroup.Contains<string>(x.categoryCode))
-                                                 .First();
+                                                 .FirstOrDefault();
                 }
             }
 
