@@ -209,6 +209,7 @@ namespace BriviRen.Promotion.Views
             // throw.
             currentIndex--;
             UpdateUserControl();
+            UpdateButton();
         }
 
         public void OnDone(RoutedEventArgs e)
