@@ -252,7 +252,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
             {
                 var data = CALDAVIOUnityContainer.Current.GetInstance<IUserLocalService>()
                .SearchStaffByCounterCodes(counterCodes);
-
+                if (data == null) return;
                 this.FillData(data);
             }
         }
