@@ -58,8 +58,8 @@ namespace BriviRen.Report.Condition.ConditionTemplate
         { }
 
         /// <summary>
-        /// If both role dependency and server loading are on, LoadByRole fills the list and then
-        /// LoadServer clears it and reloads it. Single mode drops the combo's style settings.
+        /// If both role dependency and server loading are on, only LoadByRole fills the list.
+        /// Single mode drops the combo's style settings.
         /// </summary>
         public void LoadData()
         {
@@ -67,7 +67,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
             {
                 this.LoadByRole();
             }
-            if (LoadFromServer)
+            else if (LoadFromServer)
             {
                 this.LoadServer();
             }
