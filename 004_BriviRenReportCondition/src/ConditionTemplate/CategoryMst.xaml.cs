@@ -191,10 +191,10 @@ namespace BriviRen.Report.Condition.ConditionTemplate
             else if (message.GetType() == typeof(ReportConditionStateEvent))
             {
                 var condition = message as ReportConditionStateEvent;
-                // Restore only reacts to state from a Voucher control, copying its display text.
-                if (condition.condition.GetType() == typeof(Voucher))
+                // Restore only reacts to state from a CategoryMst control, copying its display text.
+                if (condition.condition.GetType() == typeof(CategoryMst))
                 {
-                    var temp = condition.condition as Voucher;
+                    var temp = condition.condition as CategoryMst;
                     this.cbChoose.Text = temp.cbChoose.Text;
                 }
             }
