@@ -235,12 +235,12 @@ namespace BriviRen.Report.Condition.ConditionTemplate
                                             var inventoryService = CALDAVIOUnityContainer.Current.GetInstance<ISSMInventoryService>();
                                             var security = CALDAVIOUnityContainer.Current.GetInstance<CALDAVIOSecurityService>();
                                             var briefNames = inventoryService.getBriefNameByCounterCode(security.CurrentUser.CounterCodes);
-                                            if (briefNames != null)
+                                            if (x.FilterData != null)
                                             {
                                                 // Narrowing happens before defaultCounterFilter and
                                                 // Filters are built, so both hold only the allowed
                                                 // counters.
-                                                x.FilterData = x.FilterData.Where(y => briefNames.Contains(y.Code)).ToArray();
+                                                x.FilterData = briefNames != null ? x.FilterData.Where(y => briefNames.Contains(y.Code)).ToArray() : x.FilterData.Take(0).ToArray();
                                             }
                                         }
                                         // If an earlier step removed every value, values stays
