@@ -111,9 +111,9 @@ namespace BriviRen.Report.Condition.ConditionTemplate
                     var temp = condition.condition as ExpiredValue;
 
                     this.edValue.Text = temp.edValue.Text;
-                    // Only the day button is copied; the month button is expected to follow from
-                    // the radio group.
+                    // Both unit buttons are copied so the selected unit matches the source.
                     this.dayRbtn.IsChecked = temp.dayRbtn.IsChecked;
+                    this.monthRbtn.IsChecked = temp.monthRbtn.IsChecked;
                     
                 }
             }
