@@ -66,7 +66,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
                 }
                 else if (message.GetType() == typeof(ReportConditionStateEvent))
                 {
-                    if ((message as ReportConditionStateEvent).condition.GetType() == typeof(Franchise))
+                    if ((message as ReportConditionStateEvent).condition.GetType() == this.GetType())
                     {
                         this.cbChoose.Text = ((message as ReportConditionStateEvent).condition as Franchise).cbChoose.Text;
                     }
