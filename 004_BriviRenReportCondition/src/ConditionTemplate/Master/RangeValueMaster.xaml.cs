@@ -24,10 +24,10 @@ namespace BriviRen.Report.Condition.ConditionTemplate.Master
 
         /// <summary>
         /// Added row controls sit after the four fixed children of gridMain (two labels, two
-        /// editors), so child index minus this gives the Items index, e.g. child 5 maps to
+        /// editors), so child index minus this gives the Items index, e.g. child 4 maps to
         /// Items[1].
         /// </summary>
-        private readonly int indexOfUserCtrInGrid = 4;
+        private readonly int indexOfUserCtrInGrid = 3;
 
         public RangeValueMaster()
         {
