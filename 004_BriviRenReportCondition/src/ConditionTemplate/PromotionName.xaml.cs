@@ -7,6 +7,7 @@ using BriviRen.Framework;
 using System.Threading;
 using BriviRen.Common.Report;
 using BriviRen.WSProxy.WcfPromotionService;
+using Microsoft.Practices.EnterpriseLibrary.Logging;
 
 namespace BriviRen.Report.Condition.ConditionTemplate
 {
@@ -30,7 +31,14 @@ namespace BriviRen.Report.Condition.ConditionTemplate
             // LoadServer has returned.
             Thread td = new Thread(() => 
             {
-                LoadServerAsync();
+                try
+                {
+                    LoadServerAsync();
+                }
+                catch (Exception ex)
+                {
+                    Logger.Write(ex);
+                }
             });
             td.Start();
         }
