@@ -188,10 +188,10 @@ namespace BriviRen.Report.Condition.ConditionTemplate
             else if (message.GetType() == typeof(ReportConditionStateEvent))
             {
                 var condition = message as ReportConditionStateEvent;
-                // Only state from a Voucher control is restored, by copying its text.
-                if (condition.condition.GetType() == typeof(Voucher))
+                // Only state from a TypeMst control is restored, by copying its text.
+                if (condition.condition.GetType() == typeof(TypeMst))
                 {
-                    var temp = condition.condition as Voucher;
+                    var temp = condition.condition as TypeMst;
                     this.cbChoose.Text = temp.cbChoose.Text;
                 }
             }
