@@ -186,8 +186,8 @@ namespace BriviRen.Transformer.Catalog
                 this.ItemSubstitutionId = itemVO.itemSubstitutionId;
                 this.Sku = itemVO.sku;
                 this.SubstitutionSku = itemVO.substitutionSku;
-                this.ValidFrom = itemVO.validFrom;
-                this.ValidTo = itemVO.validTo;
+                this.ValidFrom = itemVO.validFromSpecified ? itemVO.validFrom : (DateTime?)null;
+                this.ValidTo = itemVO.validToSpecified ? itemVO.validTo : (DateTime?)null;
                 this.SortOrder = itemVO.sortOrder;
                 this.DeleteFlag = itemVO.deleteFlag;
             }
