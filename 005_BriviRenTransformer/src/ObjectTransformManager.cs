@@ -160,10 +160,9 @@ namespace BriviRen.Transformer
                     {
                         // Each line is "dtoField = voField". A line starting with "//" is a
                         // comment.
-                        if (!line.StartsWith("//"))
+                        if (!line.StartsWith("//") && line.Contains("="))
                         {
-                            // A line with no '=' throws on properties[1]. That ends the whole
-                            // load, and the lines after it are never read.
+                            // A line with no '=', such as a blank line, is skipped.
                             string[] properties = line.Trim().Split('=');
                             string dtoFieldName = properties[0].Trim();
                             string voFieldName = properties[1].Trim();
