@@ -88,7 +88,7 @@ namespace BriviRen.Transformer.Tests
             Assert.Equal(5m, vo.totalQty);
             Assert.Equal(6m, vo.totalDoQty);
             Assert.Equal("A1,B2", vo.asnNumbers);
-            Assert.Null(vo.doNumbers);
+            Assert.Equal("D1", vo.doNumbers);
             Assert.Equal(2, vo.goodsReceiptItems.Length);
             Assert.Equal("INV", vo.goodsReceiptItems[1].storeCode);
         }

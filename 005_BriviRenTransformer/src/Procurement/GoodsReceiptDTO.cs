@@ -182,21 +182,19 @@ namespace BriviRen.Transformer.Procurement
 
             if (_asnNumber != null && _asnNumber.Count > 0)
             {
-                // Only lists that implement IList<object>, such as List<object>, are joined;
-                // ArrayList or typed lists like List<string> skip the join and leave the numbers
-                // unset.
-                if (_asnNumber is IList<object>)
+                // Any list type is joined, including ArrayList and typed lists like List<string>.
+                if (_asnNumber is IEnumerable)
                 {
                     // Joined with commas: ["A1", "B2"] becomes "A1,B2".
-                    vo.asnNumbers = string.Join(",", ((_asnNumber as IList<object>).Select((object x) => { return x.ToString(); })).ToArray());
+                    vo.asnNumbers = string.Join(",", (_asnNumber.Cast<object>().Select((object x) => { return x.ToString(); })).ToArray());
                 }
             }
 
             if (_doNumber != null && _doNumber.Count > 0)
             {
-                if (_doNumber is IList<object>)
+                if (_doNumber is IEnumerable)
                 {
-                    vo.doNumbers = string.Join(",", ((_doNumber as IList<object>).Select((object x) => { return x.ToString(); })).ToArray());
+                    vo.doNumbers = string.Join(",", (_doNumber.Cast<object>().Select((object x) => { return x.ToString(); })).ToArray());
                 }
             }
 
