@@ -54,7 +54,7 @@ namespace BriviRen.Transformer.Report.DTO.BRIDATOAddFriendGetFriendReport
 		/// Cua hang
 		/// </summary>
 		[JsonProperty(PropertyName = "storeName")]
-		public DateTime? StoreName { get; set; }
+		public string StoreName { get; set; }
 	}
 
 	/// <summary>
@@ -102,12 +102,12 @@ namespace BriviRen.Transformer.Report.DTO.BRIDATOAddFriendGetFriendReport
 		/// Ho ten KH gioi thieu
 		/// </summary>
 		[JsonProperty(PropertyName = "customerNameReferral")]
-		public decimal CustomerNameReferral { get; set; }
+		public string CustomerNameReferral { get; set; }
 		/// <summary>
 		/// Dia chi KH gioi thieu
 		/// </summary>
 		[JsonProperty(PropertyName = "customerAddressReferral")]
-		public decimal CustomerAddressReferral { get; set; }
+		public string CustomerAddressReferral { get; set; }
 		/// <summary>
 		/// Email KH gioi thieu
 		/// </summary>
