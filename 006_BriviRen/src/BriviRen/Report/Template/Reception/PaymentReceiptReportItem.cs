@@ -10,15 +10,15 @@ namespace BriviRen.Report.Template.Reception
         private string Payname;
 
         /// <summary>
-        /// PAYNAME and VALUE are private, so only code inside this class can read them.
+        /// PAYNAME and VALUE are public, so a report can bind to them by name.
         /// </summary>
-        private string PAYNAME
+        public string PAYNAME
         {
             get { return Payname; }
             set { Payname = value; }
         }
 
-        private string VALUE
+        public string VALUE
         {
             get { return Value; }
             set { Value = value; }
