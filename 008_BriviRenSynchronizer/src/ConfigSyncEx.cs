@@ -261,6 +261,7 @@ namespace BriviRen.Synchronizer
                 CALDAVIOSecurityService service = CALDAVIOUnityContainer.Current.GetInstance<CALDAVIOSecurityService>();
                 CALDAVIOUserInfo curr = service.CurrentUser;
                 Config.TerminalInfo ti = new Config.TerminalInfo();
+                ti.CopyFrom(Config.GetInstance.Terminal);
                 if (curr == null)
                 {
                     service.AuthenticateServer(ti.ServerUser, ti.ServerPass, ti.Channel);
