@@ -946,9 +946,8 @@ namespace BriviRen.Synchronizer.Serialization.Tables
             obj.expired_points = expiredPoints == null ? 0 : expiredPoints.Value;
             obj.earning_points = earningPoints;
 
-            // totalPoints must be set here; a null value makes .Value throw
-            // InvalidOperationException.
-            obj.points = totalPoints.Value;
+            // A null totalPoints is stored as 0.
+            obj.points = totalPoints == null ? 0 : totalPoints.Value;
 
             obj.accumulation_points = accumulationPoints;
             obj.remain_points = remainPoints == null ? 0 : remainPoints.Value;
