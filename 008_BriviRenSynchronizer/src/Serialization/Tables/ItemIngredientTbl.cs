@@ -43,12 +43,13 @@ namespace BriviRen.Synchronizer.Serialization.Tables
         }
 
         /// <summary>
-        /// Returns the whole table unfiltered; any narrowing to a single row has to come from
-        /// elsewhere.
+        /// Returns the rows matching this ingredient's item and ingredient code.
         /// </summary>
         public override IQueryable<item_ingredient_tbl> GetQuery(DbSet<item_ingredient_tbl> tables, RmsEntities pEntity)
         {
-            return tables.Select(tbl => tbl);
+            long id = this.itemId;
+            string code = this.ingredientCode;
+            return tables.Where(tbl => tbl.item_id == id && tbl.ingredient_code == code);
         }
 
         public ItemIngredientTbl()
