@@ -73,14 +73,14 @@ namespace BriviRen.Synchronizer.Serialization.Tables
         }
 
         /// <summary>
-        /// The match is on customer code alone, so the query can return every history row of that
-        /// customer.
+        /// The match is on customer code and start date, so each history entry of a customer
+        /// maps to its own row.
         /// </summary>
         public override IQueryable<membership_history_tbl> GetQuery(System.Data.Entity.DbSet<membership_history_tbl> tables, RmsEntities pEntity)
         {
-            // dStartDate is computed but not used in the filter.
+            // dStartDate narrows the match to the history entry with this start date.
             DateTime? dStartDate = this.convertDate(this.startDate);
-            return tables.Where<membership_history_tbl>(tbl => tbl.customer_code == this.customerCode);
+            return tables.Where<membership_history_tbl>(tbl => tbl.customer_code == this.customerCode && tbl.start_date == dStartDate);
         }
         #endregion
     }
