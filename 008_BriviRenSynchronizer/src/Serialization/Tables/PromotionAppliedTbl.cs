@@ -63,9 +63,10 @@ namespace BriviRen.Synchronizer.Serialization.Tables
 
         public override IQueryable<promotion_applied_tbl> GetQuery(DbSet<promotion_applied_tbl> tables, RmsEntities pEntity)
         {
-            // Matching is by transaction number, so several promotions on one transaction share
-            // the same candidate set.
-            return tables.Where(tbl => tbl.transaction_number == this.transactionNumber);
+            // Matching is by transaction number and promotion code, so each promotion on one
+            // transaction has its own row.
+            return tables.Where(tbl => tbl.transaction_number == this.transactionNumber
+                                    && tbl.promotion_code == this.promotionCode);
         }
 
 
