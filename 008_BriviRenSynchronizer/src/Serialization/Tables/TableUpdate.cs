@@ -263,7 +263,8 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                         LogUtil.WriteLog(string.Format("An error when updating data of '{0}' table to database [{1}]", strTableName, ex.InnerException != null ? ex.InnerException.Message : ex.Message), LogCategory.Sync, TraceEventType.Error);
                         ExceptionPolicy.HandleException(ex, "Sync");
 
-                        p_Entity.Entry(p_Entity.synchronization_tbl).Reload();
+                        foreach (var entry in p_Entity.ChangeTracker.Entries<synchronization_tbl>().Where(e => e.State != EntityState.Added).ToList())
+                            entry.Reload();
                         nRecordsProgress = -1;
                     }
 
@@ -288,7 +289,8 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                         {
                             ExceptionPolicy.HandleException(ex, "Sync");
 
-                            p_Entity.Entry(p_Entity.synchronization_tbl).Reload();
+                            foreach (var entry in p_Entity.ChangeTracker.Entries<synchronization_tbl>().Where(e => e.State != EntityState.Added).ToList())
+                                entry.Reload();
                             nRecordsProgress = -1;
                         }
                     }
@@ -298,7 +300,8 @@ namespace BriviRen.Synchronizer.Serialization.Tables
             {
                 ExceptionPolicy.HandleException(ex, "Sync");
 
-                p_Entity.Entry(tables).Reload();
+                foreach (var entry in p_Entity.ChangeTracker.Entries<TEntity>().Where(e => e.State != EntityState.Added).ToList())
+                    entry.Reload();
                 nRecordsProgress = -1;
             }
 
@@ -545,6 +548,11 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                                         string.Compare(infDownloadData.searchCriteria.lastDownload.lastDownloadDate, l_lastInfo.lastDownloadDate) == 0))
                                     {
                                         LogUtil.WriteLog(string.Format("An error occurred when committing data to table [{0}]", downloadInfo.tableName), LogCategory.Sync, TraceEventType.Information);
+                                        if (nRecordsCommitted < 0)
+                                        {
+                                            UpdateSyncInfo(l_lastInfo.tableName, (int)DowloadStatus.Faild);
+                                            return SyncErrorCode.DBErrSaveToDatabase;
+                                        }
                                         break;
                                     }
 
@@ -591,6 +599,9 @@ namespace BriviRen.Synchronizer.Serialization.Tables
 
                             LogUtil.WriteLog(string.Format("END - Stop synchronizing data from server for '{0}' table. Last update info:\tdate: '{1}'\tId: '{2}'", l_lastInfo.tableName, l_lastInfo.lastDownloadDate, l_lastInfo.lastDownloadId), LogCategory.Sync, TraceEventType.Information);
                         }
+
+                        if (nRecordsCount > 0 && !pfnIsRunning())
+                            return SyncErrorCode.SvcErrAppShutdown;
 
                         //Update dowload_status của synchronization_tbl trạng thái thành công = 0
                         UpdateSyncInfo(l_lastInfo.tableName, (int)DowloadStatus.Success);
