@@ -106,16 +106,17 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                     p_Entity.SaveChanges();
                 }
 
-                // Only the first matching role is attached, even when the staff member lists
-                // several roles that exist. If none match, the logged message formats the list
-                // object, not the names.
+                // Every role the staff member lists that exists locally is attached. If none
+                // match, the logged message formats the list object, not the names.
                 var o = from role in p_Entity.role_tbl
                         where staffTbl.roles.Contains(role.role_name)
                         select role;
                 if (o.Count() > 0)
                 {
-                    role_tbl obj = o.First();
-                    dbObj.role_tbl.Add(obj);
+                    foreach (role_tbl obj in o.ToList())
+                    {
+                        dbObj.role_tbl.Add(obj);
+                    }
                     p_Entity.SaveChanges();
                 }
                 else
