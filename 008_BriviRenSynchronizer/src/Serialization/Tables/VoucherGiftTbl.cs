@@ -64,7 +64,7 @@ namespace BriviRen.Synchronizer.Serialization.Tables
 
         public override IQueryable<voucher_gift_tbl> GetQuery(System.Data.Entity.DbSet<voucher_gift_tbl> tables, RmsEntities pEntity)
         {
-            return tables.Where<voucher_gift_tbl>(tbl => tbl.voucher_gift_code.Equals(this.voucherGiftCode, StringComparison.OrdinalIgnoreCase));
+            return tables.Where<voucher_gift_tbl>(tbl => tbl.voucher_gift_code == this.voucherGiftCode);
         }
         #endregion
     }
