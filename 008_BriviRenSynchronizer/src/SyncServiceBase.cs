@@ -163,13 +163,17 @@ namespace BriviRen.Synchronizer
                 int loopTime = 0;
                 while (loopTime < Threads.Count)
                 {
-                    ForceStopThread(Threads[loopTime], WaitHandles[loopTime]);
+                    if (Threads[loopTime] != null)
+                    {
+                        ForceStopThread(Threads[loopTime], WaitHandles[loopTime]);
+                        WaitHandles[loopTime].Set();
+                    }
 
                     loopTime++;
                 }
 
-                WaitHandle[] waitObjs = WaitHandles.ToArray();
-                if (WaitHandle.WaitAll(waitObjs, 100))
+                WaitHandle[] waitObjs = WaitHandles.Where(h => h != null).ToArray();
+                if (waitObjs.Length == 0 || WaitHandle.WaitAll(waitObjs, 100))
                 {
                     break;
                 }
@@ -267,10 +271,18 @@ namespace BriviRen.Synchronizer
             {
                 if (schedule.CheckSchedule() || GetForceSyncFlag())
                 {
-                    ConfigInfo.UpdateServerFromDatabase();
-                    this.OnSyncDataFromServer();
-                    schedule.ResetTimer();
-                    this.SetStopForceSyncFlag();
+                    try
+                    {
+                        ConfigInfo.UpdateServerFromDatabase();
+                        this.OnSyncDataFromServer();
+                        schedule.ResetTimer();
+                        this.SetStopForceSyncFlag();
+                    }
+                    catch (Exception ex)
+                    {
+                        Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "Sync");
+                        Thread.Sleep(new TimeSpan(0, 0, nWaitForNextActionInterval));
+                    }
                 }
                 else
                 {
