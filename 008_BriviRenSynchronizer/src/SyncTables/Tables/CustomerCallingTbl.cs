@@ -43,14 +43,13 @@ namespace BriviRen.Synchronizer.SyncTables.Tables
             obj.tel = this.tel;
             obj.store_code = this.storeCode;
             obj.note = this.note;
-            // Reading .Value throws if convertDate returns null, so an unparsable createdDate
-            // fails the whole copy.
-            DateTime cDate = convertDate(this.createdDate).Value;
+            // convertDate returns null for an empty or unparsable createdDate.
+            DateTime? cDate = convertDate(this.createdDate);
             // An invalid date leaves created_date unchanged, which keeps the existing value on an
             // update.
-            if (isValidDate(cDate))
+            if (cDate.HasValue && isValidDate(cDate.Value))
             {
-                obj.created_date = cDate;
+                obj.created_date = cDate.Value;
             }
             obj.update_date = this.LastUpdateDate;
             obj.delete_flag = this.deleteFlag;
