@@ -41,7 +41,8 @@ namespace BriviRen.Synchronizer.SyncTables.Tables
         public override IQueryable<sub_franchise_tbl> GetQuery(DbSet<sub_franchise_tbl> tables, RmsEntities pEntity)
         {
             // Case-insensitive here, so "sf1" finds a stored "SF1".
-            return tables.Where(tbl => tbl.sub_franchise_code.Equals(subFranchiseCode, StringComparison.OrdinalIgnoreCase));
+            var code = subFranchiseCode?.ToUpperInvariant();
+            return tables.Where(tbl => tbl.sub_franchise_code.ToUpper() == code);
         }
     }
 }
