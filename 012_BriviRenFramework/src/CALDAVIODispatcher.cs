@@ -128,14 +128,22 @@ namespace BriviRen.Framework
             }
             if (JobQueue != null)
             {
-                JobQueue.Clear();
+                lock (lockObj)
+                {
+                    JobQueue.Clear();
+                }
             }
         }
 
         public void ClearAllJobs()
         {
             if (JobQueue != null)
-                JobQueue.Clear();
+            {
+                lock (lockObj)
+                {
+                    JobQueue.Clear();
+                }
+            }
         }
 
         public bool Start()
