@@ -190,11 +190,14 @@ namespace BriviRen.Framework
         /// </summary>
         public static T Load<T>(string strFile) where T : ConfigSync
         {
-            FileStream stream = new System.IO.FileStream(strFile,
+            T dataObject;
+            using (FileStream stream = new System.IO.FileStream(strFile,
                 System.IO.FileMode.Open, System.IO.FileAccess.Read,
-                System.IO.FileShare.ReadWrite);
-            var serializer = new XmlSerializer(typeof(T));
-            T dataObject = serializer.Deserialize(stream) as T;
+                System.IO.FileShare.ReadWrite))
+            {
+                var serializer = new XmlSerializer(typeof(T));
+                dataObject = serializer.Deserialize(stream) as T;
+            }
             if (dataObject != null)
             {
                 dataObject.databasePass = Config.getAESValue(dataObject.databasePass, false);
