@@ -36,7 +36,8 @@ namespace BriviRen.Framework
             // given.
             p_MaxThread = p_MaxThread >= p_MaxPart ? p_MaxThread : p_MaxPart;
             m_getSrcDataDispatchers = new CALDAVIODispatcher[p_MaxThread];
-            _CompletedEvent = new AutoResetEvent(false);
+            AutoResetEvent l_CompletedEvent = new AutoResetEvent(false);
+            _CompletedEvent = l_CompletedEvent;
 
             int CountThreadsEnded = 0;
 
@@ -83,8 +84,9 @@ namespace BriviRen.Framework
                         // the other threads.
                         if (++CountThreadsEnded == p_MaxThread)
                         {
-                            _IsRunning = false;
-                            _CompletedEvent.Set();
+                            if (_CompletedEvent == l_CompletedEvent)
+                                _IsRunning = false;
+                            l_CompletedEvent.Set();
                             if (p_OnLoadDataComplete != null)
                                 p_OnLoadDataComplete(JobCount);
                         }
@@ -101,7 +103,7 @@ namespace BriviRen.Framework
             // In blocking mode the caller waits here until every thread has ended or Stop is
             // called.
             if (p_Blocking)
-                _CompletedEvent.WaitOne();
+                l_CompletedEvent.WaitOne();
         }
         #endregion
 
