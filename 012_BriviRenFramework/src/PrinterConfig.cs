@@ -136,16 +136,16 @@ namespace BriviRen.Framework
         }
         /// <summary>
         /// Reads each key and writes it back through the setters, which refreshes the cached
-        /// fields. Each printer except VAT is first cleared to an empty string.
+        /// fields. Each cached printer field except VAT is first cleared to an empty string.
         /// </summary>
         public static void GetValue()
         {
             try
             {
                 string str = string.Empty;
-                PrinterConfig.ReportPrinter = str;
-                PrinterConfig.TransactionPrinter = str;
-                PrinterConfig.ReceiptPrinter = str;
+                _reportPrinter = str;
+                _transactionPrinter = str;
+                _receiptPriter = str;
 
                 PrinterConfig.ReceiptPrinter = ConfigFileUtils.ReadKey("receiptPrinter", "");
                 PrinterConfig.TransactionPrinter = ConfigFileUtils.ReadKey("transactionPrinter", "");
