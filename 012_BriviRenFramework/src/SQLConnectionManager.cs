@@ -72,6 +72,13 @@ namespace BriviRen.Framework
                     if (threadConnectionMap.ContainsKey(currentThreadID))
                     {
                         cn = threadConnectionMap[currentThreadID];
+                        if (cn.State != System.Data.ConnectionState.Open)
+                        {
+                            cn.Close();
+                            cn = new SqlConnection(ConnectionString);
+                            cn.Open();
+                            threadConnectionMap[currentThreadID] = cn;
+                        }
                     }
                     else
                     {
