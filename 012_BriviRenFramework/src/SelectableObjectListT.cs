@@ -49,8 +49,8 @@ namespace BriviRen.Framework
                     }
                 }
                 // we need to update all selected properties for the counters to
-                // notify being refreshed when the last item is removed.            
-                if (this.Items == null || this.Items.Count == 0)
+                // notify being refreshed when items are added or removed.
+                if (this.Items != null)
                 {
                     // notify UI only
                     OnPropertyChanged(new PropertyChangedEventArgs("AllSelected"));
@@ -95,6 +95,19 @@ namespace BriviRen.Framework
             if (_itemPropertyChanged != null) _itemPropertyChanged(sender, e);
         }
 
+        private void AttachItemHandlers()
+        {
+            foreach (SelectableObjectT<T> item in Items)
+            {
+                item.PropertyChanged += DispatchItemChanged;
+                var busObj = item.Item as INotifyPropertyChanged;
+                if (busObj != null)
+                {
+                    busObj.PropertyChanged += DispatchItemPropertyChanged;
+                }
+            }
+        }
+
 
         #region COnstructors
 
@@ -110,6 +123,7 @@ namespace BriviRen.Framework
         /// <param name="collection">SelectableObjectT list elements</param>
         public SelectableObjectListT(IEnumerable<SelectableObjectT<T>> collection) : base(collection)
         {
+            AttachItemHandlers();
         }
         /// <summary>
         /// Constructor
@@ -117,6 +131,7 @@ namespace BriviRen.Framework
         /// <param name="list">SelectableObjectT list elements</param>
         public SelectableObjectListT(List<SelectableObjectT<T>> list) : base(list)
         {
+            AttachItemHandlers();
         }
         /// <summary>
         /// Constructor to support XmlSerializer
