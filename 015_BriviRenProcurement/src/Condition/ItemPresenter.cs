@@ -110,6 +110,9 @@ namespace BriviRen.Procurement.Condition
             // query the error indexer while validation is switched on.
             this.SelectedItem = this.SelectedItem;
             this.Value = this.Value;
+            // Error is set from the selection alone, not from whichever lookup ran last: only the
+            // product class condition revalidates, and it holds no value.
+            this.Error = !string.IsNullOrEmpty(ValidateUtils.ValidateCollectionNotNullOrEmpty(colName, SelectedItem));
             this.validate = false;
         }
         private string colName { get; set; }
