@@ -154,7 +154,7 @@ namespace BriviRen.Procurement.Infrastructure.Utils
                     // that Name, across all regions.
                     if (!masters.ContainsKey(parent.Name))
                     {
-                        masters.Add(parent.Name, parent);
+                        masters.Add(parent.Name, (VarianceProgramItemVO)new VarianceProgramItemVO().InjectFrom(parent));
                     }
                 }
                 //Group With Counter
@@ -344,9 +344,9 @@ namespace BriviRen.Procurement.Infrastructure.Utils
             PRItemDetailVO temp = new PRItemDetailVO();
             temp.price = x.price;
             temp.realQty = x.realQty;
-            // This second assignment overwrites realQty, so only proposedQty reaches the
-            // calculation. avgQty stays zero, which makes the result 0.
-            temp.realQty = x.proposedQty;
+            temp.avgQty = x.averageQty;
+            // The proposed quantity is used as the requested quantity.
+            temp.requestQty = x.proposedQty;
             temp.rlt = x.rlt;
             return ProcurementUtils.CalculationFinalSitDay(temp);
         }
