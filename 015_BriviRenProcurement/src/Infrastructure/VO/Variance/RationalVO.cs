@@ -345,7 +345,7 @@ namespace BriviRen.Procurement.Infrastructure.VO.Variance
                 wsVO.brandCode = dto.BrandCode;
                 wsVO.brandName = dto.BrandName;
                 wsVO.status = dto.Status;
-                wsVO.content = ReplenishmentContentVOExt.TransformBack(manager, dto.Content);
+                wsVO.content = dto.Content != null ? ReplenishmentContentVOExt.TransformBack(manager, dto.Content) : null;
                 // An empty ratio list is sent like a null one, with the array left unset. Each
                 // null value is sent as 0 with its Specified flag false, so it is omitted on the
                 // wire.
