@@ -145,12 +145,12 @@ namespace BriviRen.Procurement.Infrastructure.VO.Variance
         public bool UseStockWarehourseFlag
         {
             get { return useStockWarehourseFlag; }
-            set { useStockWarehourseFlag = value; }
+            set { useStockWarehourseFlag = value; NotifyOfPropertyChange(() => UseStockWarehourseFlag); }
         }
         public bool UseGoodsInTransitFlag
         {
             get { return useGoodsInTransitFlag; }
-            set { useGoodsInTransitFlag = value; }
+            set { useGoodsInTransitFlag = value; NotifyOfPropertyChange(() => UseGoodsInTransitFlag); }
         }
         public List<SCDItemVO> SCDList
         {
