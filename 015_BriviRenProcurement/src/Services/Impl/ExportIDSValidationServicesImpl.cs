@@ -118,10 +118,11 @@ namespace BriviRen.Procurement.Services.Impl
                     if (OnError != null)
                     {
                         OnError(this, new ExportIOViolation() { Exception = ex });
-                        // With no OnError handler, a failed save still falls through and raises
-                        // OnSuccess.
+                        // The return only happens when a handler is attached. With no handler the
+                        // IOException is passed on to the caller and OnSuccess is not raised.
                         return;
                     }
+                    throw;
                 }
 
                 if (OnSuccess != null)
@@ -150,7 +151,7 @@ namespace BriviRen.Procurement.Services.Impl
                     IList details = item.GetType().GetProperty(propertyDetail).GetValue(item, null) as IList;
 
                     List<object> filterDetail = new List<object>();
-                    for (int p = 0; p < details.Count; p++)
+                    for (int p = 0; details != null && p < details.Count; p++)
                     {
                         object detail = details[p];
                         if ((detail.GetType().GetProperty(propertySKU).GetValue(detail, null) as string).Equals(sku))
