@@ -57,13 +57,14 @@ namespace BriviRen.Procurement.Services.Impl
 				}
 				catch (IOException ex)
 				{
-					// With no OnError handler, the IOException is swallowed and OnSuccess is still
-					// raised.
+					// With no OnError handler, the IOException is passed on to the caller and
+					// OnSuccess is not raised.
 					if(OnError != null)
 					{
 						OnError(this, new ExportIOViolation { Exception = ex});
 						return;
 					}
+					throw;
 				}
 
 				if (OnSuccess != null)
