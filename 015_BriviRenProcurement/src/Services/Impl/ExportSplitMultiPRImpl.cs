@@ -64,9 +64,10 @@ namespace BriviRen.Procurement.Services.Impl
                             Exception = e
                         });
                         // The return only happens when a handler is attached. With no handler the
-                        // IOException is swallowed and OnSuccess still fires.
+                        // IOException is passed on to the caller.
                         return;
                     }
+                    throw;
                 }
 
                 if (OnSuccess != null)
@@ -90,7 +91,7 @@ namespace BriviRen.Procurement.Services.Impl
                 {
                     List<PRItemDetailVO> temps = PRItemVO.details;
                     List<PRItemDetailVO> data = new List<PRItemDetailVO>();
-                    foreach (PRItemDetailVO detailsDto in temps)
+                    foreach (PRItemDetailVO detailsDto in temps ?? new List<PRItemDetailVO>())
                     {
                         // A null sku on any detail line throws here; the match is exact and
                         // case-sensitive.
