@@ -372,9 +372,18 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
             this.BusyChange(true);
             // The pivot control belongs to the UI thread, so the export is marshalled there. The
             // success message is shown after that call completes.
-            Execute.OnUIThread(() =>
-                this.ViewPage.PivotGrid1.ExportToXlsx(fileName)
-                );
+            try
+            {
+                Execute.OnUIThread(() =>
+                    this.ViewPage.PivotGrid1.ExportToXlsx(fileName)
+                    );
+            }
+            catch (Exception ex)
+            {
+                this.BusyChange(false);
+                DialogHelper.ShowInformationMessage(ex.Message);
+                return;
+            }
 
             this.BusyChange(false);
             DialogHelper.ShowInformationMessage(LanguageManager.GetResource(LanguageKeys.DataSavedSuccess));
