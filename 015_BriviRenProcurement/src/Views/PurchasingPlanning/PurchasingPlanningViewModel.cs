@@ -317,8 +317,7 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
                             dataService.updatePoPlanning(requestVO);
                         }
                         // A failed service call is only logged: no message is shown, the tab stays
-                        // open and the method still returns the validation result, not the call
-                        // outcome.
+                        // open and the method returns true, as it does when validation fails.
                         BusyChange(false);
                         if (isShowMessage)
                         {
@@ -335,6 +334,7 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
                     catch (Exception e)
                     {
                         Logger.Write(e.Message, "Procurement");
+                        validationResult = true;
                     }
                 }
             }
