@@ -26,7 +26,37 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
     {
         private SearchItemPresenter _itemDataContext;
 
-        public LoadData LoadDataDone;
+        private LoadData loadDataDone;
+
+        private bool loadDataFinished;
+
+        /// <summary>
+        /// A handler added after the loads have finished is called at once, so a caller that
+        /// subscribes after the constructor's thread is done still learns that they are loaded.
+        /// </summary>
+        public event LoadData LoadDataDone
+        {
+            add
+            {
+                bool finished;
+                lock (this)
+                {
+                    loadDataDone += value;
+                    finished = loadDataFinished;
+                }
+                if (finished)
+                {
+                    value();
+                }
+            }
+            remove
+            {
+                lock (this)
+                {
+                    loadDataDone -= value;
+                }
+            }
+        }
 
         public event SearchEvent BeginSearch;
 
@@ -136,9 +166,15 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
             }
 
             // Raised on the worker thread, so handlers that touch the UI must marshal themselves.
-            if (LoadDataDone != null)
+            LoadData handler;
+            lock (this)
             {
-                LoadDataDone();
+                loadDataFinished = true;
+                handler = loadDataDone;
+            }
+            if (handler != null)
+            {
+                handler();
             }
         }
 
