@@ -103,7 +103,7 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
 
             // Lookups load on a separate thread, so ItemDataContext stays null until InitAsync
             // begins; Clear, GetDTO and Validate dereference it.
-            new Thread(() => InitAsync()).Start();
+            new Thread(InitSafely).Start();
 
         }
         public PRPresenter(bool viewAllCounter)
@@ -113,8 +113,20 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
             this.ViewData4AllCounter = viewAllCounter;
             Date = DateTime.Now;
 
-            new Thread(() => InitAsync()).Start();
+            new Thread(InitSafely).Start();
 
+        }
+
+        private void InitSafely()
+        {
+            try
+            {
+                InitAsync();
+            }
+            catch (Exception ex)
+            {
+                Microsoft.Practices.EnterpriseLibrary.Logging.Logger.Write(ex, "Procurement");
+            }
         }
 
 
