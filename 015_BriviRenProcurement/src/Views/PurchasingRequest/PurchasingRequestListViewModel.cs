@@ -442,9 +442,11 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
                 NotifyOfPropertyChange(() => PagingObject);
             }
 
-            // These handlers are attached on every load, including loads where the paging object
-            // already existed.
+            // These handlers are removed before they are attached, so each is attached once even
+            // on loads where the paging object already existed.
+            PagingObject.BusyChange -= BusyChange;
             PagingObject.BusyChange += BusyChange;
+            PagingObject.Change -= PagingObject_Change;
             PagingObject.Change += PagingObject_Change;
 
             if (HeaderObject == null)
@@ -452,12 +454,14 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
                 HeaderObject = new SearchPRPresenter(viewAllCounter);
                 NotifyOfPropertyChange(() => HeaderObject);
             }
+            HeaderObject.BeginSearch -= SearchObject_BeginSearch;
             HeaderObject.BeginSearch += SearchObject_BeginSearch;
             HeaderObject.Date = null;
             _export = HavePermission(ListOperationName_New.EXP_Pur_Req);
 
             // The first search waits for the header to report that it is ready, so search criteria
             // are complete before paging starts.
+            HeaderObject.InitSuccess -= HeaderObject_InitSuccess;
             HeaderObject.InitSuccess += HeaderObject_InitSuccess;
         }
 
@@ -521,6 +525,7 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
                         // and 3 rows give header 1 with children 2 and 3, then header 4 with
                         // children 5, 6 and 7, then the next header is 8.
                         var group = lst.GroupBy(x => x.programId);
+                        nodeArray.Clear();
                         // This synthetic root row carries "All" in every text column and has no
                         // request behind it; its ID 0 is recorded in nodeArray so it is never
                         // treated as a real request.
@@ -1055,6 +1060,9 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
             catch (Exception ex)
             {
                 logWriter.Write(ex, "Procurement");
+                BusyChange(false);
+                DialogHelper.ShowErrorMessage(ex.Message);
+                PagingObject.LoadData();
             }
         }
 
@@ -1162,6 +1170,7 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
                     DialogHelper.ShowErrorMessage(LanguageManager.GetResource(LanguageKeys.MSG_PUR_011));
                 }
             }
+            BusyChange(false);
         }
         #endregion
 
@@ -1214,6 +1223,8 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
                 catch (Exception ex)
                 {
                     logWriter.Write(ex, "Procurement");
+                    BusyChange(false);
+                    DialogHelper.ShowErrorMessage(ex.Message);
                 }
                     this.PagingObject.LoadData();
                 }).Start();
