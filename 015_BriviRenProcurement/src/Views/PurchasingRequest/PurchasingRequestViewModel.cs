@@ -703,10 +703,9 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
                 }
             }
 
-            // Forced to 1 after validation. OnSave is then called with dropCheck true and
-            // changeStatus false, so neither the header nor the per-counter status is derived from
-            // the quantities.
-            dto.status = 1;
+            // Forced to 1 once validation passes, just before the save. OnSave is then called with
+            // dropCheck true and changeStatus false, so neither the header nor the per-counter
+            // status is derived from the quantities.
 
             if (!error || action.Equals(NONE))
             {
@@ -719,6 +718,7 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
                         return;
                     }
                 }
+                dto.status = 1;
                 OnSave(dto, true,false);
             }
         }
@@ -756,13 +756,13 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
         private void OnSave(PRItemVO dto, bool dropCheck = false, bool changeStatus = true)
         {
             var hDto = HeaderObject.GetDTO();
-            hDto.status = dto.status;
-            // A new request is created with status -1. Here its dto is moved to 0, after the
-            // header has already copied -1.
+            // A new request is created with status -1. Here its dto is moved to 0 before the
+            // header copies the status.
             if (dto.status == -1)
             {
                 dto.status = 0;
             }
+            hDto.status = dto.status;
             // Only a user with the approve permission who is saving a submitted request (status 1)
             // without dropCheck gets an automatic status. All lines fully approved gives 2, all
             // approved at zero gives 4, and any other mix gives 3. For example, lines of 10/10 and
@@ -1068,7 +1068,7 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
 
         public void UploadStockAsync(string path = null)
         {
-            ViewPage.spreadsheet.CloseCellEditor(CellEditorEnterValueMode.Default);
+            Execute.OnUIThread(() => ViewPage.spreadsheet.CloseCellEditor(CellEditorEnterValueMode.Default));
             BusyChange(true);
             // Resets every approved quantity to the requested quantity before reading. The
             // imported quantities are then compared against the request, and rows absent from the
@@ -1532,7 +1532,17 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
         {
             BusyChange(true);
             Workbook workbook = new Workbook();
-            workbook.LoadDocument(path);
+            try
+            {
+                workbook.LoadDocument(path);
+            }
+            catch (Exception e)
+            {
+                logWriter.Write(e, "Procurement");
+                BusyChange(false);
+                DialogHelper.ShowErrorMessage(LanguageManager.GetResource("MSG_IMP_004"));
+                return;
+            }
             Worksheet worksheet = workbook.Worksheets.ElementAt(0);
             if (validateDPNoteTemplate(worksheet))
             {
