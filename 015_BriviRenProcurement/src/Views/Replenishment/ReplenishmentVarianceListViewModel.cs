@@ -41,7 +41,7 @@ namespace BriviRen.Procurement.Views.Replenishment
         {
             get
             {
-                return "Replenishment_L";
+                return action;
             }
         }
 
