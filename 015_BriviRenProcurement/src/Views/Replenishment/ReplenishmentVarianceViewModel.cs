@@ -747,6 +747,7 @@ namespace BriviRen.Procurement.Views.Replenishment
 					ViewPage.mainTab.SelectedIndex = 0;
 				});
 				// This handler is also added in ViewLoad when the view loads without data.
+				ViewPage.mainTab.SelectionChanged -= mainTab_SelectionChanged;
 				ViewPage.mainTab.SelectionChanged += mainTab_SelectionChanged;
 			}
 			if (ViewPage != null)
@@ -782,6 +783,7 @@ namespace BriviRen.Procurement.Views.Replenishment
 			{
 				BusyChange(isVisible: true);
 				LoadItemToSheetAsync();
+				BusyChange(isVisible: false);
 			}).Start();
 		}
 
@@ -915,6 +917,7 @@ namespace BriviRen.Procurement.Views.Replenishment
 			}
 			if (!HasData)
 			{
+				ViewPage.mainTab.SelectionChanged -= mainTab_SelectionChanged;
 				ViewPage.mainTab.SelectionChanged += mainTab_SelectionChanged;
 				new Thread(delegate()
 				{
@@ -1533,7 +1536,7 @@ namespace BriviRen.Procurement.Views.Replenishment
 			ViewPage.spreadsheetDeactiveSKU.CloseCellEditor(CellEditorEnterValueMode.Default);
 			Worksheet worksheet = ViewPage.spreadsheetDeactiveSKU.Document.Worksheets[_searchSheet];
 			List<inventoryVO> list2 = InventoriesList.ToList();
-			if (_selectedInventory != null)
+			if (_selectedInventory != null && _selectedInventory.Count > 0)
 			{
 				// Only selected counters are read when there is a selection; otherwise every
 				// listed counter is read.
@@ -1890,8 +1893,7 @@ namespace BriviRen.Procurement.Views.Replenishment
 		/// <summary>
 		/// Searches counters matching the chosen brands, regions (as association codes),
 		/// distributors and counter classes for this terminal's channel. The list is replaced only
-		/// when the count changes, so a result with the same count but different counters keeps the
-		/// old list.
+		/// when the returned counter codes differ from the current list.
 		/// </summary>
 		public void UpdateCounterAsyns()
 		{
@@ -1923,7 +1925,7 @@ namespace BriviRen.Procurement.Views.Replenishment
 			{
 				InventoriesList = new BindableCollection<inventoryVO>();
 			}
-			else if (InventoriesList.Count != array.Count())
+			else if (!InventoriesList.Select((inventoryVO x) => x.inventoryCode).SequenceEqual(array.Select((inventoryVO x) => x.inventoryCode)))
 			{
 				InventoriesList = new BindableCollection<inventoryVO>(array);
 			}
