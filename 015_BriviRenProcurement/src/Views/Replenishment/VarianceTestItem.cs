@@ -230,7 +230,7 @@ namespace BriviRen.Procurement.Views.Replenishment
                 // Runs the recalculation on a new thread so the grid stays responsive; amso and
                 // sitVal are passed as null, so the average is rebuilt from the list and SitValue
                 // becomes 0.
-                new Thread(() => UpdateValue(listResult, null, null)).Start();
+                new Thread(() => UpdateValue(listResult, null, null, callBack)).Start();
             }
         }
         /// <summary>
