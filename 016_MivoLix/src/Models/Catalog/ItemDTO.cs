@@ -657,8 +657,7 @@ namespace MivoLix.Models.Catalog
         /// </summary>
         public itemVO PutItemVO()
         {
-            // imagePath1 to imagePath3, volumeUnit, weightUnit and serviceDetailVOs are not
-            // copied, so the record leaves them at their defaults.
+            // serviceDetailVOs is not copied, so the record leaves it at its default.
             var itemVO = new itemVO()
             {
                 abcIndicator = this.abcIndicator,
@@ -678,6 +677,9 @@ namespace MivoLix.Models.Catalog
                 description = this.description,
                 franchiseCode = this.franchiseCode,
                 functionCode = this.functionCode,
+                imagePath1 = this.imagePath1,
+                imagePath2 = this.imagePath2,
+                imagePath3 = this.imagePath3,
                 itemId = this.itemId,
                 itemIdSpecified = true,
                 itemNameEn = this.itemNameEn,
@@ -701,8 +703,10 @@ namespace MivoLix.Models.Catalog
                 updateDateSpecified = true,
                 volume = this.volume,
                 volumeSpecified = true,
+                volumeUnit = this.volumeUnit,
                 weight = this.weight,
-                weightSpecified = true
+                weightSpecified = true,
+                weightUnit = this.weightUnit
             };
             return itemVO;
         }
@@ -716,9 +720,55 @@ namespace MivoLix.Models.Catalog
         {
             try
             {
-                // Only abcIndicator and the ingredient list are read here; every other property
-                // keeps its current value.
+                // Every property is read from the record, then the ingredient list is rebuilt.
                 this.abcIndicator = item.abcIndicator;
+                this.axeCode = item.axeCode;
+                this.barcodeReprintDate = item.barcodeReprintDate;
+                this.barcodeReprintDateSpecified = item.barcodeReprintDateSpecified;
+                this.barcodeReprintFlag = item.barcodeReprintFlag;
+                this.baseUom = item.baseUom;
+                this.brandCode = item.brandCode;
+                this.categoryCode = item.categoryCode;
+                this.countryOrg = item.countryOrg;
+                this.defaultMaxQty = item.defaultMaxQty;
+                this.defaultMaxQtySpecified = item.defaultMaxQtySpecified;
+                this.defaultMinQty = item.defaultMinQty;
+                this.defaultMinQtySpecified = item.defaultMinQtySpecified;
+                this.deleteFlag = item.deleteFlag;
+                this.description = item.description;
+                this.franchiseCode = item.franchiseCode;
+                this.functionCode = item.functionCode;
+                this.imagePath1 = item.imagePath1;
+                this.imagePath2 = item.imagePath2;
+                this.imagePath3 = item.imagePath3;
+                this.itemId = item.itemId;
+                this.itemIdSpecified = item.itemIdSpecified;
+                this.itemNameEn = item.itemNameEn;
+                this.itemNameVn = item.itemNameVn;
+                this.itemStatus = item.itemStatus;
+                this.itemType = item.itemType;
+                this.itemTypeSpecified = item.itemTypeSpecified;
+                this.lastExportDate = item.lastExportDate;
+                this.lastExportDateSpecified = item.lastExportDateSpecified;
+                this.materialType = item.materialType;
+                this.note = item.note;
+                this.nuanceCode = item.nuanceCode;
+                this.elredexCode = item.elredexCode;
+                this.productClass = item.productClass;
+                this.referenceCode = item.referenceCode;
+                this.serviceDetailVOs = item.serviceDetailVOs;
+                this.sku = item.sku;
+                this.subAxeCode = item.subAxeCode;
+                this.subFranchiseCode = item.subFranchiseCode;
+                this.upc = item.upc;
+                this.updateDate = item.updateDate;
+                this.updateDateSpecified = item.updateDateSpecified;
+                this.volume = item.volume;
+                this.volumeSpecified = item.volumeSpecified;
+                this.volumeUnit = item.volumeUnit;
+                this.weight = item.weight;
+                this.weightSpecified = item.weightSpecified;
+                this.weightUnit = item.weightUnit;
                 // A fresh collection is always assigned, so an item with no ingredients shows an
                 // empty list, not the previous item's rows.
                 this.ItemIngredient = new BindableCollection<ItemIngredientDTO>();
@@ -734,8 +784,8 @@ namespace MivoLix.Models.Catalog
             catch(Exception e)
             {
                 // Errors go to the "POS" exception policy instead of propagating, so a failure
-                // leaves the object partly filled: abcIndicator set and the ingredient list
-                // holding only the rows added before the fault.
+                // leaves the object partly filled: properties copied before the fault set and the
+                // ingredient list holding only the rows added before the fault.
                 Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(e, "POS");
             }
         }
