@@ -85,8 +85,8 @@ namespace MivoLix.Models.Catalog
             itemIngredientVO.allergiesCode = this.Ingredient.parentCategoryCode;
             itemIngredientVO.quantity = this.quantity;
             itemIngredientVO.quantitySpecified = true;
-            // Flagged as specified, but itemIngredientId is never assigned, so the service always
-            // receives 0 here.
+            // Carries the stored id so an existing row is updated rather than duplicated.
+            itemIngredientVO.itemIngredientId = this.itemIngredientId;
             itemIngredientVO.itemIngredientIdSpecified = true;
             itemIngredientVO.unit = this.unit;
             LogUtil.WriteLog("END PutItemIngredientVO", LogCategory.General, TraceEventType.Information);
