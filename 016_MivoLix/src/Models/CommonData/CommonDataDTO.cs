@@ -226,9 +226,8 @@ namespace MivoLix.Models.CommonData
         }
         /// <summary>
         /// This event is declared alongside PropertyChangedBase's own. RaisePropertyChanged raises
-        /// this one, while the setters that use NotifyOfPropertyChange (categoryName, Status,
-        /// SortOrder) go through the base class. Each path reaches only the listeners subscribed to
-        /// its own event.
+        /// this one and the base class's, while the setters that use NotifyOfPropertyChange
+        /// (categoryName, Status, SortOrder) go through the base class only.
         /// </summary>
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
@@ -239,6 +238,7 @@ namespace MivoLix.Models.CommonData
             {
                 handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
+            this.NotifyOfPropertyChange(propertyName);
         }
 
         /// <summary>
@@ -339,6 +339,7 @@ namespace MivoLix.Models.CommonData
                 else
                 {
                     _error = _resultError;
+                    _propertyError = columnName;
                 }
 
                 return _resultError;
