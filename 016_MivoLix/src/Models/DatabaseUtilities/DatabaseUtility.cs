@@ -111,6 +111,7 @@ namespace MivoLix.Models.DatabaseUtilities
 
             if (m_connection != null)
             {
+                m_connection.Close();
                 m_connection.ConnectionString = m_ConnectionString;
             }
             else
