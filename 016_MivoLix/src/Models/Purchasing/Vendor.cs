@@ -404,11 +404,11 @@ namespace MivoLix.Models.Purchasing
             if (IsStringMissing(website))
                 return false;
 
-            string pattern = @"^(?!\.)" +  // do not allow leading dot 
+            string pattern = @"^([a-z][a-z0-9+.-]*://)?(?!\.)" +  // optional scheme; do not allow leading dot 
                              @"(""([^""\r\\]|\\[""\r\\])*""" +
                              @"|([-a-z0-9!#$%&'*+/=?^_`{|}~]|(?<!\.)\.)*)" +
                               @"(?<!\.)" +  // do not allow trailing dot  
-                             @"[a-z0-9][\w\.-]*[a-z0-9]\.[a-z][a-z\.]*[a-z]$"; ;
+                             @"[a-z0-9][\w\.-]*[a-z0-9]\.[a-z][a-z\.]*[a-z](:\d+)?([/?#]\S*)?$"; ;
 
             return Regex.IsMatch(website, pattern, RegexOptions.IgnoreCase);
         }
