@@ -56,9 +56,8 @@ namespace MivoLix.Models.RoutingPlan
                             handler(this, e);
                     }
                 }
-                //When Collection count == 0 => force notify
-                if (this.Items == null || this.Items.Count == 0)
-                    OnPropertyChanged(new PropertyChangedEventArgs("AllSelected"));
+                //Any collection change may flip AllSelected => force notify
+                OnPropertyChanged(new PropertyChangedEventArgs("AllSelected"));
             }
         }
         #endregion
@@ -93,14 +92,12 @@ namespace MivoLix.Models.RoutingPlan
         }
 
         public SelectableObjectList(IEnumerable<SelectableObject<T>> collection)
-            : base(collection)
         {
-
+            this.AddRange(collection);
         }
         public SelectableObjectList(List<SelectableObject<T>> list)
-            : base(list)
         {
-
+            this.AddRange(list);
         }
         #region AddRange from List/Collection
         public SelectableObjectList(List<T> list)
