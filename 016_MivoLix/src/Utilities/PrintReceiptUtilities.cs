@@ -616,8 +616,9 @@ namespace MivoLix.Utilities
                             VoucherGiftVO Voucher = GetVoucher(voucherNo);
                             // The slashes are quoted so the current culture's date separator is
                             // not substituted, which keeps the day/month/year form fixed.
-                            newVoucherBill["ValidTo"] = Voucher.ValidTo.ToString("dd'/'MM'/'yyyy");
-                            if (Voucher.ValidFrom != null)
+                            if (Voucher != null)
+                                newVoucherBill["ValidTo"] = Voucher.ValidTo.ToString("dd'/'MM'/'yyyy");
+                            if (Voucher != null && Voucher.ValidFrom != null)
                             {
                                 newVoucherBill["ValidFrom"] = ((DateTime)Voucher.ValidFrom).ToString("dd'/'MM'/'yyyy");
                             }
