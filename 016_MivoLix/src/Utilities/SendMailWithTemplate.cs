@@ -144,7 +144,7 @@ namespace MivoLix.Utilities
 
                                 // The subject goes out as configured, with no token substitution.
                                 // The value returned by Send becomes the method's result.
-                                bool_SendResult = sendMailutils.Send(Mail_Subject, Mail_Body, list_MailTo, null, null);
+                                bool_SendResult = sendMailutils.Send(Mail_Subject, Mail_Body, list_MailTo, list_MailCC, list_Attachments);
                             }
                         }
 
@@ -296,7 +296,7 @@ namespace MivoLix.Utilities
 
                                 // The subject is not substituted. The method returns whatever Send
                                 // reports.
-                                bool_SendResult = sendMailutils.Send(Mail_Subject, Mail_Body, list_MailTo, null, null);
+                                bool_SendResult = sendMailutils.Send(Mail_Subject, Mail_Body, list_MailTo, list_MailCC, list_Attachments);
                             }
                         }
 
