@@ -52,6 +52,8 @@ namespace MivoLix.Utilities
                 return;
             // Replaces, rather than appends to, the attachments from an earlier Send. A missing
             // file throws from the Attachment constructor.
+            foreach (Attachment old in _MailMessage.Attachments)
+                old.Dispose();
             _MailMessage.Attachments.Clear();
             foreach (string filepath in list_attachment)
             {
