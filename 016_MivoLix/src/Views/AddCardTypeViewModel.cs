@@ -157,6 +157,7 @@ namespace MivoLix.Views
         public void AddNewCard()
         {
             logWriter.Write("Begin add new Card", "General", 2);
+            success = false;
             try
             {
                 int CardTypeId = dataService.AddCardType(NewCardType);
