@@ -291,6 +291,7 @@ namespace MivoLix.Views
             logWriter.Write("Begin add category", "General", int.Parse("2"));            
             try
             {
+                _success = false;
                 _getError = true;
                 Revalidate();
                 _getError = false;
