@@ -1036,12 +1036,12 @@ namespace MivoLix.Views
             }
             else
             {
-                if (item != null && Arg.PropertyName.Equals("SKU") && !item.ItemVO.sku.Equals(item.SKU))
+                if (item != null && Arg.PropertyName.Equals("SKU") && !string.Equals(item.ItemVO.sku, item.SKU))
                 {
                     SearchItemBySKU(item, true);
                     item.ReceivedQty = 1;
                 }
-                else if (item != null && Arg.PropertyName.Equals("UPC") && !item.ItemVO.upc.Equals(item.UPC))
+                else if (item != null && Arg.PropertyName.Equals("UPC") && !string.Equals(item.ItemVO.upc, item.UPC))
                 {
                     SearchItemByUPC(item, true);
                     item.ReceivedQty = 1;
