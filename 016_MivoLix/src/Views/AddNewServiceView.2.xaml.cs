@@ -416,7 +416,7 @@ namespace MivoLix.Views
         /// <summary>
         /// Builds the web-service item from the DTO. Time and AdditionalServiceTime must have
         /// values or .Value throws. Brand, axis and franchise codes come from the current
-        /// selections, not from the DTO.
+        /// selections; axis and franchise fall back to the DTO when nothing is selected.
         /// </summary>
         private itemVO ConvertToItemVO(ItemDTO ItemDTO)
         {
@@ -441,10 +441,18 @@ namespace MivoLix.Views
             {
                 item.axeCode = SelectedAxis.categoryCode;
             }
+            else
+            {
+                item.axeCode = ItemDTO.Axis;
+            }
 
             if (SelectedFranchise != null)
             {
                 item.franchiseCode = SelectedFranchise.categoryCode;
+            }
+            else
+            {
+                item.franchiseCode = ItemDTO.Franchise;
             }
 
             // Directions are stored as one string joined by "|", e.g. "Wash|Dry" for two steps;
@@ -634,8 +642,8 @@ namespace MivoLix.Views
 
         public void ValidateNumber(TextCompositionEventArgs e)
         {
-            // Convert.ToChar throws unless e.Text is exactly one character.
-            if (Char.IsNumber(System.Convert.ToChar(e.Text)))
+            // Input is accepted only when every character of e.Text is a number.
+            if (!string.IsNullOrEmpty(e.Text) && e.Text.All(Char.IsNumber))
             {
                 e.Handled = false;
             }
