@@ -16,6 +16,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 
@@ -477,7 +478,7 @@ namespace MivoLix.Views
                     // Base points are the actual amount divided by the membership's point rule.
                     // For example, 500000 / 10000 gives 50. If PointRuleAmount is null, the value
                     // is null, and reading .Value further down would fail.
-                    earningPointVO.PointValue = actualAmount / (decimal?)membership.PointRuleAmount;
+                    earningPointVO.PointValue = membership.PointRuleAmount == 0 ? decimal.Zero : actualAmount / (decimal?)membership.PointRuleAmount;
 
                     if (EarningPointValue != null)
                     {
@@ -645,10 +646,11 @@ namespace MivoLix.Views
                                                     var formula = e.Replace("NCP", memberPoint.ToString());
                                                     try
                                                     {
-                                                        // DataTable.Compute returns an object. A result not
-                                                        // boxed as decimal is skipped, as is a formula that
-                                                        // throws.
-                                                        var itemPoint = dt.Compute(formula, "") as decimal?;
+                                                        // DataTable.Compute returns an object. A numeric
+                                                        // result is converted to decimal; an empty result is
+                                                        // skipped, as is a formula that throws.
+                                                        object computed = dt.Compute(formula, "");
+                                                        decimal? itemPoint = computed == null || computed is DBNull ? (decimal?)null : Convert.ToDecimal(computed);
                                                         if (itemPoint.HasValue && memberPoint.HasValue)
                                                         {
                                                             totalItemEarningPoint += itemPoint.Value - memberPoint.Value;
@@ -686,7 +688,7 @@ namespace MivoLix.Views
                 ListEarningPointFormular.Apply(
                     x =>
                     {
-                        var formula = x.Value.ToUpper().Replace("ECP", actualAmount.ToString());
+                        var formula = x.Value.ToUpper().Replace("ECP", actualAmount.ToString(CultureInfo.InvariantCulture));
                         // The formula is wrapped in a multiplication by 1.0 so its result comes
                         // from a fractional operand. Only results that come back as decimal are
                         // added.
