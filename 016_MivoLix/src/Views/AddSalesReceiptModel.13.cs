@@ -378,6 +378,7 @@ namespace MivoLix.Views
                         }
                     }
 
+                    cloneItem.ItemEarningPoints = new List<ItemEarningPoint>();
                     if (item.ItemEarningPoints != null)
                     {
                         foreach (var itemEarningPoint in item.ItemEarningPoints)
