@@ -433,9 +433,8 @@ namespace MivoLix.Views
             {
                 using (RmsEntities model = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
                 {
-                    // The staff table is reloaded first so that recently changed staff are
-                    // included in the salesperson list.
-                    model.Entry(model.staff_tbl).Reload();
+                    // RefreshLstSalesman reads the staff table through a new context, so
+                    // recently changed staff are included in the salesperson list.
                     RefreshLstSalesman();
                 }
                 // Shared connections are closed once the context has been disposed.
