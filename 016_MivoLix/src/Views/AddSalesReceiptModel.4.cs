@@ -171,10 +171,12 @@ namespace MivoLix.Views
                         break;
 
                     case POSSearchType.Search_Salesman:
-                        // The salesman result is ignored here; a wrong salesman code is raised by
-                        // the catch block only when SearchSalesman itself throws, and
-                        // SearchSalesman catches its own exceptions.
-                        SearchSalesman();
+                        // A failed salesman search is turned into an exception so that the catch
+                        // block below raises the wrong-code event.
+                        if (!SearchSalesman())
+                        {
+                            throw new Exception("Search salesman has no result");
+                        }
                         break;
                 }
             }
@@ -395,9 +397,11 @@ namespace MivoLix.Views
                     ItemsSource = new BindableCollection<ItemWrapper>();
                 }
 
-                // On this path the result of the reason-code dialog is ignored, so a cancelled
-                // dialog still adds the item, unlike the barcode path.
-                FillItemWrapperReasonCode(itemWrapper);
+                // Cancelling the reason-code dialog stops the search before the item is added.
+                if (!FillItemWrapperReasonCode(itemWrapper))
+                {
+                    return;
+                }
 
                 // Check about allergy item
                 ItemWrapper resultAdd = null;
