@@ -275,7 +275,7 @@ namespace MivoLix.Views
 						}
 					}
 
-					if (cur.ItemPromotions.Count == iw.ItemPromotions.Count)
+					if (cur.ItemPromotions != null && iw.ItemPromotions != null && cur.ItemPromotions.Count == iw.ItemPromotions.Count)
 					{
 						int n = cur.ItemPromotions.Count;
 
