@@ -115,7 +115,7 @@ namespace MivoLix.Views
                     //      4. Check logged account is Manager or Director
                     //      5. Dialog ask for note to sale over available quantity
                     //      6. Add note to Transaction
-                    if (SelectedItem.itemType == 0)
+                    if (SelectedItem != null && SelectedItem.itemType == 0)
                     {
                         // A false return means the shortage was not approved, so the grid is
                         // reloaded from the source, the edit is cancelled and the bill is
@@ -140,7 +140,7 @@ namespace MivoLix.Views
                         // Only the first line with the same SKU and no promotion is touched; lines
                         // that already carry a promotion are skipped, so their quantity is never
                         // marked or reset here.
-                        if (ItemsSource[indx].SKU.Equals(SelectedItem.SKU) && !ItemsSource[indx].hasPromotion)
+                        if (SelectedItem != null && ItemsSource[indx].SKU.Equals(SelectedItem.SKU) && !ItemsSource[indx].hasPromotion)
                         {
                             if (bApprovedSale)
                             {
