@@ -477,9 +477,9 @@ namespace MivoLix.Views
         public System.Nullable<decimal> CustomerPointUse
         {
             // Returns the absolute value, so a used-points balance stored as negative still shows
-            // as a positive count. Reading it throws InvalidOperationException while
+            // as a positive count. Reading it gives null while
             // _customerPointUsed has no value, and CustomerPointRemain reads it.
-            get { return new Nullable<decimal>(Math.Abs(_customerPointUsed.Value)); }
+            get { return _customerPointUsed.HasValue ? new Nullable<decimal>(Math.Abs(_customerPointUsed.Value)) : default(Nullable<decimal>); }
         }
         private System.Nullable<decimal> _customerPointUsed;
 
