@@ -1273,9 +1273,12 @@ namespace MivoLix.Views.AdvanceSearch
             worksheet.Cells["M"+i.ToString()].SetValue(customer.EffectedDate);
             worksheet.Cells["N"+i.ToString()].SetValue(customer.ExpiredDate);
             worksheet.Cells["O"+i.ToString()].SetValue(customer.ActualPts);
-            worksheet.Cells["P"+i.ToString()].SetValue(customer.currentLevel.accumulationPoints);
-            worksheet.Cells["Q"+i.ToString()].SetValue(customer.currentLevel.totalPoints);
-            worksheet.Cells["R"+i.ToString()].SetValue(customer.currentLevel.redeemPoints);
+            if (customer.currentLevel != null)
+            {
+                worksheet.Cells["P"+i.ToString()].SetValue(customer.currentLevel.accumulationPoints);
+                worksheet.Cells["Q"+i.ToString()].SetValue(customer.currentLevel.totalPoints);
+                worksheet.Cells["R"+i.ToString()].SetValue(customer.currentLevel.redeemPoints);
+            }
             worksheet.Cells["S"+i.ToString()].Value = customer.email;
             worksheet.Cells["T"+i.ToString()].SetValue(customer.BACodeName);
             // The consent flag is written as the literal text "Yes" or "No".
