@@ -222,6 +222,7 @@ namespace MivoLix.Views.CRM
                         (Exception ex)
                         {
                             Microsoft.Practices.EnterpriseLibrary.Logging.Logger.Write(string.Format("Exception submit feedbackVO to server {0}\n{1}", ex.Message, ex.StackTrace), "General");
+                            throw;
                         }
                     }
 
