@@ -388,11 +388,12 @@ namespace MivoLix.Views.CRM
                         MAX_PAGE = (int) MAX_RECORDS/Constants.MAX_RECORD;
                         if (MAX_RECORDS%Constants.MAX_RECORD != 0) MAX_PAGE++;
                         PageComplaintList = new BindableCollection<int>();
-                        // Any count above zero sends the view back to page 1. With no records,
+                        // A count above zero keeps the page already shown while it still exists,
+                        // otherwise it sends the view back to page 1. With no records,
                         // PageSelected becomes 0, so all four navigation guards report false.
                         if (MAX_RECORDS > 0)
                         {
-                            PageSelected = 1;
+                            if (PageSelected < 1 || PageSelected > MAX_PAGE) PageSelected = 1;
                             for (int i = 1; i <= MAX_PAGE; i++)
                             {
                                 if (!PageComplaintList.Contains(i)) PageComplaintList.Add(i);
@@ -644,6 +645,7 @@ namespace MivoLix.Views.CRM
                 _feedbackSCO.advancedSearchText = ADVANCE_SEARCH_TEXT;
                 _feedbackSCO.maxResult = Constants.MAX_RECORD;
                 _feedbackSCO.currentPage = 1;
+                PageSelected = 1;
                 _feedbackSCO.feedbackCategory = -1;
                 _feedbackSCO.feedbackType = -1;
                 _feedbackSCO.priority = -1;
@@ -904,6 +906,7 @@ namespace MivoLix.Views.CRM
             PercentExport = "0%";
             double percent = 0;
             CurrentTaskStatus = constant.Exporting;
+            int gridMaxResult = _feedbackSCO.maxResult;
             // An abort of the export thread is caught on its own, so it skips the logging and
             // dialogs of the general handler. The runtime raises it again at the end of that catch
             // block, and the busy state is left as it is.
@@ -914,17 +917,17 @@ namespace MivoLix.Views.CRM
                 // This reuses the filters of the last load or search, so the workbook covers the
                 // whole filtered list and not only the page on screen. Only the page number and
                 // page size are changed here, and they are changed on the same criteria object the
-                // grid pages with.
+                // grid pages with; the grid's page size is set back once the export ends.
                 _feedbackSCO.maxResult = MAX_RESULT_EX;
                 MAX_RECORDS = dataService.countFeedback(_feedbackSCO);
                 // Integer page count for the export, rounded up: 2,500 records at 1,000 per page
                 // give (2,499 / 1,000) + 1 = 3 pages. With 0 records, -1 / 1,000 truncates to 0,
                 // so one page is still requested and the loop runs once.
-                MAX_PAGE = (int)((MAX_RECORDS - 1) / MAX_RESULT_EX) + 1;
+                int exportPages = (int)((MAX_RECORDS - 1) / MAX_RESULT_EX) + 1;
                 
                 //Get data into table
                 DataTable dtFeedback = new DataTable();
-                while (_feedbackSCO.currentPage <= MAX_PAGE)
+                while (_feedbackSCO.currentPage <= exportPages)
                 {
                     //Update Data
                     var tm = dataService.searchFeedback(_feedbackSCO);
@@ -948,7 +951,7 @@ namespace MivoLix.Views.CRM
                     // currentPage has already moved past the page just fetched. With 3 pages the
                     // label reads 63% after the first page and 95% after the second. After the
                     // third the value is 127, so the check below leaves the label as it was.
-                    percent = Math.Round(((double)_feedbackSCO.currentPage / (double)MAX_PAGE) * 95);
+                    percent = Math.Round(((double)_feedbackSCO.currentPage / (double)exportPages) * 95);
                     if (percent < 100)
                     {
                         PercentExport = string.Format("{0:0}%", percent.ToString());
@@ -1043,6 +1046,10 @@ namespace MivoLix.Views.CRM
                         throw;
                     }
                 }
+            }
+            finally
+            {
+                _feedbackSCO.maxResult = gridMaxResult;
             }
         }
         /// <summary>
