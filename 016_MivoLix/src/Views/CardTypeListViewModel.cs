@@ -114,14 +114,15 @@ namespace MivoLix.Views
         }
 
         /// <summary>
-        /// Edits are credited to whichever card is selected at the time of the change, and each
+        /// Edits are credited to the card that raised the change, and each
         /// card is added to the pending update list only once.
         /// </summary>
         private void CheckEdit(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            if (!_updateCardTypeList.Contains(SelectedCard))
+            creditCardTypeVO editedCard = (creditCardTypeVO)sender;
+            if (!_updateCardTypeList.Contains(editedCard))
             {
-                _updateCardTypeList.Add(SelectedCard);
+                _updateCardTypeList.Add(editedCard);
                 NotifyOfPropertyChange(() => CanSave);
             }
         }
@@ -226,10 +227,9 @@ namespace MivoLix.Views
                 try
                 {
                     CardsList = dataService.GetCardType(_searchCardType);
-                    if (CardsList != null)
+                    if (CardsList != null && CardsList.Length > 0)
                     {
-                        // A non-null result is assumed to have at least one row; an empty array
-                        // would fail on index 0.
+                        // The first row is selected when the result has at least one row.
                         SelectedCard = CardsList[0];
                     }
                     else
@@ -340,9 +340,9 @@ namespace MivoLix.Views
                             {
                                 if (PageSelected > 1)
                                 {
-                                    // Only the property changes here; _searchCardType.currentPage
-                                    // is not updated from it.
+                                    // The search criteria page follows the property.
                                     PageSelected--;
+                                    _searchCardType.currentPage = PageSelected;
                                     GetCardsList();
                                 }
                                 else
