@@ -146,16 +146,16 @@ namespace MivoLix.Views.Common
         {
             Action updateAction = () =>
                 {
-                    if (m_jobDispatcher != null && m_jobDispatcher.IsRunning)
+                    if (m_jobDispatcher != null && m_jobDispatcher.IsRunning && !(m_IsDataEnded && m_CountRowsFilled >= TotalItems))
                     {
                         StatusString = string.Format(LanguageResource.Exporting_0_1_items_status, m_CountRowsFilled, TotalItems);
                         _CanClose = false;
                         CloseName = _cancelString;
                         if (m_CountRowsFilled >= TotalItems)
                         {
-                            // This re-posts the update while the dispatcher is still running and
-                            // all items are counted, and keeps doing so until it stops.
-                            UpdateStatus();
+                            // This re-posts the update at background priority while the dispatcher
+                            // is still running and all items are counted, until the data ends.
+                            m_UIDispatcher.BeginInvoke(DispatcherPriority.Background, new Action(UpdateStatus));
                         }
                         return;
                     }
