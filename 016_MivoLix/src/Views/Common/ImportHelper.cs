@@ -68,7 +68,7 @@ namespace MivoLix.Views.Common
 
                     using (FileStream stream = new FileStream(openFileDialog.FileName, FileMode.Open))
                     {
-                        workbook.LoadDocument(stream, DevExpress.Spreadsheet.DocumentFormat.Xlsm);
+                        workbook.LoadDocument(stream, string.Equals(Path.GetExtension(openFileDialog.FileName), ".xls", StringComparison.OrdinalIgnoreCase) ? DevExpress.Spreadsheet.DocumentFormat.Xls : DevExpress.Spreadsheet.DocumentFormat.Xlsm);
                     }
 
                     Worksheet worksheet = workbook.Worksheets[0];
