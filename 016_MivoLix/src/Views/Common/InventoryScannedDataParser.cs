@@ -90,13 +90,12 @@ namespace MivoLix.Views.Common
             p_Quantity = null;
             p_ErrorDescription = null;
 
-            // A table with fewer than two columns returns NoError (1) even though an error
-            // description is set, so callers have to check the description as well as the return
-            // value.
+            // A table with fewer than two columns returns HasError (-1) with an error
+            // description set.
             if (p_scannedRow.Table.Columns.Count < 2)
             {
                 p_ErrorDescription = "The data format is incorrect. \nThe correct data format must contain two columns:<SKU> and <Quantity>.";
-                return NoError;
+                return HasError;
             }
             // A DBNull cell becomes an empty string here, so a null cell counts as blank.
             string skuStr = p_scannedRow[0].ToString().Trim();
