@@ -369,7 +369,7 @@ namespace MivoLix.Views
         public void Close()
         {
             // The close confirmation only appears when some row holds data. With no rows, or a
-            // single blank row, this method does nothing.
+            // single blank row, the tab closes without asking.
             if (ItemsList != null
                 && (ItemsList.Count > 1
                 || ItemsList.Count == 1 && !this.isBlankItem(ItemsList[0]))
@@ -379,6 +379,10 @@ namespace MivoLix.Views
                 {
                     this.TryClose();
                 }
+            }
+            else
+            {
+                this.TryClose();
             }
         }
 
