@@ -1114,7 +1114,10 @@ namespace MivoLix.Views.Customer
                 // copied to CustomerInfo.
                 SelectedSex = SexList.Where(x => x.type_code.Equals(customer_entity.sex.ToString()))
                     .SingleOrDefault();
-                CustomerInfo.Sex = SelectedSex.type_name;
+                if (SelectedSex != null)
+                {
+                    CustomerInfo.Sex = SelectedSex.type_name;
+                }
 
                 CustomerInfo.DateOfBirth = ConvertDateTime.GetDay(customer_entity.birthday_day, customer_entity.birthday_month, customer_entity.birthday_year);
                 CustomerInfo.PersonalID = customer_entity.personal_id;
@@ -1604,7 +1607,7 @@ namespace MivoLix.Views.Customer
         /// <summary>
         /// Returns true only when the local AddCustomer succeeds. Any exception is logged through
         /// the "Server Policy" handler, shown to the user, and reported as false. The success
-        /// message is shown regardless of the returned flag.
+        /// message is shown only when the returned flag is true.
         /// </summary>
         private bool SaveEntity()
         {
@@ -1616,7 +1619,14 @@ namespace MivoLix.Views.Customer
                 ICustomerLocalService customerLocalService = (ICustomerLocalService)BriviRen.Framework.CALDAVIOUnityContainer.Current.GetInstance<ICustomerLocalService>();              
 
                 flag = customerLocalService.AddCustomer(CustomerInfo.CustomerVO, IsEdit);
-                DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("MSG_DAT_002"));
+                if (flag)
+                {
+                    DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("MSG_DAT_002"));
+                }
+                else
+                {
+                    DialogHelper.ShowErrorMessage(LanguageResource.GetLanguage("MSG_DAT_003"));
+                }
             }
             catch (Exception ex)
             {
