@@ -24,7 +24,7 @@ namespace MivoLix.Views.Customer
         private void CustomerListGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
         {
             DataGrid grid = sender as DataGrid;
-            if (grid != null)
+            if (grid != null && grid.CurrentCell.Column != null)
             {
                 int index = grid.CurrentCell.Column.DisplayIndex;
                 DataGridClipboardCellContent dataGridClipboardCellContent = e.ClipboardRowContent[index];
