@@ -2748,8 +2748,7 @@ namespace MivoLix.Views.Customer
                     }
 
                     // The timer starts before the background work is queued. Every early return
-                    // inside the job resets isImporting and IsBusy but leaves the timer running,
-                    // and the timer keeps polling jobId -1.
+                    // inside the job resets isImporting and IsBusy and stops the timer.
                     IsBusy = Visibility.Visible;
                     this.isImporting = true;
                     // jobId is reset so polling never picks up the job from a previous import.
@@ -2780,6 +2779,7 @@ namespace MivoLix.Views.Customer
 
                                 IsBusy = Visibility.Collapsed;
                                 success = false;
+                                StopImportTimer();
                                 isImporting = false;
                                 return;
                             }
@@ -2823,6 +2823,7 @@ namespace MivoLix.Views.Customer
                                 }));
 
                                 IsBusy = Visibility.Collapsed;
+                                StopImportTimer();
                                 isImporting = false;
                                 return;
                             }
@@ -2841,6 +2842,7 @@ namespace MivoLix.Views.Customer
 
 
                                 IsBusy = Visibility.Collapsed;
+                                StopImportTimer();
                                 isImporting = false;
                                 success = false;
                                 return;
@@ -2856,6 +2858,7 @@ namespace MivoLix.Views.Customer
 
                                 IsBusy = Visibility.Collapsed;
                                 success = false;
+                                StopImportTimer();
                                 isImporting = false;
                                 return;
                             }
@@ -3015,6 +3018,12 @@ namespace MivoLix.Views.Customer
             this.formatImport4Customer = new XmlDocument();
             string xmlFile = Directory.GetCurrentDirectory() + "/FormatFiles/FormatImportCustomer.xml";
             this.formatImport4Customer.Load(xmlFile);
+        }
+
+        private void StopImportTimer()
+        {
+            this._timer.Tick -= Dispatcher_Tick;
+            this._timer.Stop();
         }
 
         #region Dispatcher Timer
@@ -3472,9 +3481,29 @@ namespace MivoLix.Views.Customer
 
                 this.newExportThread = new Thread(delegate ()
                 {
-                    customerSearch.maxResult = 0;
-                    var customerListResult = base.dataService.exportCustomers(customerSearch);
-                    exportCustomerData(save_dlg, customerListResult);
+                    try
+                    {
+                        customerSCO exportSearch = customerSearch;
+                        var pageSize = exportSearch.maxResult;
+                        customerVO[] customerListResult;
+                        try
+                        {
+                            exportSearch.maxResult = 0;
+                            customerListResult = base.dataService.exportCustomers(exportSearch);
+                        }
+                        finally
+                        {
+                            exportSearch.maxResult = pageSize;
+                        }
+                        exportCustomerData(save_dlg, customerListResult);
+                    }
+                    catch (Exception ex)
+                    {
+                        IsBusy = Visibility.Hidden;
+                        exporting = false;
+                        logWriter.Write(string.Format("Exception when export customer,exception{0}", ex.ToString()), "General", 2);
+                        DialogHelper.ShowWarningMessage(ex.Message);
+                    }
                 });
                 this.newExportThread.Start();
 
@@ -3609,8 +3638,11 @@ namespace MivoLix.Views.Customer
                 worksheet["T" + row.ToString()].Value = pCustomerList[i].note;
                 if (pCustomerList[i].currentLevel != null)
                 {
-                    worksheet["X" + row.ToString()].Value = pCustomerList[i].currentLevel.membershipLevelVO.membershipName;
-                    worksheet["Y" + row.ToString()].Value = pCustomerList[i].currentLevel.membershipLevelVO.levelName;
+                    if (pCustomerList[i].currentLevel.membershipLevelVO != null)
+                    {
+                        worksheet["X" + row.ToString()].Value = pCustomerList[i].currentLevel.membershipLevelVO.membershipName;
+                        worksheet["Y" + row.ToString()].Value = pCustomerList[i].currentLevel.membershipLevelVO.levelName;
+                    }
                     worksheet["Z" + row.ToString()].Value = (double)pCustomerList[i].currentLevel.accumulationPoints;
                     worksheet["AA" + row.ToString()].Value = (double)pCustomerList[i].currentLevel.totalPoints;
                     worksheet["AB" + row.ToString()].Value = (double)pCustomerList[i].currentLevel.redeemPoints;
