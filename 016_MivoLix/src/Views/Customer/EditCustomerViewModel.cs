@@ -904,9 +904,8 @@ namespace MivoLix.Views.Customer
                     IsClear = false;
                     CustomerAdvanceSearch_DlgModel dlg = new CustomerAdvanceSearch_DlgModel(true);
                     dlg.IsServer = true;
-                    // Trim throws if ReferredByName is null, and the outer handler does not catch
-                    // that.
-                    dlg.FullName = this.ReferredByName.Trim();
+                    // A null ReferredByName is searched as an empty name.
+                    dlg.FullName = (this.ReferredByName ?? string.Empty).Trim();
                     dlg.Search(true);
                     if (1 == dlg.Result.Count)
                     {
