@@ -222,9 +222,6 @@ namespace MivoLix.Views.Customer
         {
             try
             {
-                // Set before validation, so even a failed attempt stops CanClose from resetting
-                // the results.
-                save = true;
 				BriviRen.WSProxy.WcfCustomerService.membershipLevelVO l_membershipLevel = new BriviRen.WSProxy.WcfCustomerService.membershipLevelVO();
                 if (!CalculationDate.HasValue || SelectedMembership == null || SelectedMembershipLevel == null)
                 {
@@ -284,6 +281,9 @@ namespace MivoLix.Views.Customer
                         // here, so 0 yields an expiry equal to the effective date.
                         MembershipHistory.ExpirationDate = CalculationDate.Value.AddDays(SelectedMembershipLevel.expireDuration);
                     }
+                    // Set only after validation passes, so a failed attempt still lets CanClose
+                    // reset the results.
+                    save = true;
                     TryClose();
                 }
             }
