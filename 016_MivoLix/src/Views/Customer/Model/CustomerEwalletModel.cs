@@ -203,8 +203,12 @@ namespace MivoLix.Views.Customer.Model
             }
             catch (Exception ex)
             {
-               // On failure IsBusy is not reset and FinishingSearch is not called.
+               // On failure IsBusy is reset and FinishingSearch is called so the search completes.
                m_logWriter.Write(string.Format("Exception was thrown in LoadingData of CustomerEWalletModel, exception =[{0}]", ex.Message), "General", 3);
+               IsBusy = System.Windows.Visibility.Collapsed;
+               NotifyOfPropertyChange(() => IsBusy);
+               FinishingSearch();
+               IsShowAlert = false;
 
             }
         }
@@ -285,6 +289,7 @@ namespace MivoLix.Views.Customer.Model
             ServiceCard = false;
             searchEwallet.voucherGiftType = (int)SearchConstant.E_VALUE_MONEY_TYPE.GIFT_CARD;
             searchEwallet.voucherGiftTypeSpecified = true;
+            searchEwallet.seviceSkus = null;
             UpdateGuiData(null);
             Search(true);
         }
