@@ -68,6 +68,9 @@ namespace MivoLix.Views.Customer.Model
             catch (Exception ex)
             {
                 m_logWriter.Write(string.Format("Exception was thrown in LoadingData of CustomerFeedbackModel, exception =[{0}]", ex.Message), "General", 3);
+                IsBusy = System.Windows.Visibility.Hidden;
+                NotifyOfPropertyChange(() => IsBusy);
+                BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowErrorMessage(ex.Message);
             }
         }
     }
