@@ -176,6 +176,8 @@ namespace MivoLix.Views.Customer.Model
             catch (Exception ex)
             {
                 m_logWriter.Write(string.Format("Exception was thrown in LoadingData of CustomerMembershipHistoryModel, exception =[{0}]", ex.Message), "General", 3);
+                IsBusy = System.Windows.Visibility.Collapsed;
+                NotifyOfPropertyChange(() => IsBusy);
             }
         }
         public void Clear()
