@@ -263,6 +263,11 @@ namespace MivoLix.Views.Customer.Model
             catch (Exception ex)
             {
                 m_logWriter.Write(string.Format("Exception was thrown in LoadingData of CustomerEarningPointModel, exception =[{0}]", ex.Message), "General", 3);
+                IsBusy = Visibility.Hidden;
+                NotifyOfPropertyChange(() => IsBusy);
+                ExceptionPolicy.HandleException(ex, "UI Policy");
+                FinishingSearch();
+                IsShowAlert = false;
             }
         }
 
