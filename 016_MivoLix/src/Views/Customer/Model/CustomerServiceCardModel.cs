@@ -159,10 +159,11 @@ namespace MivoLix.Views.Customer.Model
             }
             catch (Exception ex)
             {
-                // On failure the busy flag is reset but its change is not notified, and isShowMsg
-                // keeps its value.
+                // On failure the busy flag is reset and notified, and isShowMsg is cleared.
                 m_logWriter.Write(string.Format("Exception was thrown in LoadingData of CustomerServiceCardModel, exception =[{0}]", ex.Message), "General", 3);
                 IsBusy = Visibility.Collapsed;
+                NotifyOfPropertyChange(() => IsBusy);
+                isShowMsg = false;
             }
         }
         #endregion Override
