@@ -242,12 +242,12 @@ namespace MivoLix.Views
                 decimal totalAmount = default(decimal);
                 for (int i = 0; i < gridListReceipts.Count; i++)
                 {
-                    totalAmount += gridListReceipts[i].TotalAmount;
+                    totalAmount += gridListReceipts[i].DebtAmount;
                 }
 
                 // Debt remaining after this payment, summed over all grid rows. For example,
-                // totals of 1000 + 500, with 100 discount and 800 paid, give 600.
-                currentDebt = totalAmount - TotalDiscountAmount - TotalPaymentAmount;
+                // outstanding debts of 900 + 500, with 800 paid, give 600.
+                currentDebt = totalAmount - TotalPaymentAmount;
                 
                 newPayment.SetElementValue("CurrentDebt", currentDebt.ToString());
                 newPayment.SetElementValue("PayerName", string.IsNullOrEmpty(PayerName) ? "" : PayerName);
@@ -284,11 +284,11 @@ namespace MivoLix.Views
                     receiptInGrid.SetElementValue("DiscountAmount", gridListReceipts[i].DiscountAmount);
                     decimal debtAmount = default(decimal);
                     // A row paid exactly its debt is stored with zero debt. Otherwise debt is
-                    // recomputed as total minus discount minus payment. For example, 1000 - 100 -
+                    // recomputed as outstanding debt minus payment. For example, 900 -
                     // 300 gives 600.
                     if (gridListReceipts[i].DebtAmount != gridListReceipts[i].PaymentAmount)
                     {
-                        debtAmount = gridListReceipts[i].TotalAmount - gridListReceipts[i].DiscountAmount - gridListReceipts[i].PaymentAmount;
+                        debtAmount = gridListReceipts[i].DebtAmount - gridListReceipts[i].PaymentAmount;
                     }
                     receiptInGrid.SetElementValue("DebtAmount", debtAmount.ToString());
                     // PaymentAmount is stored as the new debt, so the next time this receipt is
@@ -325,6 +325,8 @@ namespace MivoLix.Views
             Note = "";
             // Defaults the payment date to UTC now, not local time.
             SelectedPaymentDate = DateTime.UtcNow;
+            totalDiscountAmount = decimal.Zero;
+            totalPaymentAmount = decimal.Zero;
             TotalDiscountAmount = decimal.Zero;
             TotalPaymentAmount = decimal.Zero;
             this.NotifyOfPropertyChange(() => CustomerCode);
