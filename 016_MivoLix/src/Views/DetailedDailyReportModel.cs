@@ -100,12 +100,17 @@ namespace MivoLix.Views
         {
             ReportDetail.Clear();
             // The totals are reset before InitData refills ReportDetail, so a reload never adds to
-            // earlier figures. TotalSoldQty and TotalTransaction are only overwritten inside
-            // InitData, so if it fails early they keep their earlier values.
+            // earlier figures. If InitData fails, the partial rows and the quantity and
+            // transaction counts are cleared rather than shown.
             TotalIn = 0;
             TotalOut = 0;
             DueTotal = 0;
-            InitData();
+            if (!InitData())
+            {
+                ReportDetail.Clear();
+                TotalSoldQty = 0;
+                TotalTransaction = 0;
+            }
             foreach (Report item in ReportDetail)
             {
                 // Only payment types 1 and 2 count toward TotalIn, TotalOut and DueTotal; rows of
@@ -241,11 +246,12 @@ namespace MivoLix.Views
                     TotalSoldQty = saleLocalSercice.GetQtyCurrentBA(this.BACode);
                     TotalTransaction = saleLocalSercice.CountTotalTransactionCurrentBA(this.BACode);
                 }
+                l_bolResult = true;
             }
             catch (Exception ex)
             {
-                // Any failure is only logged. ReportDetail keeps the rows added before the
-                // failure, and LoadData still sums them.
+                // Any failure is logged and reported through the return value, so LoadData can
+                // discard the rows added before the failure.
                 m_logWriter.Write(string.Format("InitData with exception {0}", ex.ToString()), "General", 3);
             }
             return l_bolResult;
