@@ -20,7 +20,16 @@ namespace MivoLix.Views
             {
                 // Reduces the copied row to the current cell, so Ctrl+C copies one value instead
                 // of the whole row.
-                var currentCellIndex = dataGrid.CurrentCell.Column.DisplayIndex;
+                var currentColumn = dataGrid.CurrentCell.Column;
+                if (currentColumn == null)
+                {
+                    return;
+                }
+                var currentCellIndex = e.ClipboardRowContent.FindIndex(c => c.Column == currentColumn);
+                if (currentCellIndex < 0)
+                {
+                    return;
+                }
                 var clipBoardContent = e.ClipboardRowContent[currentCellIndex];
                 e.ClipboardRowContent.Clear();
                 e.ClipboardRowContent.Add(clipBoardContent);
