@@ -243,7 +243,7 @@ namespace MivoLix.Views
                 this.IconLogo = "../../../images/NavigatorIcon/NewIcon/receipt_history.png";
                 // Channel "P" switches the screen and the export to pharmacy layout; any other
                 // value, including empty, means retail.
-                if (selectedGoodsReceipt.channel.Equals("P"))
+                if ("P".Equals(selectedGoodsReceipt.channel))
                 {
                     pharmacyMode = true;
                 }
