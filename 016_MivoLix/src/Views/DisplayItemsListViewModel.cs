@@ -696,8 +696,11 @@ namespace MivoLix.Views
                 // pages.
                 PagingCmd = new DelegateCommand(GetItemList);
             }
-            catch
+            catch (Exception ex)
             {
+                logWriter.Write("End init", "General", 2);
+                if (ExceptionPolicy.HandleException(ex, "UI Policy"))
+                    throw;
             }
             logWriter.Write("End init", "General", 2);
         }
@@ -717,8 +720,8 @@ namespace MivoLix.Views
                 CanExport = securityService.Authorize(ListOperationName_New.EXP_Item_L);
                 if (!_CanViewItemList)
                 {
-                    // Opening the list without view permission throws. Init's empty catch then
-                    // swallows it, and loading continues.
+                    // Opening the list without view permission throws. Init passes it to the
+                    // exception policy.
                     throw new SecurityException(ListOperationName_New.V_Item_L, securityService.CurrentUser.StaffCode, "");
                 }
             }
@@ -1020,7 +1023,7 @@ namespace MivoLix.Views
             logWriter.Write("Begin delete Items", "General", 2);
             // The selection comes from OnSelectedItems. Before the grid reports any selection the
             // field is null.
-            if (_selectionItemsList.Count > 0)
+            if (_selectionItemsList != null && _selectionItemsList.Count > 0)
             {
                 l_xmlProvider = Application.Current.Resources["Language"] as System.Windows.Data.XmlDataProvider;
                 string message = LanguageResource.DeleteItemMessage;
@@ -1342,7 +1345,7 @@ namespace MivoLix.Views
                     _itemSearch.itemTypeVO = null;
                 }
             }
-            else
+            else if (ItemTypeList != null)
             {
                 List<double?> itemTypeLst = new List<double?>();
 
@@ -1370,6 +1373,7 @@ namespace MivoLix.Views
 
             // GetPages resets PageSelected to 1 when there are results. The page load then runs on
             // the search dispatcher.
+            PageSelected = 1;
             GetPages();
             LoadPage();
 
@@ -1986,6 +1990,10 @@ namespace MivoLix.Views
             // Empty rows and rows from other sales orgs are dropped before the header check. The
             // sheet must therefore also have the sale-org column, or success turns false.
             ItemListTable = RemoveEmtyLines(ItemListTable);
+            if (ItemListTable.Columns.Contains(filterName))
+            {
+                ItemListTable.Columns.Remove(filterName);
+            }
             if (!CheckFormatImportClassAndBaseSellOut(ItemListTable))
             {
                 IsBusy = Visibility.Collapsed;
@@ -2186,10 +2194,8 @@ namespace MivoLix.Views
                         {
                             if (i == start.Count - 1)
                             {
-                                // The last block runs to one row past the used data range. The
-                                // extra row is read as empty and reported as a missing SAP Code
-                                // error.
-                                for (int j = start[i] + 1; j <= sheet.GetDataRange().RowCount + 1; j++)
+                                // The last block runs to the last row of the used data range.
+                                for (int j = start[i] + 1; j <= sheet.GetDataRange().RowCount; j++)
                                 {
                                     if (((Range)sheet.Cells[string.Format("A{0}", j)]).Value.ToString() == "")
                                     {
@@ -2391,6 +2397,8 @@ namespace MivoLix.Views
                     // from the UI thread. Dialogs are therefore raised through Execute.OnUIThread.
                     importDispatcher.AddJob(new JobWithoutParam(() =>
                     {
+                        try
+                        {
                         IWorkbook workbook = Factory.GetWorkbook(openFileDlg.FileName);
                         var worksheet = workbook.Worksheets[0];
                         if (CheckFormatImportMPHFile(worksheet))
@@ -2450,6 +2458,16 @@ namespace MivoLix.Views
                             Execute.OnUIThread(() =>
                             {
                                 DialogHelper.ShowErrorMessage(LanguageResource.GetLanguage("MSG_IMP_004"));
+                            });
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            IsBusy = Visibility.Collapsed;
+                            ExceptionPolicy.HandleException(ex, "General");
+                            Execute.OnUIThread(() =>
+                            {
+                                DialogHelper.ShowErrorMessage(LanguageResource.MSG_IMP_006);
                             });
                         }
                     }));
@@ -2840,6 +2858,7 @@ namespace MivoLix.Views
         {
             try
             {
+                isImportReorderPoint = false;
                 OpenFileDialog dlg = new OpenFileDialog();
                 dlg.DefaultExt = ".xlsx;.xls";
                 dlg.Filter = "Excel files (*.xls; *.xlsx)|*.xls;*xlsx";
@@ -3916,8 +3935,8 @@ namespace MivoLix.Views
         }
 
         /// <summary>
-        /// Reads the job state once after the upload, and no poll timer is started. Errors are
-        /// shown but not rethrown.
+        /// Reads the job state after the upload, and starts the poll timer while the job is still
+        /// in progress. Errors are shown but not rethrown.
         /// </summary>
         public void ExecuteImportProductClass()
         {
@@ -3957,9 +3976,8 @@ namespace MivoLix.Views
         }
 
         /// <summary>
-        /// Reads the job status once, right after the upload, without polling. A job still running
-        /// at that moment gets no further status update from this method. Status 2 is treated as
-        /// done and 3 as error.
+        /// Reads the job status right after the upload. A job still in progress at that moment is
+        /// then followed by the poll timer. Status 2 is treated as done and 3 as error.
         /// </summary>
         private void checkJob(long jobId)
         {
@@ -3982,6 +4000,15 @@ namespace MivoLix.Views
                     LoadErrorFromServer(Job.note);
                     IsImport = false;
                     Job = null;
+                    break;
+                default:
+                    Execute.OnUIThread(() =>
+                    {
+                        _timer = new DispatcherTimer();
+                        _timer.Tick += new EventHandler(Dispatcher_Tick);
+                        _timer.Interval = TimeSpan.FromSeconds(5);
+                        _timer.Start();
+                    });
                     break;
             }
         }
