@@ -264,6 +264,8 @@ namespace MivoLix.Views
             Init();
             SelectedPriceCode = priceCode;
             GetPriceRulesList();
+
+            _priceRangeList = new SelectableObjectListT<PriceRange>();
         }
 
         public void Init()
@@ -636,7 +638,7 @@ namespace MivoLix.Views
 
             // Only rules that start today or later can be deleted. Today is midnight, so a rule
             // dated today at any time passes this check.
-            if (DateTime.Today <= SelectedPriceRule.Item.startDate)
+            if (SelectedPriceRule != null && DateTime.Today <= SelectedPriceRule.Item.startDate)
             {
 
                 string message = LanguageResource.DeleteItemMessage;
