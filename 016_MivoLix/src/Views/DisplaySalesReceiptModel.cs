@@ -204,6 +204,7 @@ namespace MivoLix.Views
                     this.NotifyOfPropertyChange(() => this.SaleReceiptInfo);
                     this.NotifyOfPropertyChange(() => this.CustomerMembership);
                     this.Note = this.SaleReceiptInfo.note;
+                    this.NotifyOfPropertyChange(() => this.Note);
                     this.NotifyOfPropertyChange(() => this.CustomerMembership);
                     if(!string.IsNullOrEmpty(this.SaleReceiptInfo.promotionInfo))
                     {
@@ -282,11 +283,10 @@ namespace MivoLix.Views
                             itemWrapper.CostVND = saleItem.costVnd;
                             itemWrapper.CostUSD = saleItem.costUsd;
                              
-                            if (saleItem.salemanCodes != null)
+                            if (saleItem.salemanCodes != null && saleItem.salemanCodes.Any())
                             {
                                 // Codes are joined in reverse order, e.g. ["A","B","C"] gives "C,
-                                // B, A". An empty array makes Aggregate throw, which ends the load
-                                // in the catch below.
+                                // B, A". An empty array leaves ListBA unset.
                                 itemWrapper.ListBA = saleItem.salemanCodes.Aggregate((b1, b2) => b2 + ", " + b1);
                             }
 
