@@ -23,7 +23,7 @@ namespace MivoLix.Views
         private void DisplayStaffGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
         {
             DataGrid _dataGrid = sender as DataGrid;
-            if (_dataGrid != null)
+            if (_dataGrid != null && _dataGrid.CurrentCell.Column != null)
             {
                 // DisplayIndex is the on-screen position, which matches the order of
                 // ClipboardRowContent even after columns are reordered.
