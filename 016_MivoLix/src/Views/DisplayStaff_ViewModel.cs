@@ -767,6 +767,8 @@ namespace MivoLix.Views
         public void Export(object obj)
         {
             IsBusy = Visibility.Visible;
+            try
+            {
             var strFileName = obj as string;
             Workbook workbook = new Workbook();
             // The template is found relative to the process's current directory, not the
@@ -897,6 +899,12 @@ namespace MivoLix.Views
             {
                 DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("MSG_EXP_002"));
             });
+            }
+            catch (Exception ex)
+            {
+                IsBusy = Visibility.Hidden;
+                ExceptionPolicy.HandleException(ex, "General");
+            }
         }
 
         public void ImportStaff()
