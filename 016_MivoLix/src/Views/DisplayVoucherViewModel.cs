@@ -587,6 +587,7 @@ namespace MivoLix.Views
                 IsBusy = Visibility.Hidden;
                 logWriter.Write(string.Format("Exception when  GetDataWithPageSelected, exception{0}\n{1}",
                     ex.Message, ex.StackTrace), "General", 1);
+                throw;
             }
             LogUtil.WriteLog("END GetDataWithPageSelected",
                 LogCategory.POS, System.Diagnostics.TraceEventType.Information);
@@ -621,6 +622,7 @@ namespace MivoLix.Views
                 IsBusy = Visibility.Hidden;
                 logWriter.Write(string.Format("Exception when  GetAllVoucherList, exception{0}\n{1}",
                     ex.Message, ex.StackTrace), "General", 1);
+                throw;
             }
             LogUtil.WriteLog("END GetAllVoucherList",
                 LogCategory.POS, System.Diagnostics.TraceEventType.Information);
@@ -704,6 +706,11 @@ namespace MivoLix.Views
             catch (Exception ex)
             {
                 IsBusy = Visibility.Hidden;
+                Action act_error = delegate
+                {
+                    DialogHelper.ShowErrorMessage(LanguageResource.DataSavedFail);
+                };
+                UIDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, act_error);
                 logWriter.Write(string.Format("Exception when  exporting size group to excel, exception{0}", ex.ToString()), "General", 1);
                 if (Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "UI Policy"))
                 {
@@ -736,7 +743,11 @@ namespace MivoLix.Views
             {
                 IsBusy = Visibility.Hidden;
                 XmlDataProvider l_xmlProvider = (XmlDataProvider)System.Windows.Application.Current.Resources["Language"];
-                DialogHelper.ShowErrorMessage(LanguageResource.FileIsOpened);
+                Action act_error = delegate
+                {
+                    DialogHelper.ShowErrorMessage(LanguageResource.FileIsOpened);
+                };
+                UIDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, act_error);
                 if (Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "UI Policy"))
                 {
                     throw;
@@ -1288,7 +1299,11 @@ namespace MivoLix.Views
                         success = ExecuteImport();
                         if (success)
                         {
-                            DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("MSG_IMP_005"));
+                            Action act_done = delegate
+                            {
+                                DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("MSG_IMP_005"));
+                            };
+                            UIDispatcher.BeginInvoke(act_done);
                         }
                         IsBusy = Visibility.Collapsed;
                         CurrentTaskStatus = LanguageResource.Completed;
@@ -1357,10 +1372,10 @@ namespace MivoLix.Views
                                     // Error rows are given as spreadsheet row numbers. The table
                                     // index is zero-based, and startRow is the header row that
                                     // GetDataTable used for column names. Example: with startRow
-                                    // 1, table index 0 is sheet row 2. Rows removed by
-                                    // FormatDataTable are not added back, so numbers after a
-                                    // removed row point earlier than the real sheet row.
-                                    err.RowError = i + startRow + 1;
+                                    // 1, original row 0 is sheet row 2. GetLineRow maps the
+                                    // table index back to the row before FormatDataTable
+                                    // removed any rows.
+                                    err.RowError = GetLineRow(i) + startRow + 1;
                                     err.ErrorCode = ImportErrorCode.DUPLICATED;
                                     errorListDTO.Add(err);
                                 }
@@ -1381,7 +1396,7 @@ namespace MivoLix.Views
                                     err.ErrorImport = true;
                                     err.SheetName = sheetName;
                                     err.Sheet = 0;
-                                    err.RowError = i + startRow + 1;
+                                    err.RowError = GetLineRow(i) + startRow + 1;
                                     err.ColError = nodChilds[j].InnerText;
                                     err.ErrorCode = ImportErrorCode.REQUIRED;
                                     errorListDTO.Add(err);
@@ -1470,7 +1485,7 @@ namespace MivoLix.Views
                                     err.ErrorImport = true;
                                     err.SheetName = sheetName;
                                     err.Sheet = 0;
-                                    err.RowError = i + startRow + 1;
+                                    err.RowError = GetLineRow(i) + startRow + 1;
                                     err.ColError = nodChilds[j].InnerText;
                                     errorListDTO.Add(err);
                                 }
@@ -1491,7 +1506,7 @@ namespace MivoLix.Views
                                         err.ErrorImport = true;
                                         err.SheetName = sheetName;
                                         err.Sheet = 0;
-                                        err.RowError = i + startRow + 1;
+                                        err.RowError = GetLineRow(i) + startRow + 1;
                                         err.ColError = nodChilds[j].InnerText;
                                         errorListDTO.Add(err);
                                     }
