@@ -713,6 +713,15 @@ namespace MivoLix.Views
                 }
                 else //this Sales Target is a child, it has a Parent, so we need to remove it from old Parent, and then, add to new Parent
                 {
+                    for (int i = 0; i < list_ChildGoal.Count; i++)
+                    {
+                        if (list_ChildGoal[i].ID.Equals(Cg_ChildGoal.ID))
+                        {
+                            list_ChildGoal.RemoveAt(i);
+                            list_ChildGoal.Insert(i, Cg_ChildGoal);
+                            break;
+                        }
+                    }
                     // Re-parenting only happens when the parent changed. A null old parent means
                     // this is the goal's first parent.
                     if (str_oldParent == null || !str_oldParent.Equals(SelectedParentGoal.ID))
