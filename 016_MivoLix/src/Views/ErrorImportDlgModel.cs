@@ -387,9 +387,9 @@ namespace MivoLix.Views
             try
             {
                 DevExpress.Spreadsheet.Workbook workbook = new DevExpress.Spreadsheet.Workbook();
-                // The template path is built from the current working directory, not the
-                // executable's folder, so it depends on where the process was started.
-                workbook.LoadDocument(Directory.GetCurrentDirectory() + "/FormatFiles/TemplateExportError.xlsx");
+                // The template path is built from the application's base folder, so it does not
+                // depend on the current working directory.
+                workbook.LoadDocument(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormatFiles/TemplateExportError.xlsx"));
                 AddErrorDataToSheet(workbook.Worksheets[0], _finalErrorList);
                 workbook.SaveDocument(save_dlg.FileName);
                 this.IsBusy = Visibility.Collapsed;
@@ -399,8 +399,7 @@ namespace MivoLix.Views
             {
                 IsBusy = Visibility.Collapsed;
                 logWriter.Write("Exception when exporting error list", "General", 2);
-                if (Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "UI Policy"))
-                    throw;
+                Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "UI Policy");
                 return;
             }
             finally
