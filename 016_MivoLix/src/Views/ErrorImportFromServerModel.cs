@@ -167,6 +167,7 @@ namespace MivoLix.Views
                 // PagingServerList returns the same instance it filled, so the reference does not
                 // change here.
                 FinalErrorServerList = PagingServerList(errorImportServerList, startIndex_Ser, endIndex_Ser);
+                CheckEnablePagingServer();
             }
             catch (Exception ex)
             {
