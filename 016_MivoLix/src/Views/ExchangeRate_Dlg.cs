@@ -71,26 +71,26 @@ namespace MivoLix.Views
         private void initData()
         {
            
-            XmlDataProvider data = this.FindResource("MyRSS") as XmlDataProvider;
+            XmlDataProvider data = this.Dispatcher.Invoke(DispatcherPriority.Normal, new Func<object>(() => this.FindResource("MyRSS"))) as XmlDataProvider;
 
             if (data != null)
             {
                 string useURI = m_strURI;
-                ExchangeRateTable.Items.Refresh();
+                ExchangeRateTable.Dispatcher.Invoke(DispatcherPriority.Normal, new NoArgDelegate(() => ExchangeRateTable.Items.Refresh()));
                 data.Source = new Uri(useURI);
 
      
                 try
                 {
 
-                    if (data.Document == null || data.Document.GetElementsByTagName("ExrateList") == null)
+                    if (data.Document == null || data.Document.GetElementsByTagName("ExrateList").Count == 0)
                     {
                             
                         for (int i = 0; i < 3; ++i)
                         {
                 
                             data.Refresh();
-                            if (data.Document == null || data.Document.GetElementsByTagName("ExrateList") == null)
+                            if (data.Document == null || data.Document.GetElementsByTagName("ExrateList").Count == 0)
                             {
                                 m_nError = 1;
                             }
