@@ -96,9 +96,10 @@ namespace MivoLix.Views
         {
             try
             {
-                // Loading the XML first means a missing or malformed GoalMetric.xml skips filling
+                // Loading the XML first means a malformed GoalMetric.xml skips filling
                 // the dropdown lists. The error is only logged, and the lists stay null.
-                xDoc = System.Xml.Linq.XDocument.Load(xmlPath);
+                if (System.IO.File.Exists(xmlPath))
+                    xDoc = System.Xml.Linq.XDocument.Load(xmlPath);
 
                 AmountDataTypeList = new List<string>();
                 // Dropdown entries are localized display text, so a stored MetricType or
@@ -137,10 +138,10 @@ namespace MivoLix.Views
                 fs = new System.IO.FileStream(dataPath, System.IO.FileMode.Open);
                 XmlRollup rollup = (XmlRollup)xs1.Deserialize(fs);
                 // RollupList is created only when the file holds at least one rollup. Otherwise it
-                // stays null, and the rollups that were read are not added to it.
+                // stays null.
                 if (rollup != null && rollup.RollupList != null && rollup.RollupList.Length > 0)
                 {
-                    RollupList = new BindableCollection<RollupVO>();
+                    RollupList = new BindableCollection<RollupVO>(rollup.RollupList);
                 }
             }
             catch (System.ServiceModel.EndpointNotFoundException)
@@ -201,6 +202,11 @@ namespace MivoLix.Views
                 // LoadFile rebuilds list_GoalMetric from disk before each save, so the new entry
                 // is appended to the file's current contents rather than to a list read earlier.
                 LoadFile();
+                if (list_GoalMetric == null)
+                {
+                    BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowWarningMessage("The saved metrics could not be read. Nothing was saved.");
+                    return;
+                }
                         
                 int iID = 0;
 
@@ -260,13 +266,18 @@ namespace MivoLix.Views
                 list_GoalMetric = new List<GoalMetric>();
                 try
                 {
-                    // A file that is empty, for example one just created by OpenOrCreate, or one
-                    // that cannot be parsed, is treated as holding no metrics. Saving afterwards
-                    // then overwrites it with only the new entry.
+                    // A file that is empty, for example one just created by OpenOrCreate, is
+                    // treated as holding no metrics. One that cannot be parsed leaves
+                    // list_GoalMetric null, so Save writes nothing.
                     gl = (GoalMetricList)s1.Deserialize(fs);
                 }
                 catch
                 {
+                    if (fs.Length > 0)
+                    {
+                        fs.Close();
+                        throw;
+                    }
                     gl = null;
                 }
 
@@ -283,6 +294,7 @@ namespace MivoLix.Views
             catch (Exception ex)
             {
                 Microsoft.Practices.EnterpriseLibrary.Logging.Logger.Write(ex.ToString(), "General");
+                list_GoalMetric = null;
             }
         }
 
