@@ -213,7 +213,8 @@ namespace MivoLix.Views
                             DbSet<terminal_tbl> setTerminals = dbEntities.terminal_tbl;
                             // This looks for the same code held by a different processor. A row
                             // owned by this processor is not a conflict.
-                            terminal_tbl dbTerminal = setTerminals.Where(t => t.pos_id != l_strProcessorID && t.terminal_code == m_strTerminalID)
+                            string l_strFullCode = l_infoTerminal.ID;
+                            terminal_tbl dbTerminal = setTerminals.Where(t => t.pos_id != l_strProcessorID && t.terminal_code == l_strFullCode)
                                                                 .FirstOrDefault();
                             if (dbTerminal != null)
                             {
@@ -237,7 +238,7 @@ namespace MivoLix.Views
                                 //Now, delete terminal in master
                                 if (l_objMasterWSService != null)
                                 {
-                                    l_objMasterWSService.deleteTerminal(m_strTerminalID);
+                                    l_objMasterWSService.deleteTerminal(l_infoTerminal.ID);
                                 }
                             }
                         }
@@ -259,7 +260,7 @@ namespace MivoLix.Views
                                 voTerand.dbCode = l_infoStore.DBCode;
                                 voTerand.posId = l_strProcessorID;
                                 voTerand.note = null;
-                                voTerand.terminalCode = m_strTerminalID;
+                                voTerand.terminalCode = l_infoTerminal.ID;
 
                                 l_objMasterWSService.saveTerminal(voTerand);
                             }
@@ -371,10 +372,17 @@ namespace MivoLix.Views
                                                                 .FirstOrDefault();
                                 if (objItem == null)
                                 {
-                                    // Otherwise a number from 0 to 99 is picked. The format pads
+                                    // Otherwise a number from 0 to 99 not already taken is picked. The format pads
                                     // it to the leftover width, for example 5 becomes "05".
                                     Random r1 = new Random((int)DateTime.Now.Ticks);
-                                    strTmp = strTmp + r1.Next(100).ToString(strWildChar);
+                                    List<string> listTaken = results.Select(x => x.terminal_code).ToList();
+                                    int nStart = r1.Next(100);
+                                    string strCandidate = strTmp + nStart.ToString(strWildChar);
+                                    for (int i = 1; i < 100 && listTaken.Contains(strCandidate); i++)
+                                    {
+                                        strCandidate = strTmp + ((nStart + i) % 100).ToString(strWildChar);
+                                    }
+                                    strTmp = strCandidate;
                                     objTerTemp = new terminal_tbl();
                                     objTerTemp.db_code = Config.GetInstance.Store.DBCode;
                                     objTerTemp.terminal_code = strTmp;
