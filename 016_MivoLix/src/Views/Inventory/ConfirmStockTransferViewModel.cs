@@ -674,9 +674,20 @@ namespace MivoLix.Views.Inventory
             this.IsBusy = System.Windows.Visibility.Visible;
 
             // The workbook is built on a separate thread so the UI stays responsive; IsBusy is
-            // reset only at the end of exportToFile, so an exception there leaves the busy overlay
-            // visible.
-            Thread thd = new Thread(() => exportToFile(save_dlg, _transfer));
+            // reset at the end of exportToFile, or in the handler below if the export fails.
+            Thread thd = new Thread(() =>
+            {
+                try
+                {
+                    exportToFile(save_dlg, _transfer);
+                }
+                catch (Exception ex)
+                {
+                    this.IsBusy = System.Windows.Visibility.Collapsed;
+                    ExceptionPolicy.HandleException(ex, "Logistic");
+                    DialogHelper.ShowErrorMessage(ex.InnerException == null ? ex.Message : ex.InnerException.Message);
+                }
+            });
             thd.Start();
         }
 
@@ -724,7 +735,7 @@ namespace MivoLix.Views.Inventory
                 // The note goes in the last item row (i - 1), which is the bottom of the K merge
                 // below, so it lands inside the merged block. With no items, i - 1 is 6, the
                 // header row.
-                workSheet.Cells["K" + (i - 1)].SetValue(transferVO.note.normalNote);
+                workSheet.Cells["K" + (i - 1)].SetValue(transferVO.note == null ? null : transferVO.note.normalNote);
             }
 
             // Row-level columns A to E and K are merged from row 7 down to the last item row, so
