@@ -22,9 +22,22 @@ namespace MivoLix.Views.Inventory
             if (dataGrid == null)
                 return;
 
-            // Assumes a current cell exists; its display index selects the matching clipboard
+            // Uses the current cell, if any; its column selects the matching clipboard
             // column.
-            int currentIndex = dataGrid.CurrentCell.Column.DisplayIndex;
+            DataGridColumn currentColumn = dataGrid.CurrentCell.Column;
+            if (currentColumn == null)
+                return;
+            int currentIndex = -1;
+            for (int i = 0; i < e.ClipboardRowContent.Count; i++)
+            {
+                if (e.ClipboardRowContent[i].Column == currentColumn)
+                {
+                    currentIndex = i;
+                    break;
+                }
+            }
+            if (currentIndex < 0)
+                return;
             DataGridClipboardCellContent cellContent = e.ClipboardRowContent[currentIndex];
             e.ClipboardRowContent.Clear();
             e.ClipboardRowContent.Add(cellContent);
