@@ -183,6 +183,7 @@ namespace MivoLix.Views.Inventory
       {
         this._SelectedItem = value;
         this.NotifyOfPropertyChange((Expression<Func<adjustStockVO>>) (() => this.SelectedItem));
+        this.NotifyOfPropertyChange((Expression<Func<bool>>) (() => this.CanRemoveSelectedItems));
       }
     }
 
