@@ -594,8 +594,9 @@ namespace MivoLix.Views.Inventory
         {
             try
             {
-                // The retail export permission is checked here for both stock types.
-                CheckPermission(ListOperationName_New.EXP_Retail_Inventory);
+                // The export permission is checked according to the stock type.
+                if (StockType == 0) CheckPermission(ListOperationName_New.EXP_Retail_Inventory);
+                else CheckPermission(ListOperationName_New.EXP_Service_Inventory);
                 // TotalItems comes from the last search. When it is below 1, no dialog is shown.
                 if (TotalItems < 1)
                 {
@@ -867,6 +868,8 @@ namespace MivoLix.Views.Inventory
         /// </summary>
         protected void LoadPage(int page)
         {
+            lock (_loadPageLock)
+            {
             try
             {
                 IsBusy = Visibility.Visible;
@@ -1124,6 +1127,7 @@ namespace MivoLix.Views.Inventory
                 logWriter.Write(String.Format("Retail Inventory :: LoadPage() mode : {0} thrown an exception {1}", StockType, ex.ToString()), "General", 3);
                 // The exception is rethrown after busy has been cleared and the error logged.
                 throw ex;
+            }
             }
         }
 
@@ -1788,6 +1792,7 @@ namespace MivoLix.Views.Inventory
         private CALDAVIODispatcher m_SecDispatcher;
         private CALDAVIODispatcher m_ThirdDispatcher;
         private CALDAVIODispatcher m_FourthDispatcher;  //use for get imagePath
+        private readonly object _loadPageLock = new object();
 
         private bool _canExportStockListForMerchandise;
         private string _inventoryCodes;
