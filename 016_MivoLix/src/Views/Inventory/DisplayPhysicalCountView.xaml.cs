@@ -23,8 +23,19 @@ namespace MivoLix.Views.Inventory
             if (dataGrid == null)
                 return;
 
-            // Relies on a current cell being set when the copy starts.
-            int currentIndex = dataGrid.CurrentCell.Column.DisplayIndex;
+            // Uses the current cell's column; without one the default row copy stays.
+            DataGridColumn currentColumn = dataGrid.CurrentCell.Column;
+            if (currentColumn == null)
+                return;
+
+            int currentIndex = -1;
+            for (int i = 0; i < e.ClipboardRowContent.Count; i++)
+            {
+                if (e.ClipboardRowContent[i].Column == currentColumn)
+                    currentIndex = i;
+            }
+            if (currentIndex < 0)
+                return;
             DataGridClipboardCellContent cellContent = e.ClipboardRowContent[currentIndex];
             e.ClipboardRowContent.Clear();
             e.ClipboardRowContent.Add(cellContent);
