@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Input;
@@ -539,11 +540,11 @@ namespace MivoLix.Views.Inventory
 
             //lấy thông tin chi tiết phiếu chuyển kho
             transferVO transfer = dataService.getTransfer(SelectedTransfer.transferId);
-            // After this message execution still continues, and a null transfer then throws on
-            // transfer.status below.
+            // After this message the detail view is not opened.
             if (transfer == null || transfer.transferItemList == null)
             {
                 DialogHelper.ShowInformationMessage(MivoLix.Views.Common.LanguageResource.ErrorNotFoundItemFromServer);
+                return;
             }
 
             defaultParams.Add(transfer);
@@ -629,13 +630,12 @@ namespace MivoLix.Views.Inventory
                 {
                     string _str_Qty = "";
                     // Formats the quantity as a whole number for the receipt. The same text is
-                    // then parsed back for the total, so group separators make int.TryParse fail:
-                    // "1,200" adds 0.
+                    // then parsed back for the total, allowing its group separators.
                     _str_Qty = item.sendQty.ToString("N0").Replace(".00", "");
                     try
                     {
                         int i_num = 0;
-                        int.TryParse(_str_Qty, out i_num);
+                        int.TryParse(_str_Qty, NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out i_num);
                         nTotalQty += i_num;
                     }
                     catch (Exception ex)
@@ -1118,10 +1118,18 @@ namespace MivoLix.Views.Inventory
                 SearchCondition.srcInventoryId = this.SelectedSourceInventoryToSearch.inventoryId;
                 SearchCondition.srcInventoryIdSpecified = true;
             }
+            else
+            {
+                SearchCondition.srcInventoryIdSpecified = false;
+            }
             if (SelectedDestinationInventoryToSearch != null)
             {
                 SearchCondition.desInventoryId = this.SelectedDestinationInventoryToSearch.inventoryId;
                 SearchCondition.desInventoryIdSpecified = true;
+            }
+            else
+            {
+                SearchCondition.desInventoryIdSpecified = false;
             }
             if (SelectedTransferTypeToSearch != null)
             {
