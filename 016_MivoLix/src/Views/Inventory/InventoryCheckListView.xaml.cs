@@ -15,7 +15,7 @@ namespace MivoLix.Views.Inventory
         private void DataGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
         {
             var grid = sender as DataGrid;
-            if (grid == null)
+            if (grid == null || grid.CurrentCell.Column == null)
                 return;
 
             //we just want to what our selected
