@@ -447,15 +447,16 @@ namespace MivoLix.Views.Inventory
                 channel = Config.GetInstance.Terminal.Channel
             };
             // Without the view-all right, the query is narrowed to the user's own counter codes.
-            // If the user has no codes (null), only the channel, type and delete filters apply.
+            // If the user has no codes (null), no counters are loaded.
             // With the right, a back-office terminal is still narrowed to its store's brand.
             if (!viewAllCounter)
             {
                 var roles = CALDAVIOUnityContainer.Current.GetInstance<CALDAVIOSecurityService>().CurrentUser.CounterCodes;
-                if (roles != null)
+                if (roles == null)
                 {
-                    condition.inventoryCodes = roles;
+                    return;
                 }
+                condition.inventoryCodes = roles;
             }
             else if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
             {
