@@ -193,6 +193,7 @@ namespace MivoLix.Views.Inventory
             logWriter.Write("Begin load Data to EditItemView", "General", 2);
             try
             {
+                PageSelected = 1;
                 InitItemHistory();
                 GetPages();
                 LoadItemHistory();
