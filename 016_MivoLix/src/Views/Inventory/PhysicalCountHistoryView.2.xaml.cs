@@ -431,6 +431,11 @@ namespace MivoLix.Views.Inventory
             // The page number travels to the service inside SearchCondition, so it has to be set
             // before the load job is queued. GetSmallPage reads it when the job runs.
             SearchCondition.currentPage = page;
+            CurrentPage = page;
+            NotifyOfPropertyChange(() => CanGoFirstPage);
+            NotifyOfPropertyChange(() => CanGoLastPage);
+            NotifyOfPropertyChange(() => CanGoNextPage);
+            NotifyOfPropertyChange(() => CanGoPreviousPage);
 
             m_FirstDispatcher.AddJob(this.GetSmallPage);
         }
