@@ -20,7 +20,7 @@ namespace MivoLix.Views.Inventory
         private void DataGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
         {
             DataGrid dataGrid = sender as DataGrid;
-            if (dataGrid == null)
+            if (dataGrid == null || dataGrid.CurrentCell.Column == null)
                 return;
 
             // The display index picks the cell in on-screen column order, which follows any column
