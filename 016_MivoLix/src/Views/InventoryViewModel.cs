@@ -269,8 +269,8 @@ namespace MivoLix.Views
         {
             if (SelectedOptionalInventory != null)
             {
-                // Removing a row does not renumber the rest; the next added code still comes from
-                // the current row count.
+                // Removing a row does not renumber the rest; the next added code skips any code
+                // still in use.
                 OptionalInventoryList.Remove(SelectedOptionalInventory);
                 this.NotifyOfPropertyChange(() => OptionalInventoryList);
             }
@@ -1165,14 +1165,15 @@ namespace MivoLix.Views
                             // is null and reading name throws.
                             StatusName = SelectedStatus.name;
 
-                            // Counter type code "1" stands for boutique and "0" for normal. Only
-                            // the display name is set here; SelectedCounterType was cleared above.
+                            // Counter type code "1" stands for boutique and "0" for normal. The
+                            // display name and SelectedCounterType are both set here.
                             if (NewCounter.boutiqueFlag)
                             {
                                 foreach (typeVO objCouterType in CounterTypeList)
                                 {
                                     if (objCouterType.code == "1")//"Boutique"
                                     {
+                                        SelectedCounterType = objCouterType;
                                         CounterTypeName = objCouterType.name;
                                         break;
                                     }
@@ -1184,6 +1185,7 @@ namespace MivoLix.Views
                                 {
                                     if (objCouterType.code == "0")//= "Normal"
                                     {
+                                        SelectedCounterType = objCouterType;
                                         CounterTypeName = objCouterType.name;
                                         break;
                                     }
@@ -1761,7 +1763,7 @@ namespace MivoLix.Views
 
                             // Seeds the string form, then splits it on ';' so the list form that
                             // the grid binds to holds the same value.
-                            invenTmp.materialTypeCodes = SelectedMaterialTypeList[0].categoryName;
+                            invenTmp.materialTypeCodes = SelectedMaterialTypeList[0].categoryCode;
                             invenTmp.MaterialTypeCodes = invenTmp.materialTypeCodes.Split(';');
 
                             RequiredInventoryList.Add(invenTmp);
@@ -1798,7 +1800,10 @@ namespace MivoLix.Views
                     // three digits, so this holds while the list has fewer than 999 rows. At 999
                     // rows, Substring gets a negative length and throws
                     // ArgumentOutOfRangeException.
-                    string optCode = s.Substring(0, 3 - (OptionalInventoryList.Count + 1).ToString().Length) + (OptionalInventoryList.Count + 1);
+                    int next = OptionalInventoryList.Count + 1;
+                    while (OptionalInventoryList.Any(x => x.inventoryCode == CounterCode + "/" + s.Substring(0, 3 - next.ToString().Length) + next))
+                        next++;
+                    string optCode = s.Substring(0, 3 - next.ToString().Length) + next;
 
                     inventoryVO invenTmp = new inventoryVO();
 
@@ -1836,7 +1841,7 @@ namespace MivoLix.Views
                     SelectedMaterialTypeList = new ObservableCollection<categoryVO>();
                     SelectedMaterialTypeList.Add(MaterialTypeList[0]);
 
-                    invenTmp.materialTypeCodes = SelectedMaterialTypeList[0].categoryName;
+                    invenTmp.materialTypeCodes = SelectedMaterialTypeList[0].categoryCode;
                     invenTmp.MaterialTypeCodes = invenTmp.materialTypeCodes.Split(';');
 
 
