@@ -260,14 +260,13 @@ namespace MivoLix.Views
             logWriter.Write("Begin advance search", "General", 2);
             try
             {
-                // Assigning Year to itself raises the change notification, which makes the binding
-                // query the indexer while _getError is set; that is the only time Year is
-                // validated.
+                // Raising the change notification for Year makes the binding query the indexer
+                // while _getError is set; that is the only time Year is validated.
                 _getError = true;
-                Year = Year;
+                NotifyOfPropertyChange(() => Year);
                 _getError = false;
                 // _hasError is set by the indexer during that validation pass, so this check
-                // depends on the self-assignment above.
+                // depends on the notification above.
                 if (!_hasError)
                 {
                     DisplayItemsListViewModel itemListTab = MainView.GetMDIView<DisplayItemsListViewModel>();
