@@ -124,16 +124,17 @@ namespace MivoLix.Views.Location
             }
         }
         /// <summary>
-        /// An edit is recorded against SelectedCountry, not the sender. This relies on the edited
-        /// row being the selected one, and the Contains check keeps each row in the list only once.
+        /// An edit is recorded against the row that raised it, and the Contains check keeps each
+        /// row in the list only once.
         /// </summary>
         private void CheckUpdate(Object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             // The list is compared by reference, so a row reloaded from the server counts as a new
             // entry even if it has the same countryCode.
-            if (!_updateList.Contains(SelectedCountry))
+            countryVO row = sender as countryVO;
+            if (row != null && !_updateList.Contains(row))
             {
-                _updateList.Add(SelectedCountry);
+                _updateList.Add(row);
                 NotifyOfPropertyChange(() => CanSave);
             }
         }
@@ -356,10 +357,12 @@ namespace MivoLix.Views.Location
 
             try
             {
-                // Only the list is refreshed here. The page count from GetPages still reflects the
-                // previous keyword, and the current page number is kept.
+                // A new keyword starts again from the first page, and the page count is refreshed
+                // for the new keyword.
                 _searchCountry.advancedSearchText = KeyWordString;
+                PageSelected = 1;
                 GetCountriesList();
+                GetPages();
             }
             catch (Exception ex)
             {
