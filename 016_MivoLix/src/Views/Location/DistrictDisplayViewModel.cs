@@ -123,14 +123,14 @@ namespace MivoLix.Views.Location
         }
 
         /// <summary>
-        /// Any property change adds the currently selected district, not the sender, to the update
-        /// list; this relies on edits happening only on the selected row.
+        /// Any property change adds the district that raised it to the update list.
         /// </summary>
         private void CheckUpdate(object sender, PropertyChangedEventArgs e)
         {
-            if (!_updateList.Contains(SelectedDistrict))
+            districtVO district = (districtVO)sender;
+            if (!_updateList.Contains(district))
             {
-                _updateList.Add(SelectedDistrict);
+                _updateList.Add(district);
                 NotifyOfPropertyChange(() => CanSave);
             }
         }
@@ -374,9 +374,11 @@ namespace MivoLix.Views.Location
             try
             {
                 // The keyword is stored on the shared search object, so later paging keeps this
-                // filter; the page count is not recalculated for the new filter.
+                // filter; the search starts from the first page and the page count is recalculated.
                 _searchDistrict.advancedSearchText = KeyWordString;
+                PageSelected = 1;
                 GetDistrictsList();
+                GetPages();
             }
             catch (Exception ex)
             {
