@@ -130,11 +130,10 @@ namespace MivoLix.Views.Location
 
         private void CheckUpdate(object sender, PropertyChangedEventArgs e)
         {
-            // Adds the current SelectedProvince, not the sender, so an edit to a row is credited
-            // to whichever row is selected at that moment.
-            if (!_updateList.Contains(SelectedProvince))
+            // Adds the sender, so an edit to a row is credited to the row that raised it.
+            if (!_updateList.Contains((provinceVO)sender))
             {
-                _updateList.Add(SelectedProvince);
+                _updateList.Add((provinceVO)sender);
                 NotifyOfPropertyChange(() => CanSave);
             }
         }
@@ -321,10 +320,12 @@ namespace MivoLix.Views.Location
             logWriter.Write("Begin search province", "General", 2);
             try
             {
-                // Only the keyword changes. The page number and the page list stay as they were,
-                // so the result is fetched for the current page.
+                // The keyword changes, the page goes back to the first one and the page list is
+                // recounted for the new keyword.
                 _searchProvince.advancedSearchText = KeyWordString;
+                PageSelected = 1;
                 GetProvincesList();
+                GetPages();
             }
             catch (Exception ex)
             {
