@@ -412,7 +412,7 @@ namespace MivoLix.Views.Location
         {
             this.AddStreet();
             // AddStreet sets success only on a non-null result and clears it on a caught
-            // exception. When the service returns null the flag keeps its previous value.
+            // exception. When the service returns null the flag is cleared as well.
             if (success == true)
                 TryClose();
         }
@@ -452,9 +452,12 @@ namespace MivoLix.Views.Location
 
                 string ret = dataService.AddStreet(Street);
                 // A null result from the service counts as failure, but no message is shown and
-                // success is not touched. Any non-null string, even an empty one, counts as saved.
+                // success is cleared. Any non-null string, even an empty one, counts as saved.
                 if (ret == null)
+                {
                     this.CurrentTaskStatus = LanguageResource.Failed;
+                    success = false;
+                }
                 else
                 {
                     this.CurrentTaskStatus = LanguageResource.DataSavedSuccess;
