@@ -137,15 +137,21 @@ namespace MivoLix.Views.Location
             {
                 _selectedStreet = value;
                 NotifyOfPropertyChange(() => this.SelectedStreet);
-                // Every street that is ever selected is added to the save list, including the
-                // first row that GetStreetsList picks automatically. This means CanSave becomes
-                // true as soon as a page loads, even though nothing has been edited. Contains
-                // compares by reference, so a row from a reloaded page counts as a new entry.
-                if (!_updateList.Contains(this.SelectedStreet))
-                {
-                    _updateList.Add(this.SelectedStreet);
-                    NotifyOfPropertyChange(() => this.CanSave);
-                }
+                // A street is added to the save list when it is edited, not when it is selected.
+                if (value != null)
+                    value.PropertyChanged += CheckUpdate;
+            }
+        }
+        /// <summary>
+        /// Adds the street that raised the change. Contains compares by reference, so a row from a
+        /// reloaded page counts as a new entry.
+        /// </summary>
+        private void CheckUpdate(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (!_updateList.Contains((streetVO)sender))
+            {
+                _updateList.Add((streetVO)sender);
+                NotifyOfPropertyChange(() => this.CanSave);
             }
         }
         streetVO _selectedStreet;      
@@ -358,8 +364,8 @@ namespace MivoLix.Views.Location
                     StreetsList = dataService.GetStreetsList(_searchStreet);
                     if (StreetsList != null && StreetsList.Length > 0)
                     {
-                        // Selecting the first row also adds it to the save list through the
-                        // SelectedStreet setter.
+                        // Selecting the first row also lets its edits reach the save list through
+                        // the SelectedStreet setter.
                         SelectedStreet = StreetsList[0];
                     }
 
@@ -404,10 +410,12 @@ namespace MivoLix.Views.Location
             logWriter.Write("Begin search street", "General", 2);
             try
             {
-                // The keyword search keeps the current page number. It does not run GetPages
-                // again, so the page list and MAX_PAGE still reflect the previous filter.
+                // The keyword search starts again from page 1 and recounts the pages for the new
+                // filter.
                 _searchStreet.advancedSearchText = this.KeyWordString;
+                PageSelected = 1;
                 GetStreetsList();
+                GetPages();
             }
             catch (Exception exception)
             {
