@@ -357,6 +357,8 @@ namespace MivoLix.Views.Location
                 // change handler to the new object.
                 Ward = new wardVO();
                 NotifyOfPropertyChange(() => Ward);
+                NotifyOfPropertyChange(() => CanSave);
+                NotifyOfPropertyChange(() => CanSaveNew);
 
             }
         }
