@@ -39,6 +39,7 @@ namespace BriviRen.Promotion.Infrastructure.Utils
         /// holding it fails to load.
         /// </summary>
         public static List<Type> allSupportType;
+        private static XmlSerializer ruleSerializer;
         static PromotionUtils()
         {
             allSupportType = new List<Type>();
@@ -125,7 +126,7 @@ namespace BriviRen.Promotion.Infrastructure.Utils
                 {
                     using (TextReader sr = new StringReader(xml))
                     {
-                        XmlSerializer ser = new XmlSerializer(typeof(PromotionVO), allSupportType.ToArray());
+                        XmlSerializer ser = ruleSerializer ?? (ruleSerializer = new XmlSerializer(typeof(PromotionVO), allSupportType.ToArray()));
                         vo = (PromotionVO)ser.Deserialize(sr);
                         vo.ID = entity.promotion_rule_id;
                         vo.Code = entity.coupon_code;
