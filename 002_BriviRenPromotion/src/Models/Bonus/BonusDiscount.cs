@@ -156,6 +156,7 @@ namespace BriviRen.Promotion.Models.Bonus
                 }
 
                 var jsonString = JsonConvert.SerializeObject(this);
+                jsonString = jsonString.Replace("@", "\\u0040").Replace("\\", "\\\\");
                 jsonString = jsonString.Replace('"', '@');
                 // Same '@' quoting rule as the other bonuses, e.g.
                 // BonusEngine.Discount("{@Discount@:5,...}");

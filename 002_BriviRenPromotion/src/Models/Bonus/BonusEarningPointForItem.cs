@@ -64,6 +64,7 @@ namespace BriviRen.Promotion.Models.Bonus
         {
             StringBuilder builder = new StringBuilder();
             var jsonString = JsonConvert.SerializeObject(this);
+            jsonString = jsonString.Replace("@", "\\u0040").Replace("\\", "\\\\");
             jsonString = jsonString.Replace('"', '@');
             builder.Append(string.Format("BonusEngine.ApplyEarningPointForItem(\"{0}\", false);", jsonString));
             return builder;

@@ -21,6 +21,7 @@ namespace BriviRen.Promotion.Models.Bonus
             if (null != FreeProductList && 0 < FreeProductList.Count)
             {
                 var jsonString = JsonConvert.SerializeObject(this);
+                jsonString = jsonString.Replace("@", "\\u0040").Replace("\\", "\\\\");
                 jsonString = jsonString.Replace('"', '@');
                 builder.Append(string.Format("BonusEngine.GetFreeItem(\"{0}\",false);", jsonString));
             }

@@ -22,6 +22,7 @@ namespace BriviRen.Promotion.Models.Bonus
             if (null != FreeProductList && 0 < FreeProductList.Count)
             {
                 var jsonString = JsonConvert.SerializeObject(this);
+                jsonString = jsonString.Replace("@", "\\u0040").Replace("\\", "\\\\");
                 jsonString = jsonString.Replace('"', '@');
                 // Same '@' quoting rule as the base; the trailing false is passed as a fixed
                 // second argument.

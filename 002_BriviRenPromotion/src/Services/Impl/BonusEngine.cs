@@ -217,7 +217,7 @@ namespace BriviRen.Promotion.Services.Impl
         public override void Discount(string json)
         {
             // Promotion JSON arrives with '@' in place of double quotes, so it must be restored
-            // before deserializing; a literal '@' inside any value is turned into a quote as well.
+            // before deserializing; a literal '@' inside a value arrives as \u0040.
             json = json.Replace('@', '"');
             BonusDiscount bonusDiscount = JsonConvert.DeserializeObject<BonusDiscount>(json);
             decimal discount = bonusDiscount.Discount;
