@@ -104,6 +104,14 @@ namespace BriviRen.Promotion.Tests
         }
 
         [Fact]
+        public void APromotionWithNoConditionsKeepsOnlyTheRuleChecks()
+        {
+            var vo = new PromotionVO { Code = "P1", Type = 0, Conditions = new Add_Group { Condition = "True", Suffix = "All" } };
+
+            Assert.Equal("this.PromotionEngine.RefreshRule()&&this.PromotionEngine.SetPromotion(\"P1\")&&this.PromotionEngine.CheckRules()", PromotionUtils.buildPromotionScript(false, false, vo));
+        }
+
+        [Fact]
         public void ANextItemDiscountOnChosenItemsWaitsForTheCashier()
         {
             var chosen = new BonusDiscountItem { Expression = 1 };
