@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using BriviRen.Transformer.Catalog;
 using BriviRen.Transformer.MasterData;
 using BriviRen.Transformer.MobileDevice;
 using BriviRen.Transformer.Procurement.Manager;
 using BriviRen.WSProxy.WcfMasterDataService;
 using Newtonsoft.Json;
 using Xunit;
+using itemSubstitutionVO = BriviRen.WSProxy.WcfCatalogService.itemSubstitutionVO;
 
 namespace BriviRen.Transformer.Tests
 {
@@ -64,6 +66,19 @@ namespace BriviRen.Transformer.Tests
             Assert.False(vo.statusSpecified);
             Assert.False(vo.createdDateSpecified);
             Assert.Null(manager.TransformToMobileVO(null));
+        }
+
+        [Fact]
+        public void SubstitutionWithoutValidToKeepsItUnsetWhenSavedBack()
+        {
+            var dto = new ItemSubstitutionDTO();
+            dto.GetDataFromVO(new itemSubstitutionVO { sku = "S1", validFrom = new DateTime(2024, 1, 1), validFromSpecified = true });
+
+            var vo = dto.PutitemSubstitutionVO();
+
+            Assert.Null(dto.ValidTo);
+            Assert.False(vo.validToSpecified);
+            Assert.Equal(new DateTime(2024, 1, 1), vo.validFrom);
         }
     }
 }
