@@ -42,7 +42,8 @@ namespace BriviRen.Synchronizer.SyncTables.Tables
         public override IQueryable<franchise_tbl> GetQuery(DbSet<franchise_tbl> tables, RmsEntities pEntity)
         {
             // An ordinal case-insensitive comparison, so "ab" and "AB" find the same row.
-            return tables.Where(tbl => tbl.franchise_code.Equals(franchiseCode, StringComparison.OrdinalIgnoreCase));
+            var code = franchiseCode?.ToUpperInvariant();
+            return tables.Where(tbl => tbl.franchise_code.ToUpper() == code);
         }
     }
 }

@@ -43,7 +43,8 @@ namespace BriviRen.Synchronizer.SyncTables.Tables
         {
            // Compares with OrdinalIgnoreCase, so codes that differ only in case resolve to one
            // row.
-           return tables.Where(tbl => tbl.function_code.Equals(functionCode, StringComparison.OrdinalIgnoreCase));
+           var code = functionCode?.ToUpperInvariant();
+           return tables.Where(tbl => tbl.function_code.ToUpper() == code);
         }
     }
 }
