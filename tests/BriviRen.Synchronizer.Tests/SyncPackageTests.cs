@@ -170,5 +170,29 @@ namespace BriviRen.Synchronizer.Tests
             Assert.False(EntityTableMapBase<brand_tbl>.isValidDate(DateTime.MinValue));
             Assert.True(EntityTableMapBase<brand_tbl>.isValidDate(new DateTime(1801, 1, 1)));
         }
+
+        [Fact]
+        public void ACustomerWithALevelButNoTotalPointsGivesAHistoryRowWithZeroPoints()
+        {
+            var customer = new CustomerTbl { customerCode = "C001", levelCode = "GOLD" };
+            var history = new membership_history_tbl();
+
+            customer.ExtractMembershipHistory(history);
+
+            Assert.Equal("GOLD", history.membership_level_code);
+            Assert.Equal(0m, history.points);
+        }
+
+        [Fact]
+        public void ACustomerCallWithoutACreatedDateIsCopiedAndKeepsTheStoredDate()
+        {
+            var stored = new DateTime(2024, 5, 6);
+            var row = new customer_calling_tbl { created_date = stored };
+
+            Assert.True(new CustomerCallingTbl { customerCallingId = 3, note = "call back" }.CopyTo(row, null));
+
+            Assert.Equal("call back", row.note);
+            Assert.Equal(stored, row.created_date);
+        }
     }
 }
