@@ -58,6 +58,7 @@ namespace BriviRen.Procurement.Services.Impl
 						OnError(this, new ExportIOViolation { Exception = ex });
 						return;
 					}
+					throw;
 				}
 
 				if (OnSuccess != null)
