@@ -136,10 +136,11 @@ namespace BriviRen.Procurement.Services.Impl
                     if (OnError != null)
                     {
                         OnError(this, new ExportIOViolation() { Exception = ex });
-                        // The return sits inside the null check, so with no OnError handler a
-                        // failed save still goes on to raise OnSuccess.
+                        // The return only happens when a handler is attached. With no handler the
+                        // IOException is passed on to the caller and OnSuccess is not raised.
                         return;
                     }
+                    throw;
                 }
 
                 if (OnSuccess != null)
@@ -164,9 +165,9 @@ namespace BriviRen.Procurement.Services.Impl
                     IList details = item.GetType().GetProperty("details").GetValue(item, null) as IList;
                     
                     List<object> filterDetail = new List<object>();
-                    // Assumes every non-null item has a non-null details list and that every
-                    // detail has a non-null SKU, or this throws.
-                    for (int p = 0; p < details.Count; p++)
+                    // An item without a details list gets 0, as the flattening loop skips it.
+                    // Every detail is assumed to have a non-null SKU, or this throws.
+                    for (int p = 0; details != null && p < details.Count; p++)
                     {
                         object detail = details[p];
                         if ((detail.GetType().GetProperty("sku").GetValue(detail, null) as string).Equals(sku))
