@@ -395,12 +395,21 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
         private void ExportAsync(string fileName)
         {
             BusyChange(true);
-            Execute.OnUIThread(() =>
+            try
             {
-                // Execute.OnUIThread blocks until the export finishes when called from a worker,
-                // so the busy state and success message follow the written file.
-                this.ViewPage.PivotGrid1.ExportToXlsx(fileName);
-            });
+                Execute.OnUIThread(() =>
+                {
+                    // Execute.OnUIThread blocks until the export finishes when called from a
+                    // worker, so the busy state and success message follow the written file.
+                    this.ViewPage.PivotGrid1.ExportToXlsx(fileName);
+                });
+            }
+            catch (Exception ex)
+            {
+                BusyChange(false);
+                DialogHelper.ShowInformationMessage(ex.Message);
+                return;
+            }
             BusyChange(false);
             DialogHelper.ShowInformationMessage(LanguageManager.GetResource(LanguageKeys.DataSavedSuccess));
         }
