@@ -119,7 +119,14 @@ namespace BriviRen.Procurement.Views.PurchasingPlanning
             // gets that far; LoadCounter and Clear called earlier would throw.
             new Thread(() =>
                 {
-                    InitAsync();
+                    try
+                    {
+                        InitAsync();
+                    }
+                    catch (Exception ex)
+                    {
+                        Microsoft.Practices.EnterpriseLibrary.Logging.Logger.Write(ex, "Procurement");
+                    }
                 }).Start();
         }
 
