@@ -44,7 +44,7 @@ namespace BriviRen.Procurement.Views.Replenishment
         {
             get
             {
-                return "ReplenishmentProgram_L";
+                return action;
             }
         }
 
