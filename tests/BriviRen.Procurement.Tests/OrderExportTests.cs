@@ -81,6 +81,23 @@ namespace BriviRen.Procurement.Tests
         }
 
         [Theory]
+        [InlineData(typeof(ExportIDSServicesImpl))]
+        [InlineData(typeof(ExportObroraServiceImpl))]
+        [InlineData(typeof(ExportRobinServiceImpl))]
+        [InlineData(typeof(ExportElredexServiceBaseImpl))]
+        public void AFileThatCannotBeWrittenIsNotReportedAsSavedWhenNoErrorHandlerIsAttached(Type exporter)
+        {
+            var orders = new List<POItemVO> { Order("C1", Detail("S1", 4)) };
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "order.xlsx");
+            var export = (IExportService)Activator.CreateInstance(exporter);
+            bool succeeded = false;
+            export.OnSuccess += (sender, e) => succeeded = true;
+
+            Assert.ThrowsAny<IOException>(() => export.ExportData(orders, file, null));
+            Assert.False(succeeded);
+        }
+
+        [Theory]
         [InlineData(typeof(ExportElredexServiceBaseImpl), "A3", "MC Code", "B5")]
         [InlineData(typeof(ExportObroraServiceImpl), "B2", "SKU", "B3")]
         [InlineData(typeof(ExportRobinServiceImpl), "D2", "SKU", "D3")]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using BriviRen.Framework;
 using BriviRen.Procurement.Infrastructure.Utils;
+using BriviRen.Procurement.Infrastructure.VO.PurchasingPlanning;
 using BriviRen.Procurement.Infrastructure.VO.PurchasingRequest;
 using Xunit;
 
@@ -104,6 +105,15 @@ namespace BriviRen.Procurement.Tests
             Assert.True(outside);
             Assert.False(inside);
             Assert.Equal(42 + day, approved, 10);
+        }
+
+        [Fact]
+        public void APlanLineCountsItsSalesAverageStockAndProposedQuantity()
+        {
+            var line = new PPItemDetailVO { price = 10, averageQty = 2.1m, realQty = 6, proposedQty = 4, rlt = 7 };
+
+            // The same figures as the request line above: 60 + 40 - 30 * (31 - day) / 30, less 7.
+            Assert.Equal(62 + DateTime.Now.Day, ProcurementUtils.CalculationFinalSitDay(line), 10);
         }
     }
 }

@@ -75,6 +75,21 @@ namespace BriviRen.Procurement.Tests
         }
 
         [Fact]
+        public void ARequestWithoutLinesGetsZeroAndTheOtherCountersAreStillWritten()
+        {
+            var requests = ImportUtils.Build(new List<PRItemDetailVO> { Line("C1", "S1", 10, 8) });
+            requests.Add(new PRItemVO { counterCode = "C2", counterAbb = "C2", details = null });
+            var sheet = new Workbook().Worksheets.ActiveWorksheet;
+
+            new ExportIDSValidationServicesImpl().ExportData(requests, sheet);
+            var all = new ImportStockServiceImpl().ReadData(sheet).Cast<ImportVO>().ToList();
+
+            Assert.Equal(new[] { "C1", "C2" }, all.Select(x => x.Counter));
+            Assert.Equal(8m, all[0].details.Single().qty);
+            Assert.Equal(0m, all[1].details.Single().qty);
+        }
+
+        [Fact]
         public void ASheetWithoutTheValidateOrderHeadersIsNotRead()
         {
             var sheet = new Workbook().Worksheets.ActiveWorksheet;
