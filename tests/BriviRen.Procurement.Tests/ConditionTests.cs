@@ -51,5 +51,17 @@ namespace BriviRen.Procurement.Tests
             Assert.Null(info["Value"]);
             Assert.False(rcd.Error);
         }
+
+        [Fact]
+        public void AProductClassConditionWithAChosenClassIsRightThoughItHoldsNoValue()
+        {
+            MasterDataServer.Categories = new[] { new categoryVO { categoryCode = "PC1" } };
+            var classes = new ItemPresenter("Product Class");
+
+            classes.SelectedItem = classes.ListItem.ToList();
+            classes.Revalidate();
+
+            Assert.False(classes.Error);
+        }
     }
 }
