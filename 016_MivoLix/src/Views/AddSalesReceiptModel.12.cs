@@ -643,7 +643,7 @@ namespace MivoLix.Views
                                                 {
                                                     var dt = new DataTable();
                                                     decimal? memberPoint = x.SellPriceVND / PointRuleAmount;
-                                                    var formula = e.Replace("NCP", memberPoint.ToString());
+                                                    var formula = e.Replace("NCP", Convert.ToString(memberPoint, CultureInfo.InvariantCulture));
                                                     try
                                                     {
                                                         // DataTable.Compute returns an object. A numeric
