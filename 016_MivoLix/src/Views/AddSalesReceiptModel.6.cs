@@ -621,7 +621,7 @@ namespace MivoLix.Views
 				{
 					// Points are Total divided by PointRuleAmount. For example, 500000 / 10000 =
 					// 50 points, and membership is offered when that exceeds StarPoint.
-					if ((BillInfo.Total / (decimal)nextMembershipLevelRuleObj.PointRuleAmount) > (decimal)nextMembershipLevelRuleObj.StarPoint)
+					if (nextMembershipLevelRuleObj.PointRuleAmount != 0 && (BillInfo.Total / (decimal)nextMembershipLevelRuleObj.PointRuleAmount) > (decimal)nextMembershipLevelRuleObj.StarPoint)
 					{
 						MessageBoxResult resultLoyalty = DialogHelper.ShowConfirmMessage(string.Format(LanguageResource.GetLanguage("JoinLoyaltyQuestion"), nextMembershipLevelRuleObj.MembershipName));
 						if (resultLoyalty == MessageBoxResult.Yes)
