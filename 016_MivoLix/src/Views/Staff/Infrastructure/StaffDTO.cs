@@ -1081,12 +1081,12 @@ namespace MivoLix.Views.Staff.Infrastructure
         public string confirmApprovedPassword { get; set; }
 
         /// <summary>
-        /// Marks the input handled, which blocks it, unless the typed text is a digit.
-        /// Convert.ToChar throws if e.Text is not exactly one character.
+        /// Marks the input handled, which blocks it, unless every character of the typed text is
+        /// a digit.
         /// </summary>
         public void ValidatePhoneText(TextCompositionEventArgs e)
         {
-            if (char.IsNumber(Convert.ToChar(e.Text)))
+            if (!string.IsNullOrEmpty(e.Text) && e.Text.All(char.IsNumber))
             {
                 e.Handled = false;
                 return;
