@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Input;
 using Caliburn.Micro;
 using System.Windows;
@@ -29,12 +30,12 @@ namespace MivoLix.Views.Sale.PoS
         }
 
         /// <summary>
-        /// Lets only single numeric characters through, so decimal points and minus signs are
+        /// Lets only numeric characters through, so decimal points and minus signs are
         /// blocked from the amount box.
         /// </summary>
         public void ValidateMount(TextCompositionEventArgs e)
         {           
-            if (Char.IsNumber(Convert.ToChar(e.Text)))
+            if (!string.IsNullOrEmpty(e.Text) && e.Text.All(Char.IsNumber))
             {
                 e.Handled = false;
                 return;
