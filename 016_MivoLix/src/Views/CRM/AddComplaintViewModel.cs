@@ -638,7 +638,7 @@ namespace MivoLix.Views.CRM
         /// </summary>
         public void ValidatePhoneText(TextCompositionEventArgs e)
         {
-            if (char.IsNumber(Convert.ToChar(e.Text)))
+            if (!string.IsNullOrEmpty(e.Text) && e.Text.All(char.IsNumber))
             {
                 e.Handled = false;
             }
