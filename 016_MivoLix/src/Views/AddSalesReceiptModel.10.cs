@@ -137,9 +137,8 @@ namespace MivoLix.Views
         #region VALIDATE
         public void ValidatePhoneText(TextCompositionEventArgs e)
         {
-            // Convert.ToChar throws when e.Text is not exactly one character, so the handler
-            // expects single-character text input.
-            if (Char.IsNumber(Convert.ToChar(e.Text)))
+            // Input passes only when every character of e.Text is a digit.
+            if (!string.IsNullOrEmpty(e.Text) && e.Text.All(Char.IsNumber))
             {
                 e.Handled = false;
                 return;
