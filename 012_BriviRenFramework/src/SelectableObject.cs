@@ -102,12 +102,12 @@ namespace BriviRen.Framework
         }
 
         public SelectableObjectList(IEnumerable<SelectableObject<BusinessObjectType>> collection)
-            : base(collection)
         {
+            this.AddRange(collection);
         }
         public SelectableObjectList(List<SelectableObject<BusinessObjectType>> list)
-            : base(list)
         {
+            this.AddRange(list);
         }
 
         /// <summary>
@@ -276,12 +276,9 @@ namespace BriviRen.Framework
                     }
                 }
 
-                // AllSelected is raised here only when the list becomes empty. Otherwise it
-                // changes through the item Selected events.
-                if (Items == null || Items.Count == 0)
-                {
-                    this.OnPropertyChanged(new PropertyChangedEventArgs("AllSelected"));
-                }
+                // Any collection change may flip AllSelected, so it is raised here as well as
+                // through the item Selected events.
+                this.OnPropertyChanged(new PropertyChangedEventArgs("AllSelected"));
             }
         }
         #endregion
