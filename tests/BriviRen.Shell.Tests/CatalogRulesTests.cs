@@ -88,5 +88,23 @@ namespace BriviRen.Shell.Tests
             Assert.Equal(9, errors[1].RowError);
             Assert.Equal("Item Type is not a number", errors[1].ErrorDescription);
         }
+
+        [Fact]
+        public void AnItemLoadedForEditingIsSavedBackWithItsOwnIdCodesUnitsAndIngredientIds()
+        {
+            var dto = new ItemDTO();
+            dto.GetDataFromItemVO(new itemVO
+            {
+                itemId = 42, sku = "S42", volumeUnit = "ML",
+                itemIngredientVOs = new[] { new itemIngredientVO { itemIngredientId = 7, ingredientCode = "ALOE" } }
+            }, new[] { new BriviRen.WSProxy.WcfMasterDataService.categoryVO { categoryCode = "ALOE" } });
+
+            var saved = dto.PutItemVO();
+
+            Assert.Equal(42, saved.itemId);
+            Assert.Equal("S42", saved.sku);
+            Assert.Equal("ML", saved.volumeUnit);
+            Assert.Equal(7, dto.ItemIngredient[0].PutItemIngredientVO().itemIngredientId);
+        }
     }
 }
