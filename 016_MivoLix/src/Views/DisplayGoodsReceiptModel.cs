@@ -418,7 +418,7 @@ namespace MivoLix.Views
                 Workbook workbook = new Workbook();
 
                 // Fetch data 
-                if (SelectedGoodsReceipt != null && SelectedGoodsReceipt.channel.Equals("P"))
+                if (SelectedGoodsReceipt != null && "P".Equals(SelectedGoodsReceipt.channel))
                 {
                     // Templates are resolved from the current working directory, not the
                     // executable folder, so a different working directory makes the load fail.
