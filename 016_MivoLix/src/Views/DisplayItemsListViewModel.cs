@@ -1109,6 +1109,7 @@ namespace MivoLix.Views
                     KeywordItemSearch = KeywordItemSearch.Trim();
                 }
                 _itemSearch.advancedSearchText = KeywordItemSearch;
+                PageSelected = 1;
                 GetItemList();
                 GetPages();
             }
@@ -2922,6 +2923,10 @@ namespace MivoLix.Views
             try
             {
                 ItemListTable = RemoveEmtyLines(ItemListTable);
+                if (ItemListTable.Columns.Contains(filterName))
+                {
+                    ItemListTable.Columns.Remove(filterName);
+                }
                 if (!CheckFormatImportItem(ItemListTable))
                 {
                     IsBusy = Visibility.Collapsed;
