@@ -15,7 +15,7 @@ namespace MivoLix.Views
         private void ItemGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
         {
             DataGrid DG = sender as DataGrid;
-            if (DG != null)
+            if (DG != null && DG.CurrentCell.Column != null)
             {
                 int currentCell = DG.CurrentCell.Column.DisplayIndex;
 

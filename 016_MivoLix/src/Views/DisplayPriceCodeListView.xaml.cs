@@ -23,7 +23,7 @@ namespace MivoLix.Views
         private void PriceGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
         {
             DataGrid dg = sender as DataGrid;
-            if (dg != null)
+            if (dg != null && dg.CurrentCell.Column != null)
             {
                 // Columns are indexed by display position, matching the order of the row's
                 // clipboard cells.

@@ -26,7 +26,7 @@ namespace MivoLix.Views
 		{
 			DataGrid l_grid = sender as DataGrid;
 
-			if (l_grid != null)
+			if (l_grid != null && l_grid.CurrentCell.Column != null)
 			{
 				//  Get cell index from cell dinamic to data grid control
 				int index = l_grid.CurrentCell.Column.DisplayIndex;

@@ -32,11 +32,10 @@ namespace MivoLix.Views
         {
             DataGrid grid = sender as DataGrid;
 
-            if (grid != null)
+            if (grid != null && grid.CurrentCell.Column != null)
             {
                 // DisplayIndex is used as the index into the row content, so it assumes the
-                // clipboard cells follow display order; with no current cell, Column is null and
-                // this throws.
+                // clipboard cells follow display order.
                 int columnIndex = grid.CurrentCell.Column.DisplayIndex;
                 DataGridClipboardCellContent clipboardCellContent = e.ClipboardRowContent[columnIndex];
                 e.ClipboardRowContent.Clear();

@@ -16,7 +16,7 @@ namespace MivoLix.Views.Customer
         private void SameCustomerListGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
         {
             DataGrid grid = sender as DataGrid;
-            if (grid != null)
+            if (grid != null && grid.CurrentCell.Column != null)
             {
                 int columnIndex = grid.CurrentCell.Column.DisplayIndex;
                 DataGridClipboardCellContent cellContent = e.ClipboardRowContent[columnIndex];
