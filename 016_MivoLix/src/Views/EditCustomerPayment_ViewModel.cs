@@ -274,13 +274,12 @@ namespace MivoLix.Views
                 decimal debtAmount = 0, totalPaymentAmount = 0;
                 for (int i = 0; i < gridListReceipts.Count; i++)
                 {
-                    // Despite its name, this sums the receipts' total amounts, not the payments.
-                    totalPaymentAmount += gridListReceipts[i].TotalAmount;
+                    // Despite its name, this sums the receipts' debts, not the payments.
+                    totalPaymentAmount += gridListReceipts[i].DebtAmount;
                 }
 
-                // Current debt is totals minus discount minus payment, for example 1000 - 50 - 600
-                // = 350.
-                debtAmount = totalPaymentAmount - Payment.TotalDiscountAmount - Payment.TotalPaymentAmount;
+                // Current debt is outstanding debts minus payment, for example 950 - 600 = 350.
+                debtAmount = totalPaymentAmount - Payment.TotalPaymentAmount;
                 selectedPayment.SetElementValue("CurrentDebt", debtAmount.ToString());
 
                 selectedPayment.SetElementValue("PayerName", string.IsNullOrEmpty(Payment.PayerName) ? "" : Payment.PayerName);
