@@ -65,7 +65,8 @@ namespace MivoLix.Views
             LoadFile();
             if (list_GoalMetric == null)
             {
-                list_GoalMetric = new List<GoalMetric>();
+                BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowWarningMessage("The saved metrics could not be read. Nothing was saved.");
+                return;
             }
             int index = list_GoalMetric.FindIndex(g => g.ID == Goal_Metric.ID);
             if (index >= 0)
