@@ -118,6 +118,8 @@ namespace BriviRen.UserCtrls.DialogHelper
         /// </summary>
         public static bool? ShowSaveFileDialog(SaveFileDialog saveFileDialog)
         {
+            // The working directory is kept, because the program reads its files by relative path.
+            saveFileDialog.RestoreDirectory = true;
             bool? result = null;
             Execute.OnUIThread(() =>
             {
@@ -134,6 +136,7 @@ namespace BriviRen.UserCtrls.DialogHelper
 
         public static bool? ShowOpenFileDialog(OpenFileDialog openFileDialog)
         {
+            openFileDialog.RestoreDirectory = true;
             bool? result = null;
             Execute.OnUIThread(() =>
             {
@@ -158,6 +161,7 @@ namespace BriviRen.UserCtrls.DialogHelper
             saveFileDialog.DefaultExt = ".xlsx";
             saveFileDialog.Filter = @"Excel Workbook (*.xlsx)|*.xlsx";
             saveFileDialog.FileName = fileName;
+            saveFileDialog.RestoreDirectory = true;
             bool? showSaveFileDialog = false;
 
             Application.Current.Dispatcher.Invoke((Action)(() =>
@@ -187,6 +191,7 @@ namespace BriviRen.UserCtrls.DialogHelper
             openFileDialog.DefaultExt = ".xlsx";
             openFileDialog.Filter = @"Excel Workbook (*.xlsx)|*.xlsx";
             openFileDialog.FileName = fileName;
+            openFileDialog.RestoreDirectory = true;
             bool? showOpenFileDialog = false;
 
             Application.Current.Dispatcher.Invoke((Action)(() =>
