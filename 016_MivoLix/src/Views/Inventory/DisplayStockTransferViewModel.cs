@@ -656,7 +656,7 @@ namespace MivoLix.Views.Inventory
                 }
 
                 //Mapping footerdata
-                string strNote = p_transfer.note.normalNote;
+                string strNote = p_transfer.note == null ? null : p_transfer.note.normalNote;
                 string strTotalQty = nTotalQty.ToString();
 
                 //Print out
@@ -1131,18 +1131,19 @@ namespace MivoLix.Views.Inventory
             {
                 SearchCondition.desInventoryIdSpecified = false;
             }
+            SearchCondition.transferTypeSpecified = false;
             if (SelectedTransferTypeToSearch != null)
             {
                 int _transferType = 0;
-                // Type codes arrive as strings. A code that does not parse as an int silently
-                // leaves this filter unset, and any value from an earlier search stays in force,
-                // because the Specified flag is never reset here.
+                // Type codes arrive as strings. A code that does not parse as an int leaves this
+                // filter unset, as does an empty selection.
                 if(int.TryParse(SelectedTransferTypeToSearch.code, out _transferType))
                 {
                     SearchCondition.transferType = _transferType;
                     SearchCondition.transferTypeSpecified = true;
                 }
             }
+            SearchCondition.transferStatusSpecified = false;
             if (SelectedTransferStatusToSearch != null)
             {
                 int _transferStatus = 0;
@@ -1152,6 +1153,7 @@ namespace MivoLix.Views.Inventory
                     SearchCondition.transferStatusSpecified = true;
                 }
             }
+            SearchCondition.transferConfirmSpecified = false;
             if (SelectedConfirmStatusToSearch != null)
             {
                 int _transferConfirmStatus = 0;
