@@ -36,7 +36,11 @@ namespace MivoLix.Views.Inventory
             DataGrid grid = sender as DataGrid;
             if (grid != null)
             {
-                int cIndex = grid.CurrentCell.Column.DisplayIndex;
+                int cIndex = e.ClipboardRowContent.FindIndex(c => c.Column != null && c.Column == grid.CurrentCell.Column);
+                if (cIndex < 0)
+                {
+                    return;
+                }
                 DataGridClipboardCellContent firstCell = e.ClipboardRowContent[cIndex];
                 e.ClipboardRowContent.Clear();
                 e.ClipboardRowContent.Add(firstCell);

@@ -30,13 +30,15 @@ namespace MivoLix.Views.Inventory
 
         /// <summary>
         /// Replaces the copied row with just the current cell, so copying gives one value rather
-        /// than the whole row. The index is the column's display index, so it follows columns the
-        /// user has reordered.
+        /// than the whole row. The cell is found by the current column, so it follows columns the
+        /// user has reordered; without a current cell the whole row is copied.
         /// </summary>
         private void StockGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
         {
             //Only copy selected cell value
-            int cellIndex = (sender as DataGrid).CurrentCell.Column.DisplayIndex;
+            int cellIndex = e.ClipboardRowContent.FindIndex(c => c.Column != null && c.Column == (sender as DataGrid).CurrentCell.Column);
+            if (cellIndex < 0)
+                return;
             DataGridClipboardCellContent cellToCopy = e.ClipboardRowContent[cellIndex];
 
             e.ClipboardRowContent.Clear();

@@ -23,9 +23,10 @@ namespace MivoLix.Views.Inventory
             DataGrid dg = sender as DataGrid;
             if (dg == null) return;
 
-            // Assumes a current cell exists; with no current cell Column is null and this throws.
-            int displayIndex = dg.CurrentCell.Column.DisplayIndex;
-            // Indexed by display position, which matches the order of the row clipboard content.
+            // Finds the current cell's column in the row clipboard content; without a current
+            // cell the whole row is copied.
+            int displayIndex = e.ClipboardRowContent.FindIndex(c => c.Column != null && c.Column == dg.CurrentCell.Column);
+            if (displayIndex < 0) return;
             DataGridClipboardCellContent cell = e.ClipboardRowContent[displayIndex];
             e.ClipboardRowContent.Clear();
             e.ClipboardRowContent.Add(cell);
