@@ -19,9 +19,11 @@ namespace MivoLix.Views.Inventory
                 return;
 
             //we just want to what our selected
-            var index = grid.CurrentCell.Column.DisplayIndex;
-            // ClipboardRowContent holds one entry per visible column in display order, so the
-            // current cell's DisplayIndex picks its entry.
+            // ClipboardRowContent holds one entry per copied column, so the current cell's
+            // column is looked up in it rather than taken by its DisplayIndex.
+            var index = e.ClipboardRowContent.FindIndex(c => c.Column == grid.CurrentCell.Column);
+            if (index < 0)
+                return;
             var target = e.ClipboardRowContent[index];
             // Only the current cell's value is kept, so copying a row puts just that one cell on
             // the clipboard.

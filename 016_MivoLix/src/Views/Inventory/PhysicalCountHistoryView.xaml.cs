@@ -23,9 +23,11 @@ namespace MivoLix.Views.Inventory
             if (dataGrid == null || dataGrid.CurrentCell.Column == null)
                 return;
 
-            // The display index picks the cell in on-screen column order, which follows any column
-            // reordering.
-            int currentIndex = dataGrid.CurrentCell.Column.DisplayIndex;
+            // The current cell's column is looked up in the copied cells, which follows any column
+            // reordering and skips hidden columns.
+            int currentIndex = e.ClipboardRowContent.FindIndex(c => c.Column == dataGrid.CurrentCell.Column);
+            if (currentIndex < 0)
+                return;
             DataGridClipboardCellContent cellContent = e.ClipboardRowContent[currentIndex];
             e.ClipboardRowContent.Clear();
             e.ClipboardRowContent.Add(cellContent);
