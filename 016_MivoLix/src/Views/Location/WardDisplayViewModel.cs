@@ -74,11 +74,11 @@ namespace MivoLix.Views.Location
 
         private void CheckUpdate(object sender, PropertyChangedEventArgs e)
         {
-            // Each ward is kept at most once, and CanSave is re-raised only when the pending list
-            // grows.
-            if (!_updateList.Contains(SelectedWard))
+            // The ward that raised the change is kept at most once, and CanSave is re-raised only
+            // when the pending list grows.
+            if (!_updateList.Contains((wardVO)sender))
             {
-                _updateList.Add(SelectedWard);
+                _updateList.Add((wardVO)sender);
                 NotifyOfPropertyChange(() => CanSave);
             }
         }
@@ -335,8 +335,9 @@ namespace MivoLix.Views.Location
             try
             {
                 _searchWard.advancedSearchText = KeyWordString;
-
+                PageSelected = 1;
                 GetWardsList();
+                GetPages();
             }
             catch (Exception ex)
             {
