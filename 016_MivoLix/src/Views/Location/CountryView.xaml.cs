@@ -162,9 +162,11 @@ namespace MivoLix.Views.Location
 
                 if (success)
                 {
-                    // Assigning through the property clears the form for the next entry and raises
-                    // the notifications that disable saving until both fields are filled again.
+                    // Assigning through the property clears the form for the next entry; the save
+                    // guards are raised so saving stays disabled until both fields are filled again.
                     Country = new countryVO();
+                    NotifyOfPropertyChange(() => CanSave);
+                    NotifyOfPropertyChange(() => CanSaveNew);
                 }
             }
             else

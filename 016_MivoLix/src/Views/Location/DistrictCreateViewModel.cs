@@ -274,6 +274,8 @@ namespace MivoLix.Views.Location
                 // stay selected, so only code and name need re-entering.
                 District = new districtVO();
                 NotifyOfPropertyChange("District");
+                NotifyOfPropertyChange(() => CanSave);
+                NotifyOfPropertyChange(() => CanSaveNew);
             }
         }
 

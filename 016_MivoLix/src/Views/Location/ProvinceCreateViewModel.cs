@@ -193,6 +193,8 @@ namespace MivoLix.Views.Location
                 // user types again; the selected country is kept for the next entry.
                 Province = new provinceVO();
                 NotifyOfPropertyChange(() => Province);
+                NotifyOfPropertyChange(() => CanSave);
+                NotifyOfPropertyChange(() => CanSaveNew);
             }
         }
 

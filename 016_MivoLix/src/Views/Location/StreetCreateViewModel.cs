@@ -432,6 +432,8 @@ namespace MivoLix.Views.Location
                 // Raised by hand because the Street setter does not notify; without it the bound
                 // code and name fields keep showing the saved street.
                 NotifyOfPropertyChange("Street");
+                NotifyOfPropertyChange(() => this.CanSave);
+                NotifyOfPropertyChange(() => this.CanSaveNew);
             }
         }
 
