@@ -185,9 +185,9 @@ namespace MivoLix.Views
         {
             // The Contains guard keeps each edited row in _updateList only once, so CanSave
             // changes only on the first edit of a row.
-            if (!_updateList.Contains(SelectedData))
+            if (!_updateList.Contains((categoryVO)sender))
             {
-                _updateList.Add(SelectedData);
+                _updateList.Add((categoryVO)sender);
                 NotifyOfPropertyChange(() => CanSave);
             }
         }

@@ -90,14 +90,13 @@ namespace MivoLix.Views.MasterData.Payment
         }
 
         /// <summary>
-        /// Queues the selected row, not the sender, so it is correct only while the edited row is
-        /// the selected one.
+        /// Queues the row that raised the change.
         /// </summary>
         private void CheckEdit(object sender, PropertyChangedEventArgs e)
         {
-            if (!_updatePaymentTypeList.Contains(SelectedPayment))
+            if (!_updatePaymentTypeList.Contains((paymentTypeVO)sender))
             {
-                _updatePaymentTypeList.Add(SelectedPayment);
+                _updatePaymentTypeList.Add((paymentTypeVO)sender);
                 NotifyOfPropertyChange(() => CanSave);
             }
         }
