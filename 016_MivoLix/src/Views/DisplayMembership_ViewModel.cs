@@ -394,7 +394,9 @@ namespace MivoLix.Views
                 _searchMember.advancedSearchText = KeyWordString;
                 _searchMember.deleteFlagSpecified = true;
                 _searchMember.deleteFlag = false;
+                PageSelected = 1;
                 GetMembershipList();
+                GetPages();
             }
             catch (Exception ex)
             {

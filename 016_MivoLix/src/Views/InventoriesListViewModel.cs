@@ -646,6 +646,7 @@ namespace MivoLix.Views
                     KeyWordString = KeyWordString.Trim();
                 }
                 _searchInventory.advancedSearchText = KeyWordString;
+                PageSelected = 1;
                 GetInventoriesList();
                 GetPages();
             }

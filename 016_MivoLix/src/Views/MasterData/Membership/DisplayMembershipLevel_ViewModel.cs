@@ -361,10 +361,12 @@ namespace MivoLix.Views.MasterData.Membership
             logWriter.Write("Begin search Membership", "General", 2);
             try
             {
-                // Only the keyword is updated here. GetPages is not called, so the page list and
-                // MAX_PAGE still reflect the earlier search.
+                // A new keyword starts again from the first page, and the page list and MAX_PAGE
+                // are recounted for it.
                 _searchMemberLevel.advancedSearchText = KeyWordString;
+                PageSelected = 1;
                 GetMembershipLevelList();
+                GetPages();
             }
             catch (Exception ex)
             {
