@@ -1607,14 +1607,15 @@ namespace MivoLix.Views
 
         /// <summary>
         /// Fetches every matching price in pages of MAX_RESULT_EX, then fills a copy of the
-        /// "D_PriceCodeInfo" template range. The criteria object's page size is left at
-        /// MAX_RESULT_EX afterwards.
+        /// "D_PriceCodeInfo" template range. The criteria object's page size is set back once the
+        /// export ends.
         /// </summary>
         public void DoGetDataToExport(SaveFileDialog save_dlg)
         {
             this.PercentProgress = "0%";
             double percent = 0;
             base.CurrentTaskStatus = constant.Exporting;
+            int gridMaxResult = this._searchPriceCode.maxResult;
 
             try
             {
@@ -1625,10 +1626,10 @@ namespace MivoLix.Views
                 MAX_RECORDS = (long)base.dataService.CountPriceCode(_searchPriceCode);
                 // The page count is (records - 1) / 1000 + 1. For example, 2500 records gives 3.
                 // Zero records gives (-1) / 1000 + 1 = 1, so one query still runs.
-                MAX_PAGE = (int)(MAX_RECORDS - 1) / MAX_RESULT_EX + 1;
+                int exportPages = (int)(MAX_RECORDS - 1) / MAX_RESULT_EX + 1;
 
                 DataTable dt = new DataTable();
-                while (this._searchPriceCode.currentPage <= MAX_PAGE)
+                while (this._searchPriceCode.currentPage <= exportPages)
                 {
                     priceVO[] priceCodeList = base.dataService.SearchPriceCode(_searchPriceCode);
 
@@ -1649,7 +1650,7 @@ namespace MivoLix.Views
                     // Progress is scaled to 95 % and computed after the page number moves on. With
                     // 3 pages the first page shows 2/3 × 95 = 63 %, and after the last page 4/3 ×
                     // 95 = 127, which the check below hides.
-                    percent = Math.Round((((double)_searchPriceCode.currentPage / MAX_PAGE) * 95));
+                    percent = Math.Round((((double)_searchPriceCode.currentPage / exportPages) * 95));
                     if (percent < 100)
                         this.PercentProgress = String.Format("{0:0}%", percent.ToString());
                 }
@@ -1743,6 +1744,10 @@ namespace MivoLix.Views
                     if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                         throw;
                 }
+            }
+            finally
+            {
+                this._searchPriceCode.maxResult = gridMaxResult;
             }
         }
 
