@@ -273,7 +273,7 @@ namespace MivoLix.Views
                                         PageItemsList.Add(i);
                                     }
                                 }
-                                PageSelected = 1;
+                                if (PageSelected < 1 || PageSelected > MAX_PAGE) PageSelected = 1;
                                 // The page combobox is enabled only when at least one record
                                 // exists.
                                 ComboboxLoad = true;
@@ -513,7 +513,7 @@ namespace MivoLix.Views
                         if (ids.Count == MemberList.Count)
                         {
                             // The paging state is rebuilt only after stepping back. GetPages
-                            // resets PageSelected to 1 when records exist.
+                            // keeps PageSelected while that page still exists.
                             if (PageSelected > 1)
                             {
                                 PageSelected--;
