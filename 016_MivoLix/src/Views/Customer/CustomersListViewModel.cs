@@ -1569,7 +1569,7 @@ namespace MivoLix.Views.Customer
                 customerSearch.currentPage = PageSelected;
                 var customerListResult = dataService.searchCustomers(customerSearch);
 
-                if (customerListResult != null)
+                if (customerListResult != null && customerListResult.Length > 0)
                 {
                     for (int i = 0; i < customerListResult.Length; i++)
                     {
@@ -1606,13 +1606,14 @@ namespace MivoLix.Views.Customer
                     CustomerList.AddRange(customerListResult);
                     IsBusy = Visibility.Collapsed;
                     SelectedIndex = 0;
-                    // This assumes a non-null result holds at least one row, so the first customer
-                    // becomes selected.
+                    // The result holds at least one row here, so the first customer becomes
+                    // selected.
                     SelectedCustomer = CustomerList[0];
                 }
                 else
                 {
-                    // A null result empties the paging state and reports that nothing was found.
+                    // A null or empty result empties the paging state and reports that nothing was
+                    // found.
                     HavePage = false; // Customer list is empty
                     MAX_PAGE = 0;
                     PageSelected = 1;
