@@ -213,9 +213,8 @@ namespace MivoLix.Views.Customer
                     }
                 }
 
-                // Only a null result is treated as "not found". An empty array is added as-is and
-                // then fails on index 0, which goes to the catch block.
-                if (customer != null)
+                // A null or empty result is treated as "not found".
+                if (customer != null && customer.Length > 0)
                 {
                     CustomerList.AddRange(customer);
                     SelectedCustomer = CustomerList[0];
