@@ -154,10 +154,10 @@ namespace MivoLix.Views.MasterData.Payment
             {
                 try
                 {
-                    // A null result means nothing matched; the first row is selected otherwise,
-                    // which throws on an empty array.
+                    // A null or empty result means nothing matched; the first row is selected
+                    // otherwise.
                     PaymentsList = dataService.GetPaymentType(_searchPayment);
-                    if (PaymentsList != null)
+                    if (PaymentsList != null && PaymentsList.Length > 0)
                     {
                         SelectedPayment = PaymentsList[0];
                     }

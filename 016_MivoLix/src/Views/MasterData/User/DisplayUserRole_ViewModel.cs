@@ -261,7 +261,7 @@ namespace MivoLix.Views.MasterData.User
                 try
                 {
                     RolesList = dataService.searchRole(_searchRole);
-                    if (RolesList != null)
+                    if (RolesList != null && RolesList.Length > 0)
                         SelectedRole = RolesList[0];
                     else
                     {
