@@ -1904,8 +1904,9 @@ namespace MivoLix.Views.Customer
 
                 int sextype;
 
-                // SelectedSex must not be null here. A code that does not parse is sent as 0.
-                if (Int32.TryParse(this.SelectedSex.code, out sextype))
+                // With no sex selected, as for a customer stored with -1, the stored value is sent
+                // back. A code that does not parse is sent as 0.
+                if (Int32.TryParse(this.SelectedSex == null ? SelectedCustomer.sex.ToString() : this.SelectedSex.code, out sextype))
                 {
                     SelectedCustomer.sex = sextype;
                 }
