@@ -243,6 +243,8 @@ namespace MivoLix.Views.Customer
             catch (Exception ex)
             {
                 m_logWriter.Write(string.Format("Exception was thrown in LoadingData of CustomerMembershipHistoryModel, exception =[{0}]", ex.Message), "General", 3);
+                IsBusy = Visibility.Collapsed;
+                this.NotifyOfPropertyChange(() => IsBusy);
             }
         }
 

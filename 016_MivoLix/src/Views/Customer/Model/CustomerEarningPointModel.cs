@@ -167,6 +167,8 @@ namespace MivoLix.Views.Customer.Model
             catch (Exception ex)
             {
                 m_logWriter.Write(string.Format("Exception was thrown in LoadingData of CustomerEarningPointModel, exception =[{0}]", ex.Message), "General", 3);
+                IsBusy = Visibility.Collapsed;
+                NotifyOfPropertyChange(() => IsBusy);
             }
         }
 
