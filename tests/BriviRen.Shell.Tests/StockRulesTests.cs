@@ -52,6 +52,19 @@ namespace BriviRen.Shell.Tests
         }
 
         [Fact]
+        public void AScannedTableWithOneColumnIsABadRow()
+        {
+            var table = new System.Data.DataTable();
+            table.Columns.Add("SKU");
+            string sku;
+            int? qty;
+            string error;
+
+            Assert.Equal(-1, InventoryScannedDataParser.ParseScannedItemData(table.Rows.Add("SKU1"), out sku, out qty, out error));
+            Assert.NotNull(error);
+        }
+
+        [Fact]
         public void ACountIsColouredByItsDifferenceFromTheSystemQuantity()
         {
             var line = new InventoryCheckItemDTO { SystemQty = 5 };
