@@ -944,7 +944,7 @@ namespace MivoLix.Views.AdvanceSearch
         public void ValidatePhoneText(TextCompositionEventArgs e)
         {
             // Char.IsNumber accepts any Unicode numeric character, not only 0 to 9.
-            if (Char.IsNumber(Convert.ToChar(e.Text)))
+            if (!string.IsNullOrEmpty(e.Text) && e.Text.All(Char.IsNumber))
                 e.Handled = false;
             else
                 e.Handled = true;

@@ -2502,12 +2502,11 @@ namespace MivoLix.Views.Customer
         }
 
         /// <summary>
-        /// Lets a keystroke through only when its text is a digit. Convert.ToChar needs the text to
-        /// be exactly one character.
+        /// Lets a keystroke through only when every character of its text is a digit.
         /// </summary>
         public void ValidatePhoneText(TextCompositionEventArgs e)
         {
-            if (char.IsNumber(Convert.ToChar(e.Text)))
+            if (!string.IsNullOrEmpty(e.Text) && e.Text.All(char.IsNumber))
             {
                 e.Handled = false;
             }

@@ -2495,7 +2495,7 @@ namespace MivoLix.Views.Customer
         /// </summary>
         public void ValidatePhoneText(TextCompositionEventArgs e)
         {
-            if (Char.IsNumber(Convert.ToChar(e.Text)))
+            if (!string.IsNullOrEmpty(e.Text) && e.Text.All(Char.IsNumber))
             {
                 e.Handled = false;
             }

@@ -2041,12 +2041,11 @@ namespace MivoLix.Views.Customer
         #region Event
 
         /// <summary>
-        /// Only characters that char.IsNumber accepts get through. Convert.ToChar throws if the
-        /// text is not exactly one character.
+        /// Only text whose every character char.IsNumber accepts gets through.
         /// </summary>
         public void ValidatePhoneText(TextCompositionEventArgs e)
         {
-            if (char.IsNumber(Convert.ToChar(e.Text)))
+            if (!string.IsNullOrEmpty(e.Text) && e.Text.All(char.IsNumber))
             {
                 e.Handled = false;
             }
