@@ -536,9 +536,8 @@ namespace MivoLix.Views
         {
             GoodsReceipt.ItemList = new BindableCollection<GoodsReceiptItemDTO>(
                 GoodsReceipt.ItemList.Where(x => x.DeliveriedQty == 0));
-            // The "as IList<object>" cast yields null for a selection that is not an
-            // IList<object>. LoadItemsByASN would then throw on Select.
-            LoadItemsByASN(GoodsReceipt.ASNNumber as IList<object>, true);
+            // Any list type is passed on, including ArrayList and typed lists like List<string>.
+            LoadItemsByASN(GoodsReceipt.ASNNumber.Cast<object>().ToList(), true);
             currASNSelecteds = GoodsReceipt.ASNNumber;
             currDOSelecteds = GoodsReceipt.DONumber;
         }
@@ -1426,7 +1425,7 @@ namespace MivoLix.Views
                 _asnSco.counterCode = new BriviRen.WSProxy.WcfPurchaseService.searchTextVO() { eq = GoodsReceipt.Inventory.Code };
                 _asnSco.doNumber = new BriviRen.WSProxy.WcfPurchaseService.searchTextVO()
                 {
-                    @in = (GoodsReceipt.DONumber as IList<object>).Select(x => x.ToString()).ToArray()
+                    @in = GoodsReceipt.DONumber.Cast<object>().Select(x => x.ToString()).ToArray()
                 };
                 _asnSco.status = new BriviRen.WSProxy.WcfPurchaseService.searchNumberVO() { eq = 1, eqSpecified = true };
                 asnVO[] listASN = dataService.searchAsn(_asnSco);
