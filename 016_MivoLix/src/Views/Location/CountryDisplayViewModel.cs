@@ -312,11 +312,10 @@ namespace MivoLix.Views.Location
                     // by GoNext or GoLast before the job starts is still the one fetched.
                     _searchCountry.currentPage = PageSelected;
                     CountriesList = dataService.GetCountriesList(_searchCountry);
-                    if (CountriesList != null)
+                    if (CountriesList != null && CountriesList.Length > 0)
                     {
                         // The first row is selected after each load, which also attaches the
-                        // change handler to it. This assumes the service returns a non-empty array
-                        // whenever it returns one at all.
+                        // change handler to it.
                         SelectedCountry = CountriesList[0];
                     }
                 }
