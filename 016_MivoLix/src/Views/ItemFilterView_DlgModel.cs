@@ -280,6 +280,7 @@ namespace MivoLix.Views
                     // The year and season have no criterion in the item search.
                     MivoLix.Models.Catalog.ItemSearchCondition.Fill(itemListTab._itemSearch, ItemNo, FactoryCode, DepartmentsList,
                         SubDepartmentsList, ClassesList, SubClassesList, BrandsList, CollectionsList);
+                    itemListTab.PageSelected = 1;
                     itemListTab.GetItemList();
 
                     itemListTab.GetPages();
