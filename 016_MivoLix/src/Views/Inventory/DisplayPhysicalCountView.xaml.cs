@@ -28,12 +28,7 @@ namespace MivoLix.Views.Inventory
             if (currentColumn == null)
                 return;
 
-            int currentIndex = -1;
-            for (int i = 0; i < e.ClipboardRowContent.Count; i++)
-            {
-                if (e.ClipboardRowContent[i].Column == currentColumn)
-                    currentIndex = i;
-            }
+            int currentIndex = e.ClipboardRowContent.FindIndex(c => c.Column == currentColumn);
             if (currentIndex < 0)
                 return;
             DataGridClipboardCellContent cellContent = e.ClipboardRowContent[currentIndex];
