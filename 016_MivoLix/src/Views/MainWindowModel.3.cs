@@ -72,10 +72,10 @@ namespace MivoLix.Views
 			{
 				ServiceController objSyncService = SynchronizationModel.getSyncServices();
 
-				if (objSyncService != null && objSyncService.Status != ServiceControllerStatus.Running)
+				if (objSyncService != null && objSyncService.Status == ServiceControllerStatus.Stopped)
 				{
-					// Starts the sync service if it exists and is in any state other than Running,
-					// including StartPending. A missing service (null) is skipped without an
+					// Starts the sync service only if it exists and is Stopped. Pending states are
+					// left to the next check. A missing service (null) is skipped without an
 					// error.
 					objSyncService.Start();
 				}
