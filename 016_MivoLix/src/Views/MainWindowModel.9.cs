@@ -113,24 +113,33 @@ namespace MivoLix.Views
                                 Logger.Write(string.Format("Can not copy Datastore.sdf : {0}\n{1}", ex.Message, ex.StackTrace), "General");
                             }
 
-                            // Copies the whole logs folder, subfolders included, into the temp
-                            // folder next to the databases.
-                            FileAndFolderUtils.DirectoryCopy("logs", strTempFolderName, true);
                             // The zip goes to a sibling folder with a "_zip" suffix, not inside
                             // the folder being zipped, so the archive never includes itself.
                             String outpZipPath = strTempFolderName + "_zip";
-                            db_server_tbl objterminalInfo = CALDAVIOUnityContainer.Current.GetInstance<IMasterLocalService>().getCounterInfo();
-                            string STORE_CODE = objterminalInfo.store_code;
-                            string STORE_NAME = objterminalInfo.store_name;
-                            // The archive name is store code, terminal ID, time stamp and a fixed
-                            // suffix, so each upload can be traced to its counter.
-                            string zipName = STORE_CODE + "_" + BriviRen.Framework.Config.GetInstance.Terminal.ID;
-                            // The time parts are joined as plain numbers with no padding or
-                            // separators.
-                            String time = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
-                            zipName = zipName + "_" + time + "_" + "DatabaseAndLog.zip";
-                            String zipPath = Path.Combine(outpZipPath, zipName);
-                            FileAndFolderUtils.CreateZipFile(zipPath, "ZIP_PASSWORD_PLACEHOLDER", strTempFolderName);
+                            String zipPath = null;
+                            string STORE_CODE = null;
+                            try
+                            {
+                                // Copies the whole logs folder, subfolders included, into the temp
+                                // folder next to the databases.
+                                FileAndFolderUtils.DirectoryCopy("logs", strTempFolderName, true);
+                                db_server_tbl objterminalInfo = CALDAVIOUnityContainer.Current.GetInstance<IMasterLocalService>().getCounterInfo();
+                                STORE_CODE = objterminalInfo.store_code;
+                                string STORE_NAME = objterminalInfo.store_name;
+                                // The archive name is store code, terminal ID, time stamp and a fixed
+                                // suffix, so each upload can be traced to its counter.
+                                string zipName = STORE_CODE + "_" + BriviRen.Framework.Config.GetInstance.Terminal.ID;
+                                // The time parts are joined as plain numbers with no padding or
+                                // separators.
+                                String time = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+                                zipName = zipName + "_" + time + "_" + "DatabaseAndLog.zip";
+                                zipPath = Path.Combine(outpZipPath, zipName);
+                                FileAndFolderUtils.CreateZipFile(zipPath, "ZIP_PASSWORD_PLACEHOLDER", strTempFolderName);
+                            }
+                            catch (Exception ex)
+                            {
+                                Logger.Write(string.Format("Can not build zip file : {0}\n{1}", ex.Message, ex.StackTrace), "General");
+                            }
                             try
                             {
                                 var proxyMaster = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>();
@@ -384,8 +393,10 @@ namespace MivoLix.Views
                 }
                 foreach (ReminderVO reminder in listCommandTerminal)
                 {
-                    // A description that is not valid JSON throws here. The catch is outside the
-                    // loop, so the remaining reminders in the list are not processed in this call.
+                    try
+                    {
+                    // A description that is not valid JSON throws here. The catch is inside the
+                    // loop, so the remaining reminders in the list are still processed in this call.
                     pJsonObject = JsonConvert.DeserializeObject<ReminderCommandObject>(reminder.MessageDescription);
                     if (pJsonObject != null)
                     {
@@ -413,6 +424,11 @@ namespace MivoLix.Views
                             // that stays Processing locally.
                             syncUploader.UpdateReminderStatus(reminder.ReminderNumber, reminder.ReminderGroup, reminder.ReminderGroupValue, ReminderStatus.Old);
                         }
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogUtil.WriteLog(String.Format("An exception in ParseCommandForterminal : {0}", ex.Message), LogCategory.General, TraceEventType.Error);
                     }
 
                 }
@@ -496,6 +512,7 @@ namespace MivoLix.Views
                             if (listReminderVO != null)
                             {
                                 List<BriviRen.Services.LocalService.Models.ReminderVO> lstReminderVO = MivoLix.Utilities.ReminderUtils.ConvertReminderOnlineToListReminderLocal(listReminderVO);
+                                ParseCommandForterminal(lstReminderVO);
                             }
                         }
                         else
