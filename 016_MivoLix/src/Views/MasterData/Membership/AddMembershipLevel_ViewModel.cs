@@ -560,8 +560,8 @@ namespace MivoLix.Views.MasterData.Membership
             // refresh the flags.
             flag = true;
 
-            NotifyOfPropertyChange(() => Points);
-            NotifyOfPropertyChange(() => ResetPoints);
+            NotifyOfPropertyChange(() => StartPoints);
+            NotifyOfPropertyChange(() => RemainingPoints);
             NotifyOfPropertyChange(() => Duration);
             NotifyOfPropertyChange(() => RemindUpPoints);
             NotifyOfPropertyChange(() => RemindDownBefore);
@@ -613,6 +613,7 @@ namespace MivoLix.Views.MasterData.Membership
                     CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().AddMembershipLevel(membershipLevel);
 
                     DialogHelper.ShowInformationMessage(LanguageResource.DataSavedSuccess);
+                    _success = true;
                 }
                 catch (Exception ex)
                 {
@@ -639,17 +640,17 @@ namespace MivoLix.Views.MasterData.Membership
                 // Switching validation off before Clear keeps the reset fields from showing errors
                 // when their new values are notified.
                 flag = false;
-                // NewMembershipLevel is replaced only when _success is true. Nothing in this
-                // method sets it to true.
+                // NewMembershipLevel is replaced only when _success is true, which is set once the
+                // service call returns.
                 if (_success)
                 {
                     NewMembershipLevel = new membershipLevelVO();
                     NotifyOfPropertyChange(() => NewMembershipLevel);
-                }
 
-                // Clear runs whether or not the save succeeded, so a failed SaveNew also wipes the
-                // entries.
-                Clear();
+                    // Clear runs only after a successful save, so a failed SaveNew keeps the
+                    // entries.
+                    Clear();
+                }
             }
         }
 
@@ -883,9 +884,8 @@ namespace MivoLix.Views.MasterData.Membership
                     {
                         case "MembershipLevel_levelName":
                             {
-                                // TrimEnd is called before the null check, so a null level name
-                                // throws here. An all-space name counts as empty.
-                                if (String.IsNullOrEmpty(MembershipLevel_levelName.TrimEnd()))
+                                // A null or all-space name counts as empty.
+                                if (String.IsNullOrEmpty((MembershipLevel_levelName ?? String.Empty).TrimEnd()))
                                 {
                                     result = LanguageResource.MustInputName;
                                     newMembershipLevel_levelName_flag = false;
@@ -900,7 +900,7 @@ namespace MivoLix.Views.MasterData.Membership
                             #region Validate StartPoints           
                             // "Empty" here means empty after trailing spaces are removed. Leading
                             // spaces still reach TryParse, which accepts them.
-                            if (!String.IsNullOrEmpty(StartPoints.TrimEnd()))
+                            if (!String.IsNullOrEmpty((StartPoints ?? String.Empty).TrimEnd()))
                             {
                                 decimal d;
                                 if (Decimal.TryParse(StartPoints, out d))
@@ -937,7 +937,7 @@ namespace MivoLix.Views.MasterData.Membership
                             break;
                         case "Duration":
                             #region Validate Duration          
-                            if (!String.IsNullOrEmpty(Duration.TrimEnd()))
+                            if (!String.IsNullOrEmpty((Duration ?? String.Empty).TrimEnd()))
                             {
                                 int d = 0;
                                 // Duration must fit an Int32, so "1.5" or "3000000000" fail here
@@ -971,7 +971,7 @@ namespace MivoLix.Views.MasterData.Membership
                             #region Validate ResetPoints          
                             // This case validates RemainingPoints, but it sets resetPoints_flag.
                             // The ResetPoints property is not checked by this indexer.
-                            if (!String.IsNullOrEmpty(RemainingPoints.TrimEnd()))
+                            if (!String.IsNullOrEmpty((RemainingPoints ?? String.Empty).TrimEnd()))
                             {
                                 decimal d = 0;
                                 if (Decimal.TryParse(RemainingPoints, out d))
@@ -1001,7 +1001,7 @@ namespace MivoLix.Views.MasterData.Membership
                             break;
                         case "RemindDownBefore":
                             #region Validate RemindDownBefore       
-                            if (!String.IsNullOrEmpty(RemindDownBefore.TrimEnd()))
+                            if (!String.IsNullOrEmpty((RemindDownBefore ?? String.Empty).TrimEnd()))
                             {
                                 int d = 0;
                                 if (int.TryParse(RemindDownBefore, out d))
@@ -1031,7 +1031,7 @@ namespace MivoLix.Views.MasterData.Membership
                             break;
                         case "RemindUpPoints":
                             #region Validate RemindUpPoints          
-                            if (!String.IsNullOrEmpty(RemindUpPoints.TrimEnd()))
+                            if (!String.IsNullOrEmpty((RemindUpPoints ?? String.Empty).TrimEnd()))
                             {
                                 decimal d;
                                 if (Decimal.TryParse(RemindUpPoints, out d))
@@ -1062,10 +1062,10 @@ namespace MivoLix.Views.MasterData.Membership
                             break;
                         case "MembershipName":
                             {
-                                // A membership name must be present. Its result drives
+                                // A membership with a name must be selected. Its result drives
                                 // selectedMember_membershipCode_flag, which Save and SaveNew
                                 // require.
-                                if (String.IsNullOrEmpty(MembershipName))
+                                if (SelectedMember == null || String.IsNullOrEmpty(SelectedMember.membershipName))
                                 {
                                     result = LanguageResource.MustInputName;
                                     selectedMember_membershipCode_flag = false;
@@ -1098,7 +1098,7 @@ namespace MivoLix.Views.MasterData.Membership
             RemindDownBefore = "0";
             Duration = "0";
             // Clearing the selection leaves a membership code of null for the next save. The
-            // membership name rule checks NewMembershipLevel.membershipName, not this selection.
+            // membership name rule checks this selection.
             SelectedMember = null;
             LevelCode_IsEnabled = true;
             NotifyOfPropertyChange(() => LevelCode_IsEnabled);
