@@ -300,6 +300,8 @@ namespace MivoLix.Views.MasterData.User
 
         public void CheckBox_AllFeature_Checked()
         {
+            if (ListFeaturesCollectionView == null)
+                return;
             foreach (var f in ListFeaturesCollectionView)
             {
                 SelectableObject<operationVO> so = f as SelectableObject<operationVO>;
@@ -314,6 +316,8 @@ namespace MivoLix.Views.MasterData.User
 
         public void CheckBox_AllFeature_UnChecked()
         {
+            if (ListFeaturesCollectionView == null)
+                return;
             foreach (var f in ListFeaturesCollectionView)
             {
                 SelectableObject<operationVO> so = f as SelectableObject<operationVO>;
@@ -391,6 +395,7 @@ namespace MivoLix.Views.MasterData.User
             }
             catch (EndpointNotFoundException)
             {
+                success = false;
                 string exceptionMessage = LanguageResource.ServerDisconnect;
                 string exceptionMessageTitle = LanguageResource.Warning;
                 DialogHelper.ShowWarningMessage(exceptionMessage);
@@ -419,8 +424,7 @@ namespace MivoLix.Views.MasterData.User
                         throw;
                     }
                 }
-                // success is reset on every exception path except a lost endpoint, where it keeps
-                // its previous value.
+                // success is reset on every exception path.
                 success= false;
             }
         }
