@@ -458,6 +458,7 @@ namespace MivoLix.Views.Master_Data.ApprovalList
             bool append = true;
             List<ItemApprovalWrapper> lstTempApprovals = new List<ItemApprovalWrapper>(this.approvalsList);
             List<ErrorImportDTO> errorImportList = new List<ErrorImportDTO>();
+            List<System.Action> pendingUpdates = new List<System.Action>();
             ErrorImportDTO error;
             // DateTime.MinValue marks a date left blank, and it is turned into null when the item
             // is stored.
@@ -576,9 +577,16 @@ namespace MivoLix.Views.Master_Data.ApprovalList
                     {
                         if (cc.CounterCode.Equals(counterCode))
                         {
-                            cc.ApprovalCode = dt.Rows[k][2].ToString();
-                            cc.ValidFrom = ((DateTime)validFrom == DateTime.MinValue) ? (DateTime?)null : validFrom;
-                            cc.ValidTo = ((DateTime)validTo == DateTime.MinValue) ? (DateTime?)null : validTo;
+                            ItemApprovalWrapper target = cc;
+                            string newApprovalCode = dt.Rows[k][2].ToString();
+                            DateTime? newValidFrom = ((DateTime)validFrom == DateTime.MinValue) ? (DateTime?)null : validFrom;
+                            DateTime? newValidTo = ((DateTime)validTo == DateTime.MinValue) ? (DateTime?)null : validTo;
+                            pendingUpdates.Add(() =>
+                            {
+                                target.ApprovalCode = newApprovalCode;
+                                target.ValidFrom = newValidFrom;
+                                target.ValidTo = newValidTo;
+                            });
                             append = false;
                             break;
                         }
@@ -607,6 +615,10 @@ namespace MivoLix.Views.Master_Data.ApprovalList
             }
             else
             {
+                foreach (System.Action update in pendingUpdates)
+                {
+                    update();
+                }
                 ApprovalsList = new BindableCollection<ItemApprovalWrapper>(lstTempApprovals);
                 isUpdate = true;
             }
