@@ -147,7 +147,7 @@ namespace MivoLix.Views.Master_Data {
         /// </summary>
         public void Apply() {
             var valueConfigs = new List<configVO>();
-            emails = emails.Replace(" ", string.Empty);
+            emails = (emails ?? string.Empty).Replace(" ", string.Empty);
             // This variable holds the hour entry, despite its name.
             var scheduler_minute_config = this.dataService.GetConfigByKey("daily_report_scheduler_hour");
             if (scheduler_minute_config != null) {
@@ -195,7 +195,7 @@ namespace MivoLix.Views.Master_Data {
                     counter_config.configValue = String.Join(";", list.Select(x => x.inventoryCode).ToArray());
 
                 } else {
-                    counter_config.configValue = String.Join(";", (selectedCounterList as IList<object>).Select(x => (x as inventoryVO).inventoryCode).ToArray());
+                    counter_config.configValue = String.Join(";", GetSelectedCounterCodes());
                 }
             } else {
                 counter_config = new configVO();
