@@ -676,7 +676,9 @@ namespace MivoLix.Views.Master_Data.MaterialCodeMapping
                         {
                             this.IsBusy = Visibility.Collapsed;
 
-                            LoadExceltoSpreadSheetControl(pFileName);
+                            string l_viewFilePath = Path.Combine(FileAndFolderUtils.CreateTempFolder(), Path.GetFileName(pFileName));
+                            File.Copy(pFileName, l_viewFilePath, true);
+                            LoadExceltoSpreadSheetControl(l_viewFilePath);
 
                             var RES_MESSAGE_I003 = new Action(() =>
                             {
@@ -751,7 +753,10 @@ namespace MivoLix.Views.Master_Data.MaterialCodeMapping
             {
                 if (Viewer != null)
                 {
-                    Viewer.spreadsheetControl1.Document.SaveDocument(pDialog.FileName);
+                    Caliburn.Micro.Execute.OnUIThread(() =>
+                    {
+                        Viewer.spreadsheetControl1.Document.SaveDocument(pDialog.FileName);
+                    });
                 }
             }
             catch (Exception ex)
