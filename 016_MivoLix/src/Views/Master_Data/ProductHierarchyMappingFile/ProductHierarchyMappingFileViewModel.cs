@@ -754,9 +754,9 @@ namespace MivoLix.Views.Master_Data.ProductHierarchyMappingFile
                 // The document is replaced even when the file is missing. It then stays empty with
                 // a null DocumentElement, so callers must not assume a root exists.
                 this.XmlImportProductHierarchy = new XmlDocument();
-                // This path is relative to the current working directory, not the assembly
-                // location.
-                string pathFileLoadFormat = Directory.GetCurrentDirectory() + "/FormatFiles/FormatImportProductHierarchyMapping.xml";
+                // This path is relative to the assembly location, not the current working
+                // directory.
+                string pathFileLoadFormat = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\FormatFiles\\FormatImportProductHierarchyMapping.xml";
                 if (File.Exists(pathFileLoadFormat))
                 {
                     this.XmlImportProductHierarchy.Load(pathFileLoadFormat);
