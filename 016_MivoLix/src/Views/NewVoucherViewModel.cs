@@ -251,7 +251,8 @@ namespace MivoLix.Views
                 }
                 // Writes the field and raises the notice by hand; the result is null if conversion
                 // failed without rethrowing.
-                listVoucherImport = ConvertDataTableToVoucherList(ImportListVoucher).ListVoucherMainImport;
+                ListVoucherListImport converted = ConvertDataTableToVoucherList(ImportListVoucher);
+                listVoucherImport = converted != null ? converted.ListVoucherMainImport : null;
                 NotifyOfPropertyChange<List<voucherGiftVO>>(() => ListVoucherImport);
             }
             catch (Exception ex)
@@ -259,8 +260,12 @@ namespace MivoLix.Views
                 logWriter.Write(string.Format("Exception when import size group form excel file(in background thread), exception {0}", ex.ToString()), "General", 1);
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                 {
-                    throw;
+                    Application.Current.Dispatcher.BeginInvoke(new System.Action(() => DialogHelper.ShowErrorMessage(LanguageDOM.GetLanguageInstance(xmlProvider).GetLanguageByTagName("ExcelException"))));
                 }
+            }
+            finally
+            {
+                IsBusy = System.Windows.Visibility.Collapsed;
             }
         }
 
