@@ -25,13 +25,12 @@ namespace MivoLix.Views
 
         /// <summary>
         /// Drops the template text up to and including the first '/' and the character after it.
-        /// For "A/ text" this leaves "text". With no '/', pos stays 0 and the first two characters
-        /// are dropped.
+        /// For "A/ text" this leaves "text". With no '/', the text is kept whole.
         /// </summary>
         public void SelectionChanged()
         {
             String selectedText = SelectedNoteTemplate.InnerText;
-            int pos = 0;
+            int pos = -2;
             if (selectedText != null)
             {
                 for (int n = 0; n < selectedText.Length; n++)
@@ -43,9 +42,9 @@ namespace MivoLix.Views
                     }
                 }
 
-                // Throws if '/' is the last character, or if the text is shorter than two
-                // characters, because the start index then passes the end.
-                selectedText = selectedText.Substring(pos + 2);
+                // The start index is kept within the text, so a '/' as the last character
+                // leaves an empty string.
+                selectedText = selectedText.Substring(Math.Min(pos + 2, selectedText.Length));
                 NoteText = selectedText;
 
                 NotifyOfPropertyChange(() => NoteText);
