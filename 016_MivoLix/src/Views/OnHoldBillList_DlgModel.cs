@@ -518,6 +518,7 @@ namespace MivoLix.Views
             if (!m_Dispatcher.IsRunning)
             {
                 this.InitSearch();
+                this.CurrentPage = 1;
                 this.m_Dispatcher.AddJob(new JobWithoutParam(this.LoadingData));
             }
         }
