@@ -247,7 +247,7 @@ namespace MivoLix.Views
 
         /// <summary>
         /// CardTypes is created only when at least one card type that is not deleted exists, and
-        /// stays null otherwise. SetPaymentType enumerates it, so it would throw in that case.
+        /// stays null otherwise. SetPaymentType treats a null collection as empty.
         /// </summary>
         private void LoadCardType()
         {
@@ -429,7 +429,7 @@ namespace MivoLix.Views
                 }
             }
 
-            foreach (CardType cardType in CardTypes)
+            foreach (CardType cardType in CardTypes ?? Enumerable.Empty<CardType>())
             {
                 if (cardType.Name == p_strCardType)
                 {
