@@ -320,7 +320,7 @@ namespace MivoLix.Views
                         }
                         // Card coverage changes the amounts a voucher can take, so voucher payment
                         // rows are refreshed without the service-total vouchers (false).
-                        UpdatePaymentInfo(true);
+                        UpdatePaymentInfo(false);
                     }
                 }
             }
