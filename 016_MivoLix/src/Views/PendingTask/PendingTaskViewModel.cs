@@ -498,6 +498,7 @@ namespace MivoLix.Views.PendingTask
                 // This rebuilds the criteria, which resets the page to 1 and drops any filters
                 // left from an earlier search before the dates are applied.
                 InitPendingTaskSCO();
+                PageSelected = 1;
 
                 #region Search Criteria
                 searchDateVO createdDate = new searchDateVO();
