@@ -206,6 +206,7 @@ namespace MivoLix.Views
 
                             }
                         }
+                        r_bolHasSucceeded = true;
                     }
                     else
                     {
@@ -233,7 +234,7 @@ namespace MivoLix.Views
                                     // query runs in the foreach below.
                                     l_query = l_query.Where(x => l_strTitleFillter.Contains(x.Title));
                                 }
-                                foreach (var l_itemStaff in l_query)
+                                foreach (var l_itemStaff in l_query.Select(x => new { x.StaffCode, x.FirstName, x.LastName }).Distinct())
                                 {
                                     string l_strFullName = string.Format("{0} {1}", l_itemStaff.LastName, l_itemStaff.FirstName);
                                     Person l_PosPerson = new Person(p_ToStringProperty);
@@ -325,6 +326,7 @@ namespace MivoLix.Views
 
                             }
                         }
+                        r_bolHasSucceeded = true;
                     }
                 }
             }
