@@ -351,10 +351,12 @@ namespace MivoLix.Views.Price
                     return;
                 }
                 // If any cell error is found, the whole file is rejected and the error dialog is
-                // shown. No page of the data is previewed, and CanSave stays false only if the
-                // table is also empty.
+                // shown. No page of the data is previewed, and the table is cleared so CanSave
+                // stays false.
                 if (ErrorImportFileList.Count > 0)
                 {
+                    PriceCodeList = new DataTable();
+                    NotifyOfPropertyChange(() => CanSave);
                     Action act = () => { ((dynamic)MainView).WindowManager.ShowDialog(new MivoLix.Views.ErrorImportDlgModel(ErrorImportFileList)); };
                         UIDispatcher.BeginInvoke(act); 
                     IsBusy = Visibility.Collapsed;
@@ -483,10 +485,13 @@ namespace MivoLix.Views.Price
             catch (Exception ex)
             {
                 logWriter.Write(string.Format("End save import price"), category: "General", priority: 3);
+                IsImport = false;
+                IsBusy = Visibility.Collapsed;
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                 {
                     throw;
                 }
+                DialogHelper.ShowErrorMessage(LanguageResource.Error);
             }
         }
 
@@ -661,7 +666,7 @@ namespace MivoLix.Views.Price
                 {
                     // The XML row number is reused here to turn a zero-based table index into the
                     // spreadsheet row shown to the user. For example, with startRow 3, table index
-                    // 0 is reported as row 5.
+                    // 0 is reported as row 4.
                     int startRow = int.Parse(root["startRow"].InnerText);
                     XmlNodeList optionNodeList = root.ChildNodes;
                     double percent = 0;
@@ -682,7 +687,7 @@ namespace MivoLix.Views.Price
                                     if (string.IsNullOrEmpty(dt.Rows[j][optionNodeList[i].InnerText].ToString()))
                                     {
                                         err.ErrorImport = true;
-                                        err.RowError = j + startRow + 2;
+                                        err.RowError = j + startRow + 1;
                                         err.ColError = optionNodeList[i].InnerText;
                                         err.KindError = constant.REQUIRED;
                                         errImportList.Add(err);
@@ -752,7 +757,7 @@ namespace MivoLix.Views.Price
                                     {
                                         var err = new ErrorImportFile();
                                         err.ErrorImport = true;
-                                        err.RowError = j + startRow + 2;
+                                        err.RowError = j + startRow + 1;
                                         err.ColError = optionNodeList[i].InnerText;
                                         err.KindError = constant.INCORRECTFORMAT;
                                         errImportList.Add(err);
@@ -793,8 +798,8 @@ namespace MivoLix.Views.Price
 
 
         /// <summary>
-        /// This asks for confirmation while a check or job is running. Answering No still lets the
-        /// base close proceed, but the timer keeps running.
+        /// This asks for confirmation while a check or job is running. Answering No keeps the tab
+        /// open and the timer running.
         /// </summary>
         public override void CanClose(Action<bool> callback)
         {
@@ -802,7 +807,12 @@ namespace MivoLix.Views.Price
             {
                 string message = LanguageResource.DoYouWantToDiscardAnyChange;
                 string caption = LanguageResource.ConfirmMessage;
-                if (DialogHelper.ShowMessage(message, caption, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes && _timer != null)
+                if (DialogHelper.ShowMessage(message, caption, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
+                {
+                    callback(false);
+                    return;
+                }
+                if (_timer != null)
                 {
                     _timer.Tick -= Dispatcher_Tick;
                     _timer.Stop();
