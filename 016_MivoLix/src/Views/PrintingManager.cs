@@ -53,15 +53,15 @@ namespace MivoLix.Views
             m_bolForceStop = true;
             try
             {
-                // The join is only made when the state is exactly Running. A worker in its
-                // one-second sleep reports WaitSleepJoin, so it goes straight to the abort check.
-                if (this.Thread != null && this.Thread.ThreadState == System.Threading.ThreadState.Running)
+                // The join is made whenever the worker is alive, whatever other state flags it
+                // reports, such as Background or WaitSleepJoin.
+                if (this.Thread != null && this.Thread.IsAlive)
                 {
                     this.Thread.Join(2000);
                 }
                 // Runs even when the first check was skipped, so Thread must be non-null here. The
                 // constructor always assigns it.
-                if (this.Thread.ThreadState != System.Threading.ThreadState.Stopped)
+                if (this.Thread.IsAlive)
                 {
                     this.Thread.Abort();
                 }
@@ -107,6 +107,29 @@ namespace MivoLix.Views
         private bool m_bolForceStop;
 
         /// <summary>
+        /// True from when EnQueue starts a worker until that worker finds no job to take.
+        /// Read and written only under the queue lock.
+        /// </summary>
+        private bool m_bolWorkerActive;
+
+        /// <summary>
+        /// Under the queue lock, reports whether the worker should take another job, and marks the
+        /// worker inactive when it should not.
+        /// </summary>
+        private bool HasNextJob()
+        {
+            lock (this.PrintQueue)
+            {
+                if (!m_bolForceStop && this.PrintQueue.Count > 0)
+                {
+                    return true;
+                }
+                m_bolWorkerActive = false;
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Returns false and queues nothing for a null job. Otherwise it queues the job and returns
         /// true, starting a worker if none is alive.
         /// </summary>
@@ -114,16 +137,20 @@ namespace MivoLix.Views
         {
             if (p_ContextObject != null)
             {
-                this.PrintQueue.Enqueue(p_ContextObject);
-                // A Thread object can be started only once. After a worker drains the queue and
-                // ends, a fresh one has to be created for the next job.
-                if (!this.Thread.IsAlive)
+                lock (this.PrintQueue)
                 {
-                    this.Thread = new Thread(ThreadStart);
-                    // Background, so a worker still printing does not keep the process alive at
-                    // exit.
-                    this.Thread.IsBackground = true;
-                    this.Thread.Start();
+                    this.PrintQueue.Enqueue(p_ContextObject);
+                    // A Thread object can be started only once. After a worker drains the queue and
+                    // ends, a fresh one has to be created for the next job.
+                    if (!m_bolWorkerActive || !this.Thread.IsAlive)
+                    {
+                        m_bolWorkerActive = true;
+                        this.Thread = new Thread(ThreadStart);
+                        // Background, so a worker still printing does not keep the process alive at
+                        // exit.
+                        this.Thread.IsBackground = true;
+                        this.Thread.Start();
+                    }
                 }
                 return true;
             }
@@ -140,11 +167,15 @@ namespace MivoLix.Views
             string strPrinterName = "";
             // An empty queue ends the loop at once, so a job queued after that point needs EnQueue
             // to start a new worker.
-            while (!m_bolForceStop && this.PrintQueue.Count > 0)
+            while (HasNextJob())
             {
                 try
                 {
-                    var contextobject = this.PrintQueue.Dequeue();
+                    ContextObject contextobject;
+                    lock (this.PrintQueue)
+                    {
+                        contextobject = this.PrintQueue.Dequeue();
+                    }
                     if (contextobject != null)
                     {
                         strPrinterName = contextobject.PrinterName;
@@ -1102,7 +1133,7 @@ namespace MivoLix.Views
                             {
                                 dicPayment["PQT / Voucher:"] = Amount;
                             }
-                            else if (dicPayment.ContainsKey(PaymentName))
+                            else
                             {
                                 dicPayment[PaymentName] = Amount;
                             }
@@ -1220,10 +1251,10 @@ namespace MivoLix.Views
 
 
 
-                    // Same preview rule as the XML overload, but here the dialog is opened from
-                    // the calling thread.
+                    // Same preview rule as the XML overload, with the dialog marshalled to the UI
+                    // thread.
                     if (string.IsNullOrWhiteSpace(pPrinterName) || string.IsNullOrEmpty(pPrinterName) || pPrinterName == PrintReceiptUtilities.PrinterPreview)
-                        printTool.ShowPreviewDialog();
+                        Caliburn.Micro.Execute.OnUIThread(() => printTool.ShowPreviewDialog());
                     else
                         printTool.Print(pPrinterName);
                 }
