@@ -291,8 +291,10 @@ namespace MivoLix.Views.Purchasing
         public void Clear()
         {
             searchASN = new asnSCO();
+            searchASN.maxResult = Constants.MAX_RECORD;
             searchASN.deleteFlag = false;
             searchASN.deleteFlagSpecified = true;
+            SetCounterSearchDefault();
             CurrentPage = 1;
 
             AsnNo = null;
@@ -771,9 +773,9 @@ namespace MivoLix.Views.Purchasing
                         }
                         else
                         {
-                            // ErrorImportFileList is only ever assigned through its setter, and
-                            // this method does not fill it. CheckData's results only reach this
-                            // branch if a caller stores them there.
+                            // ErrorImportFileList is filled here from CheckData, which checks
+                            // required cells and value types against the format file.
+                            ErrorImportFileList = CheckData(ItemListTable);
                             if (ErrorImportFileList != null && ErrorImportFileList.Count > 0)
                             {
                                 UIDispatcher.BeginInvoke((Action)delegate ()
@@ -1113,7 +1115,7 @@ namespace MivoLix.Views.Purchasing
                                 var sapCode = dt.Rows[j][nodeList[i].InnerText].ToString().Trim();
                                 // Only the last 6 characters of the trimmed Sold-to Party Number
                                 // are sent. A value shorter than 6 characters throws here, and the
-                                // outer catch then returns the document built so far.
+                                // outer catch then logs and rethrows it.
                                 item.InnerText = sapCode.Substring(sapCode.Length - 6, 6);
                             }
                             else
@@ -1129,6 +1131,7 @@ namespace MivoLix.Views.Purchasing
             catch (Exception e)
             {
                 logWriter.Write(String.Format("Exception when write xml file,exception{0}", e.ToString()), "General", 1);
+                throw;
             }
             return doc;
         }
@@ -1259,9 +1262,12 @@ namespace MivoLix.Views.Purchasing
 
                         if (WSErrorCode.ERR_IMPORT_REJECT.Equals(errData.ErrorCode))
                         {
-                            // Reject rows are stored as RowError minus 2 so they can be matched
-                            // against row indexes of the filtered ItemListTable copy below.
-                            rejectRowList.Add(errData.RowError - 2);
+                            // Reject rows are stored as 0-based indexes among the uploaded rows so
+                            // they can be matched against row indexes of the filtered ItemListTable copy below.
+                            if (lineNumber != null)
+                            {
+                                rejectRowList.Add(int.Parse(lineNumber.InnerText) - 1);
+                            }
                         }
                         else
                         {
@@ -1308,13 +1314,13 @@ namespace MivoLix.Views.Purchasing
             try
             {
                 formatImport = new XmlDocument();
-                // The format file is read relative to the current working directory, not the
-                // executable's folder. The loaded document is cached in formatImport for later
-                // calls.
-                formatImport.Load(Directory.GetCurrentDirectory() + "/FormatFiles/FormatImportASN.xml");
+                // The format file is read relative to the application's base folder. The loaded
+                // document is cached in formatImport for later calls.
+                formatImport.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormatFiles/FormatImportASN.xml"));
             }
             catch (Exception e)
             {
+                formatImport = null;
                 logWriter.Write(String.Format("Exception when load xml template,exception{0}", e.ToString()), "General", 1);
                 if (ExceptionPolicy.HandleException(e, "UI Policy"))
                 {
