@@ -170,12 +170,11 @@ namespace MivoLix.Views.SITDaysLevel
                     this.IsImport = true;
 
                     var workbook = Factory.GetWorkbook(dialog.FileName);
-                    var totalRow = workbook.Worksheets[0].UsedRange.RowCount;
-                    var totalColumn = workbook.Worksheets[0].UsedRange.ColumnCount;
+                    var totalRow = workbook.Worksheets[0].UsedRange.Row + workbook.Worksheets[0].UsedRange.RowCount;
+                    var totalColumn = workbook.Worksheets[0].UsedRange.Column + workbook.Worksheets[0].UsedRange.ColumnCount;
                     // Reads the whole used range of the first sheet as text with no header row, so
-                    // the header comes through as data row 0. UsedRange counts from its own first
-                    // cell, so if the sheet starts below row 1 or right of column A, trailing rows
-                    // or columns can be cut off.
+                    // the header comes through as data row 0. The used range's offset is added to
+                    // its counts, so data that starts below row 1 or right of column A is kept.
                     var dataRange = workbook.Worksheets[0].Range[0, 0, totalRow - 1, totalColumn - 1];
 
                     _dataTable = dataRange.GetDataTable(SpreadsheetGear.Data.GetDataFlags.NoColumnHeaders | SpreadsheetGear.Data.GetDataFlags.FormattedText);
@@ -404,9 +403,9 @@ namespace MivoLix.Views.SITDaysLevel
             {
                 Workbook workbook = new Workbook();
 
-                // The template is resolved against the current working directory, not the
-                // executable's folder, so a changed working directory makes the load fail.
-                workbook.LoadDocument(Directory.GetCurrentDirectory() + "/FormatFiles/TemplateExportSITLevel.xlsx");
+                // The template is resolved against the application's base folder, so the
+                // working directory does not matter.
+                workbook.LoadDocument(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormatFiles", "TemplateExportSITLevel.xlsx"));
                 this.isExporting = true;
                 // Snapshots the collection into an array so a reload during the export does not
                 // change what is written.
