@@ -384,10 +384,10 @@ namespace MivoLix.Views.Sale
                             // entity.
                             entities.voucher_gift_tbl.Remove(entity);
                             entities.SaveChanges();
-                            // An UpdateException is reported as a duplicate code and the dialog
-                            // stays open. Any other exception goes on to the outer catch, which
-                            // logs it and shows the cannot-save message.
-                            if (ex is System.Data.Entity.Core.UpdateException)
+                            // An UpdateException or DbUpdateException is reported as a duplicate
+                            // code and the dialog stays open. Any other exception goes on to the
+                            // outer catch, which logs it and shows the cannot-save message.
+                            if (ex is System.Data.Entity.Core.UpdateException || ex is System.Data.Entity.Infrastructure.DbUpdateException)
                             {
                                 msgContent = LanguageDOM.GetLanguageInstance(xmlLanguageData).GetLanguageByTagName("Message_Insert_Duplicate_Gift_Certificate");
                                 string msgIfo = LanguageDOM.GetLanguageInstance(xmlLanguageData).GetLanguageByTagName("Message_ErrorCaption");
