@@ -93,7 +93,7 @@ namespace MivoLix.Views.Sale.PoS
                         // First throws when no staff row matches, so the null check below never
                         // sees an empty result.
                         var staffVO = staffs.First();
-                        if (staffVO != null && staffVO.approved_password.Equals(this.Password))
+                        if (staffVO != null && staffVO.approved_password != null && staffVO.approved_password.Equals(this.Password))
                         {
                             m_strManagerAccount = staffs.First().staff_code;
                             isError = false;
@@ -129,7 +129,7 @@ namespace MivoLix.Views.Sale.PoS
                     DateTime pNow = DateTime.Now;
                     isError = true;
                     IsoDateTimeConverter pTimeFormatConvert = new IsoDateTimeConverter { DateTimeFormat = "yyyyMMddHHmmss" };
-                    ItemApprovalWrapper[] pRqstPwdArr = JsonConvert.DeserializeObject<ItemApprovalWrapper[]>(pConfigRqstPwds, pTimeFormatConvert);
+                    ItemApprovalWrapper[] pRqstPwdArr = pConfigRqstPwds == null ? null : JsonConvert.DeserializeObject<ItemApprovalWrapper[]>(pConfigRqstPwds, pTimeFormatConvert);
                     // isError starts true, so an empty or missing list rejects the code.
                     if (pRqstPwdArr != null && pRqstPwdArr.Length > 0)
                     {
@@ -176,7 +176,7 @@ namespace MivoLix.Views.Sale.PoS
                     // compares its approved password.
                     staffVO[] staffs = CALDAVIOUnityContainer.Current.GetInstance<BriviRen.Services.UserServices.IUserService>().searchStaff(new staffSCO() { staffCode = new searchTextVO() { eq = userService.CurrentUser.StaffCode } });
 
-                    if (staffs != null && staffs.Length > 0 && staffs[0].approvedPassword.Equals(this.Password))
+                    if (staffs != null && staffs.Length > 0 && staffs[0].approvedPassword != null && staffs[0].approvedPassword.Equals(this.Password))
                     {
                         m_strManagerAccount = staffs[0].staffCode;
                         isError = false;
