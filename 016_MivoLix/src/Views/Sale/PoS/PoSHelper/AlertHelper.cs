@@ -130,8 +130,8 @@ namespace MivoLix.Views.Sale.PoS.PoSHelper
         public string[] CheckAllergy()
         {
             string[] result = null;
-            // Throws when AllergiesItemInfo was nulled by Clear(true) while AllergiesMap is set.
-            if (AllergiesMap != null && AllergiesItemInfo.Count > 0)
+            // Nothing is checked when AllergiesItemInfo was nulled by Clear(true).
+            if (AllergiesMap != null && AllergiesItemInfo != null && AllergiesItemInfo.Count > 0)
             {
                 BindableCollection<AllergyVO> ItemIngredientList = new BindableCollection<AllergyVO>();
                 foreach (KeyValuePair<string, AllergyVO> pair in AllergiesItemInfo)
@@ -244,8 +244,8 @@ namespace MivoLix.Views.Sale.PoS.PoSHelper
             MembershipLevel = "";
             if (clearItemAllergy)
             {
-                // Nulled rather than emptied, so CheckAllergy(itemVO) rebuilds it, but the
-                // parameterless CheckAllergy needs AllergiesMap null first.
+                // Nulled rather than emptied, so CheckAllergy(itemVO) rebuilds it, and the
+                // parameterless CheckAllergy skips it while null.
                 AllergiesItemInfo = null;
             }
         }
