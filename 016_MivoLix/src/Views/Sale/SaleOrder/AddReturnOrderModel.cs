@@ -509,9 +509,10 @@ namespace MivoLix.Views.Sale.SaleOrder
                     // constructor.
                     list[i].returnType = Int32.Parse(NewReturnRequest.ReturnList[i].ReturnType.code);
                     list[i].sku = NewReturnRequest.ReturnList[i].sku;
+                    list[i].quantity = NewReturnRequest.ReturnList[i].ConfirmQty ?? 0;
                     // The *Specified flags tell the WCF serializer to send the matching value-type
                     // fields; a field left false is not sent even when it holds a value. quantity
-                    // itself is never set here, so it goes out as 0.
+                    // is taken from the confirmed quantity of the request line.
                     list[i].returnOrderDetailIdSpecified = true;
                     list[i].quantitySpecified = true;
                 }
@@ -843,6 +844,7 @@ namespace MivoLix.Views.Sale.SaleOrder
 
             }
             this.NotifyOfPropertyChange(() => this.TotalPaymentAmount);
+            UpdateRemainingAmount();
         }
 
         public void UpdateRemainingAmount()
