@@ -846,6 +846,8 @@ namespace MivoLix.Views.Sale.SaleOrder
 
         public void OnCustomer_SelectionChanged(object sender, string p_strCode, ref bool p_boolCloseMe)//When SelectCustomer
         {
+            CustomerCode = p_strCode;
+            NotifyOfPropertyChange(() => CustomerName);
             NotifyOfPropertyChange(() => CustomerMembership);
             NotifyOfPropertyChange(() => CustomerMembershipLevel);
             NotifyOfPropertyChange(() => Customer_Group);
@@ -1258,6 +1260,7 @@ namespace MivoLix.Views.Sale.SaleOrder
                         {
                             totalQty += (decimal)_item.Quantity;
                         }
+                        decimal orderQty = totalQty;
                         XmlSaleOrder listOrder = GetSaleOrders();
                         // The customer code match here ignores case. Stored orders are then
                         // counted only when their code equals the file's customerCode exactly.
@@ -1275,7 +1278,7 @@ namespace MivoLix.Views.Sale.SaleOrder
                                 }
                             }
                         }
-                        SaveSaleOrder(listOrder, totalQty);
+                        SaveSaleOrder(listOrder, orderQty);
                         DialogHelper.ShowInformationMessage("The Sales order has been saved successfully.");
                         TryClose();
                     }
@@ -1306,6 +1309,7 @@ namespace MivoLix.Views.Sale.SaleOrder
                         {
                             totalQty += _item.Quantity;
                         }
+                        decimal orderQty = totalQty;
                         XmlSaleOrder listOrder = GetSaleOrders();
                         // Unlike Save, this customer match is case-sensitive, and it shows the
                         // customer's running totals before saving.
@@ -1326,13 +1330,18 @@ namespace MivoLix.Views.Sale.SaleOrder
                             mess += "\nYour total item quantity up to now is " + totalQty.ToString();
                             DialogHelper.ShowWarningMessage(mess);
                         }
-                        SaveSaleOrder(listOrder, totalQty);
+                        SaveSaleOrder(listOrder, orderQty);
+                        OrderNumber = masterLocalService.GenerateID("SO", Config.GetInstance.Store.DBCode, 13);
+                        NotifyOfPropertyChange(() => OrderNumber);
                     }
                 }
                 CustomerCode = null;
                 CustomerName = null;
                 ItemsSource=new BindableCollection<ItemWrapper>();
+                ItemsSource.CollectionChanged += ItemsSource_CollectionChanged;
                 NotifyOfPropertyChange(() => ItemsSource);
+                UpdateOrderInfo();
+                UpdateBill();
                 DialogHelper.ShowInformationMessage("The Sales order has been saved successfully.");
             }
             catch (Exception)
