@@ -89,14 +89,17 @@ namespace MivoLix.Views.Sale.SaleOrder
         /// </summary>
         private void initData()
         {
-            XmlDataProvider dataProvider = this.FindResource("xmlData") as XmlDataProvider;
+            XmlDataProvider dataProvider = this.Dispatcher.Invoke(DispatcherPriority.Normal, new Func<object>(() => this.FindResource("xmlData"))) as XmlDataProvider;
             if (dataProvider != null)
             {
                 // CodeBase is a file URI, so the directory keeps its file scheme and the result
                 // can be passed to Uri.
                 string pathSaveFlie = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase) + "\\XmlData/SavedSaleOrder/SavedSaleOrder.xml";
-                dataProvider.Source = new Uri(pathSaveFlie);
-                gird.Items.Refresh();
+                this.Dispatcher.Invoke(DispatcherPriority.Normal, new NoArgDelegate(() =>
+                {
+                    dataProvider.Source = new Uri(pathSaveFlie);
+                    gird.Items.Refresh();
+                }));
                 try
                 {
                     // GetElementsByTagName returns a list, not null, so the retry runs only when
