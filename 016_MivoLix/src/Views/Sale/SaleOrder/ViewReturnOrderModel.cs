@@ -365,6 +365,11 @@ namespace MivoLix.Views.Sale.SaleOrder
                 }
                 catch
                 {
+                    if (fileStream.Length > 0)
+                    {
+                        fileStream.Close();
+                        throw;
+                    }
                     savedReturnSaleOrders = new ReturnSaleOrderXml();
                     savedReturnSaleOrders.ListReturnSaleOrder = new List<ReturnSaleOrderVO>();
                 }
@@ -375,6 +380,7 @@ namespace MivoLix.Views.Sale.SaleOrder
             catch (Exception ex)
             {
                 logWriter.Write("Exception {0}", ex.Message);
+                throw;
             }
 
             return listReturnOrder;
@@ -425,10 +431,9 @@ namespace MivoLix.Views.Sale.SaleOrder
                 {
                     // The same ItemWrapper instance from the sale order is added, not a copy.
                     ListReturnItems.Add(SelectedItem);
-                    // Only the total is refreshed here. RemainingAmount is recomputed only when
-                    // the claim or prompt payment changes, so it can lag behind a newly added
-                    // item.
+                    // The total is refreshed first, then RemainingAmount is recomputed from it.
                     UpdateTotalPaymentAmount();
+                    UpdateRemainingAmount();
                 }
             }
             catch (Exception ex)
@@ -459,8 +464,8 @@ namespace MivoLix.Views.Sale.SaleOrder
                     // ReturnSaleOrder is filled in and then appended to the list below.
                     GetReturnSaleOrder(ref returnSaleOrder);
                     // The whole file is read back and rewritten with the new entry appended. A
-                    // missing or unreadable file yields an empty list, so saving then starts a new
-                    // file holding only this return.
+                    // missing or empty file yields an empty list, so saving then starts a new
+                    // file holding only this return. An unreadable file stops the save.
                     List<ReturnSaleOrderVO> listReturnOrder = LoadReturnSaleOrderFile();
                     listReturnOrder.Add(ReturnSaleOrder);
                     ReturnSaleOrderXml savedReturnSaleOrders = new ReturnSaleOrderXml();
