@@ -503,7 +503,17 @@ namespace MivoLix.Views.Sale
             // The search runs on a new background thread so the service calls do not block the UI.
             // The property setters and paging callbacks below are therefore raised from that
             // thread.
-            Thread thread1 = new Thread(new ThreadStart(() => { SearchAsync(); }));
+            Thread thread1 = new Thread(new ThreadStart(() =>
+            {
+                try
+                {
+                    SearchAsync();
+                }
+                catch (Exception ex)
+                {
+                    UIDispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => DialogHelper.ShowErrorMessage(ex.Message)));
+                }
+            }));
             thread1.Start();
 
         }
@@ -636,15 +646,15 @@ namespace MivoLix.Views.Sale
                 Action action = delegate()
                 {
                     // The success message is posted through the UI dispatcher. Any exception
-                    // during export is swallowed, so a failure shows no message at all.
+                    // during export is reported to the user instead.
                     DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("MSG_EXP_002"));
                 };
 
                 UIDispatcher.BeginInvoke(DispatcherPriority.Normal, action);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                DialogHelper.ShowErrorMessage(ex.Message);
             }
         }
 
