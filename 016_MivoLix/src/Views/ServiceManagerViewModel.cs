@@ -366,6 +366,7 @@ namespace MivoLix.Views
                     ccg.@in = listfran;
                     _searchService.franchiseName = ccg;
                 }
+                PageSelected = 1;
                 GetPages();
                 LoadPage();
             }
@@ -436,8 +437,8 @@ namespace MivoLix.Views
             logWriter.Write("Begin get small ItemsList", "General", 2);
             try
             {
-                // Every fetch writes its page into the shared search object, so the export, which
-                // also sets currentPage, must not run while a page load is in progress.
+                // Every fetch writes its page into the shared search object; the export pages
+                // through its own copy of the search.
                 _searchService.currentPage = page;
                 itemDetailVO[] itemss = dataService.searchItem(_searchService);
                 if (itemss != null)
@@ -818,9 +819,23 @@ namespace MivoLix.Views
             try
             {
                 //get data from db
-                _searchService.currentPage = 1;
-                _searchService.maxResult = Constants.MAX_RECORD;
-                MAX_RECORDS = dataService.CountItem(_searchService);
+                itemSCO shownSearch = _searchService;
+                itemSCO exportSearch = new itemSCO()
+                {
+                    itemTypeVO = shownSearch.itemTypeVO,
+                    deleteFlag = shownSearch.deleteFlag,
+                    deleteFlagSpecified = shownSearch.deleteFlagSpecified,
+                    advancedSearchText = shownSearch.advancedSearchText,
+                    sku = shownSearch.sku,
+                    itemName = shownSearch.itemName,
+                    itemNameVN = shownSearch.itemNameVN,
+                    brandCode = shownSearch.brandCode,
+                    axeName = shownSearch.axeName,
+                    franchiseName = shownSearch.franchiseName
+                };
+                exportSearch.currentPage = 1;
+                exportSearch.maxResult = Constants.MAX_RECORD;
+                MAX_RECORDS = dataService.CountItem(exportSearch);
                 // Ceiling division without a remainder check, e.g. 45 records at 20 per page gives
                 // (44 / 20) + 1 = 3 pages; 0 records gives (-1 / 20) + 1 = 1, so the loop still
                 // makes one call and exports an empty table.
@@ -828,10 +843,10 @@ namespace MivoLix.Views
 
                 DataTable FeedbackTable = new DataTable();
 
-                while (_searchService.currentPage <= MAX_PAGE)
+                while (exportSearch.currentPage <= MAX_PAGE)
                 {
                     itemDetailVO[] itmList;
-                    itmList = dataService.searchItem(_searchService);
+                    itmList = dataService.searchItem(exportSearch);
                     // The first page builds the table along with its columns; later pages are
                     // converted the same way and their rows imported, so every page must produce
                     // the same column set.
@@ -848,11 +863,11 @@ namespace MivoLix.Views
                             FeedbackTable.ImportRow(table_tmp.Rows[i]);
                         }
                     }
-                    _searchService.currentPage++;
+                    exportSearch.currentPage++;
                     // The fetch loop goes up to 95%, which leaves room for building the workbook;
                     // the percentage is worked out after the page counter goes up, e.g. with 4
                     // pages the first pass reports round(2/4*95) = 48%.
-                    percent = Math.Round((((double)_searchService.currentPage)
+                    percent = Math.Round((((double)exportSearch.currentPage)
                         / MAX_PAGE) * 95);
                     if (percent < 100)
                     {
@@ -952,8 +967,8 @@ namespace MivoLix.Views
             }
         }
         /// <summary>
-        /// Returns 1 when the save succeeds. Returns 0 when the save fails and the exception policy
-        /// chooses not to rethrow, in which case DoGetDataToExport shows the saved-success message.
+        /// Returns 1 when the save succeeds. Returns -1 when the save fails and the exception policy
+        /// chooses not to rethrow, in which case DoGetDataToExport shows no success message.
         /// </summary>
         public int Save_Dialog(IWorkbook reportWorkbook, Microsoft.Win32.SaveFileDialog save_dlg)
         {
@@ -978,7 +993,7 @@ namespace MivoLix.Views
                     throw;
                 }
             }
-            return 0;
+            return -1;
         }
 
         public DataTable ConvertServiceToTable(itemDetailVO[] pServiceList)
