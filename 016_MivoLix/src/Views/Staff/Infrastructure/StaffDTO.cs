@@ -786,7 +786,7 @@ namespace MivoLix.Views.Staff.Infrastructure
         /// </summary>
         public void SelectedChannelChange()
         {
-            if (CounterWithBrands == null || CounterWithBrands.Count == 0)
+            if (CounterWithBrands == null)
             {
                 return;
             }
