@@ -240,11 +240,11 @@ namespace MivoLix.Views.Staff.Infrastructure
             vo.docName = dto.docName;
             vo.docNo = dto.docNo;
             vo.docTypeString = dto.docTypeString;
-            // Casting a null date throws InvalidOperationException, so both dates must be set
-            // before conversion.
-            vo.expiredDate = (DateTime)dto.expiredDate;
-            // The Specified flags tell the serializer to send both dates.
-            vo.expiredDateSpecified = true;
+            // Casting a null date throws InvalidOperationException, so the issue date must be set
+            // before conversion; the expiry date is optional.
+            vo.expiredDate = dto.expiredDate.GetValueOrDefault();
+            // The Specified flags tell the serializer which dates to send.
+            vo.expiredDateSpecified = dto.expiredDate.HasValue;
             vo.issuedDate = (DateTime)dto.issuedDate;
             vo.issuedDateSpecified = true;
 
