@@ -53,22 +53,21 @@ namespace MivoLix.Views.Staff
 
             exportChunkSize = 50;
 
-            // Integer division drops the remainder, so 120 staff gives 2 chunks and the last 20
-            // are not written.
-            int totalChunkPartition = ((int)totalstaffCount / exportChunkSize);
+            // Rounds up, so 120 staff gives 3 chunks and the last chunk holds the remaining 20.
+            int totalChunkPartition = (int)((totalstaffCount + exportChunkSize - 1) / exportChunkSize);
 
             int coreCount = System.Environment.ProcessorCount;
 
-            // With 2 chunks on 8 processors this is 0 and the loop below runs no iterations.
+            // With 2 chunks on 8 processors this is 0.
             int chunkPerCore = totalChunkPartition / coreCount;
 
-            // Core is 1-based: core 1 with 3 chunks per core handles chunk indexes 0 to 2, and
-            // core 2 handles 1 to 3.
-            for (int i = core - 1; i < core + chunkPerCore - 1; i++)
+            // Core is 1-based: core 1 handles chunk indexes 0, coreCount, 2 * coreCount and so on,
+            // and core 2 handles 1, coreCount + 1 and so on.
+            for (int i = core - 1; i < totalChunkPartition; i += coreCount)
             {
-                // Chunk 2 covers records 100 up to but not including 150.
+                // Chunk 2 covers records 100 up to but not including 150, or up to the staff count.
                 int start = i * exportChunkSize;
-                int end = (i + 1) * exportChunkSize;
+                int end = Math.Min((i + 1) * exportChunkSize, (int)totalstaffCount);
                 ExportPerCore(start, end, core, i);
             }
 
