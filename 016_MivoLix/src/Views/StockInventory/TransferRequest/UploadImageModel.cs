@@ -230,6 +230,12 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                         DialogHelper.ShowErrorMessage(string.Format(LanguageManager.GetResource(language_code), _params));
                     }
                 }
+                else
+                {
+                    DialogHelper.ShowErrorMessage(LanguageManager.GetResource(LanguageKeys.DataSavedFailed));
+                    if (ExceptionPolicy.HandleException(ex, "UI Policy"))
+                        throw;
+                }
             }            
         }
 
