@@ -159,6 +159,7 @@ namespace MivoLix.Views.Survey
         private void CreateNew()
         {
             Question = new QuestionDTO();
+            Question.QuestionType = int.Parse(QuestionType.Code);
             NotifyOfPropertyChange(() => QuestionTxt);
             Responses = new BindableCollection<ResponseDTO>();
             Responses.Add(CreateResponse());
@@ -279,8 +280,9 @@ namespace MivoLix.Views.Survey
             Responses.Remove(item);
             if (Responses.Count == 0)
             {
-                // This placeholder gets no ResponseType, unlike the ones made by CreateResponse.
+                // This placeholder takes the question's current response type.
                 var ob = new ResponseDTO();
+                ob.ResponseType = Question.QuestionType;
                 ob.InputFlag = false;
                 ob.AddButton = true;
                 Responses.Add(ob);
