@@ -185,8 +185,9 @@ namespace MivoLix.Views.Survey
             catch (Exception ex)
             {
                 ExceptionPolicy.HandleException(ex, "General");
+                return;
             }
-            // The tab closes whether or not the save succeeded.
+            // The tab closes only after the save succeeded.
             this.TryClose(true);
         }
 
