@@ -304,6 +304,8 @@ namespace MivoLix.Views.Survey
 
         public void DeleteSurvey()
         {
+            if (SelectedItem == null)
+                return;
             // Local surveys are keyed by surveyNumber and server surveys by surveyId, so deleting
             // a server row without an id throws on .Value.
             if (Config.GetInstance.Terminal.ClientType.CompareTo(ClientType.Counter) == 0)
