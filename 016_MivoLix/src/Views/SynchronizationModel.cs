@@ -366,6 +366,8 @@ namespace MivoLix.Views
                 m_bIsPerformingSvc = true;
                 NotifyOfPropertyChange(() => IsCanStart);
                 NotifyOfPropertyChange(() => IsCanStop);
+                ThreadPool.QueueUserWorkItem(delegate
+                {
                 try
                 {
                     SyncServiceInst.Start();
@@ -387,6 +389,7 @@ namespace MivoLix.Views
                 NotifyOfPropertyChange(() => SvcStopVisibility);
                 NotifyOfPropertyChange(() => IsCanStart);
                 NotifyOfPropertyChange(() => IsCanStop);
+                });
             }
         }
 
