@@ -271,9 +271,9 @@ namespace BriviRen.Report.Provider
                 string colLable = ReportUtils.ConvertIndexToColunmName(i);
                 string total_refer_cell_index = string.Format("{0}{1}", colLable, index);
 
-                // For a counter with no rows, index - 1 is smaller than firstIndex, giving a
-                // reversed range such as "=Sum(D6:D7)" that covers the header row.
-                string total_refer_colunm = string.Format("=Sum({0}{2}:{0}{1})", colLable, (index - 1), firstIndex);
+                // A counter with no rows gets zero, because index - 1 would be smaller than
+                // firstIndex and the range would cover this total row.
+                string total_refer_colunm = index > firstIndex ? string.Format("=Sum({0}{2}:{0}{1})", colLable, (index - 1), firstIndex) : "=0";
                 mainSheet.Cells[total_refer_cell_index].Formula = total_refer_colunm;
             }
             mainSheet.Cells[string.Format("H{0}", index)].Formula = string.Format("=IFERROR(D{0}/F{0},)", index);
@@ -285,7 +285,7 @@ namespace BriviRen.Report.Provider
                 string colLable = ReportUtils.ConvertIndexToColunmName(i);
                 string total_refer_cell_index = string.Format("{0}{1}", colLable, index);
 
-                string total_refer_colunm = string.Format("=Sum({0}{2}:{0}{1})", colLable, index - 1, firstIndex);
+                string total_refer_colunm = index > firstIndex ? string.Format("=Sum({0}{2}:{0}{1})", colLable, index - 1, firstIndex) : "=0";
                 mainSheet.Cells[total_refer_cell_index].Formula = total_refer_colunm;
             }
 
