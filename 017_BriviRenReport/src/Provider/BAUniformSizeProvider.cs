@@ -82,7 +82,7 @@ namespace BriviRen.Report.Provider
                             // order it first appears. Later staff with the same name reuse that
                             // column, and index - 1 converts the one-based row to a zero-based
                             // row.
-                            if (uniformHeaderDictionary.ContainsKey(uniformItem.UniformName))
+                            if (uniformItem.UniformName != null && uniformHeaderDictionary.ContainsKey(uniformItem.UniformName))
                                 mainSheet.Cells[index - 1, uniformHeaderDictionary[uniformItem.UniformName]].SetValue(uniformItem.UniformSize);
                             else
                             {
