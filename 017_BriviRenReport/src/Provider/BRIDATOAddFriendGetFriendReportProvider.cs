@@ -176,8 +176,8 @@ namespace BriviRen.Report.Provider
                     mainSheet.Cells["F" + index.ToString()].SetValue(customerDTO.ReferredCustomerList.Count());
 
                     // FillSellOutItemDetail returns the row after the last referral. A customer
-                    // with no referrals gets the same row back and so still takes one row.
-                    index = this.FillSellOutItemDetail(mainSheet, index, customerDTO.ReferredCustomerList);
+                    // with no referrals gets the same row back, so at least one row is kept for it.
+                    index = Math.Max(index + 1, this.FillSellOutItemDetail(mainSheet, index, customerDTO.ReferredCustomerList));
                     // The -1 and the ++ below cancel out, so the next customer starts on the
                     // returned row. With 3 referrals from row 7, the next customer starts at row
                     // 10.
@@ -218,7 +218,7 @@ namespace BriviRen.Report.Provider
             var currentCell = String.Format("{0}{1}", colLable, index);
             // Sums column F from this counter's first row to the row above the subtotal. A first
             // row of 7 and a subtotal on row 12 give "=Sum(F7:F11)".
-            var currentFormula = String.Format("=Sum({0}{2}:{0}{1})", colLable, index - 1, beginBodyIndex);
+            var currentFormula = index > beginBodyIndex ? String.Format("=Sum({0}{2}:{0}{1})", colLable, index - 1, beginBodyIndex) : "=0";
             mainSheet.Cells[currentCell].Formula = currentFormula;
 
             var headerRange = mainSheet[String.Format("A{0}:L{0}", index)];
