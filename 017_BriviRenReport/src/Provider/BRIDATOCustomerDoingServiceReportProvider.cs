@@ -175,7 +175,7 @@ namespace BriviRen.Report.Provider
                     // FillSellOutItemDetail returns the row after its last detail group. The minus
                     // one followed by the increment leaves index on that row, so the next customer
                     // starts below the details.
-                    index = FillSellOutItemDetail(mainSheet, index, item.WeekNumberDetailList) - 1;
+                    index = Math.Max(FillSellOutItemDetail(mainSheet, index, item.WeekNumberDetailList), index + 1) - 1;
                     index++;
                 }
                 // The border range always starts at row 7 and ends at the starting row passed in,
