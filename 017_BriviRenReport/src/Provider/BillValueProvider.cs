@@ -148,6 +148,7 @@ namespace BriviRen.Report.Provider
                         currentSheet.Cells["A" + index].FillColor = rowCountryColor;
                         index++;
 
+                        int latestRow = 0;
                         foreach (BillValueMonthDTO monthDTO in counter.MonthDTOs)
                         {
                             // Records the latest month row of every counter for the region-level
@@ -156,6 +157,7 @@ namespace BriviRen.Report.Provider
                             {
                                 sbCustomers.Append("{0}" + index + "+");
                                 sbRegCustomers.Append("{0}" + index + "+");
+                                latestRow = index;
                             }
 
                             currentSheet.Cells["B" + index].SetValue(GetShortMonthByNumber(monthDTO.Month));
@@ -190,10 +192,9 @@ namespace BriviRen.Report.Provider
                             currentSheet.Cells[index - 1, beginCol + col].Formula = string.Format("=Sum({0}{1}:{0}{2})", currentSheet.Columns[beginCol + col].Heading, index - counter.MonthDTOs.Count(), index - 1);
                             currentSheet.Cells[index - 1, beginCol + col].NumberFormat = "#,##0;-#,##0;-";
 
-                            // Assumes the month rows start at January with none missing. Example:
-                            // Total on row 22, 12 months, firstMonth 3 gives 22 - 12 + 3 - 1 = row
-                            // 12, the March row. IFERROR gives 0 when the total is 0.
-                            currentSheet.Cells[index, beginCol + col].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", currentSheet.Columns[beginCol + col].Heading, currentSheet.Columns[beginCol + countBillRange].Heading, index - counter.MonthDTOs.Count() + firstMonth - 1);
+                            // Uses the row recorded for the latest month. IFERROR gives 0 when the
+                            // total is 0, and a counter without that month gets 0.
+                            currentSheet.Cells[index, beginCol + col].Formula = latestRow > 0 ? string.Format("=IFERROR({0}{2}/{1}{2},)", currentSheet.Columns[beginCol + col].Heading, currentSheet.Columns[beginCol + countBillRange].Heading, latestRow) : "=0";
                             currentSheet.Cells[index, beginCol + col].NumberFormat = "0%";
                             // YTD share is this band's Total divided by the counter's Total
                             // column.
