@@ -210,6 +210,7 @@ namespace BriviRen.Report.Provider
                         newSheet.Cells["A" + r.ToString()].SetValue(crmBySalesCounterDTO.CounterName);
                         newSheet.Cells["A" + r.ToString()].FillColor = purple;
 
+                        int iLatestMonthRow = r;
                         r++;
                         c2 = 0;
                         foreach (CRMBySalesMonthDTO crmBySalesMonthDTO in crmBySalesCounterDTO.MonthVOs)
@@ -224,6 +225,7 @@ namespace BriviRen.Report.Provider
                                 // line.
                                 sbLatestMonthSumm1.Append("{0}" + r.ToString() + "+");
                                 sbLatestMonthSumm2.Append("{0}" + r.ToString() + "+");
+                                iLatestMonthRow = r;
                             }
                             newSheet.Cells["B" + r.ToString()].SetValue(GetShortMonthByNumber(crmBySalesMonthDTO.Month));
                             newSheet.Cells["B" + r.ToString()].Borders.SetAllBorders(System.Drawing.Color.Black, BorderLineStyle.Thin);
@@ -299,11 +301,10 @@ namespace BriviRen.Report.Provider
                             // backwards onto the counter-name row.
                             newSheet.Cells[r - 1, c2].Formula = string.Format("=Sum({0}{1}:{0}{2})", newSheet.Columns[c2].Heading, r - crmBySalesCounterDTO.MonthVOs.Count(), r - 1);
                             newSheet.Cells[r - 1, c2].NumberFormat = "#,##0;-#,##0;-";
-                            // Latest-month row = first month row of this counter + (iLatestMonth -
-                            // 1). Example: month rows 10..21 and ToDate in March give row 12. This
-                            // assumes MonthVOs starts at January and has one entry per month in
-                            // order.
-                            newSheet.Cells[r, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillNoCust].Heading, (r - crmBySalesCounterDTO.MonthVOs.Count() + (iLatestMonth - 1)));
+                            // Latest-month row = the month row of this counter whose Month matches
+                            // iLatestMonth. Without such a row it is the counter-name row, which
+                            // has no values in these columns.
+                            newSheet.Cells[r, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillNoCust].Heading, iLatestMonthRow);
                             newSheet.Cells[r, c2].NumberFormat = "0%";
                             // The YTD share divides this counter's total row by the total-bills
                             // column of the same row. IFERROR with an empty fallback shows 0 when
@@ -313,7 +314,7 @@ namespace BriviRen.Report.Provider
                             c2++;
                             newSheet.Cells[r - 1, c2].Formula = string.Format("=Sum({0}{1}:{0}{2})", newSheet.Columns[c2].Heading, r - crmBySalesCounterDTO.MonthVOs.Count(), r - 1);
                             newSheet.Cells[r - 1, c2].NumberFormat = "#,##0;-#,##0;-";
-                            newSheet.Cells[r, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillUnitRetails].Heading, (r - crmBySalesCounterDTO.MonthVOs.Count() + (iLatestMonth - 1)));
+                            newSheet.Cells[r, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillUnitRetails].Heading, iLatestMonthRow);
                             newSheet.Cells[r, c2].NumberFormat = "0%";
                             newSheet.Cells[r + 1, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillUnitRetails].Heading, r);
                             newSheet.Cells[r + 1, c2].NumberFormat = "0%";
@@ -321,7 +322,7 @@ namespace BriviRen.Report.Provider
 
                             newSheet.Cells[r - 1, c2].Formula = string.Format("=Sum({0}{1}:{0}{2})", newSheet.Columns[c2].Heading, r - crmBySalesCounterDTO.MonthVOs.Count(), r - 1);
                             newSheet.Cells[r - 1, c2].NumberFormat = "#,##0;-#,##0;-";
-                            newSheet.Cells[r, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillUnitService].Heading, (r - crmBySalesCounterDTO.MonthVOs.Count() + (iLatestMonth - 1)));
+                            newSheet.Cells[r, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillUnitService].Heading, iLatestMonthRow);
                             newSheet.Cells[r, c2].NumberFormat = "0%";
                             newSheet.Cells[r + 1, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillUnitService].Heading, r);
                             newSheet.Cells[r + 1, c2].NumberFormat = "0%";
@@ -329,7 +330,7 @@ namespace BriviRen.Report.Provider
 
                             newSheet.Cells[r - 1, c2].Formula = string.Format("=Sum({0}{1}:{0}{2})", newSheet.Columns[c2].Heading, r - crmBySalesCounterDTO.MonthVOs.Count(), r - 1);
                             newSheet.Cells[r - 1, c2].NumberFormat = "#,##0;-#,##0;-";
-                            newSheet.Cells[r, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillTotalAmount].Heading, (r - crmBySalesCounterDTO.MonthVOs.Count() + (iLatestMonth - 1)));
+                            newSheet.Cells[r, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillTotalAmount].Heading, iLatestMonthRow);
                             newSheet.Cells[r, c2].NumberFormat = "0%";
                             newSheet.Cells[r + 1, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillTotalAmount].Heading, r);
                             newSheet.Cells[r + 1, c2].NumberFormat = "0%";
@@ -394,44 +395,43 @@ namespace BriviRen.Report.Provider
                     for (int i = 0; i < pSeft; i++)
                     {
                         // Adds up the counter total rows of this region only. Example: rows 22 and
-                        // 40 give =C22+C40. If the region has no counters, sbPercentYTD is empty
-                        // and ToString(0, -1) throws.
-                        newSheet.Cells[r - 1, c2].Formula = string.Format("=" + sbPercentYTD.ToString(0, sbPercentYTD.Length - 1), newSheet.Columns[c2].Heading);
+                        // 40 give =C22+C40. If the region has no counters, the sum is 0.
+                        newSheet.Cells[r - 1, c2].Formula = string.Format("=" + TrimSum(sbPercentYTD), newSheet.Columns[c2].Heading);
                         newSheet.Cells[r - 1, c2].NumberFormat = "#,##0;-#,##0;-";
                         // The latest-month share for the region is the sum of the latest-month
                         // rows of all its counters, divided by the same rows in the total-bills
                         // column. Example: =IFERROR((C12+C30)/(S12+S30),).
-                        var formular = "=IFERROR((" + string.Format(sbLatestMonthSumm1.ToString(0, sbLatestMonthSumm1.Length - 1), newSheet.Columns[c2].Heading)
-                            + ")/(" + string.Format(sbLatestMonthSumm1.ToString(0, sbLatestMonthSumm1.Length - 1), newSheet.Columns[iTotalBillNoCust].Heading) + "),)";
+                        var formular = "=IFERROR((" + string.Format(TrimSum(sbLatestMonthSumm1), newSheet.Columns[c2].Heading)
+                            + ")/(" + string.Format(TrimSum(sbLatestMonthSumm1), newSheet.Columns[iTotalBillNoCust].Heading) + "),)";
                         newSheet.Cells[r, c2].Formula = formular;
                         newSheet.Cells[r, c2].NumberFormat = "0%";
                         newSheet.Cells[r + 1, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillNoCust].Heading, r);
                         newSheet.Cells[r + 1, c2].NumberFormat = "0%";
                         c2++;
-                        newSheet.Cells[r - 1, c2].Formula = string.Format("=" + sbPercentYTD.ToString(0, sbPercentYTD.Length - 1), newSheet.Columns[c2].Heading);
+                        newSheet.Cells[r - 1, c2].Formula = string.Format("=" + TrimSum(sbPercentYTD), newSheet.Columns[c2].Heading);
                         newSheet.Cells[r - 1, c2].NumberFormat = "#,##0;-#,##0;-";
-                        formular = "=IFERROR((" + string.Format(sbLatestMonthSumm1.ToString(0, sbLatestMonthSumm1.Length - 1), newSheet.Columns[c2].Heading)
-                            + ")/(" + string.Format(sbLatestMonthSumm1.ToString(0, sbLatestMonthSumm1.Length - 1), newSheet.Columns[iTotalBillUnitRetails].Heading) + "),)";
+                        formular = "=IFERROR((" + string.Format(TrimSum(sbLatestMonthSumm1), newSheet.Columns[c2].Heading)
+                            + ")/(" + string.Format(TrimSum(sbLatestMonthSumm1), newSheet.Columns[iTotalBillUnitRetails].Heading) + "),)";
                         newSheet.Cells[r, c2].Formula = formular;
                         newSheet.Cells[r, c2].NumberFormat = "0%";
                         newSheet.Cells[r + 1, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillUnitRetails].Heading, r);
                         newSheet.Cells[r + 1, c2].NumberFormat = "0%";
                         c2++;
 
-                        newSheet.Cells[r - 1, c2].Formula = string.Format("=" + sbPercentYTD.ToString(0, sbPercentYTD.Length - 1), newSheet.Columns[c2].Heading);
+                        newSheet.Cells[r - 1, c2].Formula = string.Format("=" + TrimSum(sbPercentYTD), newSheet.Columns[c2].Heading);
                         newSheet.Cells[r - 1, c2].NumberFormat = "#,##0;-#,##0;-";
-                        formular = "=IFERROR((" + string.Format(sbLatestMonthSumm1.ToString(0, sbLatestMonthSumm1.Length - 1), newSheet.Columns[c2].Heading)
-                            + ")/(" + string.Format(sbLatestMonthSumm1.ToString(0, sbLatestMonthSumm1.Length - 1), newSheet.Columns[iTotalBillUnitService].Heading) + "),)";
+                        formular = "=IFERROR((" + string.Format(TrimSum(sbLatestMonthSumm1), newSheet.Columns[c2].Heading)
+                            + ")/(" + string.Format(TrimSum(sbLatestMonthSumm1), newSheet.Columns[iTotalBillUnitService].Heading) + "),)";
                         newSheet.Cells[r, c2].Formula = formular;
                         newSheet.Cells[r, c2].NumberFormat = "0%";
                         newSheet.Cells[r + 1, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillUnitService].Heading, r);
                         newSheet.Cells[r + 1, c2].NumberFormat = "0%";
                         c2++;
 
-                        newSheet.Cells[r - 1, c2].Formula = string.Format("=" + sbPercentYTD.ToString(0, sbPercentYTD.Length - 1), newSheet.Columns[c2].Heading);
+                        newSheet.Cells[r - 1, c2].Formula = string.Format("=" + TrimSum(sbPercentYTD), newSheet.Columns[c2].Heading);
                         newSheet.Cells[r - 1, c2].NumberFormat = "#,##0;-#,##0;-";
-                        formular = "=IFERROR((" + string.Format(sbLatestMonthSumm1.ToString(0, sbLatestMonthSumm1.Length - 1), newSheet.Columns[c2].Heading)
-                           + ")/(" + string.Format(sbLatestMonthSumm1.ToString(0, sbLatestMonthSumm1.Length - 1), newSheet.Columns[iTotalBillTotalAmount].Heading) + "),)";
+                        formular = "=IFERROR((" + string.Format(TrimSum(sbLatestMonthSumm1), newSheet.Columns[c2].Heading)
+                           + ")/(" + string.Format(TrimSum(sbLatestMonthSumm1), newSheet.Columns[iTotalBillTotalAmount].Heading) + "),)";
                         newSheet.Cells[r, c2].Formula = formular;
                         newSheet.Cells[r, c2].NumberFormat = "0%";
                         newSheet.Cells[r + 1, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillTotalAmount].Heading, r);
@@ -485,41 +485,40 @@ namespace BriviRen.Report.Provider
                 c2 = 2;
                 for (int i = 0; i < pSeft; i++)
                 {
-                    // Adds up every region's ALL COUNTERS row. If the list is empty this throws,
-                    // because sbGranTotal has no characters left to trim.
-                    newSheet.Cells[r - 1, c2].Formula = string.Format("=" + sbGranTotal.ToString(0, sbGranTotal.Length - 1), newSheet.Columns[c2].Heading);
+                    // Adds up every region's ALL COUNTERS row. If the list is empty the sum is 0.
+                    newSheet.Cells[r - 1, c2].Formula = string.Format("=" + TrimSum(sbGranTotal), newSheet.Columns[c2].Heading);
                     newSheet.Cells[r - 1, c2].NumberFormat = "#,##0;-#,##0;-";
-                    var formular = "=IFERROR((" + string.Format(sbLatestMonthSumm2.ToString(0, sbLatestMonthSumm2.Length - 1), newSheet.Columns[c2].Heading)
-                        + ")/(" + string.Format(sbLatestMonthSumm2.ToString(0, sbLatestMonthSumm2.Length - 1), newSheet.Columns[iTotalBillNoCust].Heading) + "),)";
+                    var formular = "=IFERROR((" + string.Format(TrimSum(sbLatestMonthSumm2), newSheet.Columns[c2].Heading)
+                        + ")/(" + string.Format(TrimSum(sbLatestMonthSumm2), newSheet.Columns[iTotalBillNoCust].Heading) + "),)";
                     newSheet.Cells[r, c2].Formula = formular;
                     newSheet.Cells[r, c2].NumberFormat = "0%";
                     newSheet.Cells[r + 1, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillNoCust].Heading, r);
                     newSheet.Cells[r + 1, c2].NumberFormat = "0%";
                     c2++;
-                    newSheet.Cells[r - 1, c2].Formula = string.Format("=" + sbGranTotal.ToString(0, sbGranTotal.Length - 1), newSheet.Columns[c2].Heading);
+                    newSheet.Cells[r - 1, c2].Formula = string.Format("=" + TrimSum(sbGranTotal), newSheet.Columns[c2].Heading);
                     newSheet.Cells[r - 1, c2].NumberFormat = "#,##0;-#,##0;-";
-                    formular = "=IFERROR((" + string.Format(sbLatestMonthSumm2.ToString(0, sbLatestMonthSumm2.Length - 1), newSheet.Columns[c2].Heading)
-                        + ")/(" + string.Format(sbLatestMonthSumm2.ToString(0, sbLatestMonthSumm2.Length - 1), newSheet.Columns[iTotalBillUnitRetails].Heading) + "),)";
+                    formular = "=IFERROR((" + string.Format(TrimSum(sbLatestMonthSumm2), newSheet.Columns[c2].Heading)
+                        + ")/(" + string.Format(TrimSum(sbLatestMonthSumm2), newSheet.Columns[iTotalBillUnitRetails].Heading) + "),)";
                     newSheet.Cells[r, c2].Formula = formular;
                     newSheet.Cells[r, c2].NumberFormat = "0%";
                     newSheet.Cells[r + 1, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillUnitRetails].Heading, r);
                     newSheet.Cells[r + 1, c2].NumberFormat = "0%";
                     c2++;
 
-                    newSheet.Cells[r - 1, c2].Formula = string.Format("=" + sbGranTotal.ToString(0, sbGranTotal.Length - 1), newSheet.Columns[c2].Heading);
+                    newSheet.Cells[r - 1, c2].Formula = string.Format("=" + TrimSum(sbGranTotal), newSheet.Columns[c2].Heading);
                     newSheet.Cells[r - 1, c2].NumberFormat = "#,##0;-#,##0;-";
-                    formular = "=IFERROR((" + string.Format(sbLatestMonthSumm2.ToString(0, sbLatestMonthSumm2.Length - 1), newSheet.Columns[c2].Heading)
-                        + ")/(" + string.Format(sbLatestMonthSumm2.ToString(0, sbLatestMonthSumm2.Length - 1), newSheet.Columns[iTotalBillUnitService].Heading) + "),)";
+                    formular = "=IFERROR((" + string.Format(TrimSum(sbLatestMonthSumm2), newSheet.Columns[c2].Heading)
+                        + ")/(" + string.Format(TrimSum(sbLatestMonthSumm2), newSheet.Columns[iTotalBillUnitService].Heading) + "),)";
                     newSheet.Cells[r, c2].Formula = formular;
                     newSheet.Cells[r, c2].NumberFormat = "0%";
                     newSheet.Cells[r + 1, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillUnitService].Heading, r);
                     newSheet.Cells[r + 1, c2].NumberFormat = "0%";
                     c2++;
 
-                    newSheet.Cells[r - 1, c2].Formula = string.Format("=" + sbGranTotal.ToString(0, sbGranTotal.Length - 1), newSheet.Columns[c2].Heading);
+                    newSheet.Cells[r - 1, c2].Formula = string.Format("=" + TrimSum(sbGranTotal), newSheet.Columns[c2].Heading);
                     newSheet.Cells[r - 1, c2].NumberFormat = "#,##0;-#,##0;-";
-                    formular = "=IFERROR((" + string.Format(sbLatestMonthSumm2.ToString(0, sbLatestMonthSumm2.Length - 1), newSheet.Columns[c2].Heading)
-                        + ")/(" + string.Format(sbLatestMonthSumm2.ToString(0, sbLatestMonthSumm2.Length - 1), newSheet.Columns[iTotalBillTotalAmount].Heading) + "),)";
+                    formular = "=IFERROR((" + string.Format(TrimSum(sbLatestMonthSumm2), newSheet.Columns[c2].Heading)
+                        + ")/(" + string.Format(TrimSum(sbLatestMonthSumm2), newSheet.Columns[iTotalBillTotalAmount].Heading) + "),)";
                     newSheet.Cells[r, c2].Formula = formular;
                     newSheet.Cells[r, c2].NumberFormat = "0%";
                     newSheet.Cells[r + 1, c2].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", newSheet.Columns[c2].Heading, newSheet.Columns[iTotalBillTotalAmount].Heading, r);
@@ -589,6 +588,14 @@ namespace BriviRen.Report.Provider
         {
             return System.Globalization.CultureInfo.CurrentCulture
         .DateTimeFormat.GetAbbreviatedMonthName(number);
+        }
+
+        /// <summary>
+        /// Drops the trailing "+" of a collected sum, or gives "0" when nothing was collected.
+        /// </summary>
+        private string TrimSum(StringBuilder sb)
+        {
+            return sb.Length == 0 ? "0" : sb.ToString(0, sb.Length - 1);
         }
     }
 }
