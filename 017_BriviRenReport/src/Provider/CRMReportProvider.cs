@@ -302,7 +302,7 @@ namespace BriviRen.Report.Provider
                     }
                     else
                     {
-                        mainSheet.Cells[index, column].FillColor = GetHeaderColorByPriority(priority - 1);
+                        mainSheet.Cells[index, column].FillColor = GetHeaderColorByPriority(Math.Max(priority - 1, 0));
                     }
                     if (header.subRowVOs != null && header.subRowVOs.Count() > 0)
                     {
@@ -341,7 +341,7 @@ namespace BriviRen.Report.Provider
 
                         if (String.IsNullOrEmpty(cellValue))
                         {
-                             this.range.FillColor = GetHeaderColorByPriority(priority - 1);
+                             this.range.FillColor = GetHeaderColorByPriority(Math.Max(priority - 1, 0));
                         }
                         else
                         {
@@ -362,9 +362,9 @@ namespace BriviRen.Report.Provider
         private Color GetHeaderColorByPriority(int priority)
         {
             // Each nesting level darkens the base header colour by 20/20/10, so priority 0 is
-            // (250,230,195) and priority 3 is (190,170,165). Priority -1, used for blank header
-            // cells, gives a lighter (270,250,205); Color.FromArgb throws for components above
-            // 255.
+            // (250,230,195) and priority 3 is (190,170,165). Priority -1 would give a lighter
+            // (270,250,205); Color.FromArgb throws for components above 255, so blank header
+            // cells never pass a priority below 0.
             return Color.FromArgb(HEADER_COLOR_R - priority * 20, HEADER_COLOR_G - priority * 20, HEADER_COLOR_B - priority * 10);
         }
 
