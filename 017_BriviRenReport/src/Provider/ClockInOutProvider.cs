@@ -113,9 +113,9 @@ namespace BriviRen.Report.Provider
                 mainSheet.Cells["A" + index.ToString()].SetValue(order);
                 mainSheet.Cells["B" + index.ToString()].SetValue(staffWorking.staffCode);
                 mainSheet.Cells["C" + index.ToString()].SetValue(staffWorking.staffName);
-                // The Cells[row, col] indexer is zero-based, so the value at the one-based row
-                // index lands one row below the staff's A to C cells.
-                mainSheet.Cells[index, headerTotalIndex].SetValue(staffWorking.totalWorkingTime);
+                // The Cells[row, col] indexer is zero-based, so the zero-based row index-1
+                // is the same sheet row as the staff's A to C cells.
+                mainSheet.Cells[index - 1, headerTotalIndex].SetValue(staffWorking.totalWorkingTime);
 
                 index = fillPharmacyWorking(mainSheet, staffWorking.pharmacyWorkingVOs, index + 1);
                 order ++;
