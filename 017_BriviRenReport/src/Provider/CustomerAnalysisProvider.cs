@@ -274,13 +274,21 @@ namespace BriviRen.Report.Provider
                 string previousColName = ReportUtils.ConvertIndexToColunmName(column - 1);
                 // Walks every row from BEGIN_ROW + 3 through the last written row, which is
                 // inclusive because row is the A1 number of the final cell. Each row is summed
-                // across the day columns, except the ratio row, which is recomputed from that
+                // across the day columns, except the ratio rows, which are recomputed from that
                 // column's own totals.
                 for (int rowIndex = BEGIN_ROW + 3; rowIndex < row + 1; rowIndex++)
                 {
                     var strcell = string.Format("{0}{1}", colName, rowIndex);
                     string formuValue;
-                    if (rowIndex != AVEERAGE_PER_CUS)
+                    if (rowIndex == AVEERAGE_PER_CUS - 5)
+                    {
+                        formuValue = string.Format("IF({0}{1} = 0, 0, {0}{2}/{0}{1})", colName, BEGIN_ROW + 8, rowIndex - 1);
+                    }
+                    else if (rowIndex == AVEERAGE_PER_CUS - 3)
+                    {
+                        formuValue = string.Format("IF({0}{1} = 0, 0, {0}{2} / {0}{1})", colName, BEGIN_ROW + 5, rowIndex - 1);
+                    }
+                    else if (rowIndex != AVEERAGE_PER_CUS)
                     {
                         formuValue = string.Format("SUM(B{0}:{1}{0})", rowIndex, previousColName);
                     }
