@@ -57,9 +57,9 @@ namespace BriviRen.Report.Provider
                 if (reportDTO.surveyList != null && reportDTO.surveyList.Count > 0)
                 {
                     surveyCount = reportDTO.surveyList.Count;
+                    mainSheet.Cells["C7"].SetValue(reportDTO.surveyList[0]);
                     if (surveyCount > 1)
                     {
-                        mainSheet.Cells["C7"].SetValue(reportDTO.surveyList[0]);
                         // For survey j, two columns are inserted at index 2j+2 and C7:D10 is
                         // copied into them. For j=1 that is E7:F10, with the survey name in E7.
                         for (int j = 1; j < surveyCount; j++)
@@ -163,10 +163,10 @@ namespace BriviRen.Report.Provider
                     for (int i = 1; i < groupCount; i++)
                     {
                         itemCount = groupDTOList[i].surveyItems.Count;
-                        // Rows are inserted above the next group (header plus staff) before
+                        // Rows are inserted above the next group (header plus first staff row) before
                         // copying, so that existing rows below are pushed down rather than
                         // overwritten.
-                        mainSheet.Rows.Insert(staffCount - 1, itemCount + 1);
+                        mainSheet.Rows.Insert(staffCount - 1, 2);
                         Range rangeToCopy = mainSheet.Range[string.Format("A9:Z9")];
                         // The new counter header takes the formatting of template row 9, and its
                         // staff rows take the formatting of template row 10.
@@ -194,9 +194,9 @@ namespace BriviRen.Report.Provider
                                 mainSheet.Cells[staffCount + j, (k + 1) * 2 + 1].SetValue(groupDTOList[i].surveyItems[j].items[k].surveyed);
                             }
                         }
-                        for (int k = 0; k < surveyItemCount; k++)
+                        for (int k = 0; k < (surveyItemCount + 2) * 2; k++)
                         {
-                            mainSheet.Cells[staffCount - 1, (k + 1) * 2].Formula = string.Format("SUM({0}{1}:{0}{2})", abcList[(k + 1) * 2], staffCount + 1, staffCount + itemCount);
+                            mainSheet.Cells[staffCount - 1, k + 2].Formula = string.Format("SUM({0}{1}:{0}{2})", abcList[k + 2], staffCount + 1, staffCount + itemCount);
 
                         }
                         rowIndex = surveyItemCount * 2 + 4;
