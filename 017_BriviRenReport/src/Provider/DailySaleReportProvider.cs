@@ -347,8 +347,7 @@ namespace BriviRen.Report.Provider
                         amountColIdx = percentCol + 1;
                         // baSaleTargetList is indexed by BA position. It must have one entry per
                         // BA in the same order as dto.baList.
-                        if (dto.baSaleTargetList != null)
-                            value = dto.baSaleTargetList[baSaleListIdx];
+                        value = dto.baSaleTargetList != null ? dto.baSaleTargetList[baSaleListIdx] : 0;
                     }
                     if (beginTotIdx == 0)
                     {
