@@ -54,6 +54,8 @@ namespace BriviRen.Report.Provider
                 else
                 {
                     mainSheet.Cells.BeginUpdate();
+                    try
+                    {
                     mainSheet.Cells[string.Format("A{0}", row)].SetValue(ReportUtils.FormatNumber(reportDTO.Day) + " - " + ReportUtils.GetMonth(reportDTO.RealMonth));
                     mainSheet.Cells[string.Format("B{0}", row)].SetValue(reportDTO.Amount);
                     mainSheet.Cells[string.Format("C{0}", row)].SetValue(reportDTO.ServiceAmount);
@@ -104,7 +106,11 @@ namespace BriviRen.Report.Provider
                             endCol = index
                         });
                     }
-                    mainSheet.Cells.BeginUpdate();
+                    }
+                    finally
+                    {
+                        mainSheet.Cells.EndUpdate();
+                    }
                 }
             }
             catch (Exception ex)
@@ -721,7 +727,7 @@ namespace BriviRen.Report.Provider
                 }
                 mainSheet.Cells[string.Format("G{0}", row)].Formula = string.Format("=D{0}/$E$3", row);
                 mainSheet.Cells[string.Format("G{0}", row)].NumberFormat = "#,##0;-#,##0;-";
-                mainSheet.Cells[string.Format("I{0}", row)].Formula = string.Format("=+C{0}", row);
+                mainSheet.Cells[string.Format("I{0}", row)].Formula = string.Format("=+D{0}", row);
 
                 // Columns J..U (10..21) are plain counts or ratios. They are summed cell by cell
                 // over all counter sheets.
