@@ -536,23 +536,23 @@ namespace BriviRen.Report.Provider
                 dataSheet[rowIndex, 8].NumberFormat = "0%";
                 for (int i = 0; i < totalDays; i++)
                 {
-                    // The daily and weekly cells in this row follow the label-match SUMIF and the
-                    // SUM pattern, like the rows above.
-                    dataSheet[rowIndex, firstColumn + i].Formula = string.Format("=SUMIF({0}:{1},{2},{3}:{4})", ApplyFixCell(dataSheet, 1, brand.Value[0]), ApplyFixCell(dataSheet, 1, brand.Value[1]), ApplyFixCell(dataSheet, 1, rowIndex, true, false), ApplyFixCell(dataSheet, firstColumn + i, brand.Value[0], false, true), ApplyFixCell(dataSheet, firstColumn + i, brand.Value[1], false, true));
+                    // The daily and weekly cells in this row divide the summed Value row by the
+                    // summed Transaction row, like the counter rows.
+                    dataSheet[rowIndex, firstColumn + i].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, firstColumn + i, rowIndex - 3), GetCellName(dataSheet, firstColumn + i, rowIndex - 1));
                     dataSheet[rowIndex, firstColumn + i].NumberFormat = "#,##0;-#,##0;-";
                 }
                 // Weekly APT calculate
-                dataSheet[rowIndex, firstColumn + totalDays + 1].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn, rowIndex), GetCellName(dataSheet, firstColumn + 6, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 1].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, firstColumn + totalDays + 1, rowIndex - 3), GetCellName(dataSheet, firstColumn + totalDays + 1, rowIndex - 1));
                 dataSheet[rowIndex, firstColumn + totalDays + 1].NumberFormat = "#,##0;-#,##0;-";
-                dataSheet[rowIndex, firstColumn + totalDays + 2].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 7, rowIndex), GetCellName(dataSheet, firstColumn + 13, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 2].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, firstColumn + totalDays + 2, rowIndex - 3), GetCellName(dataSheet, firstColumn + totalDays + 2, rowIndex - 1));
                 dataSheet[rowIndex, firstColumn + totalDays + 2].NumberFormat = "#,##0;-#,##0;-";
-                dataSheet[rowIndex, firstColumn + totalDays + 3].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 14, rowIndex), GetCellName(dataSheet, firstColumn + 20, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 3].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, firstColumn + totalDays + 3, rowIndex - 3), GetCellName(dataSheet, firstColumn + totalDays + 3, rowIndex - 1));
                 dataSheet[rowIndex, firstColumn + totalDays + 3].NumberFormat = "#,##0;-#,##0;-";
-                dataSheet[rowIndex, firstColumn + totalDays + 4].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 21, rowIndex), GetCellName(dataSheet, firstColumn + 27, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 4].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, firstColumn + totalDays + 4, rowIndex - 3), GetCellName(dataSheet, firstColumn + totalDays + 4, rowIndex - 1));
                 dataSheet[rowIndex, firstColumn + totalDays + 4].NumberFormat = "#,##0;-#,##0;-";
-                dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + totalDays - 1, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, firstColumn + totalDays + 5, rowIndex - 3), GetCellName(dataSheet, firstColumn + totalDays + 5, rowIndex - 1));
                 dataSheet[rowIndex, firstColumn + totalDays + 5].NumberFormat = "#,##0;-#,##0;-";
-                dataSheet[rowIndex, firstColumn + totalDays + 6].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + totalDays + 1, rowIndex), GetCellName(dataSheet, firstColumn + totalDays + 5, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 6].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, firstColumn + totalDays + 6, rowIndex - 3), GetCellName(dataSheet, firstColumn + totalDays + 6, rowIndex - 1));
                 dataSheet[rowIndex, firstColumn + totalDays + 6].NumberFormat = "#,##0;-#,##0;-";
                 rowIndex++;
                 dataSheet[rowIndex, 1].SetValue(uptTitle);
@@ -568,21 +568,21 @@ namespace BriviRen.Report.Provider
                 dataSheet[rowIndex, 8].NumberFormat = "0%";
                 for (int i = 0; i < totalDays; i++)
                 {
-                    dataSheet[rowIndex, firstColumn + i].Formula = string.Format("=SUMIF({0}:{1},{2},{3}:{4})", ApplyFixCell(dataSheet, 1, brand.Value[0]), ApplyFixCell(dataSheet, 1, brand.Value[1]), ApplyFixCell(dataSheet, 1, rowIndex, true, false), ApplyFixCell(dataSheet, firstColumn + i, brand.Value[0], false, true), ApplyFixCell(dataSheet, firstColumn + i, brand.Value[1], false, true));
+                    dataSheet[rowIndex, firstColumn + i].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, firstColumn + i, rowIndex - 3), GetCellName(dataSheet, firstColumn + i, rowIndex - 2));
                     dataSheet[rowIndex, firstColumn + i].NumberFormat = "#,##0.00;-#,##0.00;-";
                 }
                 // Weekly UPT calculate
-                dataSheet[rowIndex, firstColumn + totalDays + 1].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn, rowIndex), GetCellName(dataSheet, firstColumn + 6, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 1].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, firstColumn + totalDays + 1, rowIndex - 3), GetCellName(dataSheet, firstColumn + totalDays + 1, rowIndex - 2));
                 dataSheet[rowIndex, firstColumn + totalDays + 1].NumberFormat = "#,##0.00;-#,##0.00;-";
-                dataSheet[rowIndex, firstColumn + totalDays + 2].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 7, rowIndex), GetCellName(dataSheet, firstColumn + 13, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 2].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, firstColumn + totalDays + 2, rowIndex - 3), GetCellName(dataSheet, firstColumn + totalDays + 2, rowIndex - 2));
                 dataSheet[rowIndex, firstColumn + totalDays + 2].NumberFormat = "#,##0.00;-#,##0.00;-";
-                dataSheet[rowIndex, firstColumn + totalDays + 3].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 14, rowIndex), GetCellName(dataSheet, firstColumn + 20, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 3].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, firstColumn + totalDays + 3, rowIndex - 3), GetCellName(dataSheet, firstColumn + totalDays + 3, rowIndex - 2));
                 dataSheet[rowIndex, firstColumn + totalDays + 3].NumberFormat = "#,##0.00;-#,##0.00;-";
-                dataSheet[rowIndex, firstColumn + totalDays + 4].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 21, rowIndex), GetCellName(dataSheet, firstColumn + 27, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 4].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, firstColumn + totalDays + 4, rowIndex - 3), GetCellName(dataSheet, firstColumn + totalDays + 4, rowIndex - 2));
                 dataSheet[rowIndex, firstColumn + totalDays + 4].NumberFormat = "#,##0.00;-#,##0.00;-";
-                dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + totalDays - 1, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, firstColumn + totalDays + 5, rowIndex - 3), GetCellName(dataSheet, firstColumn + totalDays + 5, rowIndex - 2));
                 dataSheet[rowIndex, firstColumn + totalDays + 5].NumberFormat = "#,##0.00;-#,##0.00;-";
-                dataSheet[rowIndex, firstColumn + totalDays + 6].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + totalDays + 1, rowIndex), GetCellName(dataSheet, firstColumn + totalDays + 5, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 6].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, firstColumn + totalDays + 6, rowIndex - 3), GetCellName(dataSheet, firstColumn + totalDays + 6, rowIndex - 2));
                 dataSheet[rowIndex, firstColumn + totalDays + 6].NumberFormat = "#,##0.00;-#,##0.00;-";
                 rowIndex++;
                 // The summary block borders cover the brand's five rows. The whole block is filled
