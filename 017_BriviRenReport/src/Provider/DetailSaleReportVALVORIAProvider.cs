@@ -130,11 +130,21 @@ namespace BriviRen.Report.Provider
                     mainSheet.Cells["A" + row.ToString()].SetValue(totalText);
 
                     // Each subtotal sums only this axis's item rows. An axis with no items gets
-                    // SUM(O8:O7), a backwards range.
-                    mainSheet.Cells["O" + row.ToString()].Formula = String.Format(FORMULA_SUMMARY_VERTICAL, "O", rowStartBodyByAxis, row - 1);
-                    mainSheet.Cells["Q" + row.ToString()].Formula = String.Format(FORMULA_SUMMARY_VERTICAL, "Q", rowStartBodyByAxis, row - 1);
-                    mainSheet.Cells["R" + row.ToString()].Formula = String.Format(FORMULA_SUMMARY_VERTICAL, "R", rowStartBodyByAxis, row - 1);
-                    mainSheet.Cells["S" + row.ToString()].Formula = String.Format(FORMULA_SUMMARY_VERTICAL, "S", rowStartBodyByAxis, row - 1);
+                    // zero subtotals.
+                    if (row > rowStartBodyByAxis)
+                    {
+                        mainSheet.Cells["O" + row.ToString()].Formula = String.Format(FORMULA_SUMMARY_VERTICAL, "O", rowStartBodyByAxis, row - 1);
+                        mainSheet.Cells["Q" + row.ToString()].Formula = String.Format(FORMULA_SUMMARY_VERTICAL, "Q", rowStartBodyByAxis, row - 1);
+                        mainSheet.Cells["R" + row.ToString()].Formula = String.Format(FORMULA_SUMMARY_VERTICAL, "R", rowStartBodyByAxis, row - 1);
+                        mainSheet.Cells["S" + row.ToString()].Formula = String.Format(FORMULA_SUMMARY_VERTICAL, "S", rowStartBodyByAxis, row - 1);
+                    }
+                    else
+                    {
+                        mainSheet.Cells["O" + row.ToString()].SetValue(0d);
+                        mainSheet.Cells["Q" + row.ToString()].SetValue(0d);
+                        mainSheet.Cells["R" + row.ToString()].SetValue(0d);
+                        mainSheet.Cells["S" + row.ToString()].SetValue(0d);
+                    }
 
 
                     // Reading Value right after setting Formula relies on the spreadsheet
