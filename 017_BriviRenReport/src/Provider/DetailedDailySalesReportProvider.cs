@@ -134,13 +134,9 @@ namespace BriviRen.Report.Provider
                     worksheet.Cells["AE" + detailRow.ToString()].SetValue(categoryList.promotionScheme);
                     if (categoryList.listPromotionCode != null)
                     {
-                        // Extra codes start at zero-based 30, which is AE. When the row already
-                        // has a primary code in AD/AE, they move to 32, which is AG.
-                        colIndex = 30;
-                        if (!StringUtils.isStringEmpty(categoryList.promotionCode) && !categoryList.promotionCode.Equals(""))
-                        {
-                            colIndex += 2;
-                        }
+                        // Extra codes start at zero-based 32, which is AG, matching the extra
+                        // header pairs whether or not the row has a primary code in AD/AE.
+                        colIndex = 32;
 
                         // listPromotionName is read by the same index, so it must have at least as
                         // many entries as listPromotionCode, or the indexer throws.
