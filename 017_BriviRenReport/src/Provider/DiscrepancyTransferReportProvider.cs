@@ -97,7 +97,7 @@ namespace BriviRen.Report.Provider
 
                     // The note column holds JSON; a null or empty note gives a null object and
                     // leaves column K blank.
-                    transferNoteVO obj = JsonConvert.DeserializeObject<transferNoteVO>(item.Note);
+                    transferNoteVO obj = string.IsNullOrEmpty(item.Note) ? null : JsonConvert.DeserializeObject<transferNoteVO>(item.Note);
                     if (obj != null)
                     {
                         pageSheet.Cells["K" + maxRow.ToString()].SetValue(obj.normalNote);
