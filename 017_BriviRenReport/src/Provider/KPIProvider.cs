@@ -293,6 +293,7 @@ namespace BriviRen.Report.Provider
                 workSheet.Cells["Q" + rowIndex.ToString()].Formula = string.Format("IF(D{0}=0,\"\",P{0}/D{0})", rowIndex);
                 workSheet.Cells["S" + rowIndex.ToString()].Formula = string.Format("Q{0}/S$3", rowIndex);
                 workSheet.Cells["V" + rowIndex.ToString()].Formula = string.Format("W{0}/29.09", rowIndex);
+                workSheet.Cells["Z" + rowIndex.ToString()].Formula = string.Format("AA{0}/29.09", rowIndex);
                 workSheet.Cells["AC" + rowIndex.ToString()].Formula = string.Format("IF(D{0}=0,\"\",Z{0}/D{0}/240*1000)", rowIndex);
                 workSheet.Cells["AG" + rowIndex.ToString()].Formula = string.Format("IF(D{0}=0,\"\",AE{0}/D{0}/240)", rowIndex);
                 workSheet.Cells["AQ" + rowIndex.ToString()].Formula = string.Format("IF(D{0}=0,\"\",AM{0}/D{0}/240)", rowIndex);
@@ -310,7 +311,7 @@ namespace BriviRen.Report.Provider
                 {
 
                     workSheet.Cells["S" + rowIndex.ToString()].Formula = string.Format("Q{0}/R$3", rowIndex);
-                    workSheet.Cells["T" + rowIndex.ToString()].Formula = string.Format("S{0}/12", rowIndex);
+                    workSheet.Cells["T" + rowIndex.ToString()].Formula = string.Format("S{0}*12", rowIndex);
                     workSheet.Cells["AC" + rowIndex.ToString()].Formula = string.Format("IF(D{0}=0,\"\",Z{0}/D{0}/{1}*1000)", rowIndex, dayOpBA);
                     workSheet.Cells["AG" + rowIndex.ToString()].Formula = string.Format("IF(D{0}=0,\"\",AE{0}/D{0}/{1})", rowIndex, dayOpBA);
                     workSheet.Cells["AQ" + rowIndex.ToString()].Formula = string.Format("IF(D{0}=0,\"\",AM{0}/D{0}/{1})", rowIndex, dayOpBA);
@@ -325,10 +326,10 @@ namespace BriviRen.Report.Provider
                 if (i == 2)
                 {
                     workSheet.Cells["R" + rowIndex.ToString()].Formula = string.Format("+Q{0}*100-Q{1}*100", rowIndex, rowIndex - 1);
-                    // At region level, X and AB are plain ratios of V or Z without "-1", unlike
-                    // the counter rows, which use W or AA minus 1.
-                    workSheet.Cells["X" + rowIndex.ToString()].Formula = string.Format("IF(V{0}=0,\"\",V{1}/V{0})", rowIndex - 1, rowIndex);
-                    workSheet.Cells["AB" + rowIndex.ToString()].Formula = string.Format("IF(Z{0}=0,\"\",Z{1}/Z{0})", rowIndex - 1, rowIndex);
+                    // At region level, X and AB are ratios of V or Z minus 1, while the
+                    // counter rows use W or AA minus 1.
+                    workSheet.Cells["X" + rowIndex.ToString()].Formula = string.Format("IF(V{0}=0,\"\",V{1}/V{0}-1)", rowIndex - 1, rowIndex);
+                    workSheet.Cells["AB" + rowIndex.ToString()].Formula = string.Format("IF(Z{0}=0,\"\",Z{1}/Z{0}-1)", rowIndex - 1, rowIndex);
                     workSheet.Cells["AD" + rowIndex.ToString()].Formula = string.Format("AC{0}-AC{1}", rowIndex, rowIndex - 1);
                     workSheet.Cells["AF" + rowIndex.ToString()].Formula = string.Format("IF(AE{0}=0,\"\",AE{1}/AE{0}-1)", rowIndex - 1, rowIndex);
                     workSheet.Cells["AH" + rowIndex.ToString()].Formula = string.Format("AG{0}-AG{1}", rowIndex, rowIndex - 1);
