@@ -277,9 +277,9 @@ namespace BriviRen.Report.Provider
         /// <param name="totalIndex"></param>
         void FillCategoryPercent(Worksheet mainSheet, List<string> lstCategory, List<OnShelfCounterDTO> listCounter, int day, int startRow, int endRow, int totalIndex)
         {
-            // The category block starts 8 rows below endRow. A header row of counter codes sits
-            // just above it.
-            int rowPosttion = endRow + 8;
+            // The category block starts 8 rows below endRow, or lower when the class block above
+            // reaches further. A header row of counter codes sits just above it.
+            int rowPosttion = Math.Max(endRow + 8, mainSheet.GetUsedRange().BottomRowIndex + 3);
 
             // Same OSA formula as the class block, matched on category in column D instead of
             // class in column F.
