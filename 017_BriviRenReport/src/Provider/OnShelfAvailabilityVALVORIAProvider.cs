@@ -241,9 +241,9 @@ namespace BriviRen.Report.Provider
         private void FillCategoryPercent(Worksheet mainSheet, List<string> lstCategory, List<OnShelfCounterDTO> listCounter, int day, int startRow, int endRow, int totalIndex)
         {
             // Category block starts 8 rows below endRow. This call receives curRow already raised
-            // by one, so the block lands 9 rows after the last product. That space is what keeps
-            // it clear of the class block above.
-            int rowIndex = endRow + 8;
+            // by one, so the block lands 9 rows after the last product, or lower when the class
+            // block above reaches further down, so the header row sits just below the last used row.
+            int rowIndex = Math.Max(endRow + 8, mainSheet.GetDataRange().BottomRowIndex + 3);
             // Same rate shape as the class OSA but keyed on the category column D instead of the
             // item class column F.
             string sumFormula = "1-SUMIF(D:D,\"{0}\",{1}:{1})/(COUNTIF(D:D,\"{0}\")*{2}*{3})";
