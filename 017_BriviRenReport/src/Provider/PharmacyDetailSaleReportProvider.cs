@@ -110,14 +110,23 @@ namespace BriviRen.Report.Provider
                     sheet.Cells["A" + recordIndex.ToString()].SetValue(message);
                     // The subtotal sums the line's item rows only, for example =SUM(M7:M12) when
                     // items fill rows 7 to 12.
-                    sheet.Cells["M" + recordIndex.ToString()].Formula = string.Format(FORMULA_SUMMARY_VERTICAL, "M",
-                      beginRowByAxis, recordIndex - 1);
+                    if (recordIndex > beginRowByAxis)
+                    {
+                        sheet.Cells["M" + recordIndex.ToString()].Formula = string.Format(FORMULA_SUMMARY_VERTICAL, "M",
+                          beginRowByAxis, recordIndex - 1);
 
-                    sheet.Cells["O" + recordIndex.ToString()].Formula = string.Format(FORMULA_SUMMARY_VERTICAL, "O",
-                     beginRowByAxis, recordIndex - 1);
+                        sheet.Cells["O" + recordIndex.ToString()].Formula = string.Format(FORMULA_SUMMARY_VERTICAL, "O",
+                         beginRowByAxis, recordIndex - 1);
 
-                    sheet.Cells["P" + recordIndex.ToString()].Formula = string.Format(FORMULA_SUMMARY_VERTICAL, "P",
-                    beginRowByAxis, recordIndex - 1);
+                        sheet.Cells["P" + recordIndex.ToString()].Formula = string.Format(FORMULA_SUMMARY_VERTICAL, "P",
+                        beginRowByAxis, recordIndex - 1);
+                    }
+                    else
+                    {
+                        sheet.Cells["M" + recordIndex.ToString()].SetValue(0);
+                        sheet.Cells["O" + recordIndex.ToString()].SetValue(0);
+                        sheet.Cells["P" + recordIndex.ToString()].SetValue(0);
+                    }
 
                     // The totals read back the values of the subtotal formulas just set. The grand
                     // total is then written as plain numbers, so no formula ever sums over the
