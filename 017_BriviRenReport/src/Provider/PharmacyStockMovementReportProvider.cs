@@ -392,7 +392,7 @@ namespace BriviRen.Report.Provider
             if (dtoObjects != null && dtoObjects.Count > 0)
             {
 
-                int colIndex = 0;
+                int colIndex = 6;
                 int numberOrder = 1;
                 foreach (var source in dtoObjects.GroupBy(x => x.FranchiseCode).ToDictionary(y => y.Key, y => y.ToList()))
                 {
@@ -414,12 +414,12 @@ namespace BriviRen.Report.Provider
                         mainSheet.Cells[rowIndex, 5].SetValue(dtoObject.OpeningQty);
                         mainSheet.Cells[rowIndex, 5].NumberFormat = "#,##0;-#,##0;-";
                       
-                        // Every row restarts at column G. After the loop, colIndex is one column
+                        // Every row with daily entries restarts at column G. After the loop, colIndex is one column
                         // past the row's totals block, and the TOTAL section below uses whatever
-                        // the last written row left behind.
-                        colIndex = 6;
+                        // the last such row left behind.
                         if (dtoObject.ListStockDays != null && dtoObject.ListStockDays.Count > 0)
                         {
+                            colIndex = 6;
                         
                             foreach (var day in dtoObject.ListStockDays)
                             {
