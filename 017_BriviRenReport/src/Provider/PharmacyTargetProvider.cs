@@ -58,8 +58,7 @@ namespace BriviRen.Report.Provider
 
     /// <summary>
     /// Row numbers stored as strings for GetFormulaSum. saleSupIndexList is cleared per region;
-    /// regionIndexList is never cleared, so a second call on the same instance keeps earlier region
-    /// rows in the grand total.
+    /// regionIndexList is cleared per sheet, so the grand total sums only that sheet's region rows.
     /// </summary>
     private List<string> saleSupIndexList = new List<string>();
     private List<string> regionIndexList = new List<string>();
@@ -107,6 +106,7 @@ namespace BriviRen.Report.Provider
       remainRange = page[REMAIN_FORMAT_RANGE];
       standardRange = page[STANDARD_FORMAT_RANGE];
       page.Cells.BeginUpdate();
+      regionIndexList.Clear();
       // With no regions, row stays 6 and the grand total is written there, summing an empty region
       // list.
       if (reportDTO.targetReionVOs != null && reportDTO.targetReionVOs.Any())
