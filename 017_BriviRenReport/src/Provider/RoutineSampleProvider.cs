@@ -67,7 +67,11 @@ namespace BriviRen.Report.Provider
                 string formula = "";
                 // With one region the cell just references that total row, e.g. C12; otherwise it
                 // gives SUM(C12,C30), one entry per region. No regions means regionTotals is empty
-                // and indexing it throws.
+                // and the cell is left blank.
+                if (regionTotals.Count == 0)
+                {
+                    continue;
+                }
                 if (regionTotals.Count == 1)
                 {
                     formula = columnName + regionTotals.ElementAt<int>(0);
@@ -143,7 +147,11 @@ namespace BriviRen.Report.Provider
                 string columnName = ReportUtils.ConvertIndexToColunmName(i);
                 string formula = "";
                 // Adds the counter total rows, e.g. SUM(C9,C15); a region whose counters all had
-                // null staff lists has no entries and indexing throws.
+                // null staff lists has no entries and its cells are left blank.
+                if (counterTotals.Count == 0)
+                {
+                    continue;
+                }
                 if (counterTotals.Count == 1)
                 {
                     formula = columnName + counterTotals.ElementAt<int>(0);
