@@ -82,8 +82,10 @@ namespace BriviRen.Report.Provider
 
                 string formula = "";
                 // With one region the total is a direct reference. With several it is
-                // SUM(C20,C35,...), one argument per region total row. An empty trace list throws
-                // on traceRowList[0].
+                // SUM(C20,C35,...), one argument per region total row. An empty trace list leaves
+                // the cell without a formula.
+                if (traceRowList.Count == 0)
+                    continue;
                 if (traceRowList.Count == 1)
                     formula = k + traceRowList.ElementAt(0);
                 else
@@ -155,7 +157,9 @@ namespace BriviRen.Report.Provider
                 string formula = "";
                 // When a region has exactly one counter, the formula is a plain reference such as
                 // C14 rather than a SUM call. If every counter in the region had a null StaffList,
-                // trace1 is empty and trace1[0] throws.
+                // trace1 is empty and the cell gets no formula.
+                if (trace1.Count == 0)
+                    continue;
                 if (trace1.Count == 1)
                     formula = k + trace1.ElementAt(0);
                 else
