@@ -178,7 +178,7 @@ namespace BriviRen.Report.Provider
             string sumFormula = ExtendFormula(FUNC_SUM, "F", lstService);
             string prevLabel = "F";
 
-            foreach (SrvReportCounterDTO counter in listCounter)
+            foreach (SrvReportCounterDTO counter in listCounter ?? new List<SrvReportCounterDTO>())
             {
                 columnLabel = ReportUtils.ConvertIndexToColunmName(sheet.Columns[(startIndex + 1)][(row - 1)].ColumnIndex);
                 // The reference list is built once for column F. For each later column, the
@@ -203,7 +203,7 @@ namespace BriviRen.Report.Provider
             }
 
             // Covers column A through the last counter column, three columns per counter.
-            range = sheet.Range.FromLTRB(0, row - 1, (listCounter.Count * 3) + BEGIN_COLUM_INDEX - 1, row - 1);
+            range = sheet.Range.FromLTRB(0, row - 1, ((listCounter?.Count ?? 0) * 3) + BEGIN_COLUM_INDEX - 1, row - 1);
             range.Font.Bold = true;
             range.Fill.BackgroundColor = GRANT_COLOR;
         }
@@ -220,7 +220,12 @@ namespace BriviRen.Report.Provider
             int row = BEGIN_REGION_ROW_INDEX + 6;
             foreach (SrvReportFrcDTO dto in lstItem)
             {
-                foreach (SrvReportSrvDTO sDTO in dto.serviceVOs)
+                if (dto.serviceVOs == null)
+                {
+                    // Without services, PagingSheet writes the TOTAL row on the header row.
+                    row -= 1;
+                }
+                foreach (SrvReportSrvDTO sDTO in dto.serviceVOs ?? new List<SrvReportSrvDTO>())
                 {
                     if (sDTO.buyServiceVOs != null)
                     {
@@ -314,7 +319,7 @@ namespace BriviRen.Report.Provider
         {
             int startIndex = BEGIN_COLUM_INDEX;
             sheet.Cells[$"A{row}"].Value = "TOTAL";
-            foreach (SrvReportCounterDTO counter in listCounter)
+            foreach (SrvReportCounterDTO counter in listCounter ?? new List<SrvReportCounterDTO>())
             {
                 string col = ReportUtils.ConvertIndexToColunmName(sheet.Columns[(startIndex + 1)][(row - 1)].ColumnIndex);
                 // The start row is the 1-based header row, and startFranchiseRow + 1 is the first
@@ -332,7 +337,7 @@ namespace BriviRen.Report.Provider
                 startIndex++;
             }
 
-            range = sheet.Range.FromLTRB(0, row - 1, (listCounter.Count * 3) + BEGIN_COLUM_INDEX - 1, row - 1);
+            range = sheet.Range.FromLTRB(0, row - 1, ((listCounter?.Count ?? 0) * 3) + BEGIN_COLUM_INDEX - 1, row - 1);
             range.Font.Bold = true;
             range.Fill.BackgroundColor = Color.Yellow;
 
