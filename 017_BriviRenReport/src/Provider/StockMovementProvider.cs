@@ -290,9 +290,9 @@ namespace BriviRen.Report.Provider
                     mainSheet.Cells["R" + index].Formula
                         = String.Format(FORMULA_TOTAL_PRICE, "Q", index);
 
-                    // Balance = opening + received + transferred in - transferred out - issued.
-                    // For example, G=10, I=5, K=2, M=3 and O=4 give 10.
-                    mainSheet.Cells["S" + index].Formula = string.Format("=G{0}+I{0}+K{0}-M{0}-O{0}", index);
+                    // Balance = opening + received + transferred in - transferred out - issued - sold.
+                    // For example, G=10, I=5, K=2, M=3, O=4 and Q=0 give 10.
+                    mainSheet.Cells["S" + index].Formula = string.Format("=G{0}+I{0}+K{0}-M{0}-O{0}-Q{0}", index);
                     // This reads the computed balance right after the formula is set, so the
                     // format can depend on its sign.
                     var blc = mainSheet.Cells["S" + index].Value;
