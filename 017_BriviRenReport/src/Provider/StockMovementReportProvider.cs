@@ -55,11 +55,10 @@ namespace BriviRen.Report.Provider
                     var range = newSheet[string.Format("A{0}:{1}{0}", currentRow, _LAST_COLUNM_LABLE)];
                     newSheet[string.Format("A{0}:{1}{2}", currentRow + 1, _LAST_COLUNM_LABLE, currentRow + listUnit.Count() - 1)].CopyFrom(range, PasteSpecial.All);
                 }
-                else if (listUnit.Count() > 0 && listUnit.Count() < 3)
+                else if (listUnit.Count() < 3)
                 {
-                    // With one or two items, the unused sample rows are removed. Exactly three
-                    // items leave the template rows as they are, and an empty list also keeps all
-                    // three.
+                    // With zero, one or two items, the unused sample rows are removed. Exactly three
+                    // items leave the template rows as they are.
                     newSheet.Rows.Remove(currentRow, (3 - listUnit.Count()));
                 }
                 foreach (StockMovementReportItemDTO obj in listUnit)
