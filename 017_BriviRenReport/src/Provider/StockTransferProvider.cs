@@ -47,7 +47,7 @@ namespace BriviRen.Report.Provider
             {
                 startItem = 5;
                 // The widest request decides how many approval columns the sheet needs.
-                endItem = itemsList.Max(m => m.approvals.Count());
+                endItem = itemsList.Select(m => m.approvals.Count()).DefaultIfEmpty(0).Max();
                 if (endItem > cellDataDictionary.Count())
                 {
                     int lastRow = subSheet.GetDataRange().Max(m => m.RowIndex);
