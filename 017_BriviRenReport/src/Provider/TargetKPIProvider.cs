@@ -7,6 +7,7 @@ using BriviRen.Transformer.Report.DTO;
 using BriviRen.WSProxy.WcfReportService;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace BriviRen.Report.Provider
@@ -295,9 +296,9 @@ namespace BriviRen.Report.Provider
                             // into the formula as literal numbers, not from cell references.
                             // IFERROR turns a zero target into 0 instead of #DIV/0!.
                             mainSheet.Cells[rowIndex, END_COL_INDEX].Formula = string.Format("=IFERROR({0}*{1}${6},)+IFERROR({2}*{3}${6},)+IFERROR({4}*{5}${6},)",
-                                string.Format("{0}/{1}", total3MValue1Re[i], total3MValue1Tg[i]), mainSheet.Columns[END_COL_INDEX - 12].Heading,
-                                string.Format("{0}/{1}", total3MValue2Re[i], total3MValue2Tg[i]), mainSheet.Columns[END_COL_INDEX - 9].Heading,
-                                string.Format("{0}/{1}", total3MValue3Re[i], total3MValue3Tg[i]), mainSheet.Columns[END_COL_INDEX - 6].Heading,
+                                string.Format(CultureInfo.InvariantCulture, "{0}/{1}", total3MValue1Re[i], total3MValue1Tg[i]), mainSheet.Columns[END_COL_INDEX - 12].Heading,
+                                string.Format(CultureInfo.InvariantCulture, "{0}/{1}", total3MValue2Re[i], total3MValue2Tg[i]), mainSheet.Columns[END_COL_INDEX - 9].Heading,
+                                string.Format(CultureInfo.InvariantCulture, "{0}/{1}", total3MValue3Re[i], total3MValue3Tg[i]), mainSheet.Columns[END_COL_INDEX - 6].Heading,
                                 headerRow - 2);
                             mainSheet.Cells[rowIndex, END_COL_INDEX].NumberFormat = "0%";
                             END_COL_INDEX += 3;
@@ -364,6 +365,12 @@ namespace BriviRen.Report.Provider
                 }
 
                 rowIndex += 2;
+            }
+            else
+            {
+                // No staff: step over the untouched copied block and the empty row after it, as
+                // a counter with one manager and no other staff does.
+                rowIndex += 8;
             }
         }
 
