@@ -265,9 +265,9 @@ namespace BriviRen.Report.Provider
                         // Leaves one empty row after each counter block.
                         createRow++;
                     }
-                    // With no counters holding BA rows this string is empty, and the region total
-                    // formulas become SUM().
-                    var totalRegion = string.Join(",", allRegionTotals);
+                    // With no counters holding BA rows this string is 0, and the region total
+                    // formulas become SUM(0).
+                    var totalRegion = allRegionTotals.Count > 0 ? string.Join(",", allRegionTotals) : "0";
                     // Leaves one more empty row before the region GRAND TOTAL.
                     createRow++;
                     newSheet.Cells[string.Format("B{0}", createRow)].Value = GRANT_TOTAL;
@@ -492,7 +492,7 @@ namespace BriviRen.Report.Provider
                 {
                     foreach (TargetReportBADTO baItem in counterItem.targetReportBAVOs)
                     {
-                        retailValueLastPrevMonth += baItem.baTargetItems[i].lastRetailValueAchieved;
+                        retailValueLastPrevMonth += baItem.baTargetItems[i].lastRetailTranAchieved;
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//R
@@ -518,7 +518,7 @@ namespace BriviRen.Report.Provider
                 {
                     foreach (TargetReportBADTO baItem in counterItem.targetReportBAVOs)
                     {
-                        serviceValueLastPrevMonth += baItem.baTargetItems[i].lastServiceValueAchieved;
+                        serviceValueLastPrevMonth += baItem.baTargetItems[i].lastRetailValueAchieved;
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//V
@@ -548,7 +548,7 @@ namespace BriviRen.Report.Provider
                 {
                     foreach (TargetReportBADTO baItem in counterItem.targetReportBAVOs)
                     {
-                        retailTranLastPrevMonth += baItem.baTargetItems[i].lastRetailTranAchieved;
+                        retailTranLastPrevMonth += baItem.baTargetItems[i].lastServiceValueAchieved;
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//Z
@@ -561,13 +561,13 @@ namespace BriviRen.Report.Provider
                 prevColName = columnName;
                 // UPT target as a ratio of the two target totals on this row rather than a sum.
                 // This is why it overwrites the SUM that FillGrantTotal put here.
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranTargetColName, retailUnitTargetColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueTargetColName, retailUnitTargetColName);
 
                 var uptTargetColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AB
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranAchievedColName, retailUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueAchievedColName, retailUnitAchievedColName);
 
                 var uptAchievedColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AC
@@ -578,9 +578,9 @@ namespace BriviRen.Report.Provider
                 // gives 2.5.
                 decimal upt = 0m;
                 decimal uptLastPrevMonth = upt;
-                if(retailTranLastPrevMonth != 0)
+                if(retailValueLastPrevMonth != 0)
                 {
-                    uptLastPrevMonth = retailUnitLastPrevMonth / retailTranLastPrevMonth;
+                    uptLastPrevMonth = retailUnitLastPrevMonth / retailValueLastPrevMonth;
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AD
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
@@ -590,13 +590,13 @@ namespace BriviRen.Report.Provider
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AE
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranTargetColName, retailValueTargetColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueTargetColName, serviceValueTargetColName);
 
                 var aptTargetColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AF
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranAchievedColName, retailValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueAchievedColName, serviceValueAchievedColName);
 
                 var aptAchievedColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AG
@@ -606,9 +606,9 @@ namespace BriviRen.Report.Provider
                 // transactions, 0 when there were none.
                 decimal apt = 0m;
                 decimal aptLastPrevMonth = apt;
-                if (retailTranLastPrevMonth != 0)
+                if (retailValueLastPrevMonth != 0)
                 {
-                    aptLastPrevMonth = retailValueLastPrevMonth / retailTranLastPrevMonth;
+                    aptLastPrevMonth = serviceValueLastPrevMonth / retailValueLastPrevMonth;
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AH
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
@@ -964,7 +964,7 @@ namespace BriviRen.Report.Provider
                 {
                     foreach (TargetReportBADTO baItem in counterItem.targetReportBAVOs)
                     {
-                        retailValueLastPrevMonth += baItem.baTargetItems[i].lastRetailValueAchieved;
+                        retailValueLastPrevMonth += baItem.baTargetItems[i].lastRetailTranAchieved;
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//R
@@ -990,7 +990,7 @@ namespace BriviRen.Report.Provider
                 {
                     foreach (TargetReportBADTO baItem in counterItem.targetReportBAVOs)
                     {
-                        serviceValueLastPrevMonth += baItem.baTargetItems[i].lastServiceValueAchieved;
+                        serviceValueLastPrevMonth += baItem.baTargetItems[i].lastRetailValueAchieved;
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//V
@@ -1019,7 +1019,7 @@ namespace BriviRen.Report.Provider
                 {
                     foreach (TargetReportBADTO baItem in counterItem.targetReportBAVOs)
                     {
-                        retailTranLastPrevMonth += baItem.baTargetItems[i].lastRetailTranAchieved;
+                        retailTranLastPrevMonth += baItem.baTargetItems[i].lastServiceValueAchieved;
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//Z
@@ -1031,19 +1031,19 @@ namespace BriviRen.Report.Provider
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
                 // UPT cells are a ratio of the two totals on this row, not a sum across counters.
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranTargetColName, retailUnitTargetColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueTargetColName, retailUnitTargetColName);
                 var uptTargetColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AB
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranAchievedColName, retailUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueAchievedColName, retailUnitAchievedColName);
                 var uptAchievedColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AC
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, uptTargetColName, uptAchievedColName);
 
                 // Example: previous units 300 and previous transactions 120 give a previous UPT of
                 // 2.5. No transactions gives 0, and the formula then shows 0.
-                decimal uptLastPrevMonth = retailTranLastPrevMonth == decimal.Zero ? decimal.Zero : retailUnitLastPrevMonth / retailTranLastPrevMonth;
+                decimal uptLastPrevMonth = retailValueLastPrevMonth == decimal.Zero ? decimal.Zero : retailUnitLastPrevMonth / retailValueLastPrevMonth;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AD
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
 
@@ -1052,17 +1052,17 @@ namespace BriviRen.Report.Provider
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AE
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranTargetColName, retailValueTargetColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueTargetColName, serviceValueTargetColName);
                 var aptTargetColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AF
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranAchievedColName, retailValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueAchievedColName, serviceValueAchievedColName);
                 var aptAchievedColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AG
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, aptTargetColName, aptAchievedColName);
 
-                decimal aptLastPrevMonth = retailTranLastPrevMonth == decimal.Zero ? decimal.Zero : retailValueLastPrevMonth / retailTranLastPrevMonth;
+                decimal aptLastPrevMonth = retailValueLastPrevMonth == decimal.Zero ? decimal.Zero : serviceValueLastPrevMonth / retailValueLastPrevMonth;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AH
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
             }
@@ -1716,8 +1716,7 @@ namespace BriviRen.Report.Provider
                 List<decimal> aptTransactions = new List<decimal>();
                 List<string> aptCol = new List<string>();
                 // These hold previous-period totals across months for the summary block's change
-                // columns. The upt and apt ones add up the monthly previous ratios rather than
-                // dividing totals.
+                // columns. The upt and apt ones hold the ratio of the previous totals.
                 decimal newCusVariant = 0;
                 decimal retailUnitVariant = 0;
                 decimal serviceUnitVariant = 0;
@@ -1878,9 +1877,9 @@ namespace BriviRen.Report.Provider
                     // previous transactions.
                     var uptLastEval = itemTargetItem.lastRetailTranAchieved != decimal.Zero ? (decimal)itemTargetItem.lastRetailUnitAchieved / (decimal)itemTargetItem.lastRetailTranAchieved : decimal.Zero;
                     uptLastEvalCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastEval, rowNum, columnAchieved); ;
-                    // Adds up the monthly previous UPTs. The summary change column compares
-                    // against this sum.
-                    uptVariant += uptLastEval;
+                    // Previous UPT over the months so far, from the summed previous units and
+                    // transactions. The summary change column compares against it.
+                    uptVariant = retailTranVariant != decimal.Zero ? retailUnitVariant / retailTranVariant : decimal.Zero;
 
 
 
@@ -1906,7 +1905,7 @@ namespace BriviRen.Report.Provider
                     var aptLastEvalCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
                     var aptLastEval = itemTargetItem.lastRetailTranAchieved != decimal.Zero ? (decimal)itemTargetItem.lastRetailValueAchieved / (decimal)itemTargetItem.lastRetailTranAchieved : decimal.Zero;
                     aptLastEvalCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastEval, rowNum, columnAchieved); ;
-                    aptVariant += aptLastEval;
+                    aptVariant = retailTranVariant != decimal.Zero ? retailValueVariant / retailTranVariant : decimal.Zero;
                 }
                 // The month blocks written above are followed by a summary block only on sheets
                 // whose name does not start with YTD, matching the extra header PagingSheet adds.
@@ -2030,7 +2029,7 @@ namespace BriviRen.Report.Provider
                     uptVariantCell.Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, columnTarget, columnAchieved);
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var uptLastEvalTotalCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
-                    // The base here is the sum of the monthly previous UPTs, not their average.
+                    // The base here is total previous units over total previous transactions.
                     uptLastEvalTotalCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptVariant, rowNum, columnAchieved); ;
 
                     iChar = ReportUtils.ConvertIndexToColunmName(index++);
