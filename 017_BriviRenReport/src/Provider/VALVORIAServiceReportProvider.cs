@@ -75,6 +75,7 @@ namespace BriviRen.Report.Provider
               string formula = "";
               // Same rule as the region total. Region TOTAL rows at 15 and 30 give SUM(C15,C30) in
               // column C.
+              if (trace.Count == 0) { continue; }
               if (trace.Count == 1) { formula= colName+ trace.ElementAt(0).ToString(); }
               else
               {
@@ -144,6 +145,7 @@ namespace BriviRen.Report.Provider
                 string formula = "";
                 // A single subtotal becomes a plain reference such as C12. Several become a comma
                 // list such as SUM(C12,C20), because the subtotal rows are not adjacent.
+                if (traceRegion.Count == 0) { continue; }
                 if (traceRegion.Count == 1) { formula = colName + traceRegion.ElementAt(0).ToString(); }
                 else
                 {
