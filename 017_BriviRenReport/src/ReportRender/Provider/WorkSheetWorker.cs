@@ -88,14 +88,15 @@ namespace ReportRender.Provider
                 var worksheet = workbook.Worksheets[sheetName];
 
                 // chèn end total
-                extension.PagingEndTotal(null, worksheet, StartRow, supportData, LastColunm, false, result_MTD.ElementAt(0).CounterSaleTarget);
+                var targetRow = result_MTD.FirstOrDefault() ?? Counter_Group.ElementAt(i).First();
+                extension.PagingEndTotal(null, worksheet, StartRow, supportData, LastColunm, false, targetRow.CounterSaleTarget);
                
                 // Captured before the BA target rows move StartRow, so the percent-axis pass
                 // starts just below the end total.
                 int startRowPaging = StartRow + 1;
                 // thêm đội BA target
 
-                StartRow = extension.PagingBATarget(worksheet, result_MTD.First().BAInformation, StartRow);
+                StartRow = extension.PagingBATarget(worksheet, targetRow.BAInformation, StartRow);
 
                 extension.DecorateSheet(null, worksheet, StartRow, LastColunm, false);
 
