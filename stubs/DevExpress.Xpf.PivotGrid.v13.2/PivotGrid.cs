@@ -155,6 +155,10 @@ namespace DevExpress.Xpf.PivotGrid
         {
         }
 
+        public void ExpandAll()
+        {
+        }
+
         public void CollapseAllAsync()
         {
         }

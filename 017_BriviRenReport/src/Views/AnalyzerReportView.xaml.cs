@@ -137,7 +137,7 @@ namespace BriviRen.Report.Views
 				pvgControl.PrintRowHeaders = false;
 				// The grid is expanded before export so the file holds all rows, and collapsed
 				// again afterwards.
-				pvgControl.ExpandAllAsync();
+				pvgControl.ExpandAll();
 				pvgControl.ExportToXlsx(sdlg.FileName);
 				this.IsBusy = Visibility.Collapsed;
                 pvgControl.CollapseAllAsync();
@@ -201,6 +201,8 @@ namespace BriviRen.Report.Views
         {
             this.IsBusy = Visibility.Visible;
            
+            try
+            {
             ISSMMasterDataService service = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>();
             configVO[] configs = service.GetConfigs();
             typeVO[] types = service.GetTypeByClass(Constants.ANALYZER_REPORT);
@@ -235,6 +237,12 @@ namespace BriviRen.Report.Views
                 DialogHelper.ShowErrorMessage("No catalog found");
             }
                 ChangeCube();
+            }
+            catch (Exception e)
+            {
+                Logger.Write("Error while loading cubes " + e.Message, "General");
+                DialogHelper.ShowErrorMessage("Error while loading cubes");
+            }
 			this.IsBusy = Visibility.Collapsed;
 		}
 	}
