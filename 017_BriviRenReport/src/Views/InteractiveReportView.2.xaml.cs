@@ -229,7 +229,7 @@ namespace BriviRen.Report.Views
                     });
 
                 Logger.Write("Create blank document...", "Report");
-                SpreadSheetViewer.CreateNewDocument();
+                Execute.OnUIThread(() => SpreadSheetViewer.CreateNewDocument());
 
                 Logger.Write("Notify SpreadSheetViewer ...", "Report");
                 ReportContent = SpreadSheetViewer;
