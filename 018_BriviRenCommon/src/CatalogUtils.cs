@@ -272,10 +272,9 @@ namespace BriviRen.Common
                     result = ReadFile(item, path);
                     cache.Push(path + "_" + item.SKU, result);
                 }
-                // The cached object is unboxed as int. It works because only ReadFile results are
-                // stored under this key. CountPromotionAllocated stores a double under the same
-                // key format, which would fail here if both run for the same code and SKU.
-                allocated = (int)result;
+                // The cached object is converted to int, since CountPromotionAllocated stores a
+                // double under the same key format for the same code and SKU.
+                allocated = Convert.ToInt32(result);
                 Logger.Write("Allocated qty..." + allocated, "Promotion");
             }
 
@@ -329,6 +328,10 @@ namespace BriviRen.Common
                         }
                     }
                 }
+                if (xIndex == 0)
+                {
+                    promotionAllocate = 0;
+                }
                 // When no store column matched, yIndex stays 0 and this reads the SKU label
                 // itself, which usually fails to parse and leaves total at 0. When no row matched,
                 // xIndex stays 0 and the header row is read.
@@ -336,8 +339,7 @@ namespace BriviRen.Common
             }
 
             // Falls back to the value in column 1 of the last row visited when the store/SKU cell
-            // parses to zero, is negative or is not a number. If no row matched, that is the last
-            // row of the sheet, and a blank cell there leaves it at 0.
+            // parses to zero, is negative or is not a number. If no row matched, the fallback is 0.
             return total <= 0 ? promotionAllocate : total;
         }
 
@@ -441,7 +443,7 @@ namespace BriviRen.Common
                     {
                         // Uses the configured store ID here, while ReadFile uses the store on the
                         // item, so the two allocation readers can pick different columns.
-                        if (newWorkSheet[0, i].Value.TextValue.StartsWith(Config.GetInstance.Store.ID))
+                        if ((newWorkSheet[0, i].Value.TextValue ?? string.Empty).StartsWith(Config.GetInstance.Store.ID))
                         {
                             colIndex = i;
                             break;
@@ -450,7 +452,7 @@ namespace BriviRen.Common
 
                     for (int i = 1; i < rang.RowCount; i++)
                     {
-                        if (newWorkSheet[i, 0].Value.TextValue.StartsWith(sku))
+                        if ((newWorkSheet[i, 0].Value.TextValue ?? string.Empty).StartsWith(sku))
                         {
                             rowIndex = i;
                             break;
@@ -463,7 +465,7 @@ namespace BriviRen.Common
                     Logger.Write(string.Format("Get row[{0}] and col[{1}].. is {2}.", rowIndex, colIndex, result), "Promotion");
                     cache.Push(path + "_" + sku, result);
                 }
-                allocated = (double)result;
+                allocated = Convert.ToDouble(result);
                 Logger.Write("Get total promotion allocated..." + allocated, "Promotion");
             }
 
