@@ -124,7 +124,7 @@ namespace BriviRen.Common
         /// <summary>
         /// Extension list separated by semicolons; entries are compared as written.
         /// </summary>
-        public const string Default = ".zip;.xlsx;xls";
+        public const string Default = ".zip;.xlsx;.xls";
         public const string DefaultExportExt_2003 = ".xls";
 
         public const string DefaultImportExt = ".xlsx;.xls";
