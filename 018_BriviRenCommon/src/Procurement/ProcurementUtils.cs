@@ -148,9 +148,8 @@ namespace BriviRen.Common.Procurement
             if (item != null && !string.IsNullOrEmpty(item.ItemCode))
             {
                 Random rd = new Random();
-                // Matches either SKU or barcode against ItemCode; an entry with a null Barcode
-                // throws here.
-                var q1 = listItem.Where(i => i.SKU.Equals(item.ItemCode) || i.Barcode.Equals(item.ItemCode)).Select(i => i.SKU).FirstOrDefault();
+                // Matches either SKU or barcode against ItemCode.
+                var q1 = listItem.Where(i => i.SKU.Equals(item.ItemCode) || item.ItemCode.Equals(i.Barcode)).Select(i => i.SKU).FirstOrDefault();
                 if (q1 == null)
                 {
                     var searchItem = CatalogUtils.SearchItemBySku(item.ItemCode, false);
@@ -171,10 +170,17 @@ namespace BriviRen.Common.Procurement
                 }
                 else
                 {
-                    var result = listItem.Join(listItemDetail, i => i.SKU, d => d.SKU, (i, d) => d.item);
-                    // Only the local parameter is reassigned, so the caller's item is left
-                    // unchanged; the join also ignores the key that matched.
-                    item = result.FirstOrDefault();
+                    var result = listItem.Where(i => i.SKU == q1).Join(listItemDetail, i => i.SKU, d => d.SKU, (i, d) => d.item);
+                    // Copy the cached detail for the matched SKU into the caller's item.
+                    var cached = result.FirstOrDefault();
+                    if (cached != null)
+                    {
+                        item.UPC = cached.UPC;
+                        item.ItemCode = cached.ItemCode;
+                        item.ItemName = cached.ItemName;
+                        item.Price = cached.Price;
+                        item.ProposeQty = cached.ProposeQty;
+                    }
                     status = true;
                 }
             }
