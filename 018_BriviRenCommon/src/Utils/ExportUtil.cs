@@ -31,6 +31,15 @@ namespace BriviRen.Common.Utils
             }
 
             DataTable t = ConvertListDynamicToDataTable(expandoList);
+            if (t == null)
+            {
+                t = new DataTable();
+                foreach (var columnFormat in columnFormats)
+                {
+                    if (!t.Columns.Contains(columnFormat.ColumnName))
+                        t.Columns.Add(new DataColumn(columnFormat.ColumnName));
+                }
+            }
             SpreadsheetGear.IWorkbook wb = Factory.GetWorkbook();
             // A new SpreadsheetGear workbook has a default sheet named "Sheet1". It is renamed
             // here rather than a new one being added.
