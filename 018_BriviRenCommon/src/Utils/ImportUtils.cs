@@ -123,10 +123,11 @@ namespace BriviRen.Common.Utils
                     ErrorImportDTO error = null;
                     foreach (var header in HeaderFormats)
                     { 
+                        error = null;
                         cellAddress = columnAddress[header.ColumnName];
                         rangeValue = worksheet.Cells[cellAddress + beginRow];
                         // Only String and Number types are validated. For any other type, error
-                        // keeps the value from the previous header of this row.
+                        // stays null.
                         switch (header.ValueType)
                         {
                             case (int)DataTypeOfValue.String:
