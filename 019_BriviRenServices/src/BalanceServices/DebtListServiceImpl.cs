@@ -40,10 +40,9 @@ namespace BriviRen.Services.BalanceServices
             var monthList = new List<string>();
             for (int i = 0; i < 12; i++)
             {
-                // Month names follow the current UI culture, but monthNameToInt only recognises
-                // English names, so under another culture the names shown will not match stored
-                // Month values.
-                monthList.Add(CultureInfo.CurrentUICulture.DateTimeFormat.MonthNames[i]);
+                // Month names are the invariant English names, so they match those monthNameToInt
+                // recognises and the stored Month values.
+                monthList.Add(CultureInfo.InvariantCulture.DateTimeFormat.MonthNames[i]);
             }
             return monthList;
         }
@@ -88,11 +87,11 @@ namespace BriviRen.Services.BalanceServices
         {
             if (fromDate != null && toDate != null)
             {
-                // Each entry is dated to the first of its month, and both bounds are exclusive, so
-                // an entry for 1 March is dropped when fromDate is exactly 1 March.
+                // Each entry is dated to the first of its month; the lower bound is inclusive and
+                // the upper bound exclusive.
                 var deptList = xdoc.Elements("DebtList").Elements("DebtDetail")
                     .Where(xml => (
-                    (new DateTime(int.Parse(xml.Element("Year").Value), monthNameToInt(xml.Element("Month").Value), 1) > fromDate) &&
+                    (new DateTime(int.Parse(xml.Element("Year").Value), monthNameToInt(xml.Element("Month").Value), 1) >= fromDate) &&
                     (new DateTime(int.Parse(xml.Element("Year").Value), monthNameToInt(xml.Element("Month").Value), 1) < toDate)
                     )).Select(xml => new Debt
                 {
