@@ -157,11 +157,15 @@ namespace BriviRen.Services.BalanceServices
             XmlElement root = xdoc.DocumentElement;
             
             XmlElement customerDetail = xdoc.CreateElement("CustomerBalanceDetail");
-            root?.AppendChild(customerDetail);
+            if (!string.IsNullOrWhiteSpace(customerCode) && !string.IsNullOrWhiteSpace(customerName)
+                && !string.IsNullOrWhiteSpace(customerAdd) && !string.IsNullOrWhiteSpace(customerBal))
+            {
+                root?.AppendChild(customerDetail);
+            }
 
             // Blank values leave their element out, but the read-back below needs CustomerCode,
-            // CustomerName, CustomerAddress and CustomerBalance, so leaving any of them blank
-            // makes this call throw after the entry has already been added to the document.
+            // CustomerName, CustomerAddress and CustomerBalance, so an entry with any of them
+            // blank is not attached to the document.
             if (!string.IsNullOrWhiteSpace(customerCode))
             {
                 XmlElement code = xdoc.CreateElement("CustomerCode");
