@@ -736,8 +736,9 @@ namespace BriviRen.Services.CatalogServices
             }
             catch (Exception ex)
             {
-                // The failure is only logged. A null result can mean the call failed.
+                // The failure is logged and then rethrown to the caller.
                 Logger.Write(string.Format("An exception in WcfCatalogService::SearchItemMapping() {0}\n{1}", ex.Message, ex.StackTrace), "General");
+                throw;
             }
 
             return error;
