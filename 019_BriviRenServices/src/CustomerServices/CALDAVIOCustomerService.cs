@@ -178,8 +178,8 @@ namespace BriviRen.Services.CustomerServices
         }
 
         /// <summary>
-        /// Same filtering as addCustomer. Exceptions other than business faults and endpoint errors
-        /// are dropped, and the method returns normally.
+        /// Business faults and endpoint errors are rethrown with their types; every other exception
+        /// is rethrown as well.
         /// </summary>
         public override void updateCustomer(customerVO customer)
         {
@@ -198,7 +198,8 @@ namespace BriviRen.Services.CustomerServices
                     throw ex as System.ServiceModel.FaultException<WcfCustomerService.BusinessException>;
                 else if (ex is System.ServiceModel.EndpointNotFoundException)
                     throw ex as System.ServiceModel.EndpointNotFoundException;
-
+                else
+                    throw;
             }
 
             message = "End update customer";
@@ -282,8 +283,7 @@ namespace BriviRen.Services.CustomerServices
 
         /// <summary>
         /// Returns true unless the exception leaves the method. Endpoint errors and customer
-        /// business faults are rethrown; any other exception is dropped and the method still
-        /// reports true.
+        /// business faults are rethrown, and so is any other exception.
         /// </summary>
         public override bool ImportCustomer(dataFile data, Int64 jobId)
         {
@@ -298,6 +298,7 @@ namespace BriviRen.Services.CustomerServices
             {
                 if (ex is System.ServiceModel.FaultException<WcfCustomerService.BusinessException>)
                     throw ex as System.ServiceModel.FaultException<WcfCustomerService.BusinessException>;
+                throw;
             }
                 return true;
         }
@@ -778,8 +779,8 @@ namespace BriviRen.Services.CustomerServices
         }
 
         /// <summary>
-        /// Exceptions other than business faults and endpoint errors are dropped, and the method
-        /// returns normally.
+        /// Business faults and endpoint errors are rethrown with their types; every other exception
+        /// is rethrown as well.
         /// </summary>
         public override void updateFeeback(feedbackVO feedbackVO)
         {
@@ -797,7 +798,8 @@ namespace BriviRen.Services.CustomerServices
                     throw ex as System.ServiceModel.FaultException<WcfCustomerService.BusinessException>;
                 else if (ex is System.ServiceModel.EndpointNotFoundException)
                     throw ex as System.ServiceModel.EndpointNotFoundException;
-
+                else
+                    throw;
             }
 
             message = "End update feedback";
@@ -841,8 +843,8 @@ namespace BriviRen.Services.CustomerServices
         }
 
         /// <summary>
-        /// Exceptions other than business faults and endpoint errors are dropped, and the caller
-        /// sees a normal return.
+        /// Business faults and endpoint errors are rethrown with their types; every other exception
+        /// is rethrown as well.
         /// </summary>
         public override void addOnetimeCustomer(onetimeCustomerVO oneTimeCustomer)
         {
@@ -860,7 +862,8 @@ namespace BriviRen.Services.CustomerServices
                     throw ex as System.ServiceModel.FaultException<WcfCustomerService.BusinessException>;
                 else if (ex is System.ServiceModel.EndpointNotFoundException)
                     throw ex as System.ServiceModel.EndpointNotFoundException;
-
+                else
+                    throw;
             }
 
             message = "End add one time customer";
