@@ -1166,9 +1166,9 @@ namespace BriviRen.Services.LocalService.Impl
 
                 // A referral reward is written at sign-up only when add_reward_when_buying is
                 // false. When it is true, rewards are handled through AddRewardHistory instead.
-                // The reward is created on every call that carries a referral code, edits
-                // included.
-                if (!string.IsNullOrEmpty(customerInfo.referalCode) && !ConfigUtils.ConvertToBoolean(CALDAVIOUnityContainer.Current.GetInstance<IMasterLocalService>().getConfigByKey("add_reward_when_buying"))) {
+                // The reward is created only when a new customer with a referral code is added,
+                // not on edits.
+                if (!isEdit && !isExisting && !string.IsNullOrEmpty(customerInfo.referalCode) && !ConfigUtils.ConvertToBoolean(CALDAVIOUnityContainer.Current.GetInstance<IMasterLocalService>().getConfigByKey("add_reward_when_buying"))) {
                     // The arguments are in this order on purpose: the referrer's code becomes
                     // customer_code, so the referrer owns the reward, and the new customer becomes
                     // ref_customer_code.
