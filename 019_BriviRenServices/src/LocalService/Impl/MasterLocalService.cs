@@ -561,6 +561,10 @@ namespace BriviRen.Services.LocalService.Impl
                                     actualSequenceValue += 1;
                                     idFormat += actualSequenceValue.ToString(updateIdFormat);
                                 }
+                                else
+                                {
+                                    throw new InvalidOperationException(string.Format("Sequence value for prefix {0} is not numeric.", prefix));
+                                }
                             }
 
                             // Every call adds a new row rather than updating the old one, so the
