@@ -136,8 +136,13 @@ namespace BriviRen.Services.LocalService.Impl
         public void DeletePromotionRule(int promotionId)
         {
                 var calcTran = FindPromotionRuleById(promotionId);
+                if (calcTran == null)
+                {
+                    return;
+                }
                 using (RmsEntities caldavioEntities = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
                 {
+                    caldavioEntities.promotion_rule_tbl.Attach(calcTran);
                     caldavioEntities.promotion_rule_tbl.Remove(calcTran);
                 caldavioEntities.SaveChanges();
                 }
