@@ -147,9 +147,10 @@ namespace BriviRen.Services.LocalService.Impl
 
             if (pSearchSCO.EndDate.Year > 1900)
             {
-                // The bound is EndDate at midnight, so a reminder dated later that same day is
-                // excluded; with EndDate 2 Mar 15:00 a row at 2 Mar 09:00 is dropped.
-                qry = qry.Where(x => DateTime.Compare(x.StartDate, pSearchSCO.EndDate.Date) <= 0 ? true : false);
+                // The bound is midnight after EndDate, so every reminder dated on the end date is
+                // included; with EndDate 2 Mar 15:00 a row at 2 Mar 23:00 is kept.
+                var endBound = pSearchSCO.EndDate.Date.AddDays(1);
+                qry = qry.Where(x => DateTime.Compare(x.StartDate, endBound) < 0 ? true : false);
             }
 
             #endregion
@@ -249,9 +250,9 @@ namespace BriviRen.Services.LocalService.Impl
             {
                 using (RmsEntities caldavioEntityDB = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
                 {
-                    // The terminal ID is matched against staff-group rows, not terminal-group
-                    // rows, so only destinations stored under the staff group are updated.
-                    var tmpData = caldavioEntityDB.reminder_destination_tbl.Where(rdt => rdt.reminder_group.Equals(ConstantReminder.ReminderGroupStaff)
+                    // The terminal ID is matched against terminal-group rows, so only destinations
+                    // stored under the terminal group are updated.
+                    var tmpData = caldavioEntityDB.reminder_destination_tbl.Where(rdt => rdt.reminder_group.Equals(ConstantReminder.ReminderGroupTerminal)
                         && rdt.reminder_group_value.Equals(TerminalID) && rdt.status == currentStatus);
 
                     if (tmpData != null && tmpData.Count() > 0)
