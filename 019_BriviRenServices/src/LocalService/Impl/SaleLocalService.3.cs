@@ -27,7 +27,7 @@ namespace BriviRen.Services.LocalService.Impl
                         CreatedDate = h.sr.create_date,
                         CustomerCode = h.sr.customer_code,
                         CustomerInfoOfKVL = h.sr.customer_info,
-                        CustomerType = h.sr.customer_type.Value,
+                        CustomerType = h.sr.customer_type ?? 0,
                         Subtotal = h.sr.sub_total,
                         Total = h.sr.total,
                         Amount = r1.sub_total,
