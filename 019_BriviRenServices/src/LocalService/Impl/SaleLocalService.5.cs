@@ -25,13 +25,13 @@ namespace BriviRen.Services.LocalService.Impl
                 using (RmsEntities entity = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
                 {
                     // Only detail lines with a nonzero sale price are summed, and the totals are
-                    // grouped per store. Only the first group is kept below, so when the filter
-                    // spans several stores, one store's totals come back.
+                    // taken over one single group. That group is kept below, so when the filter
+                    // spans several stores, their totals are combined.
                     var queryResult = from s in createSearchSaleCriteria(entity, sco)
                                       join d in entity.sale_receipt_detail_tbl on s.sale_receipt_id equals d.sale_receipt_id
                                       where d.sale_price_vnd != 0
                                       select new { s, d } into t
-                                      group t by new { t.s.store_code } into g
+                                      group t by 1 into g
                                       select new BillInfoVO
                                       {
                                           Amount = g.Sum(x => x.d.real_amount),
