@@ -29,20 +29,24 @@ namespace BriviRen.Services.LocalService.Impl
                 var paymentDetailSet = dbContext.payment_detail_tbl;
 
                 
+                using (var scope = new TransactionScope())
+                {
                 // The payment is saved first so the database assigns payment_id. Each detail line
                 // needs that id before it can be added.
                 paymentSet.Add(Payment);
                 dbContext.SaveChanges();
                 ret = Payment.payment_id;
 
-                // Each detail line is saved on its own with no enclosing transaction. If a later
-                // save fails, the payment and the earlier lines stay stored. A null PaymentDetails
-                // throws after the payment row is already saved.
+                // Each detail line is saved on its own inside one enclosing transaction. If a later
+                // save fails, or PaymentDetails is null, the payment and the earlier lines are
+                // rolled back.
                 for (int i = 0; i < PaymentDetails.Length; i++)
                 {
                     PaymentDetails[i].payment_id = ret;
                     paymentDetailSet.Add(PaymentDetails[i]);
                     dbContext.SaveChanges();
+                }
+                scope.Complete();
                 }
             }
             // The shared connections are closed only on the normal path. An exception skips this
