@@ -52,9 +52,9 @@ namespace BriviRen.Services.LocalService.Impl
                             {
                                 sale_vo.saleHistoryId = index.sale_history_id;
                             }
-                            // saleHistoryItemVOs starts as null, so the first matching row only
-                            // creates an empty array and its item is never added. Items are
-                            // appended only from the second row on.
+                            // saleHistoryItemVOs starts as null, so the first matching row
+                            // creates the array holding its item. Items of later rows are
+                            // appended.
                             if (sale_vo.saleHistoryItemVOs != null)
                                 sale_vo.saleHistoryItemVOs = sale_vo.saleHistoryItemVOs.Concat(new saleHistoryItemVO[]
                                                                              {
@@ -70,7 +70,15 @@ namespace BriviRen.Services.LocalService.Impl
                                                                              }).ToArray();
                             else
                             {
-                                sale_vo.saleHistoryItemVOs = new saleHistoryItemVO[0];
+                                sale_vo.saleHistoryItemVOs = new saleHistoryItemVO[]
+                                                                 {
+                                                                     new saleHistoryItemVO()
+                                                                         {
+                                                                             saleHistoryItemId = index.sale_history_item_id,
+                                                                             sku = index.sku,
+                                                                             description = index.description
+                                                                         }
+                                                                 };
                             }
 
                             if (String.IsNullOrEmpty(sale_vo.customerName))
