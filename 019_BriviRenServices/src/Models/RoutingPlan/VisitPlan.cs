@@ -179,13 +179,12 @@ namespace BriviRen.Services.Models.RoutingPlan
             Description = visitPlan.Description;
             ValidFrom = visitPlan.ValidFrom;
             ValidTo = visitPlan.ValidTo;
-            // Requires a non-null Status, Employee and account list on the source. Any of them
-            // being null throws NullReferenceException.
-            Status = (Status)visitPlan.Status.Clone();
-            Employee = (Employee)visitPlan.Employee.Clone();
+            // A null Status, Employee or account list on the source stays null in the copy.
+            Status = visitPlan.Status == null ? null : (Status)visitPlan.Status.Clone();
+            Employee = visitPlan.Employee == null ? null : (Employee)visitPlan.Employee.Clone();
             // ToList copies the sequence but not the VisitPlanAccountInfo items, which stay shared
             // with the source.
-            ListAccoutInfo = visitPlan.ListAccoutInfo.ToList();
+            ListAccoutInfo = visitPlan.ListAccoutInfo == null ? null : visitPlan.ListAccoutInfo.ToList();
         }
 
         /// <summary>
