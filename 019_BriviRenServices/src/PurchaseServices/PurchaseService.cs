@@ -804,8 +804,8 @@ namespace BriviRen.Services.PurchaseServices
 
         /// <summary>
         /// Reflection helper for proxy methods that take one to three arguments: sco, then param,
-        /// then param1, each included only if non-null. A null sco is still passed as the first
-        /// argument. A null param with a non-null param1 drops both and makes a one-argument call.
+        /// then param1, as many as the target method takes. A null sco is still passed as the first
+        /// argument. A null param or param1 is passed as null in its position.
         /// </summary>
         private object Get<SCOObject>(SCOObject sco, string method, object param = null, object param1 = null)
         {
@@ -819,14 +819,14 @@ namespace BriviRen.Services.PurchaseServices
                 var methodInfo = ws.GetType().GetMethod(method);
                 if (methodInfo != null)
                 {
-                    // The argument count is chosen by null checks. A target method whose optional
-                    // argument is legitimately null therefore gets too few arguments and fails
-                    // with a reflection parameter-count error, which is then swallowed.
-                    if (param != null && param1 != null)
+                    // The argument count follows the target method's parameter list, so an
+                    // optional argument that is legitimately null is still passed in its position.
+                    var paramCount = methodInfo.GetParameters().Length;
+                    if (paramCount > 2)
                     {
                         rs = methodInfo.Invoke(ws, new object[] { sco, param, param1 });
                     }
-                    else if (param != null)
+                    else if (paramCount == 2)
                     {
                         rs = methodInfo.Invoke(ws, new object[] { sco, param });
                     }
@@ -845,6 +845,16 @@ namespace BriviRen.Services.PurchaseServices
                     {
                         throw businessExp;
                     }
+                }
+
+                var cause = ex is System.Reflection.TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
+                if (cause is EndpointNotFoundException)
+                {
+                    throw cause;
+                }
+                if (ExceptionPolicy.HandleException(cause, "Server Policy"))
+                {
+                    throw cause;
                 }
             }
 
@@ -888,7 +898,7 @@ namespace BriviRen.Services.PurchaseServices
         public override void deleteVariance(long id)
         {
             // The id is boxed and passed as the single argument. Failures other than business
-            // faults vanish without trace to the caller.
+            // faults go through the exception policy.
             Get(id, "deleteVariance");
         }
 
@@ -906,8 +916,8 @@ namespace BriviRen.Services.PurchaseServices
 
         public override poPlanningVO GetPoPlanningByVariance(long id, string counterCode)
         {
-            // The id is the first argument and counterCode the second. A null counterCode reduces
-            // this to a one-argument call.
+            // The id is the first argument and counterCode the second. A null counterCode is
+            // passed as null.
             return Get(id, "getPoPlanningByVariance", counterCode) as poPlanningVO;
         }
 
@@ -945,16 +955,16 @@ namespace BriviRen.Services.PurchaseServices
 
         public override ppItemVO[] getMatchedVariances(string brandCode, long? programId)
         {
-            // Invoke is used instead of Get because programId may be null. Get would drop a null
-            // argument, while Invoke passes both positions as they are.
+            // Invoke is used instead of Get because programId may be null. Invoke passes both
+            // positions as they are.
             var child = new object[] { brandCode, programId };
             return Invoke("getMatchedVariances", child) as ppItemVO[];
         }
 
         public override ppItemVO[] refreshRational(long programId, string brandCode, long[] varianceIds)
         {
-            // Arguments go out in the order programId, brandCode, varianceIds. If brandCode is
-            // null, varianceIds is dropped as well.
+            // Arguments go out in the order programId, brandCode, varianceIds. A null brandCode
+            // is passed as null.
             return Get(programId, "refreshRational", brandCode, varianceIds) as ppItemVO[];
         }
 
@@ -1136,7 +1146,7 @@ namespace BriviRen.Services.PurchaseServices
                 throw new ArgumentException("args");
             }
 
-            // A null args[1] reduces this to a one-argument call.
+            // A null args[1] is passed as null.
             var child = Get(args[0], "getDetailItem", args[1]);
             return child as poRequestDetailVO;
         }
@@ -1166,8 +1176,8 @@ namespace BriviRen.Services.PurchaseServices
             if (id != null)
             {
                 // Deletes one remote call at a time. A business fault on any id stops the loop,
-                // and the ids before it stay deleted. Other failures are swallowed per id, and the
-                // loop continues.
+                // and the ids before it stay deleted. Other failures go through the exception
+                // policy per id.
                 Array.ForEach(id, x => this.deletePoRequest(x));
             }
         }
