@@ -72,12 +72,12 @@ namespace BriviRen.Services.UserServices
                 }
 
                 // Never true here, because EndpointNotFoundException is caught by the clause
-                // above. Any other exception falls through with result still null, so the return
-                // line throws NullReferenceException.
+                // above. Any other exception is rethrown below.
                 if (!(ex as EndpointNotFoundException == null))
                 {
                     throw ex as EndpointNotFoundException;
                 }
+                throw;
             }
 
             string endMethod = "End add staff";
@@ -210,9 +210,8 @@ namespace BriviRen.Services.UserServices
             }
             catch (Exception ex)
             {
-                // Business faults propagate. Other failures go to the policy, and its return value
-                // is ignored, so the method can finish and log "End" even though the delete
-                // failed.
+                // Business faults propagate. Other failures go to the policy and are then
+                // rethrown.
                 FaultException<BusinessException> fe = ex as FaultException<BusinessException>;
 
                 if (fe != null)
@@ -221,6 +220,7 @@ namespace BriviRen.Services.UserServices
                 }
                 
                     ExceptionPolicy.HandleException(ex, "Server Policy");
+                    throw;
                
             }
             
@@ -253,8 +253,9 @@ namespace BriviRen.Services.UserServices
                     throw fe;
                 }
 
-                // The policy result is ignored, so a failed restore can still return normally.
+                // The failure is passed to the policy and then rethrown.
                 ExceptionPolicy.HandleException(ex, "Server Policy");
+                throw;
             }
 
             string endMethod = "End restore staff";
@@ -287,6 +288,7 @@ namespace BriviRen.Services.UserServices
                 {
                     throw ex as EndpointNotFoundException;
                 }
+                throw;
             }
             
             string endMethod = "End update staff";
