@@ -160,9 +160,9 @@ namespace BriviRen.UserControls.SelectApprovalFlow
                 {
                     if (appTitleModel.currentStaff != null)
                     {
-                        // Narrows the title's own approver list in place to the chosen staff,
+                        // Narrows a copy of the title's approver list to the chosen staff,
                         // matched with ==, so index 0 below is that staff.
-                        appTitleModel.currentApprovalTitle.approversDTO = appTitleModel.currentApprovalTitle.approversDTO.
+                        var chosenApprovers = appTitleModel.currentApprovalTitle.approversDTO.
                             Where(val => val == appTitleModel.currentStaff).ToList();
                         string approvalStatus = "0";
                         // Only the title with sequence 1 gets status "1". Every later step gets
@@ -180,7 +180,7 @@ namespace BriviRen.UserControls.SelectApprovalFlow
                             requesterTitleCode =  appTitleModel.currentApprovalTitle.creatorTitleCode,
                             requesterCode = requesterStaffCode,
                             approverTitleCode = appTitleModel.currentApprovalTitle.approverTitleCode,
-                            approverCode = appTitleModel.currentApprovalTitle.approversDTO[0].staffCode,
+                            approverCode = chosenApprovers[0].staffCode,
                             aprovalStatus = approvalStatus
                         });
                     }
