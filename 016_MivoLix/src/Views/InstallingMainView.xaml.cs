@@ -855,10 +855,10 @@ namespace MivoLix.Views
 
         public void OnClickDone()
         {
-            // The sync service is started, if it exists and is not running, before the page's Done
+            // The sync service is started, if it exists and is stopped, before the page's Done
             // runs.
             var services = SynchronizationModel.getSyncServices();
-            if ((services != null) && (services.Status != ServiceControllerStatus.Running))
+            if ((services != null) && (services.Status == ServiceControllerStatus.Stopped))
             {
                 services.Start();
             }
