@@ -180,6 +180,8 @@ namespace MivoLix.Views.MasterData.User {
 		}
 
 		public void CheckBox_AllFeature_Checked() {
+			if(ListFeaturesCollectionView == null)
+				return;
 			foreach(object item in ListFeaturesCollectionView) {
 				SelectableObject<operationVO> tempObject = item as SelectableObject<operationVO>;
 				if(tempObject != null) {
@@ -191,6 +193,8 @@ namespace MivoLix.Views.MasterData.User {
 		}
 
 		public void CheckBox_AllFeature_UnChecked() {
+			if(ListFeaturesCollectionView == null)
+				return;
 			foreach(object item in ListFeaturesCollectionView) {
 				SelectableObject<operationVO> tempObject = item as SelectableObject<operationVO>;
 				if(tempObject != null) {
