@@ -588,7 +588,7 @@ namespace MivoLix.Views
             //split string contens 
 
 
-            int iIndexIntext = 0;
+            int iIndexIntext = -2;
             //find "/" char
             if (strInnerText != null)
             {
@@ -601,7 +601,7 @@ namespace MivoLix.Views
                     }
                 }
                 //Remove chars in string up to the char after "/"
-                strInnerText = strInnerText.Substring(iIndexIntext + 2);
+                strInnerText = strInnerText.Substring(Math.Min(iIndexIntext + 2, strInnerText.Length));
                 NoteText = strInnerText;
                 NotifyOfPropertyChange(() => NoteText);
             }
