@@ -142,9 +142,8 @@ namespace MivoLix.Views.Master_Data.ApprovalList
         {
             this.IsBusy = Visibility.Visible;
             DevExpress.Spreadsheet.Workbook workbook = new DevExpress.Spreadsheet.Workbook();
-            // The template is looked up relative to the current directory, not the executable's
-            // folder.
-            String namePath = Directory.GetCurrentDirectory() + "/FormatFiles/TemplateIExportApprovalList.xlsx";
+            // The template is looked up in the executable's folder, not the current directory.
+            String namePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormatFiles/TemplateIExportApprovalList.xlsx");
             workbook.LoadDocument(namePath);
             DevExpress.Spreadsheet.Worksheet foodScore = workbook.Worksheets[0];
             Worksheet sheet = workbook.Worksheets.Add();
