@@ -259,20 +259,23 @@ namespace MivoLix.Views.MasterData.Payment
 
                             dataService.DeletePaymentType(deleteobjs.ToArray());
                             // When every row on the page was deleted, the page is empty: go back
-                            // one page and reload, or on page 1 show an empty list without asking
-                            // the server.
+                            // one page and reload, or on page 1 reload the first page so any
+                            // remaining records fill it.
                             if (deleteobjs.Count == PaymentsList.Length)
                             {
                                 if (PageSelected > 1)
                                 {
                                     // Example: deleting all rows on page 3 reloads page 2.
                                     PageSelected -= 1;
+                                    _searchPayment.currentPage = PageSelected;
                                     GetPaymentsList();
                                 }
                                 else
                                 {
                                     PageSelected = 1;
                                     PaymentsList = new paymentTypeVO[0];
+                                    _searchPayment.currentPage = PageSelected;
+                                    GetPaymentsList();
                                 }
                             }
                             else
