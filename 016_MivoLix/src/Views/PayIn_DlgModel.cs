@@ -599,11 +599,12 @@ namespace MivoLix.Views
                             }
                             catch (Exception e1)
                             {
-                                // An UpdateException from the insert is reported as a duplicate
-                                // pay-in and swallowed, so the result stays false and nothing is
-                                // printed. Any other error is rethrown to the outer handler, which
-                                // logs it and shows the general cannot-save message.
-                                if (e1 is System.Data.Entity.Core.UpdateException)
+                                // An UpdateException or DbUpdateException from the insert is
+                                // reported as a duplicate pay-in and swallowed, so the result stays
+                                // false and nothing is printed. Any other error is rethrown to the
+                                // outer handler, which logs it and shows the general cannot-save
+                                // message.
+                                if (e1 is System.Data.Entity.Core.UpdateException || e1 is System.Data.Entity.Infrastructure.DbUpdateException)
                                 {
                                     msgConten = LanguageDOM.GetLanguageInstance(temp).GetLanguageByTagName("Message_Insert_Duplicate_Payin");
                                     var menssageCaption = LanguageDOM.GetLanguageInstance(temp).GetLanguageByTagName("Message_ErrorCaption");
