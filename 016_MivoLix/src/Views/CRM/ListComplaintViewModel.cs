@@ -1018,7 +1018,7 @@ namespace MivoLix.Views.CRM
                 {
                     Action saveOkAction = delegate
                     {
-                        DialogHelper.ShowInformationMessage(LanguageResource.DataSavedSuccess);
+                        DialogHelper.ShowInformationMessage(LanguageResource.DataSavedFail);
                     };
                     UIDispatcher.BeginInvoke(DispatcherPriority.Normal, saveOkAction);
                 }
