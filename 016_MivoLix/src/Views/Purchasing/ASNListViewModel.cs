@@ -1284,9 +1284,8 @@ namespace MivoLix.Views.Purchasing
                 DataTable rejectData = ItemListTable.Copy();
                 if (rejectRowList.Count > 0)
                 {
-                    // The loop stops at i > 0, so row 0 is never removed, whether or not it was
-                    // rejected.
-                    for (int i = rejectData.Rows.Count - 1; i > 0; i--)
+                    // Every row that was not rejected is removed, row 0 included.
+                    for (int i = rejectData.Rows.Count - 1; i >= 0; i--)
                     {
                         if (!rejectRowList.Contains(i))
                         {
