@@ -62,5 +62,15 @@ namespace BriviRen.Shell.Tests
             Assert.Equal(-30000m, model.PaymentItems[2].DueAmount);
             Assert.Equal(60000m, model.AmountRemaining);
         }
+
+        [Fact]
+        public void ACustomerWithAllergiesAfterAClearedSaleChecksOutWithNoAllergyAlert()
+        {
+            var alerts = new MivoLix.Views.Sale.PoS.PoSHelper.AlertHelper();
+            alerts.Clear(true);
+            alerts.AllergiesMap = new System.Collections.Generic.Dictionary<string, string> { { "milk", "Milk" } };
+
+            Assert.Null(alerts.CheckAllergy());
+        }
     }
 }
