@@ -400,6 +400,8 @@ namespace MivoLix.Views
                 m_bIsPerformingSvc = true;
                 NotifyOfPropertyChange(() => IsCanStart);
                 NotifyOfPropertyChange(() => IsCanStop);
+                ThreadPool.QueueUserWorkItem(delegate
+                {
                 try
                 {
                     SyncServiceInst.Stop();
@@ -417,6 +419,7 @@ namespace MivoLix.Views
                 NotifyOfPropertyChange(() => SvcStopVisibility);
                 NotifyOfPropertyChange(() => IsCanStart);
                 NotifyOfPropertyChange(() => IsCanStop);
+                });
             }
         }
         /// <summary>
@@ -437,6 +440,8 @@ namespace MivoLix.Views
                 NotifyOfPropertyChange(() => IsCanStart);
                 NotifyOfPropertyChange(() => IsCanStop);
 
+                ThreadPool.QueueUserWorkItem(delegate
+                {
                 try
                 {
                     // One 5-minute budget covers both phases. For example, if the stop takes 40000
@@ -467,6 +472,7 @@ namespace MivoLix.Views
                 NotifyOfPropertyChange(() => SvcStopVisibility);
                 NotifyOfPropertyChange(() => IsCanStart);
                 NotifyOfPropertyChange(() => IsCanStop);
+                });
             }
         }
     }
