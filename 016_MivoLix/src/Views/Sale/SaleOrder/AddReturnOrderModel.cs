@@ -743,6 +743,11 @@ namespace MivoLix.Views.Sale.SaleOrder
                 }
                 catch
                 {
+                    if (fs.Length > 0)
+                    {
+                        fs.Close();
+                        throw;
+                    }
                     returnSaleOrderXml = new ReturnSaleOrderXml();
                     returnSaleOrderXml.ListReturnSaleOrder = new List<ReturnSaleOrderVO>();
                 }
@@ -753,9 +758,10 @@ namespace MivoLix.Views.Sale.SaleOrder
             catch (Exception ex)
             {
                 logWriter.Write("Exception {0}", ex.Message);
+                throw;
             }
-            // On any outer failure the method still returns an empty list rather than null, unless
-            // the file held a document with no list.
+            // A missing or empty file gives an empty list; an unreadable one throws, so a save
+            // does not overwrite it. A document with no list gives null.
             return listReturnSaleOrder;
         }
 
