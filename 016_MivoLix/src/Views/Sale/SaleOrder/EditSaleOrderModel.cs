@@ -60,6 +60,7 @@ namespace MivoLix.Views.Sale.SaleOrder
                             // A new collection is built from the saved items, so the grid binds a
                             // separate list.
                             ItemsSource = new BindableCollection<ItemWrapper>(lstEle.Items);
+                            ItemsSource.CollectionChanged += ItemsSource_CollectionChanged;
                             BillDiscount = lstEle.BillDiscount;
                             CustomerName = lstEle.CustomerName;
                             SelectedStatus = lstEle.Status;
