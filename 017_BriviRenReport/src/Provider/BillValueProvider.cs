@@ -223,14 +223,14 @@ namespace BriviRen.Report.Provider
                     sbAllPercentage.Append("{0}" + index + "+");
                     for (int col = 0; col < countBillRange; col++)
                     {
-                        // Sums every counter Total row in this region. ToString(0, Length - 1)
-                        // drops the trailing "+".
-                        currentSheet.Cells[index - 1, beginCol + col].Formula = string.Format("=" + sbPercentage.ToString(0, sbPercentage.Length - 1), currentSheet.Columns[beginCol + col].Heading);
+                        // Sums every counter Total row in this region. TrimSum drops the trailing
+                        // "+", and a region without counters gets 0.
+                        currentSheet.Cells[index - 1, beginCol + col].Formula = string.Format("=" + TrimSum(sbPercentage), currentSheet.Columns[beginCol + col].Heading);
                         currentSheet.Cells[index - 1, beginCol + col].NumberFormat = "#,##0;-#,##0;-";
                         // The latest month share for the region is the sum of the band over the
                         // counters' latest month rows, divided by the same sum taken from the
                         // total column.
-                        string formulaAll = "=IFERROR((" + string.Format(sbCustomers.ToString(0, sbCustomers.Length - 1), currentSheet.Columns[beginCol + col].Heading) + ")/(" + string.Format(sbCustomers.ToString(0, sbCustomers.Length - 1), currentSheet.Columns[beginCol + countBillRange].Heading) + "),)";
+                        string formulaAll = "=IFERROR((" + string.Format(TrimSum(sbCustomers), currentSheet.Columns[beginCol + col].Heading) + ")/(" + string.Format(TrimSum(sbCustomers), currentSheet.Columns[beginCol + countBillRange].Heading) + "),)";
                         currentSheet.Cells[index, beginCol + col].Formula = formulaAll;
                         currentSheet.Cells[index, beginCol + col].NumberFormat = "0%";
                         currentSheet.Cells[index + 1, beginCol + col].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", currentSheet.Columns[beginCol + col].Heading, currentSheet.Columns[beginCol + countBillRange].Heading, index);
@@ -258,9 +258,9 @@ namespace BriviRen.Report.Provider
                 for (int col = 0; col < countBillRange; col++)
                 {
                     // Sums the grand total row of every region.
-                    currentSheet.Cells[index - 1, beginCol + col].Formula = string.Format("=" + sbAllPercentage.ToString(0, sbAllPercentage.Length - 1), currentSheet.Columns[beginCol + col].Heading);
+                    currentSheet.Cells[index - 1, beginCol + col].Formula = string.Format("=" + TrimSum(sbAllPercentage), currentSheet.Columns[beginCol + col].Heading);
                     currentSheet.Cells[index - 1, beginCol + col].NumberFormat = "#,##0;-#,##0;-";
-                    string formulaReg = "=IFERROR((" + string.Format(sbRegCustomers.ToString(0, sbRegCustomers.Length - 1), currentSheet.Columns[beginCol + col].Heading) + ")/(" + string.Format(sbRegCustomers.ToString(0, sbRegCustomers.Length - 1), currentSheet.Columns[beginCol + countBillRange].Heading) + "),)";
+                    string formulaReg = "=IFERROR((" + string.Format(TrimSum(sbRegCustomers), currentSheet.Columns[beginCol + col].Heading) + ")/(" + string.Format(TrimSum(sbRegCustomers), currentSheet.Columns[beginCol + countBillRange].Heading) + "),)";
                     currentSheet.Cells[index, beginCol + col].Formula = formulaReg;
                     currentSheet.Cells[index, beginCol + col].NumberFormat = "0%";
                     currentSheet.Cells[index + 1, beginCol + col].Formula = string.Format("=IFERROR({0}{2}/{1}{2},)", currentSheet.Columns[beginCol + col].Heading, currentSheet.Columns[beginCol + countBillRange].Heading, index);
@@ -287,6 +287,14 @@ namespace BriviRen.Report.Provider
         {
             // The month name depends on the current culture, not on a fixed one.
             return System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedMonthName(number);
+        }
+
+        /// <summary>
+        /// Drops the trailing "+" of a collected sum, or gives "0" when nothing was collected.
+        /// </summary>
+        private string TrimSum(StringBuilder sb)
+        {
+            return sb.Length == 0 ? "0" : sb.ToString(0, sb.Length - 1);
         }
     }
 }
