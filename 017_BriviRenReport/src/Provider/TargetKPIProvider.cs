@@ -339,9 +339,9 @@ namespace BriviRen.Report.Provider
                             // BEGIN_COUNTER_BOUTIQUE_ROW (13) is used here purely as a column
                             // offset. It lands on the sale target column 13 columns back.
                             mainSheet.Cells[rowIndex, END_COL_INDEX].Formula = string.Format("=IFERROR({0}*{1}${6},)+IFERROR({2}*{3}${6},)+IFERROR({4}*{5}${6},)",
-                                string.Format("{0}/{1}", total3MValue1Re[i], total3MValue1Tg[i]), mainSheet.Columns[END_COL_INDEX - BEGIN_COUNTER_BOUTIQUE_ROW].Heading,
-                                string.Format("{0}/{1}", total3MValue2Re[i], total3MValue2Tg[i]), mainSheet.Columns[END_COL_INDEX - 10].Heading,
-                                string.Format("{0}/{1}", total3MValue3Re[i], total3MValue3Tg[i]), mainSheet.Columns[END_COL_INDEX - 7].Heading,
+                                string.Format(CultureInfo.InvariantCulture, "{0}/{1}", total3MValue1Re[i], total3MValue1Tg[i]), mainSheet.Columns[END_COL_INDEX - BEGIN_COUNTER_BOUTIQUE_ROW].Heading,
+                                string.Format(CultureInfo.InvariantCulture, "{0}/{1}", total3MValue2Re[i], total3MValue2Tg[i]), mainSheet.Columns[END_COL_INDEX - 10].Heading,
+                                string.Format(CultureInfo.InvariantCulture, "{0}/{1}", total3MValue3Re[i], total3MValue3Tg[i]), mainSheet.Columns[END_COL_INDEX - 7].Heading,
                                 headerRow - 2);
                             mainSheet.Cells[rowIndex, END_COL_INDEX].NumberFormat = "0%";
                             END_COL_INDEX += 3;
@@ -412,9 +412,9 @@ namespace BriviRen.Report.Provider
                     BEGIN_COL_INDEX += 3;
 
                     mainSheet.Cells[rowIndex, BEGIN_COL_INDEX].Formula = string.Format("=IFERROR({0}*{1}${6},)+IFERROR({2}*{3}${6},)+IFERROR({4}*{5}${6},)",
-                        string.Format("{0}/{1}", staff.TargetDetails[i].SaleTotal3MRe, staff.TargetDetails[i].SaleTotal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 12].Heading,
-                        string.Format("{0}/{1}", staff.TargetDetails[i].Personal3MRe, staff.TargetDetails[i].Personal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 9].Heading,
-                        string.Format("{0}/{1}", staff.TargetDetails[i].Transaction3MRe, staff.TargetDetails[i].Transaction3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 6].Heading,
+                        string.Format(CultureInfo.InvariantCulture, "{0}/{1}", staff.TargetDetails[i].SaleTotal3MRe, staff.TargetDetails[i].SaleTotal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 12].Heading,
+                        string.Format(CultureInfo.InvariantCulture, "{0}/{1}", staff.TargetDetails[i].Personal3MRe, staff.TargetDetails[i].Personal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 9].Heading,
+                        string.Format(CultureInfo.InvariantCulture, "{0}/{1}", staff.TargetDetails[i].Transaction3MRe, staff.TargetDetails[i].Transaction3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 6].Heading,
                         headerRow);
                     mainSheet.Cells[rowIndex, BEGIN_COL_INDEX].NumberFormat = "0%";
                     BEGIN_COL_INDEX += 3;
@@ -435,9 +435,9 @@ namespace BriviRen.Report.Provider
                     BEGIN_COL_INDEX += 3;
 
                     mainSheet.Cells[rowIndex, BEGIN_COL_INDEX].Formula = string.Format("=IFERROR({0}*{1}${6},)+IFERROR({2}*{3}${6},)+IFERROR({4}*{5}${6},)",
-                        string.Format("{0}/{1}", staff.TargetDetails[i].SaleTotal3MRe, staff.TargetDetails[i].SaleTotal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - BEGIN_COUNTER_BOUTIQUE_ROW].Heading,
-                        string.Format("{0}/{1}", staff.TargetDetails[i].Personal3MRe, staff.TargetDetails[i].Personal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 10].Heading,
-                        string.Format("{0}/{1}", staff.TargetDetails[i].ServiceDoing3MRe, staff.TargetDetails[i].ServiceDoing3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 7].Heading,
+                        string.Format(CultureInfo.InvariantCulture, "{0}/{1}", staff.TargetDetails[i].SaleTotal3MRe, staff.TargetDetails[i].SaleTotal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - BEGIN_COUNTER_BOUTIQUE_ROW].Heading,
+                        string.Format(CultureInfo.InvariantCulture, "{0}/{1}", staff.TargetDetails[i].Personal3MRe, staff.TargetDetails[i].Personal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 10].Heading,
+                        string.Format(CultureInfo.InvariantCulture, "{0}/{1}", staff.TargetDetails[i].ServiceDoing3MRe, staff.TargetDetails[i].ServiceDoing3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 7].Heading,
                         headerRow);
                     mainSheet.Cells[rowIndex, BEGIN_COL_INDEX].NumberFormat = "0%";
                     BEGIN_COL_INDEX += 3;
@@ -478,9 +478,9 @@ namespace BriviRen.Report.Provider
                     BEGIN_COL_INDEX += 3;
 
                     mainSheet.Cells[rowIndex, BEGIN_COL_INDEX].Formula = string.Format("=IFERROR({0}*{1}${6},)+IFERROR({2}*{3}${6},)+IFERROR({4}*{5}${6},)",
-                        string.Format("{0}/{1}", staff.TargetDetails[i].SaleTotal3MRe, staff.TargetDetails[i].SaleTotal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 12].Heading,
-                        string.Format("{0}/{1}", staff.TargetDetails[i].Personal3MRe, staff.TargetDetails[i].Personal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 9].Heading,
-                        string.Format("{0}/{1}", staff.TargetDetails[i].Transaction3MRe, staff.TargetDetails[i].Transaction3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 6].Heading,
+                        string.Format(CultureInfo.InvariantCulture, "{0}/{1}", staff.TargetDetails[i].SaleTotal3MRe, staff.TargetDetails[i].SaleTotal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 12].Heading,
+                        string.Format(CultureInfo.InvariantCulture, "{0}/{1}", staff.TargetDetails[i].Personal3MRe, staff.TargetDetails[i].Personal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 9].Heading,
+                        string.Format(CultureInfo.InvariantCulture, "{0}/{1}", staff.TargetDetails[i].Transaction3MRe, staff.TargetDetails[i].Transaction3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 6].Heading,
                         headerRow);
                     mainSheet.Cells[rowIndex, BEGIN_COL_INDEX].NumberFormat = "0%";
                     BEGIN_COL_INDEX += 3;
@@ -498,9 +498,9 @@ namespace BriviRen.Report.Provider
                     BEGIN_COL_INDEX += 3;
 
                     mainSheet.Cells[rowIndex, BEGIN_COL_INDEX].Formula = string.Format("=IFERROR({0}*{1}${6},)+IFERROR({2}*{3}${6},)+IFERROR({4}*{5}${6},)",
-                        string.Format("{0}/{1}", staff.TargetDetails[i].SaleTotal3MRe, staff.TargetDetails[i].SaleTotal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - BEGIN_COUNTER_BOUTIQUE_ROW].Heading,
-                        string.Format("{0}/{1}", staff.TargetDetails[i].Personal3MRe, staff.TargetDetails[i].Personal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 10].Heading,
-                        string.Format("{0}/{1}", staff.TargetDetails[i].ServiceDoing3MRe, staff.TargetDetails[i].ServiceDoing3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 7].Heading,
+                        string.Format(CultureInfo.InvariantCulture, "{0}/{1}", staff.TargetDetails[i].SaleTotal3MRe, staff.TargetDetails[i].SaleTotal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - BEGIN_COUNTER_BOUTIQUE_ROW].Heading,
+                        string.Format(CultureInfo.InvariantCulture, "{0}/{1}", staff.TargetDetails[i].Personal3MRe, staff.TargetDetails[i].Personal3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 10].Heading,
+                        string.Format(CultureInfo.InvariantCulture, "{0}/{1}", staff.TargetDetails[i].ServiceDoing3MRe, staff.TargetDetails[i].ServiceDoing3MTg), mainSheet.Columns[BEGIN_COL_INDEX - 7].Heading,
                         headerRow);
                     mainSheet.Cells[rowIndex, BEGIN_COL_INDEX].NumberFormat = "0%";
                     BEGIN_COL_INDEX += 3;
