@@ -720,7 +720,7 @@ namespace BriviRen.Report.Provider
                     {
                         foreach (var itemTarget in baItem.baTargetItems)
                         {
-                            retailValueLastPrevMonth += itemTarget.lastRetailValueAchieved;
+                            retailValueLastPrevMonth += itemTarget.lastRetailTranAchieved;
                         }
                     }
                 }
@@ -748,7 +748,7 @@ namespace BriviRen.Report.Provider
                     {
                         foreach (var itemTarget in baItem.baTargetItems)
                         {
-                            serviceValueLastPrevMonth += itemTarget.lastServiceValueAchieved;
+                            serviceValueLastPrevMonth += itemTarget.lastRetailValueAchieved;
                         }
                     }
                 }
@@ -777,7 +777,7 @@ namespace BriviRen.Report.Provider
                     {
                         foreach (var itemTarget in baItem.baTargetItems)
                         {
-                            retailTranLastPrevMonth += itemTarget.lastRetailTranAchieved;
+                            retailTranLastPrevMonth += itemTarget.lastServiceValueAchieved;
                         }
                     }
                 }
@@ -789,21 +789,21 @@ namespace BriviRen.Report.Provider
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AA
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranTargetColName, retailUnitTargetColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueTargetColName, retailUnitTargetColName);
                 var uptTargetColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AB
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranAchievedColName, retailUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueAchievedColName, retailUnitAchievedColName);
                 var uptAchievedColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AC
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, uptTargetColName, uptAchievedColName);
 
                 decimal upt = 0m;
                 decimal uptLastPrevMonth = upt;
-                if (retailTranLastPrevMonth != 0)
+                if (retailValueLastPrevMonth != 0)
                 {
-                    uptLastPrevMonth = retailUnitLastPrevMonth / retailTranLastPrevMonth;
+                    uptLastPrevMonth = retailUnitLastPrevMonth / retailValueLastPrevMonth;
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AD
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
@@ -813,21 +813,21 @@ namespace BriviRen.Report.Provider
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AE
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranTargetColName, retailValueTargetColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueTargetColName, serviceValueTargetColName);
                 var aptTargetColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AF
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranAchievedColName, retailValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueAchievedColName, serviceValueAchievedColName);
                 var aptAchievedColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AG
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, aptTargetColName, aptAchievedColName);
 
                 decimal apt = 0m;
                 decimal aptLastPrevMonth = apt;
-                if (retailTranLastPrevMonth != 0)
+                if (retailValueLastPrevMonth != 0)
                 {
-                    aptLastPrevMonth = retailValueLastPrevMonth / retailTranLastPrevMonth;
+                    aptLastPrevMonth = serviceValueLastPrevMonth / retailValueLastPrevMonth;
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AH
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
@@ -1172,7 +1172,7 @@ namespace BriviRen.Report.Provider
                     {
                         foreach (var itemTarget in baItem.baTargetItems)
                         {
-                            retailValueLastPrevMonth += itemTarget.lastRetailValueAchieved;
+                            retailValueLastPrevMonth += itemTarget.lastRetailTranAchieved;
                         }
                     }
                 }
@@ -1200,7 +1200,7 @@ namespace BriviRen.Report.Provider
                     {
                         foreach (var itemTarget in baItem.baTargetItems)
                         {
-                            serviceValueLastPrevMonth += itemTarget.lastServiceValueAchieved;
+                            serviceValueLastPrevMonth += itemTarget.lastRetailValueAchieved;
                         }
                     }
                 }
@@ -1229,7 +1229,7 @@ namespace BriviRen.Report.Provider
                     {
                         foreach (var itemTarget in baItem.baTargetItems)
                         {
-                            retailTranLastPrevMonth += itemTarget.lastRetailTranAchieved;
+                            retailTranLastPrevMonth += itemTarget.lastServiceValueAchieved;
                         }
                     }
                 }
@@ -1241,21 +1241,21 @@ namespace BriviRen.Report.Provider
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AA
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranTargetColName, retailUnitTargetColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueTargetColName, retailUnitTargetColName);
                 var uptTargetColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AB
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranAchievedColName, retailUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueAchievedColName, retailUnitAchievedColName);
                 var uptAchievedColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AC
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, uptTargetColName, uptAchievedColName);
 
                 decimal uptLastPrevMonth;
-                if (retailTranLastPrevMonth == decimal.Zero)
+                if (retailValueLastPrevMonth == decimal.Zero)
                     uptLastPrevMonth = decimal.Zero;
                 else
-                    uptLastPrevMonth = retailUnitLastPrevMonth / retailTranLastPrevMonth;
+                    uptLastPrevMonth = retailUnitLastPrevMonth / retailValueLastPrevMonth;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AD
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
 
@@ -1264,21 +1264,21 @@ namespace BriviRen.Report.Provider
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AE
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranTargetColName, retailValueTargetColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueTargetColName, serviceValueTargetColName);
                 var aptTargetColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AF
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailTranAchievedColName, retailValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, retailValueAchievedColName, serviceValueAchievedColName);
                 var aptAchievedColName = columnName;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AG
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, aptTargetColName, aptAchievedColName);
 
                 decimal aptLastPrevMonth;
-                if (retailTranLastPrevMonth == decimal.Zero)
+                if (retailValueLastPrevMonth == decimal.Zero)
                     aptLastPrevMonth = decimal.Zero;
                 else
-                    aptLastPrevMonth = retailValueLastPrevMonth / retailTranLastPrevMonth;
+                    aptLastPrevMonth = serviceValueLastPrevMonth / retailValueLastPrevMonth;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AH
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
             }
