@@ -87,8 +87,8 @@ namespace BriviRen.Report.Provider
                 // header row is filled from A with no gaps.
                 _LAST_COLUNM_LABLE = ReportUtils.ConvertIndexToColunmName(APPROVAL_COLUMNS.Count());
                 // The template has three styled data rows starting at row 5. Extra rows are
-                // inserted and given row 5's styling, or unused rows are removed. At exactly
-                // three, or with no records, the rows stay as they are.
+                // inserted and given row 5's styling, or unused rows are removed, all three with
+                // no records. At exactly three, the rows stay as they are.
                 if (itemsList.Count > 3)
                 {
                     subSheet.Rows.Insert(startItem, itemsList.Count - 3);
@@ -96,7 +96,7 @@ namespace BriviRen.Report.Provider
                     Range dest = subSheet[$"A{startItem + 1}:{_LAST_COLUNM_LABLE}{startItem + itemsList.Count - 1}"];
                     dest.CopyFrom(source, PasteSpecial.All);
                 }
-                else if (itemsList.Count > 0 && itemsList.Count < 3)
+                else if (itemsList.Count < 3)
                 {
                     subSheet.Rows.Remove(startItem, 3 - itemsList.Count);
                 }
