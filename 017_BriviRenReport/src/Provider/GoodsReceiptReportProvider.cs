@@ -56,7 +56,7 @@ namespace BriviRen.Report.Provider
                     Range rangHeader = worksheet[$"A{detailRow}:{_LAST_COLUNM_LABLE}{detailRow}"];
                     worksheet[$"A{detailRow + 1}:{_LAST_COLUNM_LABLE}{detailRow + itemList.Count() - 1}"].CopyFrom(rangHeader, PasteSpecial.Formats);
                 }
-                else if (itemList.Count() > 0 && itemList.Count() < 3)
+                else if (itemList.Count() < 3)
                 {
                     worksheet.Rows.Remove(detailRow, 3 - itemList.Count());
                 }
