@@ -57,7 +57,7 @@ namespace BriviRen.Report.Provider
                 {
                     worksheet.Rows.Insert(detailRow, itemList.Count() - 3);
                 }
-                else if (itemList.Count() > 0 && itemList.Count() < 3)
+                else if (itemList.Count() < 3)
                 {
                     worksheet.Rows.Remove(detailRow, 3 - itemList.Count());
                 }
