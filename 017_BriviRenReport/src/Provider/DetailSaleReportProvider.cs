@@ -93,12 +93,21 @@ namespace BriviRen.Report.Provider
                     range.Font.Size = 14;
                     string axis = string.Format(TOTAL_AXIS_FORMAT, item.axis);
                     mainSheet.Cells["A"+desRow.ToString()].SetValue(axis);
-                    // If a category has no items, startRowAxis equals desRow and the range runs
-                    // backwards, e.g. =SUM(N8:N7).
-                    mainSheet.Cells["N" + desRow.ToString()].Formula = string.Format(FORMULA_SUMMARY_VERTICAL, "N", startRowAxis, desRow - 1);
-                    mainSheet.Cells["P" + desRow.ToString()].Formula = string.Format(FORMULA_SUMMARY_VERTICAL, "P", startRowAxis, desRow - 1);
-                    mainSheet.Cells["Q" + desRow.ToString()].Formula = string.Format(FORMULA_SUMMARY_VERTICAL, "Q", startRowAxis, desRow - 1);
-                    mainSheet.Cells["R" + desRow.ToString()].Formula = string.Format(FORMULA_SUMMARY_VERTICAL, "R", startRowAxis, desRow - 1);
+                    // A category with no items gets zero totals.
+                    if (desRow > startRowAxis)
+                    {
+                        mainSheet.Cells["N" + desRow.ToString()].Formula = string.Format(FORMULA_SUMMARY_VERTICAL, "N", startRowAxis, desRow - 1);
+                        mainSheet.Cells["P" + desRow.ToString()].Formula = string.Format(FORMULA_SUMMARY_VERTICAL, "P", startRowAxis, desRow - 1);
+                        mainSheet.Cells["Q" + desRow.ToString()].Formula = string.Format(FORMULA_SUMMARY_VERTICAL, "Q", startRowAxis, desRow - 1);
+                        mainSheet.Cells["R" + desRow.ToString()].Formula = string.Format(FORMULA_SUMMARY_VERTICAL, "R", startRowAxis, desRow - 1);
+                    }
+                    else
+                    {
+                        mainSheet.Cells["N" + desRow.ToString()].SetValue(0);
+                        mainSheet.Cells["P" + desRow.ToString()].SetValue(0);
+                        mainSheet.Cells["Q" + desRow.ToString()].SetValue(0);
+                        mainSheet.Cells["R" + desRow.ToString()].SetValue(0);
+                    }
                     // Counter totals are read back from the category formula results and then
                     // written as plain numbers, not as formulas over the total rows.
                     totalQty += mainSheet.Cells["N" + desRow.ToString()].Value.NumericValue;
