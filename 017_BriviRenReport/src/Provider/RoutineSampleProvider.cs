@@ -201,8 +201,11 @@ namespace BriviRen.Report.Provider
             {
                 string columnName = ReportUtils.ConvertIndexToColunmName(i);
                 // Sums the contiguous staff rows, e.g. staff in rows 9 to 11 give SUM(C9:C11) in
-                // row 12; an empty staff list gives C9:C8, which covers the counter name row.
-                worksheet.Cells[columnName + row.ToString()].Formula = $"SUM({columnName}{firstStaffRow}:{columnName}{row - 1})";
+                // row 12; an empty staff list leaves the total cells blank.
+                if (row > firstStaffRow)
+                {
+                    worksheet.Cells[columnName + row.ToString()].Formula = $"SUM({columnName}{firstStaffRow}:{columnName}{row - 1})";
+                }
                 worksheet.Cells[columnName + row.ToString()].NumberFormat = "_(* #,##0_);_(* (#,##0);_(* \" - \"_);_(@_)";
             }
             row++;
