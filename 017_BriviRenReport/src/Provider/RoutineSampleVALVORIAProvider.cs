@@ -207,8 +207,10 @@ namespace BriviRen.Report.Provider
             {
                 string k = ReportUtils.ConvertIndexToColunmName(i);
                 // The counter total sums the contiguous staff rows only. With staff at rows 11 to
-                // 13 and the total at row 14, column C gets SUM(C11:C13).
-                worksheet.Cells[k + row].Formula = string.Format("SUM({0}{1}:{0}{2})", k, beginStaffRow, row - 1);
+                // 13 and the total at row 14, column C gets SUM(C11:C13). An empty staff list
+                // leaves the cell without a formula.
+                if (row > beginStaffRow)
+                    worksheet.Cells[k + row].Formula = string.Format("SUM({0}{1}:{0}{2})", k, beginStaffRow, row - 1);
                 worksheet.Cells[k + row].NumberFormat = NUMBER_FORMAT;
             }
             row += 1;
