@@ -196,8 +196,9 @@ namespace BriviRen.Report.Provider
             {
                 string colName = ReportUtils.ConvertIndexToColunmName(i);
                 // The counter total sums the staff rows directly above it. With start 8 and the
-                // TOTAL row at 11, column C gets SUM(C8:C10).
-                worksheet.Cells[colName + row.ToString()].Formula = string.Format("SUM({0}{1}:{0}{2})", colName, start, row - 1);
+                // TOTAL row at 11, column C gets SUM(C8:C10). An empty staff list leaves the cell
+                // without a formula.
+                if (row > start) { worksheet.Cells[colName + row.ToString()].Formula = string.Format("SUM({0}{1}:{0}{2})", colName, start, row - 1); }
                 worksheet.Cells[colName + row.ToString()].NumberFormat = "_(* #,##0_);_(* (#,##0);_(* \" - \"_);_(@_)";
             }
             row++;
