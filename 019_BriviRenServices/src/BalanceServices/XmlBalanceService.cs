@@ -273,10 +273,14 @@ namespace BriviRen.Services.BalanceServices
             XmlElement root = docCustomerList.DocumentElement;
 
             XmlElement customerDetail = docCustomerList.CreateElement("BalanceTransferDetail");
-            root?.AppendChild(customerDetail);
+            if (!string.IsNullOrWhiteSpace(customerCode) && !string.IsNullOrWhiteSpace(customerName)
+                && !string.IsNullOrWhiteSpace(customerAdd))
+            {
+                root?.AppendChild(customerDetail);
+            }
 
-            // A blank code, name or address omits that element, and the read-back then throws
-            // because it reads Value on a missing element.
+            // A blank code, name or address omits that element, and the read-back needs all
+            // three, so an entry with any of them blank is not attached to the document.
             if (!string.IsNullOrWhiteSpace(customerCode))
             {
                 XmlElement code = docCustomerList.CreateElement("CustomerCode");
