@@ -761,8 +761,9 @@ namespace BriviRen.Services.CatalogServices
             }
             catch (Exception ex)
             {
-                // On failure the method logs the error and returns null instead of a result file.
+                // The failure is logged and then rethrown to the caller.
                 Logger.Write(string.Format("An exception in WcfCatalogService::SearchItemMapping() {0}\n{1}", ex.Message, ex.StackTrace), "General");
+                throw;
             }
 
             return newFile;
