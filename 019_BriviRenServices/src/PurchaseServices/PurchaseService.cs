@@ -789,10 +789,20 @@ namespace BriviRen.Services.PurchaseServices
                     var businessExp = ex.InnerException as System.ServiceModel.FaultException<BriviRen.WSProxy.WcfPurchaseService.BusinessException>;
                     if (businessExp != null)
                     {
-                        // Only business faults escape. Any other failure, including a missing
-                        // endpoint, is logged and swallowed, and the method returns null.
+                        // Business faults escape as they are. Other failures go through the
+                        // exception policy, and a missing endpoint is rethrown.
                         throw businessExp;
                     }
+                }
+
+                var cause = ex is System.Reflection.TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
+                if (cause is EndpointNotFoundException)
+                {
+                    throw cause;
+                }
+                if (ExceptionPolicy.HandleException(cause, "Server Policy"))
+                {
+                    throw cause;
                 }
             }
 
