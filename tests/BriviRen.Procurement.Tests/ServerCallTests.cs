@@ -163,6 +163,19 @@ namespace BriviRen.Procurement.Tests
         }
 
         [Fact]
+        public void AnItemLookedUpWithoutACounterIsAskedOfTheServer()
+        {
+            replies["getDetailItem"] = "<return><sku>S1</sku><upc>8930001</upc></return>";
+            IPurchaseService service = CALDAVIOUnityContainer.Current.GetInstance<IPurchaseService>();
+
+            // What the purchase request screen asks when no counter is chosen yet.
+            var item = service.getDetailItem(new string[] { "S1", null });
+
+            Assert.Equal("8930001", item.upc);
+            Assert.Equal("S1", Requests("getDetailItem").Single().Element("arg0").Value);
+        }
+
+        [Fact]
         public void ASchedulerReadsItsSettingsAndAppliesNewOnesOnTheServer()
         {
             replies["getSchedulerConfig"] = "<return><configKey>scheduler_stock_check_time</configKey><runable>true</runable>"
