@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using DevExpress.Spreadsheet;
 using BriviRen.Common.Report;
@@ -410,7 +411,7 @@ namespace BriviRen.Report.Provider
                 // Change against the previous period, (achieved - previous) / previous, with
                 // previous written in as a literal number and the result 0 when it is 0. Example:
                 // previous 120 and achieved 150 give 0.25.
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", newCusLastPrevMonth, rowNum, newCusAchievedColName); //F
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", newCusLastPrevMonth, rowNum, newCusAchievedColName); //F
 
                 //retail unit
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//G
@@ -438,7 +439,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//J
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailUnitLastPrevMonth, rowNum, retailUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailUnitLastPrevMonth, rowNum, retailUnitAchievedColName);
 
                 //service unit
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//K
@@ -469,7 +470,7 @@ namespace BriviRen.Report.Provider
                 // stays one step behind, so the next Replace still finds the letter it expects.
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceUnitLastPrevMonth, rowNum, serviceUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceUnitLastPrevMonth, rowNum, serviceUnitAchievedColName);
 
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//O
                 formula = formula.Replace(prevColName, columnName);
@@ -496,7 +497,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//R
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailValueLastPrevMonth, rowNum, retailValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailValueLastPrevMonth, rowNum, retailValueAchievedColName);
 
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//S
                 formula = formula.Replace(prevColName, columnName);
@@ -522,7 +523,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//V
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceValueLastPrevMonth, rowNum, serviceValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceValueLastPrevMonth, rowNum, serviceValueAchievedColName);
 
 
 
@@ -552,7 +553,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//Z
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailTranLastPrevMonth, rowNum, retailTranAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailTranLastPrevMonth, rowNum, retailTranAchievedColName);
 
 
                 //upt
@@ -583,7 +584,7 @@ namespace BriviRen.Report.Provider
                     uptLastPrevMonth = retailUnitLastPrevMonth / retailValueLastPrevMonth;
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AD
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
 
 
                 //apt
@@ -611,7 +612,7 @@ namespace BriviRen.Report.Provider
                     aptLastPrevMonth = serviceValueLastPrevMonth / retailValueLastPrevMonth;
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AH
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
             }
             // The summary block follows the last month block. Its previous-period figures add
             // together every month's previous values from every BA entry.
@@ -647,7 +648,7 @@ namespace BriviRen.Report.Provider
                 }
 
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//F
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0 , ({2}{1} - {0}) / {0})", newCusLastPrevMonth, rowNum, newCusAchievedColName); //F
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0 , ({2}{1} - {0}) / {0})", newCusLastPrevMonth, rowNum, newCusAchievedColName); //F
                 //retail unit
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//G
                 formula = formula.Replace(prevColName, columnName);
@@ -673,7 +674,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//J
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailUnitLastPrevMonth, rowNum, retailUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailUnitLastPrevMonth, rowNum, retailUnitAchievedColName);
                 //service unit
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//K
                 formula = formula.Replace(prevColName, columnName);
@@ -699,7 +700,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//N
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceUnitLastPrevMonth, rowNum, serviceUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceUnitLastPrevMonth, rowNum, serviceUnitAchievedColName);
 
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//O
                 formula = formula.Replace(prevColName, columnName);
@@ -725,7 +726,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//R
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailValueLastPrevMonth, rowNum, retailValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailValueLastPrevMonth, rowNum, retailValueAchievedColName);
 
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//S
                 formula = formula.Replace(prevColName, columnName);
@@ -753,7 +754,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//V
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceValueLastPrevMonth, rowNum, serviceValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceValueLastPrevMonth, rowNum, serviceValueAchievedColName);
 
 
 
@@ -782,7 +783,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//Z
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailTranLastPrevMonth, rowNum, retailTranAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailTranLastPrevMonth, rowNum, retailTranAchievedColName);
 
 
                 //upt
@@ -806,7 +807,7 @@ namespace BriviRen.Report.Provider
                     uptLastPrevMonth = retailUnitLastPrevMonth / retailValueLastPrevMonth;
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AD
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
 
 
                 //apt
@@ -830,7 +831,7 @@ namespace BriviRen.Report.Provider
                     aptLastPrevMonth = serviceValueLastPrevMonth / retailValueLastPrevMonth;
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AH
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
             }
         }
 
@@ -883,7 +884,7 @@ namespace BriviRen.Report.Provider
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//F
                 // The previous figure goes in as a literal, so later edits to the sheet's data
                 // cells do not change it.
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", newCusLastPrevMonth, rowNum, newCusAchievedColName); //F
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", newCusLastPrevMonth, rowNum, newCusAchievedColName); //F
 
                 //retail unit
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//G
@@ -910,7 +911,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//J
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailUnitLastPrevMonth, rowNum, retailUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailUnitLastPrevMonth, rowNum, retailUnitAchievedColName);
 
                 //service unit
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//K
@@ -941,7 +942,7 @@ namespace BriviRen.Report.Provider
                 // with the current column for the next Replace.
                 formula = formula.Replace(prevColName, columnName);
                 prevColName = columnName;
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceUnitLastPrevMonth, rowNum, serviceUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceUnitLastPrevMonth, rowNum, serviceUnitAchievedColName);
                 //retail value
 
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//O
@@ -968,7 +969,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//R
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailValueLastPrevMonth, rowNum, retailValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailValueLastPrevMonth, rowNum, retailValueAchievedColName);
 
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//S
                 formula = formula.Replace(prevColName, columnName);
@@ -994,7 +995,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//V
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceValueLastPrevMonth, rowNum, serviceValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceValueLastPrevMonth, rowNum, serviceValueAchievedColName);
 
 
 
@@ -1023,7 +1024,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//Z
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailTranLastPrevMonth, rowNum, retailTranAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailTranLastPrevMonth, rowNum, retailTranAchievedColName);
 
 
                 //upt
@@ -1045,7 +1046,7 @@ namespace BriviRen.Report.Provider
                 // 2.5. No transactions gives 0, and the formula then shows 0.
                 decimal uptLastPrevMonth = retailValueLastPrevMonth == decimal.Zero ? decimal.Zero : retailUnitLastPrevMonth / retailValueLastPrevMonth;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AD
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
 
 
                 //apt
@@ -1064,7 +1065,7 @@ namespace BriviRen.Report.Provider
 
                 decimal aptLastPrevMonth = retailValueLastPrevMonth == decimal.Zero ? decimal.Zero : serviceValueLastPrevMonth / retailValueLastPrevMonth;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AH
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
             }
             // The summary block, written only when the sheet has one. Previous-period figures here
             // cover all months of every BA in the region.
@@ -1098,7 +1099,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//F
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", newCusLastPrevMonth, rowNum, newCusAchievedColName); //F
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", newCusLastPrevMonth, rowNum, newCusAchievedColName); //F
                 //retail unit
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//G
                 formula = formula.Replace(prevColName, columnName);
@@ -1124,7 +1125,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//J
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailUnitLastPrevMonth, rowNum, retailUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailUnitLastPrevMonth, rowNum, retailUnitAchievedColName);
                 //service unit
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//K
                 formula = formula.Replace(prevColName, columnName);
@@ -1150,7 +1151,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//N
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceUnitLastPrevMonth, rowNum, serviceUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceUnitLastPrevMonth, rowNum, serviceUnitAchievedColName);
                 //retail value
 
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//O
@@ -1177,7 +1178,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//R
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailValueLastPrevMonth, rowNum, retailValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailValueLastPrevMonth, rowNum, retailValueAchievedColName);
 
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//S
                 formula = formula.Replace(prevColName, columnName);
@@ -1205,7 +1206,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//V
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceValueLastPrevMonth, rowNum, serviceValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceValueLastPrevMonth, rowNum, serviceValueAchievedColName);
 
 
 
@@ -1234,7 +1235,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//Z
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailTranLastPrevMonth, rowNum, retailTranAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailTranLastPrevMonth, rowNum, retailTranAchievedColName);
 
 
                 //upt
@@ -1257,7 +1258,7 @@ namespace BriviRen.Report.Provider
                 else
                     uptLastPrevMonth = retailUnitLastPrevMonth / retailValueLastPrevMonth;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AD
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
 
 
                 //apt
@@ -1280,7 +1281,7 @@ namespace BriviRen.Report.Provider
                 else
                     aptLastPrevMonth = serviceValueLastPrevMonth / retailValueLastPrevMonth;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AH
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
             }
         }
 
@@ -1327,7 +1328,7 @@ namespace BriviRen.Report.Provider
                     newCusLastPrevMonth += baItem.baTargetItems[i].lastNewCusAchieved;
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//F
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", newCusLastPrevMonth, rowNum, newCusAchievedColName); //F
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", newCusLastPrevMonth, rowNum, newCusAchievedColName); //F
 
                 //retail unit
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//G
@@ -1346,7 +1347,7 @@ namespace BriviRen.Report.Provider
                     retailUnitLastPrevMonth += baItem.baTargetItems[i].lastRetailUnitAchieved;
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//J
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailUnitLastPrevMonth, rowNum, retailUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailUnitLastPrevMonth, rowNum, retailUnitAchievedColName);
 
                 //service unit
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//K
@@ -1365,7 +1366,7 @@ namespace BriviRen.Report.Provider
                     serviceUnitLastPrevMonth += baItem.baTargetItems[i].lastServiceUnitAchieved;
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//N
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceUnitLastPrevMonth, rowNum, serviceUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceUnitLastPrevMonth, rowNum, serviceUnitAchievedColName);
 
                 //retail trasaction
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//O
@@ -1384,7 +1385,7 @@ namespace BriviRen.Report.Provider
                     retailTranLastPrevMonth += baItem.baTargetItems[i].lastRetailTranAchieved;
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//R
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailTranLastPrevMonth, rowNum, retailTranAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailTranLastPrevMonth, rowNum, retailTranAchievedColName);
 
                 //retail value
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//S
@@ -1403,7 +1404,7 @@ namespace BriviRen.Report.Provider
                     retailValueLastPrevMonth += baItem.baTargetItems[i].lastRetailValueAchieved;
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//V
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailValueLastPrevMonth, rowNum, retailValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailValueLastPrevMonth, rowNum, retailValueAchievedColName);
 
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//W
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].SetValue(baTargetLast.serviceValueTarget);
@@ -1421,7 +1422,7 @@ namespace BriviRen.Report.Provider
                     serviceValueLastPrevMonth += baItem.baTargetItems[i].lastServiceValueAchieved;
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//Z
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceValueLastPrevMonth, rowNum, serviceValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceValueLastPrevMonth, rowNum, serviceValueAchievedColName);
 
 
                 //upt
@@ -1438,7 +1439,7 @@ namespace BriviRen.Report.Provider
                 // none.
                 decimal uptLastPrevMonth = retailTranLastPrevMonth == decimal.Zero ? decimal.Zero : retailUnitLastPrevMonth / retailTranLastPrevMonth;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AD
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
 
 
                 //apt
@@ -1453,7 +1454,7 @@ namespace BriviRen.Report.Provider
 
                 decimal aptLastPrevMonth = retailTranLastPrevMonth == decimal.Zero ? decimal.Zero : retailValueLastPrevMonth / retailTranLastPrevMonth;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AH
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
             }
             // The summary block, written from the totals built up in counterSummary during the
             // month loop.
@@ -1476,7 +1477,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//F
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", newCusLastPrevMonth, rowNum, newCusAchievedColName); //F
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", newCusLastPrevMonth, rowNum, newCusAchievedColName); //F
                 //retail unit
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//G
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].SetValue(counterSummary.retailUnitTarget);
@@ -1498,7 +1499,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//J
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailUnitLastPrevMonth, rowNum, retailUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailUnitLastPrevMonth, rowNum, retailUnitAchievedColName);
                 //service unit
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//K
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].SetValue(counterSummary.serviceUnitTarget);
@@ -1517,7 +1518,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//N
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceUnitLastPrevMonth, rowNum, serviceUnitAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceUnitLastPrevMonth, rowNum, serviceUnitAchievedColName);
 
                 //retail trasaction
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//O
@@ -1537,7 +1538,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//R
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailTranLastPrevMonth, rowNum, retailTranAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailTranLastPrevMonth, rowNum, retailTranAchievedColName);
 
                 //retail value
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//S
@@ -1557,7 +1558,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//V
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailValueLastPrevMonth, rowNum, retailValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailValueLastPrevMonth, rowNum, retailValueAchievedColName);
 
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//W
                 mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].SetValue(counterSummary.serviceValueTarget);
@@ -1576,7 +1577,7 @@ namespace BriviRen.Report.Provider
                     }
                 }
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//Z
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceValueLastPrevMonth, rowNum, serviceValueAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceValueLastPrevMonth, rowNum, serviceValueAchievedColName);
 
 
                 //upt
@@ -1591,7 +1592,7 @@ namespace BriviRen.Report.Provider
 
                 decimal uptLastPrevMonth = retailTranLastPrevMonth == decimal.Zero ? decimal.Zero : retailUnitLastPrevMonth / retailTranLastPrevMonth;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AD
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastPrevMonth, rowNum, uptAchievedColName);
 
 
                 //apt
@@ -1606,7 +1607,7 @@ namespace BriviRen.Report.Provider
 
                 decimal aptLastPrevMonth = retailTranLastPrevMonth == decimal.Zero ? decimal.Zero : retailValueLastPrevMonth / retailTranLastPrevMonth;
                 columnName = ReportUtils.ConvertIndexToColunmName(beginIndex++);//AH
-                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
+                mainSheet.Cells[string.Format("{0}{1}", columnName, rowNum)].Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastPrevMonth, rowNum, aptAchievedColName);
             }
         }
 
@@ -1751,7 +1752,7 @@ namespace BriviRen.Report.Provider
                     var newCusLastPrevCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
                     // Previous-period value as a literal. Example: previous 40 and achieved 50
                     // give 0.25.
-                    newCusLastPrevCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", itemTargetItem.lastNewCusAchieved, rowNum, columnAchieved); ;
+                    newCusLastPrevCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", itemTargetItem.lastNewCusAchieved, rowNum, columnAchieved); ;
                     newCusVariant += itemTargetItem.lastNewCusAchieved;
 
                     iChar = ReportUtils.ConvertIndexToColunmName(index++);
@@ -1769,7 +1770,7 @@ namespace BriviRen.Report.Provider
                     retailUnitVariantCell.Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, columnTarget, columnAchieved);
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var retailUnitLastPrevCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
-                    retailUnitLastPrevCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", itemTargetItem.lastRetailUnitAchieved, rowNum, columnAchieved); ;
+                    retailUnitLastPrevCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", itemTargetItem.lastRetailUnitAchieved, rowNum, columnAchieved); ;
                     retailUnitVariant += itemTargetItem.lastRetailUnitAchieved;
 
                     iChar = ReportUtils.ConvertIndexToColunmName(index++);
@@ -1787,7 +1788,7 @@ namespace BriviRen.Report.Provider
                     serviceUnitVariantCell.Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, columnTarget, columnAchieved);
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var serviceUnitLastPrevCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
-                    serviceUnitLastPrevCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", itemTargetItem.lastServiceUnitAchieved, rowNum, columnAchieved); ;
+                    serviceUnitLastPrevCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", itemTargetItem.lastServiceUnitAchieved, rowNum, columnAchieved); ;
                     serviceUnitVariant += itemTargetItem.lastServiceUnitAchieved;
 
 
@@ -1806,7 +1807,7 @@ namespace BriviRen.Report.Provider
                     retailTranVariantCell.Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, columnTarget, columnAchieved);
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var retailTranLastPrevCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
-                    retailTranLastPrevCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", itemTargetItem.lastRetailTranAchieved, rowNum, columnAchieved); ;
+                    retailTranLastPrevCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", itemTargetItem.lastRetailTranAchieved, rowNum, columnAchieved); ;
                     retailTranVariant += itemTargetItem.lastRetailTranAchieved;
 
 
@@ -1825,7 +1826,7 @@ namespace BriviRen.Report.Provider
                     retailValueVariantCell.Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, columnTarget, columnAchieved);
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var retailValueLastPrevCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
-                    retailValueLastPrevCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", itemTargetItem.lastRetailValueAchieved, rowNum, columnAchieved); ;
+                    retailValueLastPrevCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", itemTargetItem.lastRetailValueAchieved, rowNum, columnAchieved); ;
                     retailValueVariant += itemTargetItem.lastRetailValueAchieved;
 
 
@@ -1844,7 +1845,7 @@ namespace BriviRen.Report.Provider
                     serviceValueVariantCell.Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, columnTarget, columnAchieved);
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var serviceValueLastPrevCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
-                    serviceValueLastPrevCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", itemTargetItem.lastServiceValueAchieved, rowNum, columnAchieved); ;
+                    serviceValueLastPrevCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", itemTargetItem.lastServiceValueAchieved, rowNum, columnAchieved); ;
                     serviceValueVariant += itemTargetItem.lastServiceValueAchieved;
 
 
@@ -1876,7 +1877,7 @@ namespace BriviRen.Report.Provider
                     // Previous UPT from the previous units and transactions, 0 when there were no
                     // previous transactions.
                     var uptLastEval = itemTargetItem.lastRetailTranAchieved != decimal.Zero ? (decimal)itemTargetItem.lastRetailUnitAchieved / (decimal)itemTargetItem.lastRetailTranAchieved : decimal.Zero;
-                    uptLastEvalCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastEval, rowNum, columnAchieved); ;
+                    uptLastEvalCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastEval, rowNum, columnAchieved); ;
                     // Previous UPT over the months so far, from the summed previous units and
                     // transactions. The summary change column compares against it.
                     uptVariant = retailTranVariant != decimal.Zero ? retailUnitVariant / retailTranVariant : decimal.Zero;
@@ -1904,7 +1905,7 @@ namespace BriviRen.Report.Provider
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var aptLastEvalCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
                     var aptLastEval = itemTargetItem.lastRetailTranAchieved != decimal.Zero ? (decimal)itemTargetItem.lastRetailValueAchieved / (decimal)itemTargetItem.lastRetailTranAchieved : decimal.Zero;
-                    aptLastEvalCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastEval, rowNum, columnAchieved); ;
+                    aptLastEvalCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastEval, rowNum, columnAchieved); ;
                     aptVariant = retailTranVariant != decimal.Zero ? retailValueVariant / retailTranVariant : decimal.Zero;
                 }
                 // The month blocks written above are followed by a summary block only on sheets
@@ -1929,7 +1930,7 @@ namespace BriviRen.Report.Provider
                     var newCusLastEvalVariantCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
                     // Compares the summed achieved count with the sum of the previous values
                     // across all months.
-                    newCusLastEvalVariantCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", newCusVariant, rowNum, columnAchieved); ;
+                    newCusLastEvalVariantCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", newCusVariant, rowNum, columnAchieved); ;
 
                     iChar = ReportUtils.ConvertIndexToColunmName(index++);
                     var retailUnitTargetSumCell = mainSheet.Cells[string.Format("{0}{1}", iChar, rowNum)];
@@ -1944,7 +1945,7 @@ namespace BriviRen.Report.Provider
                     retailUnitVariantCell.Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, columnTarget, columnAchieved);
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var retailUnitLastEvalVariantCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
-                    retailUnitLastEvalVariantCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailUnitVariant, rowNum, columnAchieved); ;
+                    retailUnitLastEvalVariantCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailUnitVariant, rowNum, columnAchieved); ;
 
 
                     iChar = ReportUtils.ConvertIndexToColunmName(index++);
@@ -1960,7 +1961,7 @@ namespace BriviRen.Report.Provider
                     serviceUnitVariantCell.Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, columnTarget, columnAchieved);
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var serviceUnitLastEvalVariantCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
-                    serviceUnitLastEvalVariantCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceUnitVariant, rowNum, columnAchieved); ;
+                    serviceUnitLastEvalVariantCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceUnitVariant, rowNum, columnAchieved); ;
 
 
                     iChar = ReportUtils.ConvertIndexToColunmName(index++);
@@ -1976,7 +1977,7 @@ namespace BriviRen.Report.Provider
                     retailTranVariantCell.Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, columnTarget, columnAchieved);
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var retailTranLastEvalVariantCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
-                    retailTranLastEvalVariantCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailTranVariant, rowNum, columnAchieved); ;
+                    retailTranLastEvalVariantCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailTranVariant, rowNum, columnAchieved); ;
 
 
                     iChar = ReportUtils.ConvertIndexToColunmName(index++);
@@ -1992,7 +1993,7 @@ namespace BriviRen.Report.Provider
                     retailValueVariantCell.Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, columnTarget, columnAchieved);
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var retailValueLastEvalVariantCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
-                    retailValueLastEvalVariantCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailValueVariant, rowNum, columnAchieved); ;
+                    retailValueLastEvalVariantCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", retailValueVariant, rowNum, columnAchieved); ;
 
 
                     iChar = ReportUtils.ConvertIndexToColunmName(index++);
@@ -2008,7 +2009,7 @@ namespace BriviRen.Report.Provider
                     serviceValueVariantCell.Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, columnTarget, columnAchieved);
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var serviceValueLastEvalVariantCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
-                    serviceValueLastEvalVariantCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceValueVariant, rowNum, columnAchieved); ;
+                    serviceValueLastEvalVariantCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", serviceValueVariant, rowNum, columnAchieved); ;
 
 
                     iChar = ReportUtils.ConvertIndexToColunmName(index++);
@@ -2030,7 +2031,7 @@ namespace BriviRen.Report.Provider
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var uptLastEvalTotalCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
                     // The base here is total previous units over total previous transactions.
-                    uptLastEvalTotalCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptVariant, rowNum, columnAchieved); ;
+                    uptLastEvalTotalCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptVariant, rowNum, columnAchieved); ;
 
                     iChar = ReportUtils.ConvertIndexToColunmName(index++);
                     var aptTargetSumCell = mainSheet.Cells[string.Format("{0}{1}", iChar, rowNum)];
@@ -2049,7 +2050,7 @@ namespace BriviRen.Report.Provider
                     aptVariantCell.Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, columnTarget, columnAchieved);
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var aptLastEvalTotalCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
-                    aptLastEvalTotalCell.Formula = string.Format("IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptVariant, rowNum, columnAchieved); ;
+                    aptLastEvalTotalCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptVariant, rowNum, columnAchieved); ;
                 }
             }
         }
