@@ -50,11 +50,8 @@ namespace BriviRen.Framework
                 }
                 // we need to update all selected properties for the counters to
                 // notify being refreshed when items are added or removed.
-                if (this.Items != null)
-                {
-                    // notify UI only
-                    OnPropertyChanged(new PropertyChangedEventArgs("AllSelected"));
-                }
+                // notify UI only
+                OnPropertyChanged(new PropertyChangedEventArgs("AllSelected"));
             }
 
         }
@@ -95,19 +92,6 @@ namespace BriviRen.Framework
             if (_itemPropertyChanged != null) _itemPropertyChanged(sender, e);
         }
 
-        private void AttachItemHandlers()
-        {
-            foreach (SelectableObjectT<T> item in Items)
-            {
-                item.PropertyChanged += DispatchItemChanged;
-                var busObj = item.Item as INotifyPropertyChanged;
-                if (busObj != null)
-                {
-                    busObj.PropertyChanged += DispatchItemPropertyChanged;
-                }
-            }
-        }
-
 
         #region COnstructors
 
@@ -121,17 +105,17 @@ namespace BriviRen.Framework
         /// Constructor
         /// </summary>
         /// <param name="collection">SelectableObjectT list elements</param>
-        public SelectableObjectListT(IEnumerable<SelectableObjectT<T>> collection) : base(collection)
+        public SelectableObjectListT(IEnumerable<SelectableObjectT<T>> collection)
         {
-            AttachItemHandlers();
+            AddRange(collection);
         }
         /// <summary>
         /// Constructor
         /// </summary>
         /// <param name="list">SelectableObjectT list elements</param>
-        public SelectableObjectListT(List<SelectableObjectT<T>> list) : base(list)
+        public SelectableObjectListT(List<SelectableObjectT<T>> list)
         {
-            AttachItemHandlers();
+            AddRange(list);
         }
         /// <summary>
         /// Constructor to support XmlSerializer
