@@ -703,10 +703,6 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
                 }
             }
 
-            // Forced to 1 once validation passes, just before the save. OnSave is then called with
-            // dropCheck true and changeStatus false, so neither the header nor the per-counter
-            // status is derived from the quantities.
-
             if (!error || action.Equals(NONE))
             {
                 if (action.Equals(NONE))
@@ -718,6 +714,9 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
                         return;
                     }
                 }
+                // Forced to 1 once validation passes, just before the save. OnSave is then called
+                // with dropCheck true and changeStatus false, so neither the header nor the
+                // per-counter status is derived from the quantities.
                 dto.status = 1;
                 OnSave(dto, true,false);
             }
