@@ -698,7 +698,6 @@ namespace MivoLix.Views
             }
             catch (Exception ex)
             {
-                logWriter.Write("End init", "General", 2);
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                     throw;
             }
@@ -1991,10 +1990,6 @@ namespace MivoLix.Views
             // Empty rows and rows from other sales orgs are dropped before the header check. The
             // sheet must therefore also have the sale-org column, or success turns false.
             ItemListTable = RemoveEmtyLines(ItemListTable);
-            if (ItemListTable.Columns.Contains(filterName))
-            {
-                ItemListTable.Columns.Remove(filterName);
-            }
             if (!CheckFormatImportClassAndBaseSellOut(ItemListTable))
             {
                 IsBusy = Visibility.Collapsed;
@@ -2923,10 +2918,6 @@ namespace MivoLix.Views
             try
             {
                 ItemListTable = RemoveEmtyLines(ItemListTable);
-                if (ItemListTable.Columns.Contains(filterName))
-                {
-                    ItemListTable.Columns.Remove(filterName);
-                }
                 if (!CheckFormatImportItem(ItemListTable))
                 {
                     IsBusy = Visibility.Collapsed;
@@ -3333,6 +3324,12 @@ namespace MivoLix.Views
                         dt.Rows.RemoveAt(i);
                         removeLines[i] = true;
                     }
+                }
+                // The sale-org column has served as the filter and is not part of the import
+                // format, so the format checks that follow do not see it.
+                if (dt.Columns.Contains(filterName))
+                {
+                    dt.Columns.Remove(filterName);
                 }
 
                 success = true;
