@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using System.Diagnostics;
 using DevExpress.Spreadsheet;
 using BriviRen.Framework;
@@ -250,6 +251,14 @@ namespace BriviRen.Report.Provider
         public virtual bool PagingSheet(IWorkbook workbook, ReportDTOClass reportDTO, string sheetName)
         {
             throw new NotImplementedException("AbsProvider.PagingSheet");
+        }
+
+        /// <summary>
+        /// Drops the trailing "+" of a collected sum, or gives "0" when nothing was collected.
+        /// </summary>
+        protected static string TrimSum(StringBuilder sb)
+        {
+            return sb.Length == 0 ? "0" : sb.ToString(0, sb.Length - 1);
         }
         #endregion
 

@@ -288,13 +288,5 @@ namespace BriviRen.Report.Provider
             // The month name depends on the current culture, not on a fixed one.
             return System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedMonthName(number);
         }
-
-        /// <summary>
-        /// Drops the trailing "+" of a collected sum, or gives "0" when nothing was collected.
-        /// </summary>
-        private string TrimSum(StringBuilder sb)
-        {
-            return sb.Length == 0 ? "0" : sb.ToString(0, sb.Length - 1);
-        }
     }
 }

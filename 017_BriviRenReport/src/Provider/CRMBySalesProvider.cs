@@ -589,13 +589,5 @@ namespace BriviRen.Report.Provider
             return System.Globalization.CultureInfo.CurrentCulture
         .DateTimeFormat.GetAbbreviatedMonthName(number);
         }
-
-        /// <summary>
-        /// Drops the trailing "+" of a collected sum, or gives "0" when nothing was collected.
-        /// </summary>
-        private string TrimSum(StringBuilder sb)
-        {
-            return sb.Length == 0 ? "0" : sb.ToString(0, sb.Length - 1);
-        }
     }
 }
