@@ -795,21 +795,31 @@ namespace BriviRen.Services.PurchaseServices
                     }
                 }
 
-                var cause = ex is System.Reflection.TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
-                if (cause is EndpointNotFoundException)
-                {
-                    throw cause;
-                }
-                if (ExceptionPolicy.HandleException(cause, "Server Policy"))
-                {
-                    throw cause;
-                }
+                PassOnCallFailure(ex);
             }
 
             message = string.Format("End method {0} >>", method);
             logWriter.Write(message, "Procurement", 2);
 
             return rs;
+        }
+
+        /// <summary>
+        /// A failure of a reflected call, unwrapped from its TargetInvocationException, is handled
+        /// as the direct calls handle theirs: a missing endpoint is rethrown, and any other failure
+        /// goes to "Server Policy", which decides whether it is rethrown.
+        /// </summary>
+        private static void PassOnCallFailure(Exception ex)
+        {
+            var cause = ex is System.Reflection.TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
+            if (cause is EndpointNotFoundException)
+            {
+                throw cause;
+            }
+            if (ExceptionPolicy.HandleException(cause, "Server Policy"))
+            {
+                throw cause;
+            }
         }
 
         /// <summary>
@@ -857,15 +867,7 @@ namespace BriviRen.Services.PurchaseServices
                     }
                 }
 
-                var cause = ex is System.Reflection.TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
-                if (cause is EndpointNotFoundException)
-                {
-                    throw cause;
-                }
-                if (ExceptionPolicy.HandleException(cause, "Server Policy"))
-                {
-                    throw cause;
-                }
+                PassOnCallFailure(ex);
             }
 
             message = string.Format("End method {0} >>", method);
