@@ -40,6 +40,14 @@ namespace BriviRen.Promotion.Infrastructure.Utils
         /// </summary>
         public static List<Type> allSupportType;
         private static XmlSerializer ruleSerializer;
+        /// <summary>
+        /// One serializer for stored promotion rules, built on first use: each new serializer
+        /// with extra types generates its own assembly, which is never unloaded.
+        /// </summary>
+        internal static XmlSerializer RuleSerializer
+        {
+            get { return ruleSerializer ?? (ruleSerializer = new XmlSerializer(typeof(PromotionVO), allSupportType.ToArray())); }
+        }
         static PromotionUtils()
         {
             allSupportType = new List<Type>();
@@ -126,7 +134,7 @@ namespace BriviRen.Promotion.Infrastructure.Utils
                 {
                     using (TextReader sr = new StringReader(xml))
                     {
-                        XmlSerializer ser = ruleSerializer ?? (ruleSerializer = new XmlSerializer(typeof(PromotionVO), allSupportType.ToArray()));
+                        XmlSerializer ser = RuleSerializer;
                         vo = (PromotionVO)ser.Deserialize(sr);
                         vo.ID = entity.promotion_rule_id;
                         vo.Code = entity.coupon_code;

@@ -15,7 +15,6 @@ namespace BriviRen.Promotion.Infrastructure.VO
     public class PromotionVO
     {
         #region Field
-        private static XmlSerializer _ruleSerializer;
 
         #endregion
 
@@ -196,7 +195,7 @@ namespace BriviRen.Promotion.Infrastructure.VO
                         // The extra types let the serializer handle the concrete subclasses held
                         // in Conditions and Bonuses. Without them, a derived type in the XML fails
                         // to deserialize.
-                        XmlSerializer serializer = _ruleSerializer ?? (_ruleSerializer = new XmlSerializer(typeof(PromotionVO), PromotionUtils.allSupportType.ToArray()));
+                        XmlSerializer serializer = PromotionUtils.RuleSerializer;
                         dto = (PromotionVO)serializer.Deserialize(reader);
                         // These fields come from the service record and overwrite any values held
                         // in the XML.
