@@ -91,9 +91,9 @@ namespace BriviRen.UserCtrls.ChoosingBox
         private void grid_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             GridControl gc = (GridControl)sender;
-            // CurrentColumn can be null before any cell has focus, so this dereference assumes a
-            // column is current.
-            if (gc.CurrentColumn.FieldName.Equals("IsSelected"))
+            // CurrentColumn can be null before any cell has focus, so it is checked before its
+            // field name is read.
+            if (gc.CurrentColumn != null && gc.CurrentColumn.FieldName.Equals("IsSelected"))
             {
                 Item currentItem = gc.SelectedItem as Item;
                 if (currentItem != null)
