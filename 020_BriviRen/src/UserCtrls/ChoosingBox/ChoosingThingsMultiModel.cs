@@ -268,9 +268,11 @@ namespace BriviRen.UserCtrls.ChoosingBox
                 if (type.Equals("Item"))
                 {
                     // When a condition was passed in, that same object is filled in and reused.
-                    // Criteria from an earlier search therefore stay on it unless they are
-                    // overwritten.
+                    // Its name and code criteria are restored after each query.
                     var itemSearchTemp = itemSearch == null ? new itemSCO() : itemSearch;
+                    var prevName = itemSearchTemp.itemName;
+                    var prevUpc = itemSearchTemp.upc;
+                    var prevSku = itemSearchTemp.sku;
                     if (ItemName.Length > 0)
                         itemSearchTemp.itemName = new searchTextVO() { like = ItemName };
                     if (ItemCode.Length > 0)
@@ -282,7 +284,17 @@ namespace BriviRen.UserCtrls.ChoosingBox
                         else
                             itemSearchTemp.sku = new searchTextVO() { eq = ItemCode };
                     }
-                    itemVO[] items = CALDAVIOUnityContainer.Current.GetInstance<ICatalogService>().GetItemsList(itemSearchTemp);
+                    itemVO[] items;
+                    try
+                    {
+                        items = CALDAVIOUnityContainer.Current.GetInstance<ICatalogService>().GetItemsList(itemSearchTemp);
+                    }
+                    finally
+                    {
+                        itemSearchTemp.itemName = prevName;
+                        itemSearchTemp.upc = prevUpc;
+                        itemSearchTemp.sku = prevSku;
+                    }
                     if (items != null && items.Count() > 0)
                     {
                         items.Apply(x =>
@@ -339,6 +351,8 @@ namespace BriviRen.UserCtrls.ChoosingBox
                 Thread th = new Thread(() =>
                 {
                     BusyChage(true);
+                    try
+                    {
                     List<Item> items = ImportUtils.GetItems(path);
                     if (items != null && items.Any())
                     {
@@ -366,6 +380,12 @@ namespace BriviRen.UserCtrls.ChoosingBox
                     }
                     BusyChage(false);
                     NotifyOfPropertyChange(() => Source);
+                    }
+                    catch (Exception ex)
+                    {
+                        LogUtil.logWriter.Write(ex, "Promotion");
+                        BusyChage(false);
+                    }
                 });
                 th.Start();
             }
