@@ -141,7 +141,7 @@ namespace BriviRen.UserCtrls.Combobox
             if (message.GetType() == typeof(System.Dynamic.ExpandoObject))
             {
                 dynamic src = message as System.Dynamic.ExpandoObject;
-                if ((src.Key as string).Equals(this.GroupKey))
+                if (string.Equals(src.Key as string, this.GroupKey))
                 {
                     string parentType = src.Type as string;
                     IList pValues = src.Value as IList;
