@@ -117,7 +117,9 @@ namespace BriviRen.UserCtrls.ImageButton
 
         private void Button_ContextMenuOpening(object sender, ContextMenuEventArgs e)
         {
-            // Anchors the menu to the whole control. ContextMenu must be non-null here.
+            // Anchors the menu to the whole control. Does nothing when no ContextMenu is set.
+            if (this.ContextMenu == null)
+                return;
             this.ContextMenu.HorizontalAlignment = HorizontalAlignment.Right;
             this.ContextMenu.PlacementTarget = this;
             this.ContextMenu.Placement = System.Windows.Controls.Primitives.PlacementMode.Bottom;
