@@ -178,11 +178,11 @@ namespace BriviRen.UserCtrls.Import
                         // In serial mode the last character of SKU is a flag. A trailing "T" asks
                         // for the service-card lookup with the extra true argument, and the rest
                         // of SKU must equal the card's ref_sku. For example, SKU "ABC123T" must
-                        // match ref_sku "ABC123". An empty SKU makes Substring throw here.
+                        // match ref_sku "ABC123". An empty SKU uses the plain lookup.
                         if (ViewModel.IsSerialNo)
                         {
-                            var hasEndT = item.SKU.Substring(item.SKU.Length - 1);
-                            var sku = item.SKU.Substring(0, item.SKU.Length - 1);
+                            var hasEndT = string.IsNullOrEmpty(item.SKU) ? string.Empty : item.SKU.Substring(item.SKU.Length - 1);
+                            var sku = string.IsNullOrEmpty(item.SKU) ? string.Empty : item.SKU.Substring(0, item.SKU.Length - 1);
                             if (hasEndT == "T")
                             {
                                 voucher = catalog.GetVoucherServiceCard(item.ItemCode, out iErrCode, true);
@@ -303,8 +303,8 @@ namespace BriviRen.UserCtrls.Import
                 {
                     // Duplicates are found after trimming and lower-casing, so "AB1 " and "ab1"
                     // clash. Only the first clashing group is reported. This runs only after every
-                    // row passed validation, so the codes are not null here.
-                    var listCode = listItems.GroupBy(x => x.ItemCode.Trim().ToLower());
+                    // row passed validation; blank rows left in auto-new mode are skipped.
+                    var listCode = listItems.Where(x => !string.IsNullOrEmpty(x.ItemCode)).GroupBy(x => x.ItemCode.Trim().ToLower());
                     for (int i = 0; i < listCode.Count(); i++)
                     {
                         var items = listCode.ElementAt(i);
