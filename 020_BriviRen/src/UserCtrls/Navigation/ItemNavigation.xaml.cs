@@ -36,6 +36,7 @@ namespace BriviRen.UserCtrls.Navigation
         public ItemNavigation(List<BriviRen.Common.Promotion.Item> sources) : this()
         {
             grid.ItemsSource = sources;
+            _originList = sources;
         }
 
         public ItemNavigation(Func<List<BriviRen.Common.Promotion.Item>> dataSources) : this()
@@ -46,6 +47,8 @@ namespace BriviRen.UserCtrls.Navigation
                 // come back through the dispatcher because grid and combo belong to the UI thread.
                 new System.Threading.Thread(() =>
                 {
+                    try
+                    {
                     var sources = dataSources();
                     _originList = sources;
                     Application.Current.Dispatcher.Invoke(() =>
@@ -56,6 +59,11 @@ namespace BriviRen.UserCtrls.Navigation
                         var groupBy = sources.GroupBy(x => x.Brand);
                         cbxItemBrand.ItemsSource = groupBy.Select(x => x.Key);
                     });
+                    }
+                    catch (Exception ex)
+                    {
+                        DialogHelper.DialogHelper.ShowErrorMessage(ex.Message);
+                    }
                 }).Start();
             }
         }
