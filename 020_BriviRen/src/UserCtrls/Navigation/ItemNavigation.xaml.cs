@@ -182,7 +182,7 @@ namespace BriviRen.UserCtrls.Navigation
         private void grid_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             var grd = (GridControl)sender;
-            if (grd.CurrentColumn.FieldName.Equals("IsSelected"))
+            if (grd.CurrentColumn != null && grd.CurrentColumn.FieldName.Equals("IsSelected"))
             {
                 var currentItem = grd.SelectedItem as BriviRen.Common.Promotion.Item;
                 if (currentItem != null)
