@@ -98,7 +98,7 @@ namespace BriviRen.UserCtrls.Combobox
                 dynamic msg = message as System.Dynamic.ExpandoObject;
                 // Only drop-downs with the same GroupKey react, so separate groups on one screen
                 // do not reload each other.
-                if ((msg.Key as string).Equals(this.GroupKey))
+                if (string.Equals(msg.Key as string, this.GroupKey))
                 {
                     string Type = msg.Type as string, value = msg.Value as string;
 
