@@ -155,6 +155,8 @@ namespace BriviRen.UserCtrls.ChoosingBox
                 Thread th = new Thread(() =>
                 {
                     BusyChage(true);
+                    try
+                    {
                     List<Item> items = BriviRen.Common.Utils.ImportUtils.GetItems(path);
                     if (items != null && items.Any())
                     {
@@ -173,6 +175,12 @@ namespace BriviRen.UserCtrls.ChoosingBox
                     }
                     BusyChage(false);
                     NotifyOfPropertyChange(() => Source);
+                    }
+                    catch (Exception ex)
+                    {
+                        LogUtil.logWriter.Write(ex, "Promotion");
+                        BusyChage(false);
+                    }
                 });
                 th.Start();
             }
