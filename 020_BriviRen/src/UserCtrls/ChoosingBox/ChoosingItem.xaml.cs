@@ -43,12 +43,19 @@ namespace BriviRen.UserCtrls.ChoosingBox
             // the UI thread.
             new Thread(() =>
             {
+                try
+                {
                 var sources = cbxDataSources.Invoke();
                 Application.Current.Dispatcher.Invoke(() =>
                     {
                         this.cbxParam.ItemsSource = sources;
                     }
                 );
+                }
+                catch (Exception ex)
+                {
+                    DialogHelper.DialogHelper.ShowErrorMessage(ex.Message);
+                }
             }).Start();
         }
 
