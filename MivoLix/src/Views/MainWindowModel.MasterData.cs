@@ -40,7 +40,7 @@ namespace MivoLix.Views
 {
     /// <summary>
     /// The shell's menu handlers that open the screens of master data, staff, locations, goals,
-    /// monitoring and pending tasks; built with issue 14.
+    /// monitoring and pending tasks.
     /// </summary>
     public partial class MainWindowModel
     {

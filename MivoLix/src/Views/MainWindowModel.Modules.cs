@@ -32,7 +32,7 @@ namespace MivoLix.Views
 {
     /// <summary>
     /// The shell's menu handlers that open the promotion list, DisplayPromotionModel, which
-    /// BriviRen.Promotion/src/MivoLix/Views holds; built with issue 10.
+    /// BriviRen.Promotion/src/MivoLix/Views holds.
     /// </summary>
     public partial class MainWindowModel
     {

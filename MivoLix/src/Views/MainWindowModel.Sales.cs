@@ -80,7 +80,7 @@ namespace MivoLix.Views
 {
     /// <summary>
     /// The shell's menu handlers that open the screens of sales, point of sale, customers, CRM,
-    /// surveys, membership, vouchers, gift certificates and customer payments; built with issue 12.
+    /// surveys, membership, vouchers, gift certificates and customer payments.
     /// </summary>
     public partial class MainWindowModel
     {

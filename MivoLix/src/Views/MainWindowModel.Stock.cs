@@ -68,7 +68,7 @@ namespace MivoLix.Views
 {
     /// <summary>
     /// The shell's menu handlers that open the screens of items, prices, inventory, stock transfer
-    /// and returns, goods receipt, purchasing and the stock schedulers; built with issue 13.
+    /// and returns, goods receipt, purchasing and the stock schedulers.
     /// </summary>
     public partial class MainWindowModel
     {
