@@ -19,7 +19,7 @@ namespace MivoLix.Views
                 , BriviRen.ServicesInterface.MDITab.IBriviRenShell
                 , IHandle<Object>
     {
-        #region Sprint65 task
+        #region Voucher requests
         /// <summary>
         /// Each CanXxx flag follows one pattern: the setter raises a change notification so any
         /// control bound to the flag, or Caliburn.Micro's Can-guard for an action of the same name,
@@ -48,7 +48,7 @@ namespace MivoLix.Views
         #endregion
 
 
-        #region sprint 26 — Master Data
+        #region Master Data
         public bool CanOpenProductHierarchyMappingFile
         {
             get { return _canOpenProductHierachyMappingFile; }
@@ -133,7 +133,7 @@ namespace MivoLix.Views
         }
         #endregion
 
-        #region SPRINT 16: CONFIG MENU
+        #region CONFIG MENU
         public bool CanConfig
         {
             get { return _canConfig; }
@@ -172,7 +172,7 @@ namespace MivoLix.Views
         }
         #endregion
 
-        #region SPRINT17: Schedule
+        #region Schedule
         public bool CanViewSche_CustNotGetBack
         {
             get { return _canViewSche_CustNotGetBack; }
@@ -213,7 +213,7 @@ namespace MivoLix.Views
         }
         #endregion
 
-        #region Sprint18: Lookup
+        #region Lookup
 
         public bool CanViewCounterBrand
         {
@@ -245,7 +245,7 @@ namespace MivoLix.Views
 
         #endregion
 
-        #region SPRINT 14 — POS MENU
+        #region POS MENU
         public bool CanViewApprovalList
         {
             get { return _canViewApprovalList; }
@@ -352,7 +352,7 @@ namespace MivoLix.Views
             set { _canViewMembershipLevelList = value; NotifyOfPropertyChange(() => CanViewMembershipLevelList); }
         }
         #endregion
-        #region SPRINT 134.CR1
+        #region Size groups
 
         public bool CanViewSizeGroupList
         {
