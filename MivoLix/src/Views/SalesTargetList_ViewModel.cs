@@ -365,7 +365,7 @@ namespace MivoLix.Views
                     eq = 1,
                     eqSpecified = true,
                 },
-                channel = Config.GetInstance.Terminal.Channel//PCAM-886
+                channel = Config.GetInstance.Terminal.Channel
             };
             // Without the view-all permission, the list is narrowed to the user's own counter
             // codes. With it, HQ clients are narrowed to the store's brand.
@@ -787,7 +787,7 @@ namespace MivoLix.Views
                 dlg.Filter = "Excel Workbook (*.xlsx)|*.xlsx";
                 bool? dialogResult = DialogHelper.DialogHelper.ShowSaveFileDialog(dlg);
                 // This runs right after the save dialog returns and before the export job starts.
-                App._fpreset(); //PCOM-5562
+                App._fpreset();
                 if (dialogResult == true)
                 {
                     base.IsBusy = Visibility.Visible;
@@ -991,7 +991,6 @@ namespace MivoLix.Views
 
                 #region Unprotect File
                 //Unlocking the files
-                //PCAM-843
                 var excelApplication = new Microsoft.Office.Interop.Excel.ApplicationClass();
                 // This opens the file the user picked, not the converted copy. It removes sheet
                 // protection and saves the file in place, so the user's file is changed on disk.
@@ -1005,7 +1004,6 @@ namespace MivoLix.Views
                 workBook.Close(true, missing, missing);
                 excelApplication.Quit();
                 #endregion Unprotect File
-                //PCAM-843 --
 
                 caldavioDispatcher = new CALDAVIODispatcher(true);
                 caldavioDispatcher.AddJob(() =>
@@ -1159,7 +1157,6 @@ namespace MivoLix.Views
             return false;
         }
 
-        //PCAM-843 --
         private Workbook ConvertXlsxToXls(string fileName, OpenFileDialog openFileDlg)
         {
             try
@@ -1178,7 +1175,7 @@ namespace MivoLix.Views
             catch (Exception e)
             {
                 logWriter.Write(String.Format("Exception when Convert XLSX,exception{0}", e.ToString()), "General", (int)TraceEventType.Critical);
-                {   //PCAM-477
+                {
                     // The busy state is cleared before rethrowing. The caller's busy state was
                     // already set by then.
                     base.IsBusy = Visibility.Collapsed;
@@ -1208,15 +1205,14 @@ namespace MivoLix.Views
             catch (Exception e)
             {
                 logWriter.Write(String.Format("Exception when ReadAllBytes2 XLSX,exception{0}", e.ToString()), "General", (int)TraceEventType.Critical);
-                {   //PCAM-477
+                {
                     base.IsBusy = Visibility.Collapsed;
                     throw;
                 }
             }
         }
 
-        #region PCAM-99
-        //PCAM-99 ++
+        #region Reading the sales target sheet
         /// <summary>
         /// Get information for sales target
         /// </summary>

@@ -1288,7 +1288,6 @@ namespace MivoLix.Views.Customer
         }
 
         /// <summary>
-        /// CRMREW-151
         ///  Data required should be disabled if prefilled
         /// </summary>
         public void CheckAndDisableForPreventEdit()
