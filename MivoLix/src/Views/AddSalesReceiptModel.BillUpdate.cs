@@ -601,7 +601,6 @@ namespace MivoLix.Views
                     var lstItem = lstItemQuery.Select(i => new { i.sku, i.item_name_en }).Take(CustomerHelper.MAX_ITEM);
                     if (lstItem != null)
                     {
-                        //Fix bug 0315914, for all case
                         if ((LstSKU.Count > 0 && !LstSKU[0].StartsWith(ItemCode)) || LstSKU.Count == 0)
                         {
                             LstSKU.Clear();
