@@ -21,9 +21,9 @@ namespace BriviRen.Framework
             {
                 try
                 {
-                    object obj = ConfigFileUtils.ReadKey("receiptPrinter", null);
-                    if (obj != null)
-                        return obj.ToString();
+                    object printerName = ConfigFileUtils.ReadKey("receiptPrinter", null);
+                    if (printerName != null)
+                        return printerName.ToString();
                 }
                 catch (Exception ex)
                 {
@@ -44,9 +44,9 @@ namespace BriviRen.Framework
             {
                 try
                 {
-                    object obj = ConfigFileUtils.ReadKey("transactionPrinter", null);
-                    if (obj != null)
-                        return obj.ToString();
+                    object printerName = ConfigFileUtils.ReadKey("transactionPrinter", null);
+                    if (printerName != null)
+                        return printerName.ToString();
                 }
                 catch (Exception ex)
                 {
@@ -68,9 +68,9 @@ namespace BriviRen.Framework
  
                 try
                 {
-                    object obj = ConfigFileUtils.ReadKey("reportPrinter", null);
-                    if (obj != null)
-                        return obj.ToString();
+                    object printerName = ConfigFileUtils.ReadKey("reportPrinter", null);
+                    if (printerName != null)
+                        return printerName.ToString();
                 }
                 catch (Exception ex)
                 {
@@ -91,9 +91,9 @@ namespace BriviRen.Framework
             {
                 try
                 {
-                    object obj = ConfigFileUtils.ReadKey("vatPrinter", null);
-                    if (obj != null)
-                        return obj.ToString();
+                    object printerName = ConfigFileUtils.ReadKey("vatPrinter", null);
+                    if (printerName != null)
+                        return printerName.ToString();
                 }
                 catch (Exception ex)
                 {
@@ -142,10 +142,10 @@ namespace BriviRen.Framework
         {
             try
             {
-                string str = string.Empty;
-                _reportPrinter = str;
-                _transactionPrinter = str;
-                _receiptPriter = str;
+                string empty = string.Empty;
+                _reportPrinter = empty;
+                _transactionPrinter = empty;
+                _receiptPriter = empty;
 
                 PrinterConfig.ReceiptPrinter = ConfigFileUtils.ReadKey("receiptPrinter", "");
                 PrinterConfig.TransactionPrinter = ConfigFileUtils.ReadKey("transactionPrinter", "");
