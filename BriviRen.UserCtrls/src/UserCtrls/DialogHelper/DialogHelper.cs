@@ -88,11 +88,11 @@ namespace BriviRen.UserCtrls.DialogHelper
                     // When several windows report IsActive, the last one in the
                     // Application.Windows order wins. An active child dialog is preferred so that
                     // the box opens on top of it, not behind it.
-                    foreach (Window window1 in Application.Current.Windows)
+                    foreach (Window openWindow in Application.Current.Windows)
                     {
-                        if (window1.IsActive)
+                        if (openWindow.IsActive)
                         {
-                            currentActiveWindow = window1;
+                            currentActiveWindow = openWindow;
                         }
                     }
                     
@@ -213,7 +213,7 @@ namespace BriviRen.UserCtrls.DialogHelper
 
         /// <summary>
         /// Hosts the view inside a ShellWindows owned by the active window. The return value is
-        /// wd.windowResult, not the ShowDialog result. It is false when no window is available,
+        /// shellWindow.windowResult, not the ShowDialog result. It is false when no window is available,
         /// never null.
         /// </summary>
         public static bool? ShowChoosingDialog(Choosing choosingView)
@@ -223,11 +223,11 @@ namespace BriviRen.UserCtrls.DialogHelper
                 {
                     Window parentWindow = Application.Current.MainWindow;
                     Window currentActiveWindow = null;
-                    foreach (Window window1 in Application.Current.Windows)
+                    foreach (Window openWindow in Application.Current.Windows)
                     {
-                        if (window1.IsActive)
+                        if (openWindow.IsActive)
                         {
-                            currentActiveWindow = window1;
+                            currentActiveWindow = openWindow;
                         }
                     }
                     
@@ -237,12 +237,12 @@ namespace BriviRen.UserCtrls.DialogHelper
                     }
                     if (parentWindow != null)
                     {
-                        ShellWindows wd = new ShellWindows();
-                        wd.SetContent(choosingView);
-                        wd.Owner = parentWindow;
-                        wd.ShowDialog();
+                        ShellWindows shellWindow = new ShellWindows();
+                        shellWindow.SetContent(choosingView);
+                        shellWindow.Owner = parentWindow;
+                        shellWindow.ShowDialog();
                         parentWindow.Focus();
-                        result = wd.windowResult;
+                        result = shellWindow.windowResult;
                     }
                 });
 			return result;
@@ -256,11 +256,11 @@ namespace BriviRen.UserCtrls.DialogHelper
             {
                 Window parentWindow = Application.Current.MainWindow;
                 Window currentActiveWindow = null;
-                foreach (Window window1 in Application.Current.Windows)
+                foreach (Window openWindow in Application.Current.Windows)
                 {
-                    if (window1.IsActive)
+                    if (openWindow.IsActive)
                     {
-                        currentActiveWindow = window1;
+                        currentActiveWindow = openWindow;
                     }
                 }
                 if (currentActiveWindow != null)
@@ -269,12 +269,12 @@ namespace BriviRen.UserCtrls.DialogHelper
                 }
                 if (parentWindow != null)
                 {
-                    ShellWindows wd = new ShellWindows();
-                    wd.SetContent(choosingView);
-                    wd.Owner = parentWindow;
-                    wd.ShowDialog();
+                    ShellWindows shellWindow = new ShellWindows();
+                    shellWindow.SetContent(choosingView);
+                    shellWindow.Owner = parentWindow;
+                    shellWindow.ShowDialog();
                     parentWindow.Focus();
-                    result = wd.windowResult;
+                    result = shellWindow.windowResult;
                 }
             });
             return result;
@@ -292,11 +292,11 @@ namespace BriviRen.UserCtrls.DialogHelper
             {
 				Window parentWindow = Application.Current.MainWindow;
                 Window currentActiveWindow = null;
-                foreach (Window window1 in Application.Current.Windows)
+                foreach (Window openWindow in Application.Current.Windows)
                 {
-                    if (window1.IsActive)
+                    if (openWindow.IsActive)
                     {
-                        currentActiveWindow = window1;
+                        currentActiveWindow = openWindow;
                     }
                 }
                 if (currentActiveWindow != null)
@@ -305,12 +305,12 @@ namespace BriviRen.UserCtrls.DialogHelper
                 }
                 if (parentWindow != null)
                 {
-                    ShellMultiButtonWindow wd = new ShellMultiButtonWindow();
-                    wd.SetContent(userCtl);
-                    wd.Owner = parentWindow;
-                    wd.ShowDialog();
+                    ShellMultiButtonWindow shellWindow = new ShellMultiButtonWindow();
+                    shellWindow.SetContent(userCtl);
+                    shellWindow.Owner = parentWindow;
+                    shellWindow.ShowDialog();
                     parentWindow.Focus();
-                    result = wd.windowResult;
+                    result = shellWindow.windowResult;
                 }
             });
             return result;
@@ -438,11 +438,11 @@ namespace BriviRen.UserCtrls.DialogHelper
                 {
                     Window parentWindow = Application.Current.MainWindow;
                     Window currentActiveWindow = null;
-                    foreach (Window window1 in Application.Current.Windows)
+                    foreach (Window openWindow in Application.Current.Windows)
                     {
-                        if (window1.IsActive)
+                        if (openWindow.IsActive)
                         {
-                            currentActiveWindow = window1;
+                            currentActiveWindow = openWindow;
                         }
                     }
                     
@@ -453,12 +453,12 @@ namespace BriviRen.UserCtrls.DialogHelper
                     
                     if (parentWindow != null)
                     {
-                        ShellWindows wd = new ShellWindows();
-                        wd.SetContent(multiImportVoucher);
-                        wd.Owner = parentWindow;
-                        wd.ShowDialog();
+                        ShellWindows shellWindow = new ShellWindows();
+                        shellWindow.SetContent(multiImportVoucher);
+                        shellWindow.Owner = parentWindow;
+                        shellWindow.ShowDialog();
                         parentWindow.Focus();
-                        result = wd.windowResult;
+                        result = shellWindow.windowResult;
                     }
                 });
             return result;
