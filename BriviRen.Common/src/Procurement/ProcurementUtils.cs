@@ -73,14 +73,14 @@ namespace BriviRen.Common.Procurement
                 return false;
             }
 
-            var list = new List<bool>();
+            var pairResults = new List<bool>();
             for (int i = 0; i < sources.Count; i++)
             {
                 var result = comparator(sources[i], target[i]);
-                list.Add(result);
+                pairResults.Add(result);
             }
             // Pairs are matched by index, so the same items in another order count as different.
-            return list.Any(x => x == false);
+            return pairResults.Any(x => x == false);
         }
         /// <summary>
         /// Compare of two string
@@ -122,10 +122,10 @@ namespace BriviRen.Common.Procurement
                 {
                     // Matches for each key are appended, so an item found by two keys appears
                     // twice.
-                    var item = CompareCallback(sources, key);
-                    if (item != null)
+                    var matches = CompareCallback(sources, key);
+                    if (matches != null)
                     {
-                        result.AddRange(item);
+                        result.AddRange(matches);
                     }
                 }
             }
@@ -147,10 +147,10 @@ namespace BriviRen.Common.Procurement
             bool status = false;
             if (item != null && !string.IsNullOrEmpty(item.ItemCode))
             {
-                Random rd = new Random();
+                Random random = new Random();
                 // Matches either SKU or barcode against ItemCode.
-                var q1 = listItem.Where(i => i.SKU.Equals(item.ItemCode) || item.ItemCode.Equals(i.Barcode)).Select(i => i.SKU).FirstOrDefault();
-                if (q1 == null)
+                var cachedSku = listItem.Where(i => i.SKU.Equals(item.ItemCode) || item.ItemCode.Equals(i.Barcode)).Select(i => i.SKU).FirstOrDefault();
+                if (cachedSku == null)
                 {
                     var searchItem = CatalogUtils.SearchItemBySku(item.ItemCode, false);
                     if (searchItem != null)
@@ -161,7 +161,7 @@ namespace BriviRen.Common.Procurement
                         item.Price = searchItem.currentPrice.price;
                         // ProposeQty is a random number from 100 to 149 and changes on each
                         // catalog fetch.
-                        item.ProposeQty = rd.Next(100, 150);
+                        item.ProposeQty = random.Next(100, 150);
 
                         // Save to list
                         listItem.Add(new item_tbl() { SKU = item.ItemCode, Barcode = item.UPC });
@@ -170,7 +170,7 @@ namespace BriviRen.Common.Procurement
                 }
                 else
                 {
-                    var result = listItem.Where(i => i.SKU == q1).Join(listItemDetail, i => i.SKU, d => d.SKU, (i, d) => d.item);
+                    var result = listItem.Where(i => i.SKU == cachedSku).Join(listItemDetail, i => i.SKU, d => d.SKU, (i, d) => d.item);
                     // Copy the cached detail for the matched SKU into the caller's item.
                     var cached = result.FirstOrDefault();
                     if (cached != null)
