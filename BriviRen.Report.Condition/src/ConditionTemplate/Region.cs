@@ -99,15 +99,15 @@ namespace BriviRen.Report.Condition.ConditionTemplate
 			// No selection yields null rather than an empty "gn:" string.
 			if( cbChoose.SelectedItems == null
 				|| !cbChoose.SelectedItems.Any() ) return null;
-			var list = new List<string>();
-			foreach( var obj in cbChoose.SelectedItems )
+			var codes = new List<string>();
+			foreach( var selected in cbChoose.SelectedItems )
 			{
-				list.Add( ( obj as ItemMap ).Code );
+				codes.Add( ( selected as ItemMap ).Code );
 			}
 			var result = new StringBuilder();
 			// Result is "gn:" followed by selected codes joined by ';', for example two picks give
 			// "gn:A01;B02".
-			result.AppendFormat( "{0}:{1}", "gn", string.Join( ";", list ) );
+			result.AppendFormat( "{0}:{1}", "gn", string.Join( ";", codes ) );
 			return result.ToString();
 		}
 
@@ -133,11 +133,11 @@ namespace BriviRen.Report.Condition.ConditionTemplate
 			{
 				// Each item is assumed to be a categoryVO; any other type gives a null reference
 				// here.
-				var ca = x as categoryVO;
+				var category = x as categoryVO;
 				Items.Add( new ItemMap()
 				{
-					Code = ca.categoryCode,
-					Name = ca.categoryName
+					Code = category.categoryCode,
+					Name = category.categoryName
 				} );
 			} );
 		}
@@ -201,13 +201,13 @@ namespace BriviRen.Report.Condition.ConditionTemplate
 			// Params are ';'-separated tokens: a bare "required" or key=value pairs. Unknown keys
 			// and entries with more than one '=' are ignored.
 			var sprams = prams.Split( new char[] { ';' } );
-			foreach( var str in sprams )
+			foreach( var param in sprams )
 			{
-				if( str.Equals( "required" ) )
+				if( param.Equals( "required" ) )
 					IsRequired = true;
 				else
 				{
-					var values = str.Split( new char[] { '=' } );
+					var values = param.Split( new char[] { '=' } );
 					if( values != null && values.Count() == 2 )
 					{
 						switch( values[0] )

@@ -52,15 +52,15 @@ namespace BriviRen.Report.Condition.ConditionTemplate
 			if( cbChoose.SelectedItems == null
 				|| !cbChoose.SelectedItems.Any() ) return null;
 
-			var list = new List<string>();
-			foreach( var obj in cbChoose.SelectedItems )
+			var codes = new List<string>();
+			foreach( var selected in cbChoose.SelectedItems )
 			{
-				list.Add( ( obj as ItemMap ).Code );
+				codes.Add( ( selected as ItemMap ).Code );
 			}
 			var result = new StringBuilder();
 			// Result is "surveyname:" with selected survey numbers joined by ';'; null when
 			// nothing is selected.
-			result.AppendFormat( "{0}:{1}", "surveyname", string.Join( ";", list ) );
+			result.AppendFormat( "{0}:{1}", "surveyname", string.Join( ";", codes ) );
 			return result.ToString();
 		}
 

@@ -87,14 +87,14 @@ namespace BriviRen.Report.Condition.ConditionTemplate
 			// Returns null for no selection, so an empty filter is never sent.
 			if( cbChoose.SelectedItems == null
 				|| !cbChoose.SelectedItems.Any() ) return null;
-			var list = new List<string>();
-			foreach( var obj in cbChoose.SelectedItems )
+			var codes = new List<string>();
+			foreach( var selected in cbChoose.SelectedItems )
 			{
-				list.Add( ( obj as ItemMap ).Code );
+				codes.Add( ( selected as ItemMap ).Code );
 			}
 			var result = new StringBuilder();
 			// Result is "vc:" with status codes joined by ';', for example "vc:1;3".
-			result.AppendFormat( "{0}:{1}", "vc", string.Join( ";", list ) );
+			result.AppendFormat( "{0}:{1}", "vc", string.Join( ";", codes ) );
 			return result.ToString();
 		}
 
@@ -114,14 +114,14 @@ namespace BriviRen.Report.Condition.ConditionTemplate
 				var types = service.GetTypeByClass( TypeClass.COUPON_GIFT_STATUS );
 				if( types == null )
 					return;
-				var list = new List<object>( types );
-				list.Apply( x =>
+				var statusTypes = new List<object>( types );
+				statusTypes.Apply( x =>
 				{
-					var ty = x as typeVO;
+					var statusType = x as typeVO;
 					Items.Add( new ItemMap()
 					{
-						Code = ty.code,
-						Name = ty.name,
+						Code = statusType.code,
+						Name = statusType.name,
 					} );
 				} );
 			}
@@ -133,15 +133,15 @@ namespace BriviRen.Report.Condition.ConditionTemplate
 				return;
 
 			var sprams = prams.Split( new char[] { ';' } );
-			foreach( var str in sprams )
+			foreach( var param in sprams )
 			{
-				if( str.Equals( "required" ) )
+				if( param.Equals( "required" ) )
 					IsRequired = true;
 				else
 				{
 					// Only "data_source" is recognised here. Any other key, or a token with more
 					// than one '=', is ignored.
-					var values = str.Split( new char[] { '=' } );
+					var values = param.Split( new char[] { '=' } );
 					if( values != null && values.Count() == 2 )
 					{
 						switch( values[0] )

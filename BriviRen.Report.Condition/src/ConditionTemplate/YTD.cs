@@ -156,9 +156,9 @@ namespace BriviRen.Report.Condition.ConditionTemplate
 				return;
 
 			var sprams = prams.Split( new char[] { ';' } );
-			foreach( var str in sprams )
+			foreach( var param in sprams )
 			{
-				if( str.Equals( "required" ) )
+				if( param.Equals( "required" ) )
 					IsRequired = true;
 			}
 		}
