@@ -94,10 +94,10 @@ namespace BriviRen.Report.Condition.ConditionTemplate
         /// </summary>
         public override void SetDetail(string json)
         {
-            JObject o = Newtonsoft.Json.Linq.JObject.Parse(json);
-            name = o["name"].ToString();
-            id = o["id"].ToString();
-            string prams = o["params"].ToString();
+            JObject detail = Newtonsoft.Json.Linq.JObject.Parse(json);
+            name = detail["name"].ToString();
+            id = detail["id"].ToString();
+            string prams = detail["params"].ToString();
             gpName.Header = name;
             ParseParamsString(prams);
             gpName.Foreground = groupHeaderColor;
@@ -220,8 +220,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
             var result = CALDAVIOUnityContainer.Current.GetInstance<ICatalogService>().searchItem(new itemSCO());
             if (result == null)
                 return;
-            itemVO[] items = result;
-            FillData(items);
+            FillData(result);
         }
 
         /// <summary>
@@ -244,8 +243,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
                 var result = service.searchItem(sco);
                 if (result == null)
                     return;
-                itemVO[] items = result;
-                FillData(items);
+                FillData(result);
             }
             else if (LoadFromLocal)
             {
@@ -271,8 +269,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
                 });
                 if (result == null)
                     return;
-                itemVO[] items = result;
-                FillData(items);
+                FillData(result);
             }
             else if (LoadFromLocal)
             {
@@ -294,8 +291,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
                 });
                 if (result == null)
                     return;
-                itemVO[] items = result;
-                FillData(items);
+                FillData(result);
             }
             else if (LoadFromLocal)
             {
@@ -317,8 +313,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
                 });
                 if (result == null)
                     return;
-                itemVO[] items = result;
-                FillData(items);
+                FillData(result);
             }
             else if (LoadFromLocal)
             {
@@ -340,8 +335,7 @@ namespace BriviRen.Report.Condition.ConditionTemplate
                 });
                 if (result == null)
                     return;
-                itemVO[] items = result;
-                FillData(items);
+                FillData(result);
             }
             else if (LoadFromLocal)
             {
