@@ -77,10 +77,10 @@ namespace BriviRen.Report.Condition.ConditionTemplate
         /// </summary>
         public override void SetDetail(string json)
         {
-            JObject o = JObject.Parse(json);
-            name = o["name"].ToString();
-            id = o["id"].ToString();
-            string prams = o["params"].ToString();
+            JObject detail = JObject.Parse(json);
+            name = detail["name"].ToString();
+            id = detail["id"].ToString();
+            string prams = detail["params"].ToString();
             ParseParamsString(prams);
             gpName.Header = GetName();
             gpName.Foreground = groupHeaderColor;

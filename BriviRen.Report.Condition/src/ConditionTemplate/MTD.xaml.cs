@@ -41,10 +41,10 @@ namespace BriviRen.Report.Condition.ConditionTemplate
         public override void SetDetail(string json)
         {
             MultiSelected = true;
-            JObject o = Newtonsoft.Json.Linq.JObject.Parse(json);
-            name = o["name"].ToString();
-            id = o["id"].ToString();
-            string prams = o["params"].ToString();
+            JObject detail = Newtonsoft.Json.Linq.JObject.Parse(json);
+            name = detail["name"].ToString();
+            id = detail["id"].ToString();
+            string prams = detail["params"].ToString();
             gpName.Header = name;
             ParseParamsString(prams);
             gpName.Foreground = groupHeaderColor;
