@@ -232,9 +232,9 @@ namespace BriviRen.Report.Provider
                             // Names from baList go into column B first. If targetReportBAVOs is
                             // filled, its rows then start from the same row again and overwrite
                             // them.
-                            foreach (string item4 in itemCounter.baList)
+                            foreach (string baName in itemCounter.baList)
                             {
-                                newSheet.Cells[string.Format("B{0}", createRow)].Value = item4;
+                                newSheet.Cells[string.Format("B{0}", createRow)].Value = baName;
                                 createRow++;
                             }
                         }
@@ -309,17 +309,17 @@ namespace BriviRen.Report.Provider
                 // Percent format goes on the ratio and change columns, the third and fourth of
                 // every group of four. Example values: 0.75 shows as 75.0%.
                 var allPercent = GetPercentColumn(allColumns);
-                foreach (var item5 in allPercent)
+                foreach (var percentColumn in allPercent)
                 {
-                    range = newSheet[string.Format("{0}{1}:{0}{2}", item5, BEGIN_ROW, createRow)];
+                    range = newSheet[string.Format("{0}{1}:{0}{2}", percentColumn, BEGIN_ROW, createRow)];
                     range.NumberFormat = "0.0%";
                 }
                 // The UPT target and achieved columns get one decimal, for example 2.5 units per
                 // transaction.
                 var unitBA = GetUnitColumns(allColumns);
-                foreach (var item6 in unitBA)
+                foreach (var unitColumn in unitBA)
                 {
-                    range = newSheet[string.Format("{0}{1}:{0}{2}", item6, BEGIN_ROW, createRow)];
+                    range = newSheet[string.Format("{0}{1}:{0}{2}", unitColumn, BEGIN_ROW, createRow)];
                     range.NumberFormat = "#,##0.0";
                 }
             }
