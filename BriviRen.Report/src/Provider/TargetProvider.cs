@@ -1862,7 +1862,7 @@ namespace BriviRen.Report.Provider
                     var uptCell = mainSheet.Cells[string.Format("{0}{1}", iChar, rowNum)];
                     // Achieved UPT is units over transactions, computed in C#. Example: 30 units
                     // over 12 transactions gives 2.5. With no transactions it is 0.
-                    uptCell.SetValue(itemTargetItem.retailTranAchieved == decimal.Zero ? decimal.Zero : (decimal)itemTargetItem.retailUnitAchieved / (decimal)itemTargetItem.retailTranAchieved);
+                    uptCell.SetValue(itemTargetItem.retailTranAchieved == decimal.Zero ? decimal.Zero : itemTargetItem.retailUnitAchieved / itemTargetItem.retailTranAchieved);
                     columnAchieved = iChar;
                     // Units and transactions are kept apart so that the summary block can divide
                     // totals rather than average monthly ratios.
@@ -1876,7 +1876,7 @@ namespace BriviRen.Report.Provider
                     var uptLastEvalCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
                     // Previous UPT from the previous units and transactions, 0 when there were no
                     // previous transactions.
-                    var uptLastEval = itemTargetItem.lastRetailTranAchieved != decimal.Zero ? (decimal)itemTargetItem.lastRetailUnitAchieved / (decimal)itemTargetItem.lastRetailTranAchieved : decimal.Zero;
+                    var uptLastEval = itemTargetItem.lastRetailTranAchieved != decimal.Zero ? itemTargetItem.lastRetailUnitAchieved / itemTargetItem.lastRetailTranAchieved : decimal.Zero;
                     uptLastEvalCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", uptLastEval, rowNum, columnAchieved); ;
                     // Previous UPT over the months so far, from the summed previous units and
                     // transactions. The summary change column compares against it.
@@ -1894,7 +1894,7 @@ namespace BriviRen.Report.Provider
                     var aptCell = mainSheet.Cells[string.Format("{0}{1}", iChar, rowNum)];
                     // Achieved APT is retail value over transactions, 0 with no transactions.
                     // Example: 600 over 12 gives 50.
-                    aptCell.SetValue(itemTargetItem.retailTranAchieved == decimal.Zero ? decimal.Zero : (decimal)itemTargetItem.retailValueAchieved / (decimal)itemTargetItem.retailTranAchieved);
+                    aptCell.SetValue(itemTargetItem.retailTranAchieved == decimal.Zero ? decimal.Zero : itemTargetItem.retailValueAchieved / itemTargetItem.retailTranAchieved);
                     columnAchieved = iChar;
                     aptCol.Add(iChar + rowNum.ToString());
                     apts.Add(itemTargetItem.retailValueAchieved);
@@ -1904,7 +1904,7 @@ namespace BriviRen.Report.Provider
                     aptVariantCell.Formula = string.Format("IF({1}{0} = 0, 0, {2}{0}/{1}{0})", rowNum, columnTarget, columnAchieved);
                     iChar1 = ReportUtils.ConvertIndexToColunmName(index++);
                     var aptLastEvalCell = mainSheet.Cells[string.Format("{0}{1}", iChar1, rowNum)];
-                    var aptLastEval = itemTargetItem.lastRetailTranAchieved != decimal.Zero ? (decimal)itemTargetItem.lastRetailValueAchieved / (decimal)itemTargetItem.lastRetailTranAchieved : decimal.Zero;
+                    var aptLastEval = itemTargetItem.lastRetailTranAchieved != decimal.Zero ? itemTargetItem.lastRetailValueAchieved / itemTargetItem.lastRetailTranAchieved : decimal.Zero;
                     aptLastEvalCell.Formula = string.Format(CultureInfo.InvariantCulture, "IF({0} = 0, 0, ({2}{1} - {0}) / {0})", aptLastEval, rowNum, columnAchieved); ;
                     aptVariant = retailTranVariant != decimal.Zero ? retailValueVariant / retailTranVariant : decimal.Zero;
                 }
