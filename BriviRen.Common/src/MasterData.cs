@@ -179,7 +179,7 @@ namespace BriviRen.Common
                     // so that the WCF proxy serialises the eq and deleteFlag values.
                     inventorySCO sco = new inventorySCO()
                     {
-                        inventoryType = new searchNumberVO() { eq = 1, eqSpecified = true }, // inventory type 1 is the counter
+                        inventoryType = new searchNumberVO() { eq = Framework.Constants.INVENTORY_TYPE_COUNTER, eqSpecified = true },
                         deleteFlag = false,
                         deleteFlagSpecified = true
                     };
