@@ -92,13 +92,13 @@ namespace BriviRen.Common
             {
                 if (_hours == null)
                 {
-                    List<int> _hourList = new List<int>();
+                    List<int> hourList = new List<int>();
                     // Gives 0 to 23, one entry per hour of the day.
                     for (int i = 0; i < 24; i++)
                     {
-                        _hourList.Add(i);
+                        hourList.Add(i);
                     }
-                    _hours = new BindableCollection<int>(_hourList);
+                    _hours = new BindableCollection<int>(hourList);
                 }
                 return _hours;
             }
@@ -112,13 +112,13 @@ namespace BriviRen.Common
             {
                 if (_minutes == null)
                 {
-                    List<int> _mts = new List<int>();
+                    List<int> minuteList = new List<int>();
                     // Gives 0 to 59.
                     for (int i = 0; i < 60; i++)
                     {
-                        _mts.Add(i);
+                        minuteList.Add(i);
                     }
-                    _minutes = new BindableCollection<int>(_mts);
+                    _minutes = new BindableCollection<int>(minuteList);
                 }
                 return _minutes;
             }
@@ -132,13 +132,13 @@ namespace BriviRen.Common
             {
                 if (_daysOfMonth == null)
                 {
-                    List<int> _dm = new List<int>();
+                    List<int> dayList = new List<int>();
                     // Gives 1 to 31 for every month. Day 31 is still offered for shorter months.
                     for (int i = 1; i < 32; i++)
                     {
-                        _dm.Add(i);
+                        dayList.Add(i);
                     }
-                    _daysOfMonth = new BindableCollection<int>(_dm);
+                    _daysOfMonth = new BindableCollection<int>(dayList);
                 }
                 return _daysOfMonth;
             }
