@@ -214,28 +214,28 @@ namespace BriviRen.Report.Provider
 
                 // Rows are handled in ascending status code, so Status ends up as the status of
                 // the highest-coded row in the group.
-                foreach (VoucherReportItemDTO item1 in group.ToList().OrderBy(t => t.statusCode).ToList())
+                foreach (VoucherReportItemDTO statusRow in group.ToList().OrderBy(t => t.statusCode).ToList())
                 {
-                    statusCode = item1.statusCode;
+                    statusCode = statusRow.statusCode;
 
                     if (statusCode == Framework.Constants.VOUCHER_STATUS_ISSUED) // status is ISSUED
                     {
-                        item.IssuedDate = item1.Date;
+                        item.IssuedDate = statusRow.Date;
                     }
                     if (Framework.Constants.VOUCHER_STATUS_OPEN == statusCode) // status is OPEN
                     {
-                        item.OpenDate = item1.Date;
-                        item.CterIssued = item1.CterIssued;
+                        item.OpenDate = statusRow.Date;
+                        item.CterIssued = statusRow.CterIssued;
                     }
                     if (Framework.Constants.VOUCHER_STATUS_REDEEM == statusCode) // status is USED/REDEEM
                     {
-                        item.RedeemDate = item1.Date;
-                        item.CterRedeem = item1.CterRedeem;
-                        item.BaRedeem = item1.BaRedeem;
-                        item.ServiceCode = item1.ServiceCode;
-                        item.ServiceName = item1.ServiceName;
+                        item.RedeemDate = statusRow.Date;
+                        item.CterRedeem = statusRow.CterRedeem;
+                        item.BaRedeem = statusRow.BaRedeem;
+                        item.ServiceCode = statusRow.ServiceCode;
+                        item.ServiceName = statusRow.ServiceName;
                     }
-                    item.Status = item1.Status;
+                    item.Status = statusRow.Status;
                 }
 
                 list.Add(item);
