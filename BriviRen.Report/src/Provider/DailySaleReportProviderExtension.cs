@@ -414,18 +414,18 @@ namespace BriviRen.Report.Provider
                         ReportUtils.DecoratorRange(sheet, (string.Format("{0}:{1}",
                           (columnname + row.ToString()), (columnname3 + row.ToString()))).Split(';'), System.Drawing.Color.WhiteSmoke, BorderLineStyle.Thin);
                         sheet[string.Format("{0}:{1}", (columnname + (row - 1).ToString()), (columnname3 + (row - 1).ToString()))].Merge();
-                        List<string> list2 = new List<string>();
-                        list2.Add(string.Format("{0}:{1}", (columnname + (row - 1).ToString()), (columnname3 + (row - 1).ToString())));
-                        list2.Add(string.Format("{0}:{1}", (columnname + row.ToString()), (columnname3 + row.ToString())));
+                        List<string> headerRanges = new List<string>();
+                        headerRanges.Add(string.Format("{0}:{1}", (columnname + (row - 1).ToString()), (columnname3 + (row - 1).ToString())));
+                        headerRanges.Add(string.Format("{0}:{1}", (columnname + row.ToString()), (columnname3 + row.ToString())));
                         if (Even)
                         {
                             Even = false;
-                            ReportUtils.DecoratorRange(sheet, list2.ToArray(), System.Drawing.Color.LightSalmon, BorderLineStyle.Thin);
+                            ReportUtils.DecoratorRange(sheet, headerRanges.ToArray(), System.Drawing.Color.LightSalmon, BorderLineStyle.Thin);
                         }
                         else
                         {
                             Even = true;
-                            ReportUtils.DecoratorRange(sheet, list2.ToArray(), System.Drawing.Color.LightSeaGreen, BorderLineStyle.Thin);
+                            ReportUtils.DecoratorRange(sheet, headerRanges.ToArray(), System.Drawing.Color.LightSeaGreen, BorderLineStyle.Thin);
                         }
                         startAxisColNumber.Add(col);
                     }
