@@ -277,13 +277,13 @@ namespace BriviRen.Report.Provider
             {
                 var regionCounterList = listCounter.GroupBy(c => c.regionName);
                 startIndex = BEGIN_COLUM_INDEX;
-                foreach (var list1 in regionCounterList)
+                foreach (var regionGroup in regionCounterList)
                 {
-                    var listCounterOfGroup = list1.ToList();
+                    var listCounterOfGroup = regionGroup.ToList();
                     if (listCounterOfGroup != null && listCounterOfGroup.Count > 0)
                     {
                         range = sheet.Range.FromLTRB(startIndex, BEGIN_REGION_ROW_INDEX, startIndex - 1 + listCounterOfGroup.Count * 3, BEGIN_REGION_ROW_INDEX);
-                        range.SetValue(string.Format("REGION {0}", list1.Key));
+                        range.SetValue(string.Format("REGION {0}", regionGroup.Key));
                         range.Merge();
 
                         foreach (var counter in listCounterOfGroup)
