@@ -232,11 +232,11 @@ namespace BriviRen.Report.Provider
             {
                 foreach (var item in datas)
                 {
-                    foreach (var item2 in item.WeekNumberDetailItemList)
+                    foreach (var weekItem in item.WeekNumberDetailItemList)
                     {
-                        mainSheet.Cells["F" + index.ToString()].SetValue(item2.ServiceCode);
-                        mainSheet.Cells["G" + index.ToString()].SetValue(item2.ServiceName);
-                        mainSheet.Cells["H" + index.ToString()].SetValue(item2.DateDoingService);
+                        mainSheet.Cells["F" + index.ToString()].SetValue(weekItem.ServiceCode);
+                        mainSheet.Cells["G" + index.ToString()].SetValue(weekItem.ServiceName);
+                        mainSheet.Cells["H" + index.ToString()].SetValue(weekItem.DateDoingService);
 
 
 
