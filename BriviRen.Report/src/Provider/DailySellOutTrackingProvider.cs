@@ -741,12 +741,12 @@ namespace BriviRen.Report.Provider
         /// </summary>
         public override string CheckConditionError(AbsSCO sco, ref string code)
         {
-            bool flag = true;
+            bool mtdIncomplete = true;
             if (sco.mtd != null && sco.mtd.year > 0 && sco.mtd.Month != null && sco.mtd.Month.Any())
             {
-                flag = false;
+                mtdIncomplete = false;
             }
-            if (flag)
+            if (mtdIncomplete)
             {
                 return "MTD";
             }
