@@ -173,7 +173,7 @@ namespace BriviRen.UserCtrls.ChoosingBox
                 int item_index = 0;
                 int target_index = 0;
 
-                bool flag = true;
+                bool notFound = true;
                 for (int i = 0; i < sources.Count; i++)
                 {
                     // The first row whose SKU or UPC equals the code is used. Scanning an already
@@ -190,11 +190,11 @@ namespace BriviRen.UserCtrls.ChoosingBox
                             sources[i].IsSelected = true;
                         }
                         item_index = i;
-                        flag = false;
+                        notFound = false;
                         break;
                     }
                 }
-                if(flag)
+                if(notFound)
                 {
                     DialogHelper.DialogHelper.ShowErrorMessage(LanguageManager.GetResource(LanguageKeys.PRO_CHOOSING_ERR6));
                     return;
