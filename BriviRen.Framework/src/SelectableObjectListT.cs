@@ -302,15 +302,15 @@ namespace BriviRen.Framework
         {
             get
             {
-                var num = 0;
+                var selectedCount = 0;
                 foreach (SelectableObjectT<T> item in Items)
                 {
                     if (item.Selected)
                     {
-                        num = num + 1;
+                        selectedCount = selectedCount + 1;
                     }
                 }
-                return num;
+                return selectedCount;
 
             }
         }
