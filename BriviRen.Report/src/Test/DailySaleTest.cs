@@ -96,27 +96,27 @@ namespace BriviRen.Report.Test
                 var lasBA = new List<DRForBADTO>();
                 lasBA.Add(itemBA);
 
-                var item4 = new DRForBADTO();
-                item4.Name = "Minh";
-                item4.Amount = 200;
-                item4.Services = new List<Decimal>();
-                item4.Services.Add(rand.Next(100, 200));
-                item4.Services.Add(rand.Next(300, 400));
-                item4.Unit = rand.Next(10, 50);
-                item4.Transaction = rand.Next(20, 30);
+                var itemBA4 = new DRForBADTO();
+                itemBA4.Name = "Minh";
+                itemBA4.Amount = 200;
+                itemBA4.Services = new List<Decimal>();
+                itemBA4.Services.Add(rand.Next(100, 200));
+                itemBA4.Services.Add(rand.Next(300, 400));
+                itemBA4.Unit = rand.Next(10, 50);
+                itemBA4.Transaction = rand.Next(20, 30);
 
-                var item5 = new DRForBADTO();
-                item5.Name = "Paul";
+                var itemBA5 = new DRForBADTO();
+                itemBA5.Name = "Paul";
                 // Zero amount gives the screens a staff row with no sales.
-                item5.Amount = 0;
-                item5.Services = new List<Decimal>();
-                item5.Services.Add(rand.Next(100, 200));
-                item5.Services.Add(rand.Next(300, 400));
-                item5.Unit = rand.Next(10, 50);
-                item5.Transaction = rand.Next(20, 30);
+                itemBA5.Amount = 0;
+                itemBA5.Services = new List<Decimal>();
+                itemBA5.Services.Add(rand.Next(100, 200));
+                itemBA5.Services.Add(rand.Next(300, 400));
+                itemBA5.Unit = rand.Next(10, 50);
+                itemBA5.Transaction = rand.Next(20, 30);
 
-                lasBA.Add(item4);
-                lasBA.Add(item5);
+                lasBA.Add(itemBA4);
+                lasBA.Add(itemBA5);
 
                 //Data
                 var data = new DailyReportDTO()
@@ -257,10 +257,10 @@ namespace BriviRen.Report.Test
                     ListServicesName = new List<String>() { "Trang da", "Duong am" }
                 };
 
-                // Takes itemBA and item4; the new Paul entry has no Services list, Unit or
+                // Takes itemBA and itemBA4; the new Paul entry has no Services list, Unit or
                 // Transaction, so Services serializes as null unless the DTO sets it.
                 var lastBAFirstTwo = lasBA.Take(2).ToList();
-                // Its name matches item5 with a different amount, which tests a name repeated
+                // Its name matches itemBA5 with a different amount, which tests a name repeated
                 // across days.
                 lastBAFirstTwo.Add(new DRForBADTO() { Name = "Paul", Amount = 500 });
 
