@@ -19,7 +19,7 @@ namespace BriviRen.Framework
         /// </summary>
         public static string ReadKey(string str_key, string default_value)
         {
-            string s = default_value;
+            string result = default_value;
             XmlDocument xmldoc = new XmlDocument();
             XmlNodeList nodes = null;
             try
@@ -48,7 +48,7 @@ namespace BriviRen.Framework
             }
             xmldoc = null;
             nodes = null;
-            return s;
+            return result;
         }
         /// <summary>
         /// Get path of the config file in the common application data folder
@@ -76,7 +76,7 @@ namespace BriviRen.Framework
         /// </summary>
         public static bool CheckAllKeyExits(List<string> listkey)
         {
-            bool b = false;
+            bool allFound = false;
             XmlDocument xmldoc = new XmlDocument();
             XmlNode rootNode = null;
             try
@@ -124,18 +124,18 @@ namespace BriviRen.Framework
 
                     // Reached only when no key was missing; an empty listkey also gives true if
                     // the file exists.
-                    b = true;
+                    allFound = true;
                 }
 
             }
             catch (Exception ex)
             {
-                b = false;
+                allFound = false;
                 Logger.Write(string.Format("An Exception in EditKey : {0}\n{1}", ex.Message, ex.StackTrace), "General");
             }
             xmldoc = null;
             rootNode = null;
-            return b;
+            return allFound;
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace BriviRen.Framework
         /// </summary>
         public static bool CheckKeyExits(string key)
         {
-            bool b = false;
+            bool found = false;
             XmlDocument xmldoc = new XmlDocument();
             try
             {
@@ -160,7 +160,7 @@ namespace BriviRen.Framework
                     {
                         if (nodes.Count > 0)
                         {
-                            b = true;
+                            found = true;
                         }
                     }
                 }
@@ -168,12 +168,12 @@ namespace BriviRen.Framework
             }
             catch (Exception ex)
             {
-                b = false;
+                found = false;
                 Logger.Write(string.Format("An Exception in EditKey : {0}\n{1}", ex.Message, ex.StackTrace), "General");
             }
             xmldoc = null;
 
-            return b;
+            return found;
         }
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace BriviRen.Framework
         /// </summary>
         public static bool EditKey(string key, string value)
         {
-            bool b = true;
+            bool succeeded = true;
             XmlDocument xmldoc = new XmlDocument();
             try
             {
@@ -206,11 +206,11 @@ namespace BriviRen.Framework
             }
             catch (Exception ex)
             {
-                b = false;
+                succeeded = false;
                 Logger.Write(string.Format("An Exception in EditKey : {0}\n{1}", ex.Message, ex.StackTrace), "General");
             }
             xmldoc = null;
-            return b;
+            return succeeded;
         }
 
         /// <summary>
@@ -219,7 +219,7 @@ namespace BriviRen.Framework
         /// </summary>
         public static bool WriteKey(string str_key, string str_value)
         {
-            bool b = true;
+            bool succeeded = true;
             XmlDocument xmldoc = new XmlDocument();
             XmlNode rootNode = null;
             try
@@ -259,13 +259,13 @@ namespace BriviRen.Framework
             }
             catch (Exception ex)
             {
-                b = false;
+                succeeded = false;
                 Logger.Write(string.Format("An Exception in WriteKey : {0}\n{1}", ex.Message, ex.StackTrace), "General");
             }
 
             xmldoc = null;
             rootNode = null;
-            return b;
+            return succeeded;
         }
     }
 }
