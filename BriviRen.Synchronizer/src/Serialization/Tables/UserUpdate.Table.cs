@@ -48,13 +48,13 @@ namespace BriviRen.Synchronizer.Serialization.Tables
                     {
                         // Operations are matched by name; an unknown name is logged and skipped,
                         // so the role keeps only the operations that exist locally.
-                        var o = from operation in p_Entity.operation_tbl
+                        var matchingOperations = from operation in p_Entity.operation_tbl
                                 where operation.operation_name == operationName
                                 select operation;
-                        if (o.Count() > 0)
+                        if (matchingOperations.Count() > 0)
                         {
-                            operation_tbl obj = o.First();
-                            dbObj.operation_tbl.Add(obj);
+                            operation_tbl matchedOperation = matchingOperations.First();
+                            dbObj.operation_tbl.Add(matchedOperation);
                             p_Entity.SaveChanges();
                         }
                         else
@@ -108,14 +108,14 @@ namespace BriviRen.Synchronizer.Serialization.Tables
 
                 // Every role the staff member lists that exists locally is attached. If none
                 // match, the logged message formats the list object, not the names.
-                var o = from role in p_Entity.role_tbl
+                var matchingRoles = from role in p_Entity.role_tbl
                         where staffTbl.roles.Contains(role.role_name)
                         select role;
-                if (o.Count() > 0)
+                if (matchingRoles.Count() > 0)
                 {
-                    foreach (role_tbl obj in o.ToList())
+                    foreach (role_tbl matchedRole in matchingRoles.ToList())
                     {
-                        dbObj.role_tbl.Add(obj);
+                        dbObj.role_tbl.Add(matchedRole);
                     }
                     p_Entity.SaveChanges();
                 }
