@@ -88,10 +88,10 @@ namespace BriviRen.Synchronizer.Serialization.Tables
         {
             StringReader sr = new StringReader(strXMLData);
             XmlSerializer serializer = new XmlSerializer(typeof(T));
-            object obj = serializer.Deserialize(sr);
+            object deserialized = serializer.Deserialize(sr);
 
             // A null result from the serializer is passed through as null instead of being cast.
-            return (obj == null) ? null : (T)obj;
+            return (deserialized == null) ? null : (T)deserialized;
         }
 
         /// <summary>
