@@ -144,7 +144,6 @@ namespace BriviRen.Framework
 
         public static string GetTagNameByContent(string name, XmlDocument xmlDoc)
         {
-            string str = string.Empty;
             // Searches from the second child of the document, assuming the first is the XML
             // declaration. Returns null when no single-child node has exactly this inner text.
             return FindNode(name, (XmlNode)xmlDoc.ChildNodes[1]);
@@ -152,7 +151,6 @@ namespace BriviRen.Framework
 
         public string GetTagNameByContent(string name)
         {
-            string str = string.Empty;
             // Throws when no document is loaded, because m_xmlDoc is used without a null check.
             return FindNode(name, (XmlNode)m_xmlDoc.ChildNodes[1]);
         }
