@@ -146,13 +146,13 @@ namespace BriviRen.Framework
         {
             // Searches from the second child of the document, assuming the first is the XML
             // declaration. Returns null when no single-child node has exactly this inner text.
-            return FindNode(name, (XmlNode)xmlDoc.ChildNodes[1]);
+            return FindNode(name, xmlDoc.ChildNodes[1]);
         }
 
         public string GetTagNameByContent(string name)
         {
             // Throws when no document is loaded, because m_xmlDoc is used without a null check.
-            return FindNode(name, (XmlNode)m_xmlDoc.ChildNodes[1]);
+            return FindNode(name, m_xmlDoc.ChildNodes[1]);
         }
 
         private static string FindNode(string name, XmlNode xn)
