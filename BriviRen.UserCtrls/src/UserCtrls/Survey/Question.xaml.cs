@@ -36,8 +36,8 @@ namespace BriviRen.UserCtrls.Survey
             InitializeComponent();
             // For example, index 3 and "Age?" give "3. Age?". The same text is passed to each
             // SingleResponse.
-            string str = index + ". " + dto.Description;
-            desription.Text = str;
+            string questionText = index + ". " + dto.Description;
+            desription.Text = questionText;
             QuestionId = dto.QuestionId;
             if (dto.ResponseDTOs != null)
             {
@@ -45,7 +45,7 @@ namespace BriviRen.UserCtrls.Survey
                 {
                     if (responseDTO.ResponseType == BriviRen.Framework.Constants.RESPONSE_TYPE_SINGE)
                     {
-                        ResponseTemplate responseTemplate = new SingleResponse(responseDTO, str);
+                        ResponseTemplate responseTemplate = new SingleResponse(responseDTO, questionText);
                         if (surveyResults != null)
                         {
                             surveyResultDetailVO result;
