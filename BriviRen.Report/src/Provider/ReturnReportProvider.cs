@@ -38,14 +38,14 @@ namespace BriviRen.Report.Provider
 
         public override string CheckConditionError(BriviRen.Transformer.Report.SCO.AbsSCO sco, ref string code)
         {
-            string str = string.Empty;
+            string errorKey = string.Empty;
             // Any of a missing MTD block, a zero year, or a null or empty month list yields the
             // error key "MTD"; an empty string means the conditions passed.
             if ((sco.mtd == null) || ((sco.mtd.year == 0) || ((sco.mtd.Month == null) || (((IEnumerable<int>)sco.mtd.Month).Count<int>() == 0))))
             {
-                str = "MTD";
+                errorKey = "MTD";
             }
-            return str;
+            return errorKey;
         }
 
         public override bool PagingSheet(IWorkbook workbook, ReturnReportDTO reportDTO, string sheetName)
