@@ -157,16 +157,16 @@ namespace BriviRen.Synchronizer.Serialization.Tables
             p_Entity.Database.ExecuteSqlCommand(sqlCmd, mapObj.rewardNumber);
 
             if (null != mapObj.usedInfo && mapObj.usedInfo.Count > 0)
-                foreach (string it in mapObj.usedInfo)
+                foreach (string usedRewardNumber in mapObj.usedInfo)
                 {
-                    var obj = new reward_link_tbl();
-                    obj.reward_number = mapObj.rewardNumber;
-                    obj.used_reward_number = it;
-                    obj.delete_flag = false;
+                    var rewardLink = new reward_link_tbl();
+                    rewardLink.reward_number = mapObj.rewardNumber;
+                    rewardLink.used_reward_number = usedRewardNumber;
+                    rewardLink.delete_flag = false;
                     // Link rows are stamped with local machine time, not with the package's
                     // LastUpdateDate.
-                    obj.update_date = DateTime.Now;
-                    dbSet.Add(obj);
+                    rewardLink.update_date = DateTime.Now;
+                    dbSet.Add(rewardLink);
                 }
 
             p_Entity.SaveChanges();
