@@ -26,13 +26,13 @@ namespace BriviRen.Language
         public static void ChangeLanguage(string languageName)
         {
             Uri uri = new Uri(string.Format(link, languageName), UriKind.RelativeOrAbsolute);
-            var ret = Application.LoadComponent(uri);
+            var dictionary = Application.LoadComponent(uri);
 
             // Loading runs on the caller's thread, but the merge is marshalled to the UI thread
             // because application resources belong to it.
             Execute.OnUIThread(() =>
             {
-                Application.Current.Resources.MergedDictionaries.Add(ret as ResourceDictionary);
+                Application.Current.Resources.MergedDictionaries.Add(dictionary as ResourceDictionary);
             });
         }
 
