@@ -148,7 +148,7 @@ namespace BriviRen.Common
         public const string PR_V = "PR_V";
 
         /// <summary>
-        /// Task 291599: Tìm hiểu thư viện các hàm hỗ trợ trong hệ thống
+        /// Tìm hiểu thư viện các hàm hỗ trợ trong hệ thống
         /// </summary>
         public static string PROCUREMENT_SUPPORT_FORMULAR = "ABS,SIGN,GCD,LCM,SUM,POWER,SQRT,MOD,CEILING,EVEN,FLOOR,INT,MROUND,ODD,ROUND,,ROUNDDOWN,ROUNDUP,TRUNC,RAND,RANDBETWEEN,SUMIF,SUMSQ,EXP,LN,LOG,LOG10";
     }
