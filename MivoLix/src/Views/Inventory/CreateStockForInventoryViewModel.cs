@@ -159,9 +159,9 @@ namespace MivoLix.Views.Inventory
         // Captured before the field changes, so that re-verification runs only on a real change. A
         // self-assignment, as done when no inventory is chosen, only raises the notification,
         // which makes the view re-query IDataErrorInfo for SelectedInventory.
-        bool flag = this._SelectedInventory != value;
+        bool inventoryChanged = this._SelectedInventory != value;
         this._SelectedInventory = value;
-        if (flag)
+        if (inventoryChanged)
         {
           if (this.m_JobDispatcher == null)
             this.m_JobDispatcher = new CALDAVIODispatcher(true);
@@ -356,29 +356,29 @@ namespace MivoLix.Views.Inventory
           if (this.ItemsList[this.ItemsList.Count - 1] == null || this.ItemsList[this.ItemsList.Count - 1].itemVO == null && (string.IsNullOrEmpty(this.ItemsList[this.ItemsList.Count - 1].sku) && string.IsNullOrEmpty(this.ItemsList[this.ItemsList.Count - 1].upc)))
             this.ItemsList.RemoveAt(this.ItemsList.Count - 1);
           this.CurrentTaskStatus = MivoLix.Views.Common.LanguageResource.ValidatingItemsList;
-          foreach (adjustStockVO ItemsList in (Collection<adjustStockVO>) this.ItemsList)
+          foreach (adjustStockVO item in (Collection<adjustStockVO>) this.ItemsList)
           {
-            string error = this.OnValidateItemData(ItemsList, "sku");
-            string str1 = this.OnValidateItemData(ItemsList, "adjustQuantity");
-            string str2 = this.OnValidateItemData(ItemsList, "note");
-            if (error != null || str1 != null || str2 != null)
+            string error = this.OnValidateItemData(item, "sku");
+            string quantityError = this.OnValidateItemData(item, "adjustQuantity");
+            string noteError = this.OnValidateItemData(item, "note");
+            if (error != null || quantityError != null || noteError != null)
             {
-              this.SelectedItem = ItemsList;
+              this.SelectedItem = item;
               // Validation stops at the first bad row and selects it so the grid shows that row's
               // errors. Nothing is sent to the server. The finally block still restores
               // NotProcessing.
               return;
             }
           }
-          string str3 = "";
+          string addTransferResult = "";
           if (this.existedTransfer == null)
-            str3 = this.CreateStockTransfer();
+            addTransferResult = this.CreateStockTransfer();
           else
-            str3 = this.UpdateStockTransfer(ref this.existedTransfer);
+            addTransferResult = this.UpdateStockTransfer(ref this.existedTransfer);
           string message = "";
           this.CurrentTaskStatus = MivoLix.Views.Common.LanguageResource.Completed;
           // addTransfer is treated as successful when it returns a non-empty string.
-          if (str3 != "")
+          if (addTransferResult != "")
           {
             this.CurrentTaskStatus = MivoLix.Views.Common.LanguageResource.Success;
             message = MivoLix.Views.Common.LanguageResource.Success;
@@ -434,21 +434,21 @@ namespace MivoLix.Views.Inventory
           if (this.ItemsList[this.ItemsList.Count - 1] == null || this.ItemsList[this.ItemsList.Count - 1].itemVO == null && (string.IsNullOrEmpty(this.ItemsList[this.ItemsList.Count - 1].sku) && string.IsNullOrEmpty(this.ItemsList[this.ItemsList.Count - 1].upc)))
             this.ItemsList.RemoveAt(this.ItemsList.Count - 1);
           this.CurrentTaskStatus = MivoLix.Views.Common.LanguageResource.ValidatingItemsList;
-          foreach (adjustStockVO ItemsList in (Collection<adjustStockVO>) this.ItemsList)
+          foreach (adjustStockVO item in (Collection<adjustStockVO>) this.ItemsList)
           {
-            string error = this.OnValidateItemData(ItemsList, "sku");
-            string str1 = this.OnValidateItemData(ItemsList, "adjustQuantity");
-            string str2 = this.OnValidateItemData(ItemsList, "note");
-            if (error != null || str1 != null || str2 != null)
+            string error = this.OnValidateItemData(item, "sku");
+            string quantityError = this.OnValidateItemData(item, "adjustQuantity");
+            string noteError = this.OnValidateItemData(item, "note");
+            if (error != null || quantityError != null || noteError != null)
             {
-              this.SelectedItem = ItemsList;
+              this.SelectedItem = item;
               return;
             }
           }
-          bool flag = this.SendAdjustStockForApprove(ref this.existedTransfer);
+          bool isSent = this.SendAdjustStockForApprove(ref this.existedTransfer);
           string message = "";
           this.CurrentTaskStatus = MivoLix.Views.Common.LanguageResource.Completed;
-          if (flag)
+          if (isSent)
           {
             this.CurrentTaskStatus = MivoLix.Views.Common.LanguageResource.Success;
             message = MivoLix.Views.Common.LanguageResource.MsgDataSavedSuccess;
@@ -582,16 +582,16 @@ namespace MivoLix.Views.Inventory
       // again.
       if (this.autoChanged || sender == null || Arg == null || string.IsNullOrEmpty(Arg.PropertyName))
         return;
-      adjustStockVO sender1 = sender as adjustStockVO;
+      adjustStockVO adjustStock = sender as adjustStockVO;
       if (!Arg.PropertyName.Equals("sku"))
         return;
-      this.SearchItemBySKU(sender1);
+      this.SearchItemBySKU(adjustStock);
     }
 
     private void VerifyItemList()
     {
-      foreach (adjustStockVO ItemsList in (Collection<adjustStockVO>) this.ItemsList)
-        ItemsList.sku = ItemsList.sku;
+      foreach (adjustStockVO item in (Collection<adjustStockVO>) this.ItemsList)
+        item.sku = item.sku;
     }
 
     private void ResetTbx()
@@ -635,7 +635,7 @@ namespace MivoLix.Views.Inventory
         {
           CurrentTaskStatus = LanguageResource.LoadingInventoriesList;
           InventoriesList = new BindableCollection<inventoryVO>();
-          int num = 0;
+          int transferStatus = 0;
           // Only undeleted inventories of the terminal's channel are offered.
           inventoryVO[] collection = dataService.searchInventory(new inventorySCO
           {
@@ -646,7 +646,7 @@ namespace MivoLix.Views.Inventory
           InventoriesList = new BindableCollection<inventoryVO>(collection);
           if (transfer != null)
           {
-            num = transfer.status;
+            transferStatus = transfer.status;
             existedTransfer = transfer;
             foreach (inventoryVO inventoryVo in (Collection<inventoryVO>) InventoriesList)
             {
@@ -664,7 +664,7 @@ namespace MivoLix.Views.Inventory
               ItemsList.Add(adjustStockVo);
             }
           }
-          ((Screen) this).DisplayName = this.GetViewTitle(num);
+          ((Screen) this).DisplayName = this.GetViewTitle(transferStatus);
           if (InventoriesList == null)
           {
             logWriter.Write((object) string.Format("CreateStockForInventoryViewModel.Initialize(): dataService.searchInventory(new inventorySCO()): Return null data"), "General");
@@ -709,24 +709,24 @@ namespace MivoLix.Views.Inventory
 
     private string GetViewTitle(int status)
     {
-      string str = "";
+      string title = "";
       switch (status)
       {
         case 0:
-          str = LanguageResource.AdjustStock;
+          title = LanguageResource.AdjustStock;
           break;
         case 1:
         case 2:
         case 3:
         case 4:
-          str = LanguageResource.DisplayStockTransfer;
+          title = LanguageResource.DisplayStockTransfer;
           break;
         default:
           // Only statuses 0 to 4 have a title. Any other status throws, and Initialize catches it
           // and reports ErrorFromServer.
           throw new Exception("No titleKey for TranferStatusID has been defined");
       }
-      return str;
+      return title;
     }
 
     private void SearchItemBySKU(adjustStockVO _item)
@@ -833,18 +833,18 @@ namespace MivoLix.Views.Inventory
     {
       if (sender == null || string.IsNullOrEmpty(propertyName))
         return (string) null;
-      string str = (string) null;
+      string error = (string) null;
       switch (propertyName)
       {
         case "sku":
           if (string.IsNullOrEmpty(sender.sku))
           {
-            str = string.Format(LanguageResource.GetLanguage("MSG_INP_001"), (object) "Material Code");
+            error = string.Format(LanguageResource.GetLanguage("MSG_INP_001"), (object) "Material Code");
             break;
           }
           if (sender.itemVO == null)
           {
-            str = LanguageResource.GetLanguage("MSG_LOG_011");
+            error = LanguageResource.GetLanguage("MSG_LOG_011");
             break;
           }
           break;
@@ -852,12 +852,12 @@ namespace MivoLix.Views.Inventory
         case "nullableAdjustQty":
           if (!this.ValidateAdjustQuantity(sender))
           {
-            str = LanguageResource.ErrorAdjustQtyNotValid;
+            error = LanguageResource.ErrorAdjustQtyNotValid;
             break;
           }
           break;
       }
-      return str;
+      return error;
     }
 
     private bool ValidateAdjustQuantity(adjustStockVO item)
@@ -952,14 +952,14 @@ namespace MivoLix.Views.Inventory
           existedTransfer.transferItemList[index] = this.fromAdjustStockToTransferVO(this.ItemsList[index]);
         ApprovalResultDTO submitTransferResult = new ApprovalResultDTO();
         byte[] file = this.dataService.submitTransfer(existedTransfer).file;
-        string str = Encoding.UTF8.GetString(file);
+        string jsonText = Encoding.UTF8.GetString(file);
         // The submit response is JSON in UTF-8 bytes, with dates written in this exact pattern.
         // Other date formats would fail to deserialize.
         IsoDateTimeConverter converter = new IsoDateTimeConverter()
         {
           DateTimeFormat = "yyyyMMdd HH:mm:ss"
         };
-        submitTransferResult = JsonConvert.DeserializeObject<ApprovalResultDTO>(str, (JsonConverter) converter);
+        submitTransferResult = JsonConvert.DeserializeObject<ApprovalResultDTO>(jsonText, (JsonConverter) converter);
         // Approval only continues when the server response carries result = true and a document
         // number. The document number becomes the transfer number.
         if (submitTransferResult != null && submitTransferResult.result && submitTransferResult.documentNumber != null)
@@ -1033,13 +1033,13 @@ namespace MivoLix.Views.Inventory
     {
       get
       {
-        string str = (string) null;
+        string error = (string) null;
         BriviRen.Framework.LanguageDOM.GetLanguageInstance((XmlDataProvider) System.Windows.Application.Current.Resources[(object) "Language"]);
         // The inventory error is reported only after an action has needed an inventory, so a newly
         // opened screen shows no error.
         if (propertyName == "SelectedInventory" && this._EnableSelectedInventoryValidation && this.SelectedInventory == null)
-          str = LanguageResource.ErrorSourceInventoryMustNotNull;
-        return str;
+          error = LanguageResource.ErrorSourceInventoryMustNotNull;
+        return error;
       }
     }
 
@@ -1168,38 +1168,38 @@ namespace MivoLix.Views.Inventory
 
     private void LoadDataFromImport(DataTable dt)
     {
-      string str = string.Empty;
-      decimal result = 0M;
-      bool flag = true;
+      string sku = string.Empty;
+      decimal quantity = 0M;
+      bool isNewSku = true;
       // Rows are walked from last to first, and new items go in at index 0, so the grid keeps the
       // sheet order. For example, rows A, B, C are handled as C, B, A, and the list ends up as A,
       // B, C.
       for (int index = dt.Rows.Count - 1; index >= 0; --index)
       {
-        flag = true;
+        isNewSku = true;
         // Codes are upper-cased and trimmed, which matches the form IsContains compares skus in.
-        str = dt.Rows[index][0].ToString().ToUpper().Trim();
+        sku = dt.Rows[index][0].ToString().ToUpper().Trim();
         // The TryParse result is ignored. A cell that does not parse as a decimal gives a quantity
         // of 0, which later fails ValidateAdjustQuantity.
-        decimal.TryParse(dt.Rows[index][1].ToString().Trim(), out result);
-        foreach (adjustStockVO ItemsList in (Collection<adjustStockVO>) this.ItemsList)
+        decimal.TryParse(dt.Rows[index][1].ToString().Trim(), out quantity);
+        foreach (adjustStockVO item in (Collection<adjustStockVO>) this.ItemsList)
         {
           // A code that is already in the list adds its quantity instead of making a second row.
           // Two rows of X with 3 and 4 give one X with 7.
-          if (ItemsList.sku.Equals(str))
+          if (item.sku.Equals(sku))
           {
-            ItemsList.adjustQuantity += result;
-            flag = false;
+            item.adjustQuantity += quantity;
+            isNewSku = false;
             break;
           }
         }
-        if (flag)
+        if (isNewSku)
         {
           var adjustStockVo = new adjustStockVO();
           adjustStockVo.OnGetError += new BriviRen.WSProxy.WcfInventoryService.adjustStockVO.GetErrorDelegate(this.OnValidateItemData);
           adjustStockVo.PropertyChanged += new PropertyChangedEventHandler(this.OnPropertyChanged);
-          adjustStockVo.sku = str;
-          adjustStockVo.adjustQuantity = result;
+          adjustStockVo.sku = sku;
+          adjustStockVo.adjustQuantity = quantity;
           this.ItemsList.Insert(0, adjustStockVo);
         }
       }
