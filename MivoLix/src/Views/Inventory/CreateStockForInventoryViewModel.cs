@@ -90,7 +90,7 @@ namespace MivoLix.Views.Inventory
         // is entered.
         if (this.adjustQty != 0M)
           return this.adjustQty.ToString();
-        return (string) null;
+        return null;
       }
       set
       {
@@ -113,7 +113,7 @@ namespace MivoLix.Views.Inventory
     {
       get
       {
-        return string.Format("{0:dd/MM/yyyy}", (object) this._CurrentDate);
+        return string.Format("{0:dd/MM/yyyy}", this._CurrentDate);
       }
     }
 
@@ -208,7 +208,7 @@ namespace MivoLix.Views.Inventory
       this._EnableSelectedInventoryValidation = false;
       try
       {
-        ((Screen) this).DisplayName = MivoLix.Views.Common.LanguageResource.AdjustStock;
+        this.DisplayName = MivoLix.Views.Common.LanguageResource.AdjustStock;
       }
       catch (Exception ex)
       {
@@ -225,7 +225,7 @@ namespace MivoLix.Views.Inventory
       this._EnableSelectedInventoryValidation = false;
       try
       {
-        ((Screen) this).DisplayName = MivoLix.Views.Common.LanguageResource.AdjustStock;
+        this.DisplayName = MivoLix.Views.Common.LanguageResource.AdjustStock;
       }
       catch (Exception ex)
       {
@@ -356,7 +356,7 @@ namespace MivoLix.Views.Inventory
           if (this.ItemsList[this.ItemsList.Count - 1] == null || this.ItemsList[this.ItemsList.Count - 1].itemVO == null && (string.IsNullOrEmpty(this.ItemsList[this.ItemsList.Count - 1].sku) && string.IsNullOrEmpty(this.ItemsList[this.ItemsList.Count - 1].upc)))
             this.ItemsList.RemoveAt(this.ItemsList.Count - 1);
           this.CurrentTaskStatus = MivoLix.Views.Common.LanguageResource.ValidatingItemsList;
-          foreach (adjustStockVO item in (Collection<adjustStockVO>) this.ItemsList)
+          foreach (adjustStockVO item in this.ItemsList)
           {
             string error = this.OnValidateItemData(item, "sku");
             string quantityError = this.OnValidateItemData(item, "adjustQuantity");
@@ -420,7 +420,7 @@ namespace MivoLix.Views.Inventory
       if (this.m_JobDispatcher == null)
         this.m_JobDispatcher = new CALDAVIODispatcher(true);
       this.m_JobDispatcher.AddJob((JobWithoutParam) job);
-      this.m_JobDispatcher.AddJob((JobWithoutParam) (() => this.CurrentTaskStatus = (string) null));
+      this.m_JobDispatcher.AddJob((JobWithoutParam) (() => this.CurrentTaskStatus = null));
     }
 
     public void SaveAndConfirm(bool isToPrint)
@@ -434,7 +434,7 @@ namespace MivoLix.Views.Inventory
           if (this.ItemsList[this.ItemsList.Count - 1] == null || this.ItemsList[this.ItemsList.Count - 1].itemVO == null && (string.IsNullOrEmpty(this.ItemsList[this.ItemsList.Count - 1].sku) && string.IsNullOrEmpty(this.ItemsList[this.ItemsList.Count - 1].upc)))
             this.ItemsList.RemoveAt(this.ItemsList.Count - 1);
           this.CurrentTaskStatus = MivoLix.Views.Common.LanguageResource.ValidatingItemsList;
-          foreach (adjustStockVO item in (Collection<adjustStockVO>) this.ItemsList)
+          foreach (adjustStockVO item in this.ItemsList)
           {
             string error = this.OnValidateItemData(item, "sku");
             string quantityError = this.OnValidateItemData(item, "adjustQuantity");
@@ -488,7 +488,7 @@ namespace MivoLix.Views.Inventory
       this.m_JobDispatcher.AddJob((JobWithoutParam) (() =>
       {
         this.IsInProgress = false;
-        this.CurrentTaskStatus = (string) null;
+        this.CurrentTaskStatus = null;
       }));
     }
 
@@ -541,7 +541,7 @@ namespace MivoLix.Views.Inventory
     {
       if (this.IsInProgress)
         return;
-      logWriter.Write((object) "Begin delete item", "General", 2);
+      logWriter.Write("Begin delete item", "General", 2);
       try
       {
         if (DialogHelper.ShowMessage(LanguageResource.GetLanguage("DeleteCommonMessage"), LanguageResource.GetLanguage("ConfirmMessage"), MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
@@ -550,7 +550,7 @@ namespace MivoLix.Views.Inventory
       }
       catch (Exception ex)
       {
-        logWriter.Write((object) "End delete", "General", 2);
+        logWriter.Write("End delete", "General", 2);
         if (!ExceptionPolicy.HandleException(ex, "UI Policy"))
           return;
         throw;
@@ -590,14 +590,14 @@ namespace MivoLix.Views.Inventory
 
     private void VerifyItemList()
     {
-      foreach (adjustStockVO item in (Collection<adjustStockVO>) this.ItemsList)
+      foreach (adjustStockVO item in this.ItemsList)
         item.sku = item.sku;
     }
 
     private void ResetTbx()
     {
-      this.QtyTbx = (string) null;
-      this.CodeTbx = (string) null;
+      this.QtyTbx = null;
+      this.CodeTbx = null;
     }
 
     private int IsContains(string code, bool isUPC = true, bool isSKU = true)
@@ -648,7 +648,7 @@ namespace MivoLix.Views.Inventory
           {
             transferStatus = transfer.status;
             existedTransfer = transfer;
-            foreach (inventoryVO inventoryVo in (Collection<inventoryVO>) InventoriesList)
+            foreach (inventoryVO inventoryVo in InventoriesList)
             {
               // When reopening a transfer, its source inventory is chosen by code, and its items
               // are loaded after that.
@@ -664,10 +664,10 @@ namespace MivoLix.Views.Inventory
               ItemsList.Add(adjustStockVo);
             }
           }
-          ((Screen) this).DisplayName = this.GetViewTitle(transferStatus);
+          this.DisplayName = this.GetViewTitle(transferStatus);
           if (InventoriesList == null)
           {
-            logWriter.Write((object) string.Format("CreateStockForInventoryViewModel.Initialize(): dataService.searchInventory(new inventorySCO()): Return null data"), "General");
+            logWriter.Write(string.Format("CreateStockForInventoryViewModel.Initialize(): dataService.searchInventory(new inventorySCO()): Return null data"), "General");
             CurrentTaskStatus = LanguageResource.Failed;
           }
           else
@@ -689,7 +689,7 @@ namespace MivoLix.Views.Inventory
         try
         {
           this._configuredImagePath = Config.GetInstance.Store.ProductImagePath;
-          this.logWriter.Write((object) string.Format("CreateStockForInventoryViewModel.Initialize(): ImagePath from Configuration = '{0}'", (object) this._configuredImagePath), "General");
+          this.logWriter.Write(string.Format("CreateStockForInventoryViewModel.Initialize(): ImagePath from Configuration = '{0}'", this._configuredImagePath), "General");
         }
         catch (Exception ex)
         {
@@ -747,8 +747,8 @@ namespace MivoLix.Views.Inventory
         // Lookup results from a previous inventory are cleared first. If the stock lookup returns
         // null, itemVO stays null and validation then reports MSG_LOG_011 for this row.
         _item.itemVO = (itemVO) null;
-        _item.inventoryCode = (string) null;
-        _item.upc = (string) null;
+        _item.inventoryCode = null;
+        _item.upc = null;
         try
         {
           stockItemVO stockItem = this.dataService.getStockItem(this.SelectedInventory.inventoryCode, _sku);
@@ -793,8 +793,8 @@ namespace MivoLix.Views.Inventory
         string _upc = _item.upc.ToUpper().Trim();
         this.autoChanged = true;
         _item.itemVO = (itemVO) null;
-        _item.inventoryCode = (string) null;
-        _item.sku = (string) null;
+        _item.inventoryCode = null;
+        _item.sku = null;
         try
         {
           stockItemVO stockItemByUpc = this.dataService.getStockItemByUPC(this.SelectedInventory.inventoryCode, _upc);
@@ -832,14 +832,14 @@ namespace MivoLix.Views.Inventory
     private string OnValidateItemData(adjustStockVO sender, string propertyName)
     {
       if (sender == null || string.IsNullOrEmpty(propertyName))
-        return (string) null;
-      string error = (string) null;
+        return null;
+      string error = null;
       switch (propertyName)
       {
         case "sku":
           if (string.IsNullOrEmpty(sender.sku))
           {
-            error = string.Format(LanguageResource.GetLanguage("MSG_INP_001"), (object) "Material Code");
+            error = string.Format(LanguageResource.GetLanguage("MSG_INP_001"), "Material Code");
             break;
           }
           if (sender.itemVO == null)
@@ -874,7 +874,7 @@ namespace MivoLix.Views.Inventory
       this.CurrentTaskStatus = LanguageResource.Preparing;
       transferVO transferVo = new transferVO()
       {
-        desInventory = (inventoryVO) null,
+        desInventory = null,
         srcInventory = this.SelectedInventory,
         transferStaffCode = this.securityService.CurrentUser.StaffCode,
         transferStaffName = this.securityService.CurrentUser.UserName,
@@ -903,7 +903,7 @@ namespace MivoLix.Views.Inventory
         transferVo.totalReceivedQty = transferVo.totalTransferredAmt;
         transferVo.totalReceivedQtySpecified = true;
       }
-      this.logWriter.Write((object) string.Format("CreateStockForInventoryViewModel.Save({0}): ", (object) transferVo), "General");
+      this.logWriter.Write(string.Format("CreateStockForInventoryViewModel.Save({0}): ", transferVo), "General");
       this.CurrentTaskStatus = LanguageResource.SendingDataToServer;
       return this.dataService.addTransfer(transferVo);
     }
@@ -916,7 +916,7 @@ namespace MivoLix.Views.Inventory
         transferItemVoArray[index] = this.fromAdjustStockToTransferVO(this.ItemsList[index]);
       existedTransfer.transferItemList = transferItemVoArray;
       // An adjustment has no destination inventory, only the source one.
-      existedTransfer.desInventory = (inventoryVO) null;
+      existedTransfer.desInventory = null;
       this.CurrentTaskStatus = LanguageResource.SendingDataToServer;
       return this.dataService.addTransfer(existedTransfer);
     }
@@ -932,7 +932,7 @@ namespace MivoLix.Views.Inventory
         {
           existedTransfer = new transferVO()
           {
-            desInventory = (inventoryVO) null,
+            desInventory = null,
             srcInventory = this.SelectedInventory,
             transferStaffCode = this.securityService.CurrentUser.StaffCode,
             transferStaffName = this.securityService.CurrentUser.UserName,
@@ -975,7 +975,7 @@ namespace MivoLix.Views.Inventory
             windowManager.ShowDialog(selectApprovalFlowModalViewModel);
             // result stays false when the dialog is cancelled or yields no submitTransfers. The
             // caller then reports DataSavedFail.
-            if (((object) selectApprovalFlowModalViewModel == null || selectApprovalFlowModalViewModel.IsCancelled) || selectApprovalFlowModalViewModel.submitTransfers == null)
+            if ((selectApprovalFlowModalViewModel == null || selectApprovalFlowModalViewModel.IsCancelled) || selectApprovalFlowModalViewModel.submitTransfers == null)
               return;
             CALDAVIOUnityContainer.Current.GetInstance<IUserService>().submitApproval(selectApprovalFlowModalViewModel.submitTransfers);
             result = true;
@@ -1024,7 +1024,7 @@ namespace MivoLix.Views.Inventory
     {
       get
       {
-        return (string) null;
+        return null;
       }
     }
 
@@ -1033,8 +1033,8 @@ namespace MivoLix.Views.Inventory
     {
       get
       {
-        string error = (string) null;
-        BriviRen.Framework.LanguageDOM.GetLanguageInstance((XmlDataProvider) System.Windows.Application.Current.Resources[(object) "Language"]);
+        string error = null;
+        BriviRen.Framework.LanguageDOM.GetLanguageInstance((XmlDataProvider) System.Windows.Application.Current.Resources["Language"]);
         // The inventory error is reported only after an action has needed an inventory, so a newly
         // opened screen shows no error.
         if (propertyName == "SelectedInventory" && this._EnableSelectedInventoryValidation && this.SelectedInventory == null)
@@ -1109,7 +1109,7 @@ namespace MivoLix.Views.Inventory
       }
       catch (Exception ex)
       {
-        this.logWriter.Write((object) string.Format("Exception when import purchase order form excel file, exception {0}", (object) ex.ToString()), "General", 1);
+        this.logWriter.Write(string.Format("Exception when import purchase order form excel file, exception {0}", ex.ToString()), "General", 1);
         if (!ExceptionPolicy.HandleException(ex, "UI Policy"))
           return;
         else
@@ -1149,7 +1149,7 @@ namespace MivoLix.Views.Inventory
         string error = LanguageResource.GetLanguage("ExcelException");
         Action action = (Action) (() => DialogHelper.ShowErrorMessage(error));
         this.UIDispatcher.BeginInvoke((Delegate) action);
-        this.logWriter.Write((object) string.Format("Exception when import purchase order form excel file, exception {0}", (object) ex.ToString()), "General", 1);
+        this.logWriter.Write(string.Format("Exception when import purchase order form excel file, exception {0}", ex.ToString()), "General", 1);
         if (!ExceptionPolicy.HandleException(ex, "UI Policy"))
           return;
         else
@@ -1182,7 +1182,7 @@ namespace MivoLix.Views.Inventory
         // The TryParse result is ignored. A cell that does not parse as a decimal gives a quantity
         // of 0, which later fails ValidateAdjustQuantity.
         decimal.TryParse(dt.Rows[index][1].ToString().Trim(), out quantity);
-        foreach (adjustStockVO item in (Collection<adjustStockVO>) this.ItemsList)
+        foreach (adjustStockVO item in this.ItemsList)
         {
           // A code that is already in the list adds its quantity instead of making a second row.
           // Two rows of X with 3 and 4 give one X with 7.
@@ -1226,7 +1226,7 @@ namespace MivoLix.Views.Inventory
       }
       catch (Exception ex)
       {
-        this.logWriter.Write((object) string.Format("Exception when format data, exception{0}", (object) ex.ToString()), "General", 1);
+        this.logWriter.Write(string.Format("Exception when format data, exception{0}", ex.ToString()), "General", 1);
         if (!ExceptionPolicy.HandleException(ex, "UI Policy"))
           return dt;
         else
