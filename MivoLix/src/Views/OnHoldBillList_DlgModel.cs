@@ -846,9 +846,9 @@ namespace MivoLix.Views
             if (this.Model.checkExistBill())
             {
                 string strMessage = LanguageDOM.GetLanguageInstance(Application.Current.Resources["Language"] as XmlDataProvider).GetLanguageByTagName("MSG_POS_025");
-                ConfirmGiftCardDlgModel obj2 = new ConfirmGiftCardDlgModel(strMessage);
-                IoC.Get<Caliburn.Micro.IWindowManager>().ShowDialog(obj2, null);
-                if (obj2.IsHold)
+                ConfirmGiftCardDlgModel confirmDialog = new ConfirmGiftCardDlgModel(strMessage);
+                IoC.Get<Caliburn.Micro.IWindowManager>().ShowDialog(confirmDialog, null);
+                if (confirmDialog.IsHold)
                 {
                     if (this.onOnHoldBill_Changed != null)
                     {
@@ -860,7 +860,7 @@ namespace MivoLix.Views
                                                       });
                     }
                 }
-                else if (obj2.IsVoid)
+                else if (confirmDialog.IsVoid)
                 {
                     if (this.onOnHoldBill_VoidReceipt != null)
                     {
