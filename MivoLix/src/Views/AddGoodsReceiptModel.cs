@@ -629,27 +629,27 @@ namespace MivoLix.Views
 
 
             //Luu truoc khi bỏ dữ liệu
-            List<string> asn1 = new List<string>();
+            List<string> selectedAsnNos = new List<string>();
             if (currASNSelecteds != null && currASNSelecteds.Count > 0)
             {
                 foreach (var z in currASNSelecteds)
                 {
-                    asn1.Add(z.ToString());
+                    selectedAsnNos.Add(z.ToString());
                 }
             }
 
-            List<string> asn2 = new List<string>();
+            List<string> receiptAsnNos = new List<string>();
             if (GoodsReceipt.ASNNumber != null && GoodsReceipt.ASNNumber.Count > 0)
             {
                 foreach (var x in GoodsReceipt.ASNNumber)
                 {
-                    asn2.Add(x.ToString());
+                    receiptAsnNos.Add(x.ToString());
                 }
             }
 
             // CompareList is order-insensitive and ignores duplicates, so {A,B} and {B,A} count as
             // equal.
-            if (!CompareList(asn1, asn2))
+            if (!CompareList(selectedAsnNos, receiptAsnNos))
             {
                 var msg = DialogHelper.ShowConfirmMessage(LanguageResource.GetLanguage("MSG_LOG_021"));
                 if (msg == MessageBoxResult.Yes)
@@ -1066,17 +1066,17 @@ namespace MivoLix.Views
             BindableCollection<GoodsReceiptItemDTO> result = new BindableCollection<GoodsReceiptItemDTO>(items1);
             foreach (GoodsReceiptItemDTO item in items2)
             {
-                bool flag = true;
+                bool isNewSku = true;
                 for (int i = 0; i < items1.Count; i++)
                 {
                     if (items1[i].SKU == item.SKU)
                     {
                         result[i].ReceivedQty += item.ReceivedQty;
-                        flag = false;
+                        isNewSku = false;
                         break;
                     }
                 }
-                if (flag)
+                if (isNewSku)
                 {
                     result.Add(item);
                 }
@@ -1175,35 +1175,35 @@ namespace MivoLix.Views
             {
                 for (int i = 0; i < lstGoodReceiptItem.Length; i++)
                 {
-                    GoodsReceiptItemDTO item2 = new GoodsReceiptItemDTO();
-                    item2.OnGetError += OnValidateGoodsReceiptItem;
-                    item2.SKU = lstGoodReceiptItem[i].sku;
-                    item2.UPC = lstGoodReceiptItem[i].itemVO.upc;
+                    GoodsReceiptItemDTO receiptItem = new GoodsReceiptItemDTO();
+                    receiptItem.OnGetError += OnValidateGoodsReceiptItem;
+                    receiptItem.SKU = lstGoodReceiptItem[i].sku;
+                    receiptItem.UPC = lstGoodReceiptItem[i].itemVO.upc;
                   
-                    item2.DOCreationDates = lstGoodReceiptItem[i].doCreatedDates;
-                    item2.DeliveriedQty = lstGoodReceiptItem[i].doQuantity;
-                    item2.ReceivedQty = lstGoodReceiptItem[i].doQuantity;
+                    receiptItem.DOCreationDates = lstGoodReceiptItem[i].doCreatedDates;
+                    receiptItem.DeliveriedQty = lstGoodReceiptItem[i].doQuantity;
+                    receiptItem.ReceivedQty = lstGoodReceiptItem[i].doQuantity;
                     // When the delivered quantity is zero or below, the received quantity falls
                     // back to that same delivered quantity.
-                    if (item2.ReceivedQty <= 0)
+                    if (receiptItem.ReceivedQty <= 0)
                     {
-                        item2.ReceivedQty = item2.DeliveriedQty;
+                        receiptItem.ReceivedQty = receiptItem.DeliveriedQty;
                     }
 
-                    item2.ItemVO = lstGoodReceiptItem[i].itemVO;
-                    item2.ASNNos = lstGoodReceiptItem[i].asnNumbers;
-                    item2.DONos = lstGoodReceiptItem[i].doNumbers;
+                    receiptItem.ItemVO = lstGoodReceiptItem[i].itemVO;
+                    receiptItem.ASNNos = lstGoodReceiptItem[i].asnNumbers;
+                    receiptItem.DONos = lstGoodReceiptItem[i].doNumbers;
                     // Links the line to the location whose Code equals the server's store code. If
                     // no location matches, GR_InventoryCodeName is null.
-                    item2.GR_InventoryCodeName = ReceivingLocationList.FirstOrDefault(x => x.Code.Equals(lstGoodReceiptItem[i].storeCode));
-                    item2.StoreCode =lstGoodReceiptItem[i].storeCode;
-                    ListItem.Add(item2);
+                    receiptItem.GR_InventoryCodeName = ReceivingLocationList.FirstOrDefault(x => x.Code.Equals(lstGoodReceiptItem[i].storeCode));
+                    receiptItem.StoreCode =lstGoodReceiptItem[i].storeCode;
+                    ListItem.Add(receiptItem);
                 }
             }
             if (mergeItem)
             {
-                BindableCollection<GoodsReceiptItemDTO> aa = MergeItems(ListItem, GoodsReceipt.ItemList);
-                GoodsReceipt.ItemList = new BindableCollection<GoodsReceiptItemDTO>(aa);
+                BindableCollection<GoodsReceiptItemDTO> mergedItems = MergeItems(ListItem, GoodsReceipt.ItemList);
+                GoodsReceipt.ItemList = new BindableCollection<GoodsReceiptItemDTO>(mergedItems);
             }
             else
             {

@@ -334,9 +334,9 @@ namespace MivoLix.Views
                             {
                                 foreach (itemVO itm in dlg.SelectedItems)
                                 {
-                                    itemVO item2 = ConvertToItemVO(ItemDTO);
-                                    item2.sku = itm.sku;
-                                    dataService.UpdateItem(item2);
+                                    itemVO updatedService = ConvertToItemVO(ItemDTO);
+                                    updatedService.sku = itm.sku;
+                                    dataService.UpdateItem(updatedService);
 
                                 }
                             }

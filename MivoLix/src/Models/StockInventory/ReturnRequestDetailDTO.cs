@@ -238,12 +238,12 @@ namespace MivoLix.Models.StockInventory
 				}
 				if (this.ReturnType != null)
 				{
-					int num = 0;
+					int returnType = 0;
 					// If the code is not numeric, returnType keeps its default of 0 but is still
 					// flagged as specified, so 0 is sent.
-					if (int.TryParse(this.ReturnType.code, out num))
+					if (int.TryParse(this.ReturnType.code, out returnType))
 					{
-						returnRequestDetailVO.returnType = num;
+						returnRequestDetailVO.returnType = returnType;
 					}
 					returnRequestDetailVO.returnTypeSpecified = true;
 				}
