@@ -1587,13 +1587,13 @@ namespace MivoLix.Views.Customer
         {
             if (list != null)
             {
-                foreach (var obj in callList)
+                foreach (var option in callList)
                 {
                     foreach (var x in list)
                     {
-                        if (x.Equals(obj.Item.categoryCode))
+                        if (x.Equals(option.Item.categoryCode))
                         {
-                            obj.Selected = true;
+                            option.Selected = true;
                             break;
                         }
                     }
@@ -1610,15 +1610,15 @@ namespace MivoLix.Views.Customer
         /// </summary>
         private bool SaveEntity()
         {
-            bool flag = false;
+            bool isSaved = false;
             try
             {
                 GetCustomerInfo();
 
                 ICustomerLocalService customerLocalService = (ICustomerLocalService)BriviRen.Framework.CALDAVIOUnityContainer.Current.GetInstance<ICustomerLocalService>();              
 
-                flag = customerLocalService.AddCustomer(CustomerInfo.CustomerVO, IsEdit);
-                if (flag)
+                isSaved = customerLocalService.AddCustomer(CustomerInfo.CustomerVO, IsEdit);
+                if (isSaved)
                 {
                     DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("MSG_DAT_002"));
                 }
@@ -1631,10 +1631,10 @@ namespace MivoLix.Views.Customer
             {
                 Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "Server Policy");
                 DialogHelper.ShowErrorMessage(LanguageResource.GetLanguage("MSG_DAT_003"));
-                flag = false;
+                isSaved = false;
             }
 
-            return flag;
+            return isSaved;
         }
 
         /// <summary>

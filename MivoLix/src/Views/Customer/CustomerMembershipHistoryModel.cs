@@ -289,7 +289,7 @@ namespace MivoLix.Views.Customer
                     {
                         selectedResult = viewModelDialog.MembershipHistory;
                         selectedResult.History.createdBy = securityService.CurrentUser.StaffCode;
-                        bool flag = true;
+                        bool isNewMembership = true;
                         if (selectedResult != null)
                         {
                             // Duplicates are checked by membership code against both the shown
@@ -301,7 +301,7 @@ namespace MivoLix.Views.Customer
                                 {
                                     if (selectedResult.History.membershipCode == MembershipHistoryList[i].History.membershipCode)
                                     {
-                                        flag = false;
+                                        isNewMembership = false;
                                         DialogHelper.ShowErrorMessage(LanguageDOM.GetLanguageInstance(l_xmlProvider).GetLanguageByTagName("DuplicateMembership"));
                                         break;
                                     }
@@ -313,13 +313,13 @@ namespace MivoLix.Views.Customer
                                 {
                                     if (selectedResult.History.membershipCode == MembershipHistoryArray[i].membershipCode)
                                     {
-                                        flag = false;
+                                        isNewMembership = false;
                                         DialogHelper.ShowErrorMessage(LanguageDOM.GetLanguageInstance(l_xmlProvider).GetLanguageByTagName("DuplicateMembership"));
                                         break;
                                     }
                                 }
                             }
-                            if (flag)
+                            if (isNewMembership)
                             {
                                 // The entry goes into the list for display and into the array as a
                                 // pending change, and the same History object is shared by both.

@@ -314,9 +314,9 @@ namespace MivoLix.Views.Customer
                     if (selectedConsentAt.categoryCode == Constants.CONSENT_AT_PAPER && ListConsentAllowed != null && ListConsentAllowed.Count > 0)
                     {
                         bool isAllowNull = true;
-                        foreach (SelectableObjectT<BriviRen.WSProxy.WcfMasterDataService.categoryVO> obj in ListConsentAllowed)
+                        foreach (SelectableObjectT<BriviRen.WSProxy.WcfMasterDataService.categoryVO> consentItem in ListConsentAllowed)
                         {
-                            if (obj.Selected)
+                            if (consentItem.Selected)
                             {
                                 isAllowNull = false;
                             }
@@ -1409,18 +1409,18 @@ namespace MivoLix.Views.Customer
             ListConsentAllowed = new SelectableObjectListT<categoryVO>();
             if (cateForCus != null)
             {
-                foreach (categoryVO obj in cateForCus.OrderBy(x => x.sortOrder))
+                foreach (categoryVO category in cateForCus.OrderBy(x => x.sortOrder))
                 {
-                    if (!obj.deleteFlag)
+                    if (!category.deleteFlag)
                     {
                         SelectableObjectT<categoryVO> item = new SelectableObjectT<categoryVO>();
-                        item.Item = obj;
+                        item.Item = category;
                         if (SelectedCustomer.customerExtraInfo != null 
                             && SelectedCustomer.customerExtraInfo.consentFormVO != null 
                             && SelectedCustomer.customerExtraInfo.consentFormVO.consentDetails != null
                             && SelectedCustomer.customerExtraInfo.consentFormVO.consentDetails.Count() > 0)
                         {
-                            consentDetailVO consent = SelectedCustomer.customerExtraInfo.consentFormVO.consentDetails.Where(y => y.consentType.Equals(obj.categoryCode)).FirstOrDefault();
+                            consentDetailVO consent = SelectedCustomer.customerExtraInfo.consentFormVO.consentDetails.Where(y => y.consentType.Equals(category.categoryCode)).FirstOrDefault();
                             if (consent != null && consent.allowedFlagSpecified == true)
                             {
                                 item.Selected = consent.allowedFlag;
@@ -1474,17 +1474,17 @@ namespace MivoLix.Views.Customer
             string selectedText = SelectedCustomer.sourceOrigin;
             if (cateForCus != null)
             {
-                foreach (categoryVO obj in cateForCus.OrderBy(x => x.categoryCode))
+                foreach (categoryVO category in cateForCus.OrderBy(x => x.categoryCode))
                 {
-                    if (!obj.deleteFlag)
+                    if (!category.deleteFlag)
                     {
                         SelectableObjectT<categoryVO> item = new SelectableObjectT<categoryVO>();
-                        item.Item = obj;
+                        item.Item = category;
                         if (selectedText != null)
                         {
                             // Codes are matched exactly after splitting on ',', so " C" with a
                             // leading space would not match C.
-                            if (Array.IndexOf(selectedText.Split(','), obj.categoryCode) != -1)
+                            if (Array.IndexOf(selectedText.Split(','), category.categoryCode) != -1)
                             {
                                 item.Selected = true;
                             }

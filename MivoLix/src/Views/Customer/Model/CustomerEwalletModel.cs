@@ -334,9 +334,9 @@ namespace MivoLix.Views.Customer.Model
                 // any selected service is ignored.
                 if (SelectedService != null)
                 {
-                    searchTextVO text = new searchTextVO();
-                    text.eq = SelectedService.sku;
-                    searchEwallet.seviceSkus = text;
+                    searchTextVO serviceSkuFilter = new searchTextVO();
+                    serviceSkuFilter.eq = SelectedService.sku;
+                    searchEwallet.seviceSkus = serviceSkuFilter;
                 }
                 searchEwallet.voucherGiftType = (int)SearchConstant.E_VALUE_MONEY_TYPE.SERVICE_CARD;
                 searchEwallet.voucherGiftTypeSpecified = true;

@@ -58,10 +58,10 @@ namespace MivoLix.Views.Customer.Model
                 // Copies the pager's current page into the criteria before each fetch so paging
                 // moves through the server results.
                 feedbackSearch.currentPage = CurrentPage;
-                List<feedbackVOView> result1 = customerService.SearchCustomerFeedBack(feedbackSearch);
-                if (result1 != null)
+                List<feedbackVOView> feedbacks = customerService.SearchCustomerFeedBack(feedbackSearch);
+                if (feedbacks != null)
                 {
-                    Result.AddRange(result1);
+                    Result.AddRange(feedbacks);
                 }
                 IsBusy = System.Windows.Visibility.Hidden;
             }
