@@ -47,7 +47,7 @@ namespace MivoLix.Views
         public bool _isEdit = false;
         public bool _membershipCode_IsEnabled = true;
 
-        private bool flag = false;
+        private bool validationEnabled = false;
         private bool pointRule_flag = true;
         private bool pointRulePayment_flag = true;
         private bool membershipName_flag = true;
@@ -221,9 +221,9 @@ namespace MivoLix.Views
             // updated, the list refreshed, and the tab closed.
             if (this.isEdit == false)
             {
-                flag = true;
+                validationEnabled = true;
 
-                // Setting flag first makes the indexer validate; re-raising PointRule and
+                // Setting validationEnabled first makes the indexer validate; re-raising PointRule and
                 // MembershipName makes WPF re-query it, which refreshes pointRule_flag and
                 // membershipName_flag before the check below reads them.
                 NotifyOfPropertyChange(() => PointRule);
@@ -254,7 +254,7 @@ namespace MivoLix.Views
             else
             {
 
-                flag = true;
+                validationEnabled = true;
 
                 NotifyOfPropertyChange(() => PointRule);
                 NotifyOfPropertyChange(() => PointRulePayment);
@@ -286,7 +286,7 @@ namespace MivoLix.Views
             LogUtil.WriteLog(@"BEGIN SaveNew", LogCategory.General, TraceEventType.Information);
             List<string> Err = new List<string>();
 
-            flag = true;
+            validationEnabled = true;
 
             NotifyOfPropertyChange(() => PointRule);
             NotifyOfPropertyChange(() => PointRulePayment);
@@ -298,7 +298,7 @@ namespace MivoLix.Views
             {
                 AddMembership();
 
-                flag = false;
+                validationEnabled = false;
 
                 if (this._success)
                 {
@@ -455,9 +455,9 @@ namespace MivoLix.Views
                 string result = null;
 
 
-                // Until Save or SaveNew sets flag, every column reports no error, so a fresh form
-                // shows no red fields. Clear resets flag, and SaveNew resets it after an attempt.
-                if (flag == true)
+                // Until Save or SaveNew sets validationEnabled, every column reports no error, so a fresh form
+                // shows no red fields. Clear resets it, and SaveNew resets it after an attempt.
+                if (validationEnabled == true)
                 {
 
 
@@ -482,8 +482,8 @@ namespace MivoLix.Views
                             if (!string.IsNullOrEmpty(this.PointRule))
                             {
                                 int number;
-                                bool result1 = Int32.TryParse(this.PointRule.ToString(), out number);
-                                if (result1)
+                                bool isNumber = Int32.TryParse(this.PointRule.ToString(), out number);
+                                if (isNumber)
                                 {
                                     // TryParse has already succeeded here, so the string is
                                     // non-empty and the parse cannot throw. Zero and negative
@@ -732,7 +732,7 @@ namespace MivoLix.Views
             // SaveNew is shown by default here, and edit mode hides it in LoadData.
             this.SaveNew_Visibility = Visibility.Visible;
             NotifyOfPropertyChange(() => SaveNew_Visibility);
-            flag = false;
+            validationEnabled = false;
             LogUtil.WriteLog(@"END Clear", LogCategory.General, TraceEventType.Information);
         }//end clear
     }

@@ -427,9 +427,9 @@ namespace MivoLix.Views.MasterData.Membership
         /// </summary>
         public void Save()
         {
-            // Validation in the indexer is gated on flag. It has to be switched on before the
+            // Validation in the indexer is gated on validationEnabled. It has to be switched on before the
             // notifications below so the bound controls query the indexer again.
-            flag = true;
+            validationEnabled = true;
 
             // Each notification makes WPF call this[columnName] for the bound property. As a side
             // effect that call refreshes the matching *_flag field. The flags must be refreshed
@@ -558,7 +558,7 @@ namespace MivoLix.Views.MasterData.Membership
         {
             // This has the same role as in Save: it enables validation before the notifications
             // refresh the flags.
-            flag = true;
+            validationEnabled = true;
 
             NotifyOfPropertyChange(() => StartPoints);
             NotifyOfPropertyChange(() => RemainingPoints);
@@ -639,7 +639,7 @@ namespace MivoLix.Views.MasterData.Membership
 
                 // Switching validation off before Clear keeps the reset fields from showing errors
                 // when their new values are notified.
-                flag = false;
+                validationEnabled = false;
                 // NewMembershipLevel is replaced only when _success is true, which is set once the
                 // service call returns.
                 if (_success)
@@ -868,7 +868,7 @@ namespace MivoLix.Views.MasterData.Membership
         /// <summary>
         /// The flag is off by default so that a freshly opened form shows no validation errors.
         /// </summary>
-        bool flag = false;
+        bool validationEnabled = false;
         /// <summary>
         /// Validata the input data
         /// </summary>
@@ -878,7 +878,7 @@ namespace MivoLix.Views.MasterData.Membership
             {
                 string result = null;
 
-                if (flag)
+                if (validationEnabled)
                 {
                     switch (columnName)
                     {
@@ -1107,7 +1107,7 @@ namespace MivoLix.Views.MasterData.Membership
 
             // Validation is switched off again so the reset fields do not flag errors until the
             // next save attempt.
-            flag = false;
+            validationEnabled = false;
         }
 
         /// <summary>
