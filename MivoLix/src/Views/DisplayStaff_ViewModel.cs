@@ -388,9 +388,9 @@ namespace MivoLix.Views
             }
         }
 
-        private void BusyChange(bool flag)
+        private void BusyChange(bool isVisible)
         {
-            if (flag)
+            if (isVisible)
             {
                 this.IsBusy = Visibility.Visible;
             }
