@@ -307,8 +307,7 @@ namespace MivoLix.Views.Inventory
         private bool GetApprovalFlowFlag()
         {
             var service = CALDAVIOUnityContainer.Current.GetInstance<CALDAVIOMasterDataService>();
-            var flag = service.GetConfigBooleanByKey("transfer_approval_flag");
-            return flag;
+            return service.GetConfigBooleanByKey("transfer_approval_flag");
         }
         #endregion
 

@@ -1281,8 +1281,7 @@ namespace MivoLix.Views.Inventory
             {
                 searchInventoryCondition.brandCodes = new string[] { BriviRen.Framework.Config.GetInstance.Store.BrandCode };
             }
-            inventoryVO[] inventories1 = dataService.searchInventoryBaseInfo(searchInventoryCondition);
-            return inventories1;
+            return dataService.searchInventoryBaseInfo(searchInventoryCondition);
         }
 
         /// <summary>

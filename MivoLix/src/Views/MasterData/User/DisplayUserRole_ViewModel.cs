@@ -468,10 +468,9 @@ namespace MivoLix.Views.MasterData.User
                 saveFileDlg.Filter = "Excel Workbook (*.xlsx)|*.xlsx";
                 var result = DialogHelper.ShowSaveFileDialog(saveFileDlg);
                 MivoLix.App._fpreset();
-                var flag = true;
                 // Only a true dialog result continues; false or null cancels the export without a
                 // message.
-                if (!(result == flag)) return;
+                if (!(result == true)) return;
 
                 if (Dispatcher == null)
                 {
