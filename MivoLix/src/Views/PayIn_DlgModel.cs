@@ -590,7 +590,7 @@ namespace MivoLix.Views
                                 // dialog closes and send it itself.
                                 if (this.m_IsAutoCallDisconnectedAgent && (this.PaymentVO != null))
                                 {
-                                    ISyncUploadServices syncUploadServices = (ISyncUploadServices)CALDAVIOUnityContainer.Current.GetInstance<ISyncUploadServices>();
+                                    ISyncUploadServices syncUploadServices = CALDAVIOUnityContainer.Current.GetInstance<ISyncUploadServices>();
                                     syncUploadServices.AddPayment(this.PaymentVO);
                                     this.PaymentVO = null;
                                 }
@@ -641,7 +641,7 @@ namespace MivoLix.Views
                             // An update is always queued for upload, whatever flag the dialog was
                             // built with, because the update constructor also sets the auto-call
                             // flag to true.
-                            ISyncUploadServices syncUploadServices = (ISyncUploadServices)CALDAVIOUnityContainer.Current.GetInstance<ISyncUploadServices>();
+                            ISyncUploadServices syncUploadServices = CALDAVIOUnityContainer.Current.GetInstance<ISyncUploadServices>();
                             syncUploadServices.UpdatePayment(ConvertPayment(currentPayment_Entity));
 
                             p_bolResult = true;

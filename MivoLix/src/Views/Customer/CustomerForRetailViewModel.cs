@@ -1615,7 +1615,7 @@ namespace MivoLix.Views.Customer
             {
                 GetCustomerInfo();
 
-                ICustomerLocalService customerLocalService = (ICustomerLocalService)BriviRen.Framework.CALDAVIOUnityContainer.Current.GetInstance<ICustomerLocalService>();              
+                ICustomerLocalService customerLocalService = BriviRen.Framework.CALDAVIOUnityContainer.Current.GetInstance<ICustomerLocalService>();              
 
                 isSaved = customerLocalService.AddCustomer(CustomerInfo.CustomerVO, IsEdit);
                 if (isSaved)
