@@ -440,17 +440,17 @@ namespace MivoLix.Views.Inventory
 
                         TransferHeader.InventoriesListFrom.AddRange(TransferHeader.InventoriesListTo);
                     }
-                    var  inventories1 = TransferHeader.InventoriesListTo.Select(x => x.inventoryCode).ToList();
+                    var  storeInventoryCodes = TransferHeader.InventoriesListTo.Select(x => x.inventoryCode).ToList();
 
                     if (this.HavePermission(ListOperationName_New.CR_Exter_Trans_Stock))
                     { 
 
                         searchNumberVO type = new searchNumberVO { eq = 1, eqSpecified = true };
-                        inventoryVO[] inventories2 = dataService.searchInventoryBaseInfo(new inventorySCO() { inventoryType = type });
+                        inventoryVO[] externalInventories = dataService.searchInventoryBaseInfo(new inventorySCO() { inventoryType = type });
                         // Drops inventories already added from the store so none appears twice.
-                        inventories2 =  inventories2.Where(x => !inventories1.Contains(x.inventoryCode)).ToArray();
-                        TransferHeader.InventoriesListFrom.AddRange(inventories2);
-                        TransferHeader.InventoriesListTo.AddRange(inventories2);
+                        externalInventories =  externalInventories.Where(x => !storeInventoryCodes.Contains(x.inventoryCode)).ToArray();
+                        TransferHeader.InventoriesListFrom.AddRange(externalInventories);
+                        TransferHeader.InventoriesListTo.AddRange(externalInventories);
                     }
 
                     // Both lists were created at the top of this job, so this branch is never
@@ -825,13 +825,13 @@ namespace MivoLix.Views.Inventory
 
             // Get inventory to create source inventory list
             string[] vendors = new string[] { counter.brand_code };
-            var inventories1 = dataService.searchInventoryBaseInfo(new inventorySCO() { inventoryType = type, deleteFlag = false, deleteFlagSpecified = true, brandCodes = vendors, channel = Config.GetInstance.Terminal.Channel });
+            var sourceInventories = dataService.searchInventoryBaseInfo(new inventorySCO() { inventoryType = type, deleteFlag = false, deleteFlagSpecified = true, brandCodes = vendors, channel = Config.GetInstance.Terminal.Channel });
             
-            if (inventories1 != null)
+            if (sourceInventories != null)
             {
                 // The current store's own code is taken out of the source list so a request cannot
                 // be made from itself.
-                TransferHeader.InventoriesListFrom.AddRange(inventories1.Where(x=>x.inventoryCode != Config.GetInstance.Store.ID));
+                TransferHeader.InventoriesListFrom.AddRange(sourceInventories.Where(x=>x.inventoryCode != Config.GetInstance.Store.ID));
             }
             LogUtil.WriteLog("END LoadInventoriesForTransferRequest()", LogCategory.General, TraceEventType.Information);
         }
@@ -1580,8 +1580,8 @@ namespace MivoLix.Views.Inventory
                         error = OnValidateItemData(item, "sendQty");
                     }
 
-                    string error2 = OnValidateItemData(item, "sku");
-                    if (error != null || error2 != null)
+                    string skuError = OnValidateItemData(item, "sku");
+                    if (error != null || skuError != null)
                     {
                         hasError = true;
                         this.SelectedItem = item;
@@ -1833,8 +1833,8 @@ namespace MivoLix.Views.Inventory
                         // The confirm path always checks sendQty, even when IsSendTransReq is set.
                         string error = OnValidateItemData(item, "sendQty");
 
-                        string error2 = OnValidateItemData(item, "sku");
-                        if (error != null || error2 != null)
+                        string skuError = OnValidateItemData(item, "sku");
+                        if (error != null || skuError != null)
                         {
                             hasError = true;
                             this.SelectedItem = item;
@@ -1912,7 +1912,7 @@ namespace MivoLix.Views.Inventory
                                   return;
                               }
                               var json = data.file;
-                              var text = System.Text.Encoding.UTF8.GetString(json); 
+                              var jsonText = System.Text.Encoding.UTF8.GetString(json); 
                               // The payload's dates come as e.g. "20240131 14:05:00", which the
                               // default ISO parsing would reject, so the format is given
                               // explicitly.
@@ -1921,7 +1921,7 @@ namespace MivoLix.Views.Inventory
                                   DateTimeFormat = "yyyyMMdd HH:mm:ss"
                               };
 
-                              submitTransferResult = Newtonsoft.Json.JsonConvert.DeserializeObject<ApprovalResultDTO>(text, dateConverter);
+                              submitTransferResult = Newtonsoft.Json.JsonConvert.DeserializeObject<ApprovalResultDTO>(jsonText, dateConverter);
                               if (submitTransferResult == null || submitTransferResult.result == false || submitTransferResult.documentNumber == null)
                               {
                                   DialogHelper.ShowErrorMessage(LanguageResource.GetLanguage("NoTitleCodeExist"));
