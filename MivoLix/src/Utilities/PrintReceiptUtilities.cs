@@ -131,22 +131,22 @@ namespace MivoLix.Utilities
         {
             // Stays null only if GetEarningPoint throws. Once the service returns, a new object is
             // created before its fields are read.
-            EarningPointVO obj = null;
+            EarningPointVO earningPoint = null;
             try
             {
                 BriviRen.WSProxy.WcfCustomerService.earningPointVO objEP = CustomerServerService.GetEarningPoint(CustomerCode, date);
-                obj = new EarningPointVO();
+                earningPoint = new EarningPointVO();
                 // Fields are mapped across names: earningPoints goes to TotalPoints, totalPoints
                 // goes to RemainPoints, and usedPoints goes to RedeemPoints.
-                obj.TotalPoints = objEP.earningPoints;
-                obj.RemainPoints = objEP.totalPoints;
-                obj.RedeemPoints = objEP.usedPoints;
+                earningPoint.TotalPoints = objEP.earningPoints;
+                earningPoint.RemainPoints = objEP.totalPoints;
+                earningPoint.RedeemPoints = objEP.usedPoints;
             }
             catch (Exception ex)
             {
                 Logger.Write(String.Format("An exception in GetEarningPointOfCustomerLocal() {0}\n{1}", ex.Message, ex.StackTrace), "General");
             }
-            return obj;
+            return earningPoint;
         }
 
         /// <summary>
@@ -155,16 +155,16 @@ namespace MivoLix.Utilities
         /// <returns></returns>
         public static EarningPointVO GetEarningPointOfCustomerLocal(string CustomerCode, DateTime date)
         {
-            EarningPointVO obj = null;
+            EarningPointVO earningPoint = null;
             try
             {
-                obj = CustomerLocalService.GetEarningPoint(CustomerCode, date);
+                earningPoint = CustomerLocalService.GetEarningPoint(CustomerCode, date);
             }
             catch (Exception ex)
             {
                 Logger.Write(String.Format("An exception in GetEarningPointOfCustomerLocal() {0}\n{1}", ex.Message, ex.StackTrace), "General");
             }
-            return obj;
+            return earningPoint;
         }
 
         /// <summary>

@@ -1457,11 +1457,11 @@ namespace MivoLix.Views
                                     case "int":
                                         string from = dt.Rows[i]["Valid From"].ToString();
                                         string to = dt.Rows[i]["Valid To"].ToString();
-                                        string text = dt.Rows[i][nodChilds[j].InnerText].ToString();
-                                        if (!string.IsNullOrWhiteSpace(text))
+                                        string cellText = dt.Rows[i][nodChilds[j].InnerText].ToString();
+                                        if (!string.IsNullOrWhiteSpace(cellText))
                                         {
                                             int outVal = 0;
-                                            if (!Int32.TryParse(text, out outVal))
+                                            if (!Int32.TryParse(cellText, out outVal))
                                             {
                                                 parseResult = false;
                                                 err.ErrorCode = ImportErrorCode.INVALID_NUMERIC;
