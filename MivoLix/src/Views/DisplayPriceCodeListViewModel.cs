@@ -1173,24 +1173,24 @@ namespace MivoLix.Views
 
                             for (int j = 0; j < dt.Rows.Count; j++)
                             {
-                                ErrorImportFile obj;
+                                ErrorImportFile importError;
 
                                 // Only null or empty text counts as missing. A cell holding just
                                 // spaces passes the required check.
                                 if (nodes[i].Attributes["required"].Value == "true")
                                 {
-                                    obj = new ErrorImportFile();
+                                    importError = new ErrorImportFile();
                                     if (String.IsNullOrEmpty(dt.Rows[j][nodes[i].InnerText].ToString()))
                                     {
-                                        obj.ErrorImport = true;
-                                        obj.SheetName = this.sheetName;
+                                        importError.ErrorImport = true;
+                                        importError.SheetName = this.sheetName;
                                         // Row number for the error dialog. For example, if
                                         // filtered row j maps to original row 2 and startRow is 1,
                                         // the reported row is 2 + 1 + 1 = 4.
-                                        obj.RowError = GetLineRow(j) + startRow + 1;
-                                        obj.ColError = nodes[i].InnerText;
-                                        obj.KindError = ImportErrorCode.REQUIRED;
-                                        errorImportFileList.Add(obj);
+                                        importError.RowError = GetLineRow(j) + startRow + 1;
+                                        importError.ColError = nodes[i].InnerText;
+                                        importError.KindError = ImportErrorCode.REQUIRED;
+                                        errorImportFileList.Add(importError);
                                     }
                                 }
 
@@ -1231,9 +1231,9 @@ namespace MivoLix.Views
                                                 // decides whether the row is flagged.
                                                 try
                                                 {
-                                                    var date1 = DateTime.FromOADate(Double.Parse(dt.Rows[j][nodes[i].InnerText].ToString().Trim())).ToShortDateString();
-                                                    dt.Rows[j][nodes[i].InnerText] = date1;
-                                                    var date2 = DateTime.ParseExact(date1, "dd/MM/yyyy", new CultureInfo("en-US"));
+                                                    var shortDateText = DateTime.FromOADate(Double.Parse(dt.Rows[j][nodes[i].InnerText].ToString().Trim())).ToShortDateString();
+                                                    dt.Rows[j][nodes[i].InnerText] = shortDateText;
+                                                    var parsedDate = DateTime.ParseExact(shortDateText, "dd/MM/yyyy", new CultureInfo("en-US"));
 
                                                 }
                                                 catch
@@ -1262,15 +1262,15 @@ namespace MivoLix.Views
 
                                     if (!check)
                                     {
-                                        obj = new ErrorImportFile();
-                                        obj.ErrorImport = true;
-                                        obj.SheetName = this.sheetName;
-                                        obj.RowError = GetLineRow(j) + startRow + 1;
-                                        obj.ColError = nodes[i].InnerText;
+                                        importError = new ErrorImportFile();
+                                        importError.ErrorImport = true;
+                                        importError.SheetName = this.sheetName;
+                                        importError.RowError = GetLineRow(j) + startRow + 1;
+                                        importError.ColError = nodes[i].InnerText;
 
-                                        obj.KindError = ImportErrorCode.INCORRECTFORMAT;
+                                        importError.KindError = ImportErrorCode.INCORRECTFORMAT;
 
-                                        errorImportFileList.Add(obj);
+                                        errorImportFileList.Add(importError);
 
                                     }
                                 }
