@@ -583,17 +583,17 @@ namespace MivoLix.Views
 
 
                 ItemTypeList = new BindableCollection<typeVO>();
-                var source = masterDataService.GetTypeByClass(TypeClass.ITEM_TYPE);
-                if (source != null)
+                var itemTypes = masterDataService.GetTypeByClass(TypeClass.ITEM_TYPE);
+                if (itemTypes != null)
                 {
                     // Type code 1 is left out of both the choices and the default search filter. A
                     // code that is not numeric throws, and the catch below ends loading of the
                     // remaining lists.
-                    source = source.Where(x => int.Parse(x.code) != 1).ToArray();
-                    ItemTypeList.AddRange(source);
+                    itemTypes = itemTypes.Where(x => int.Parse(x.code) != 1).ToArray();
+                    ItemTypeList.AddRange(itemTypes);
                     // The shared type-name lookup is replaced with the filtered set on every
                     // screen open.
-                    Constants.dictionaryItemType = source.ToDictionary(x => x.code, y => y.name);
+                    Constants.dictionaryItemType = itemTypes.ToDictionary(x => x.code, y => y.name);
                 }
 
                 MaterialTypeList = new BindableCollection<categoryVO>();
@@ -820,13 +820,13 @@ namespace MivoLix.Views
                 // This sets the page on the shared search object, so a later search built from it
                 // starts from this page.
                 _itemSearch.currentPage = page;
-                var source = dataService.searchItem(_itemSearch);
-                if (source != null)
+                var items = dataService.searchItem(_itemSearch);
+                if (items != null)
                 {
                     // A new collection is assigned instead of being filled in place, so the view
                     // is notified through the property.
                     ItemsList = new BindableCollection<itemDetailVO>();
-                    ItemsList.AddRange(source);
+                    ItemsList.AddRange(items);
                 }
             }
             catch (Exception ex)
@@ -1034,9 +1034,9 @@ namespace MivoLix.Views
                         IdsList = new List<long>();
                         // Only itemVO entries add an id. Other selected objects are skipped
                         // without notice.
-                        foreach (var obj in _selectionItemsList)
+                        foreach (var selected in _selectionItemsList)
                         {
-                            itemVO currentItem = obj as itemVO;
+                            itemVO currentItem = selected as itemVO;
                             if (currentItem != null)
                             {
                                 IdsList.Add(currentItem.itemId);
@@ -1069,9 +1069,9 @@ namespace MivoLix.Views
                     }
                     catch (EndpointNotFoundException ex)
                     {
-                        string message1 = LanguageResource.ServerDisconnect;
-                        string title1 = LanguageResource.Warning;
-                        DialogHelper.ShowWarningMessage(message1);
+                        string disconnectMessage = LanguageResource.ServerDisconnect;
+                        string warningTitle = LanguageResource.Warning;
+                        DialogHelper.ShowWarningMessage(disconnectMessage);
                     }
                     catch (Exception ex)
                     {
@@ -1506,14 +1506,14 @@ namespace MivoLix.Views
                     for (int i = 0; i < page; i++)
                     {
                         _itemSearch.currentPage = i + 1;
-                        itemDetailVO[] source = dataService.searchItem(_itemSearch);
+                        itemDetailVO[] pageItems = dataService.searchItem(_itemSearch);
                         // Row 1 of the template holds the header, so the first item goes on row 2.
                         // _i then keeps counting across all pages.
                         if (i == 0)
                         {
                             _i += 2;
                         }
-                        foreach (var item in source)
+                        foreach (var item in pageItems)
                         {
                             AddDataToSheet(item, _i, wb.Worksheets[0]);
                             _i += 1;
@@ -1533,13 +1533,13 @@ namespace MivoLix.Views
                 }
                 IsBusy = Visibility.Hidden;
                 CurrentTaskStatus = null;
-                Action def1 = () =>
+                Action showExportDone = () =>
                 {
                     DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("MSG_EXP_002"));
                 };
                 // The completion message is queued to the UI dispatcher because this method runs
                 // on the export thread.
-                UIDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, def1);
+                UIDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, showExportDone);
             }
             catch (Exception ex)
             {
@@ -1578,13 +1578,13 @@ namespace MivoLix.Views
                     for (int i = 0; i < page; i++)
                     {
                         _itemSearch.currentPage = i + 1;
-                        itemDetailVO[] source = dataService.searchItem(_itemSearch);
+                        itemDetailVO[] pageItems = dataService.searchItem(_itemSearch);
                         // The data starts on row 2, below the template header.
                         if (i == 0)
                         {
                             _i += 2;
                         }
-                        foreach (var item in source)
+                        foreach (var item in pageItems)
                         {
                             AddDataMarketingProductHierarchy(item, _i, wb.Worksheets[0]);
                             _i += 1;
@@ -1599,11 +1599,11 @@ namespace MivoLix.Views
                 }
                 IsBusy = Visibility.Hidden;
                 CurrentTaskStatus = null;
-                Action def1 = () =>
+                Action showExportDone = () =>
                 {
                     DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("MSG_EXP_002"));
                 };
-                UIDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, def1);
+                UIDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, showExportDone);
             }
             catch (Exception ex)
             {
@@ -2001,11 +2001,11 @@ namespace MivoLix.Views
             if (!success)
             {
                 XmlDataProvider l_xmlProvider = Application.Current.Resources["Language"] as XmlDataProvider;
-                Action def33 = () =>
+                Action showError = () =>
                 {
                     DialogHelper.ShowErrorMessage(LanguageDOM.GetLanguageInstance(l_xmlProvider).GetLanguageByTagName("InvalidFormat"));
                 };
-                UIDispatcher.BeginInvoke(def33);
+                UIDispatcher.BeginInvoke(showError);
                 ItemListTable = new DataTable();
                 IsBusy = Visibility.Collapsed;
                 IsImport = false;
@@ -2013,22 +2013,22 @@ namespace MivoLix.Views
             }
             if (ErrorImportFileList != null && ErrorImportFileList.Count > 0)
             {
-                Action def3 = () =>
+                Action showImportErrors = () =>
                 {
                     MainView.WindowManager.ShowDialog(new ErrorImportDlgModel(ErrorImportFileList));
                 };
-                UIDispatcher.BeginInvoke(def3);
+                UIDispatcher.BeginInvoke(showImportErrors);
                 IsBusy = Visibility.Collapsed;
                 IsImport = false;
                 return;
             }
             if (ItemListTable.Rows.Count == 0)
             {
-                Action def3 = () =>
+                Action showDataNotFound = () =>
                 {
                     DialogHelper.ShowWarningMessage(LanguageResource.DataNotFound);
                 };
-                UIDispatcher.BeginInvoke(def3);
+                UIDispatcher.BeginInvoke(showDataNotFound);
                 IsBusy = Visibility.Collapsed;
                 IsImport = false;
                 return;
@@ -2243,11 +2243,11 @@ namespace MivoLix.Views
                     }
                     else
                     {
-                        Action def33 = () =>
+                        Action showError = () =>
                         {
                             DialogHelper.ShowErrorMessage(LanguageDOM.GetLanguageInstance(this.l_xmlProvider).GetLanguageByTagName("MSG_IMP_004"));
                         };
-                        UIDispatcher.BeginInvoke(def33);
+                        UIDispatcher.BeginInvoke(showError);
                         IsBusy = Visibility.Collapsed;
                         IsImport = false;
                         isImportReorderPoint = false;
@@ -2257,11 +2257,11 @@ namespace MivoLix.Views
 
                     if (errorImportFileList != null && errorImportFileList.Count > 0)
                     {
-                        Action def3 = () =>
+                        Action showImportErrors = () =>
                         {
                             MainView.WindowManager.ShowDialog(new ErrorImportDlgModel(errorImportFileList));
                         };
-                        UIDispatcher.BeginInvoke(def3);
+                        UIDispatcher.BeginInvoke(showImportErrors);
                         IsBusy = Visibility.Collapsed;
                         IsImport = false;
                         isImportReorderPoint = false;
@@ -2931,11 +2931,11 @@ namespace MivoLix.Views
                 if (!success)
                 {
                     XmlDataProvider l_xmlProvider = Application.Current.Resources["Language"] as XmlDataProvider;
-                    Action def33 = () =>
+                    Action showError = () =>
                     {
                         DialogHelper.ShowErrorMessage(LanguageDOM.GetLanguageInstance(l_xmlProvider).GetLanguageByTagName("InvalidFormat"));
                     };
-                    UIDispatcher.BeginInvoke(def33);
+                    UIDispatcher.BeginInvoke(showError);
                     ItemListTable = new DataTable();
                     IsBusy = Visibility.Collapsed;
                     _timer.Tick -= Dispatcher_Tick;
@@ -2945,11 +2945,11 @@ namespace MivoLix.Views
                 }
                 if (ErrorImportFileList != null && ErrorImportFileList.Count > 0)
                 {
-                    Action def3 = () =>
+                    Action showImportErrors = () =>
                     {
                         MainView.WindowManager.ShowDialog(new ErrorImportDlgModel(ErrorImportFileList));
                     };
-                    UIDispatcher.BeginInvoke(def3);
+                    UIDispatcher.BeginInvoke(showImportErrors);
                     IsBusy = Visibility.Collapsed;
                     _timer.Tick -= Dispatcher_Tick;
                     _timer.Stop();
@@ -2958,11 +2958,11 @@ namespace MivoLix.Views
                 }
                 if (ItemListTable.Rows.Count == 0)
                 {
-                    Action def3 = () =>
+                    Action showDataNotFound = () =>
                     {
                         DialogHelper.ShowWarningMessage(LanguageResource.DataNotFound);
                     };
-                    UIDispatcher.BeginInvoke(def3);
+                    UIDispatcher.BeginInvoke(showDataNotFound);
                     IsBusy = Visibility.Collapsed;
                     _timer.Tick -= Dispatcher_Tick;
                     _timer.Stop();
@@ -2975,11 +2975,11 @@ namespace MivoLix.Views
             {
                 IsBusy = Visibility.Collapsed;
                 string error = LanguageDOM.GetLanguageInstance(this.l_xmlProvider).GetLanguageByTagName("ExcelException");
-                Action def33 = () =>
+                Action showError = () =>
                 {
                     DialogHelper.ShowErrorMessage(error);
                 };
-                UIDispatcher.BeginInvoke(def33);
+                UIDispatcher.BeginInvoke(showError);
                 logWriter.Write(string.Format("Exception when import purchase order form excel file, exception {0}", ex.ToString()), "General", 1);
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                     throw;
@@ -3052,11 +3052,11 @@ namespace MivoLix.Views
                 if (!success)
                 {
                     XmlDataProvider l_xmlProvider = Application.Current.Resources["Language"] as XmlDataProvider;
-                    Action def33 = () =>
+                    Action showError = () =>
                     {
                         DialogHelper.ShowErrorMessage(LanguageDOM.GetLanguageInstance(l_xmlProvider).GetLanguageByTagName("MSG_IMP_004"));
                     };
-                    UIDispatcher.BeginInvoke(def33);
+                    UIDispatcher.BeginInvoke(showError);
                     ItemListTable = new DataTable();
                     IsBusy = Visibility.Collapsed;
                     _timer.Tick -= Dispatcher_Tick;
@@ -3066,11 +3066,11 @@ namespace MivoLix.Views
                 }
                 if (ErrorImportFileList != null && ErrorImportFileList.Count > 0)
                 {
-                    Action def3 = () =>
+                    Action showImportErrors = () =>
                     {
                         MainView.WindowManager.ShowDialog(new ErrorImportDlgModel(ErrorImportFileList));
                     };
-                    UIDispatcher.BeginInvoke(def3);
+                    UIDispatcher.BeginInvoke(showImportErrors);
                     IsBusy = Visibility.Collapsed;
                     _timer.Tick -= Dispatcher_Tick;
                     _timer.Stop();
@@ -3080,11 +3080,11 @@ namespace MivoLix.Views
 
                 if (ItemListTable.Rows.Count == 0)
                 {
-                    Action def3 = () =>
+                    Action showDataNotFound = () =>
                     {
                         DialogHelper.ShowWarningMessage(LanguageResource.DataNotFound);
                     };
-                    UIDispatcher.BeginInvoke(def3);
+                    UIDispatcher.BeginInvoke(showDataNotFound);
                     IsBusy = Visibility.Collapsed;
                     _timer.Tick -= Dispatcher_Tick;
                     _timer.Stop();
@@ -3098,11 +3098,11 @@ namespace MivoLix.Views
             {
                 IsBusy = Visibility.Collapsed;
                 string error = LanguageDOM.GetLanguageInstance(this.l_xmlProvider).GetLanguageByTagName("ExcelException");
-                Action def33 = () =>
+                Action showError = () =>
                 {
                     DialogHelper.ShowErrorMessage(error);
                 };
-                UIDispatcher.BeginInvoke(def33);
+                UIDispatcher.BeginInvoke(showError);
                 logWriter.Write(string.Format("Exception when import purchase order form excel file, exception {0}", ex.ToString()), "General", 1);
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                     throw;
@@ -3697,8 +3697,8 @@ namespace MivoLix.Views
                         DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("MSG_IMP_005"));
                         // After a successful job, a simulated Return key press reruns SearchItem
                         // with the current filters so that the list shows the imported data.
-                        KeyEventArgs keyArgs1 = new KeyEventArgs(Keyboard.PrimaryDevice, Keyboard.PrimaryDevice.ActiveSource, 0, Key.Return);
-                        SearchItem(keyArgs1);
+                        KeyEventArgs keyArgs = new KeyEventArgs(Keyboard.PrimaryDevice, Keyboard.PrimaryDevice.ActiveSource, 0, Key.Return);
+                        SearchItem(keyArgs);
                         break;
                     case JobCode.ERROR://error
                         IsBusy = Visibility.Collapsed;
@@ -3787,11 +3787,11 @@ namespace MivoLix.Views
                 // empty list shows nothing and leaves IsBusy unchanged.
                 if (errorList.Count > 0)
                 {
-                    Action def3 = () =>
+                    Action showImportErrors = () =>
                     {
                         MainView.WindowManager.ShowDialog(new ErrorImportDlgModel(errorList));
                     };
-                    UIDispatcher.BeginInvoke(def3);
+                    UIDispatcher.BeginInvoke(showImportErrors);
                     IsBusy = Visibility.Collapsed;
                 }
             }
@@ -3887,11 +3887,11 @@ namespace MivoLix.Views
                 if (!success)
                 {
                     XmlDataProvider l_xmlProvider = Application.Current.Resources["Language"] as XmlDataProvider;
-                    Action def33 = () =>
+                    Action showError = () =>
                     {
                         DialogHelper.ShowErrorMessage(LanguageDOM.GetLanguageInstance(l_xmlProvider).GetLanguageByTagName("MSG_IMP_004"));
                     };
-                    UIDispatcher.BeginInvoke(def33);
+                    UIDispatcher.BeginInvoke(showError);
                     ItemListTable = new DataTable();
                     IsBusy = Visibility.Collapsed;
                     IsImport = false;
@@ -3899,22 +3899,22 @@ namespace MivoLix.Views
                 }
                 if (ErrorImportFileList != null && ErrorImportFileList.Count > 0)
                 {
-                    Action def3 = () =>
+                    Action showImportErrors = () =>
                     {
                         MainView.WindowManager.ShowDialog(new ErrorImportDlgModel(ErrorImportFileList));
                     };
-                    UIDispatcher.BeginInvoke(def3);
+                    UIDispatcher.BeginInvoke(showImportErrors);
                     IsBusy = Visibility.Collapsed;
                     IsImport = false;
                     return;
                 }
                 if (ItemListTable.Rows.Count == 0)
                 {
-                    Action def3 = () =>
+                    Action showDataNotFound = () =>
                     {
                         DialogHelper.ShowWarningMessage(LanguageResource.DataNotFound);
                     };
-                    UIDispatcher.BeginInvoke(def3);
+                    UIDispatcher.BeginInvoke(showDataNotFound);
                     IsBusy = Visibility.Collapsed;
                     IsImport = false;
                     return;
@@ -3925,11 +3925,11 @@ namespace MivoLix.Views
             {
                 IsBusy = Visibility.Collapsed;
                 string error = LanguageDOM.GetLanguageInstance(this.l_xmlProvider).GetLanguageByTagName("ExcelException");
-                Action def33 = () =>
+                Action showError = () =>
                 {
                     DialogHelper.ShowErrorMessage(error);
                 };
-                UIDispatcher.BeginInvoke(def33);
+                UIDispatcher.BeginInvoke(showError);
                 logWriter.Write(string.Format("Exception when import purchase order form excel file, exception {0}", ex.ToString()), "General", 1);
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                     throw;
