@@ -515,9 +515,9 @@ namespace MivoLix.Views.CRM
                 }
                 // Replacing the collection instead of sorting in place makes the view rebind once
                 // to the ordered list.
-                List<RecipientVO> vos2 = SelectedRecipientList.ToArray().OrderBy(x => x.CodeName).ToList();
+                List<RecipientVO> sortedRecipients = SelectedRecipientList.ToArray().OrderBy(x => x.CodeName).ToList();
                 SelectedRecipientList = new BindableCollection<RecipientVO>();
-                foreach (RecipientVO item in vos2)
+                foreach (RecipientVO item in sortedRecipients)
                 {
                     this.SelectedRecipientList.Add(item);
                 }
@@ -554,9 +554,9 @@ namespace MivoLix.Views.CRM
                         }
                     }
                 }
-                List<RecipientVO> vos2 = AvailableRecipientList.ToArray().OrderBy(x => x.Code).ToList();
+                List<RecipientVO> sortedRecipients = AvailableRecipientList.ToArray().OrderBy(x => x.Code).ToList();
                 AvailableRecipientList = new BindableCollection<RecipientVO>();
-                foreach (RecipientVO item in vos2)
+                foreach (RecipientVO item in sortedRecipients)
                 {
                     this.AvailableRecipientList.Add(item);
                 }

@@ -498,10 +498,10 @@ namespace MivoLix.Views.Customer
                 CustomerGroupName = lst[0].categoryName;
             }
 
-            staffSCO search3 = new staffSCO();
-            search3.deleteFlag = false;
-            search3.deleteFlagSpecified = true;
-            staffVO[] staffArray = CALDAVIOUnityContainer.Current.GetInstance<IUserService>().searchStaff(search3);
+            staffSCO staffSearch = new staffSCO();
+            staffSearch.deleteFlag = false;
+            staffSearch.deleteFlagSpecified = true;
+            staffVO[] staffArray = CALDAVIOUnityContainer.Current.GetInstance<IUserService>().searchStaff(staffSearch);
             if (staffArray != null)
             {
                 // SingleOrDefault throws if more than one active staff member has the customer's

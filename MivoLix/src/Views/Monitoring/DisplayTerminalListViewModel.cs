@@ -675,45 +675,45 @@ namespace MivoLix.Views.Monitoring
         {
             // Each command differs only in Value. The JSON goes in the reminder description for
             // the terminal to read.
-            BriviRen.Services.LocalService.Models.ReminderCommandObject obj = new BriviRen.Services.LocalService.Models.ReminderCommandObject
+            BriviRen.Services.LocalService.Models.ReminderCommandObject command = new BriviRen.Services.LocalService.Models.ReminderCommandObject
             {
                 Command = ReminderCommand.CommandForTerminal,
                 Value = ReminderCommandValue.ForceCommitRequestQueue
             };
-            string json_command = Newtonsoft.Json.JsonConvert.SerializeObject(obj);
+            string json_command = Newtonsoft.Json.JsonConvert.SerializeObject(command);
             CreateCommand(json_command);
         }
 
         public void ForceUpdateVersion()
         {
-            BriviRen.Services.LocalService.Models.ReminderCommandObject obj = new BriviRen.Services.LocalService.Models.ReminderCommandObject
+            BriviRen.Services.LocalService.Models.ReminderCommandObject command = new BriviRen.Services.LocalService.Models.ReminderCommandObject
             {
                 Command = ReminderCommand.CommandForTerminal,
                 Value = ReminderCommandValue.ForceUpdateVersionCommand
             };
-            string json_command = Newtonsoft.Json.JsonConvert.SerializeObject(obj);
+            string json_command = Newtonsoft.Json.JsonConvert.SerializeObject(command);
             CreateCommand(json_command);
         }
 
         public void SendNotifyUpdateVersion()
         {
-            BriviRen.Services.LocalService.Models.ReminderCommandObject obj = new BriviRen.Services.LocalService.Models.ReminderCommandObject
+            BriviRen.Services.LocalService.Models.ReminderCommandObject command = new BriviRen.Services.LocalService.Models.ReminderCommandObject
             {
                 Command = ReminderCommand.CommandForTerminal,
                 Value = ReminderCommandValue.NotifyUpdateVersionCommand
             };
-            string json_command = Newtonsoft.Json.JsonConvert.SerializeObject(obj);
+            string json_command = Newtonsoft.Json.JsonConvert.SerializeObject(command);
             CreateCommand(json_command);
         }
 
         public void ForceGetDatabase()
         {
-            BriviRen.Services.LocalService.Models.ReminderCommandObject obj = new BriviRen.Services.LocalService.Models.ReminderCommandObject
+            BriviRen.Services.LocalService.Models.ReminderCommandObject command = new BriviRen.Services.LocalService.Models.ReminderCommandObject
             {
                 Command = ReminderCommand.CommandForTerminal,
                 Value = ReminderCommandValue.ForceGetDatabase
             };
-            string json_command = Newtonsoft.Json.JsonConvert.SerializeObject(obj);
+            string json_command = Newtonsoft.Json.JsonConvert.SerializeObject(command);
             CreateCommand(json_command);
         }
         #endregion

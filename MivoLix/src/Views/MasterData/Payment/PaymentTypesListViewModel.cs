@@ -250,10 +250,10 @@ namespace MivoLix.Views.MasterData.Payment
                             {
                                 // Items that are not payment types are skipped rather than
                                 // rejected.
-                                var obj = item as paymentTypeVO;
-                                if (obj != null)
+                                var paymentType = item as paymentTypeVO;
+                                if (paymentType != null)
                                 {
-                                    deleteobjs.Add(obj.paymentTypeId);
+                                    deleteobjs.Add(paymentType.paymentTypeId);
                                 }
                             }
 

@@ -486,12 +486,12 @@ namespace MivoLix.Views.Sale.SaleOrder
                 // selectionReturnSaleList is still null.
                 foreach (var item in selectionReturnSaleList)
                 {
-                    var obj = item as ReturnSaleOrderVO;
-                    if (obj != null)
+                    var returnOrder = item as ReturnSaleOrderVO;
+                    if (returnOrder != null)
                     {
                         // Orders are matched by ReceiptNo below, so when two rows share a receipt
                         // number only the first row with it is removed per id.
-                        IdsList.Add(obj.ReceiptNo);
+                        IdsList.Add(returnOrder.ReceiptNo);
                     }
                 }
 
