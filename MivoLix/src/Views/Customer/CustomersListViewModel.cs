@@ -3530,7 +3530,7 @@ namespace MivoLix.Views.Customer
             {
                 Workbook workbookReport = new Workbook();
                 workbookReport.LoadDocument(Directory.GetCurrentDirectory() + "/FormatFiles/TemplateExportCustomer.xlsx");
-                Worksheet worksheet9913 = workbookReport.Worksheets[0];
+                Worksheet worksheet = workbookReport.Worksheets[0];
 
                 // When more than one customer is exported, the formatting of template row 3 is
                 // copied down to every row that will be filled.
@@ -3538,9 +3538,9 @@ namespace MivoLix.Views.Customer
                 {
                     String RowSelect = string.Format("A{0}:AM{1}", (row), (row));
                     String PasteRow = string.Format("A{0}:AM{1}", (4), (2 + listcustomer.Count()));
-                    worksheet9913.Range[PasteRow].CopyFrom(worksheet9913.Range[RowSelect], DevExpress.Spreadsheet.PasteSpecial.All);
+                    worksheet.Range[PasteRow].CopyFrom(worksheet.Range[RowSelect], DevExpress.Spreadsheet.PasteSpecial.All);
                 }
-                AddToWorksheet(worksheet9913, listcustomer, ref row);
+                AddToWorksheet(worksheet, listcustomer, ref row);
                 workbookReport.SaveDocument(save_dlg.FileName);
 
                 sw.Stop();
@@ -3573,9 +3573,9 @@ namespace MivoLix.Views.Customer
             {
                 Workbook workbookReport = new Workbook();
                 workbookReport.LoadDocument(Directory.GetCurrentDirectory() + "/FormatFiles/TemplateExportCustomer.xlsx");
-                Worksheet worksheet9913 = workbookReport.Worksheets[0];
+                Worksheet worksheet = workbookReport.Worksheets[0];
 
-                AddToWorksheet(worksheet9913, listcustomer, ref row);
+                AddToWorksheet(worksheet, listcustomer, ref row);
                 workbookReport.SaveDocument(save_dlg.FileName);
 
                 sw.Stop();
