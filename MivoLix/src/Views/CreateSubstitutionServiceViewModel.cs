@@ -779,19 +779,19 @@ namespace MivoLix.Views
                 dto.Sku = dt.Rows[i][0].ToString().Trim();
                 dto.SubstitutionSku = dt.Rows[i][2].ToString().Trim();
 
-                DateTime dt1;
+                DateTime validFrom;
                 // The date must be day-first with four-digit year, for example 05/03/yyyy means
                 // day 5 of month 3. Text that does not parse leaves the field null, and the
                 // validator then flags it.
-                if(DateTime.TryParseExact(dt.Rows[i][4].ToString().Trim(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None ,out dt1))
+                if(DateTime.TryParseExact(dt.Rows[i][4].ToString().Trim(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None ,out validFrom))
                 {
-                    dto.ValidFrom = dt1;
+                    dto.ValidFrom = validFrom;
                 }
 
-                DateTime dt2;
-                if (DateTime.TryParseExact(dt.Rows[i][5].ToString().Trim(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dt2))
+                DateTime validTo;
+                if (DateTime.TryParseExact(dt.Rows[i][5].ToString().Trim(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out validTo))
                 {
-                    dto.ValidTo = dt2;
+                    dto.ValidTo = validTo;
                 }
 
                 int sortOrder;
