@@ -927,20 +927,20 @@ namespace MivoLix.Views
                 int saveResult = Save_Dialog(rpWorkbook, save_dlg);
                 if (saveResult == 1)
                 {
-                    Action cp1 = () =>
+                    Action showExportDone = () =>
                     {
                         DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("MSG_EXP_002"));
                     };
-                    UIDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, cp1);
+                    UIDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, showExportDone);
                 }
                 else
                     if (saveResult == 0)
                     {
-                        Action cp2 = () =>
+                        Action showSaved = () =>
                         {
                             DialogHelper.ShowInformationMessage(LanguageResource.DataSavedSuccess);
                         };
-                        UIDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, cp2);
+                        UIDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, showSaved);
                     }
                 #endregion
                 IsBusy = Visibility.Collapsed;

@@ -826,11 +826,11 @@ namespace MivoLix.Views.Sale.SaleOrder
             {
                 if (SelectedItem != null)
                 {
-                    foreach (var obj in SelectedItem.DependencyList)
+                    foreach (var dependency in SelectedItem.DependencyList)
                     {
                         try
                         {
-                            var item = obj as ItemWrapper;
+                            var item = dependency as ItemWrapper;
                             if (item != null)
                             {
                                 ItemsSource.Remove(item);
