@@ -33,8 +33,8 @@ namespace MivoLix.Views.Sale.PoS.SelectSKU
             //Fix issue decimal round
             for (int i = 0; i < itemsSource.Count; i++)
             {
-                // Truncates each quantity to a whole number, e.g. 3.0000 shows as 3; fractional
-                // quantities lose their fraction here.
+                // Rounds each quantity to a whole number, halves to even, e.g. 3.0000 shows as 3
+                // and 2.5 as 2; fractional quantities lose their fraction here.
                 itemsSource[i].totalQty = Convert.ToInt32(itemsSource[i].totalQty);
             }
         }
