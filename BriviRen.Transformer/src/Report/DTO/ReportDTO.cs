@@ -3,156 +3,36 @@ using System.Collections.Generic;
 
 namespace BriviRen.Transformer.Report.DTO
 {
-    /// <summary>
-    /// Each stage below carries count, rate and evolution for one category.
-    /// </summary>
-    public class CRMByProductCategoryItemDTO
-    {
-        [JsonProperty("categoryName")]
-        public string categoryName;
+	/// <summary>
+	/// Report definition with its controls; UpdateDate is kept as text.
+	/// </summary>
+	public class ReportDTO
+	{
+		[JsonProperty("reportId")]
+		public int ReportId { get; set; }
 
-        [JsonProperty("franchiseName")]
-        public string franchiseName;
+		[JsonProperty("reportCode")]
+		public string ReportCode { get; set; }
 
-        [JsonProperty("axisName")]
-        public string axisName;
+		[JsonProperty("reportName")]
+		public string ReportName { get; set; }
 
-        /// <summary>
-        /// Total customers for the category, with the year-on-year change in
-        /// totalCustomerPercentEvol.
-        /// </summary>
-        [JsonProperty("totalCustomerNoCustomer")]
-        public long totalCustomerNoCustomer;
+		[JsonProperty("displayClass")]
+		public string DisplayClass { get; set; }
 
-        [JsonProperty("totalCustomerPercentEvol")]
-        public decimal totalCustomerPercentEvol;
+		[JsonProperty("outputTemplatePath")]
+		public string OutputTemplatePath { get; set; }
 
-        [JsonProperty("recruitment")]
-        public CRMByProductCategoryValueDTO recruitment;
+		[JsonProperty("updateDate")]
+		public string UpdateDate { get; set; }
 
-        [JsonProperty("repeat")]
-        public CRMByProductCategoryValueDTO repeat;
+		/// <summary>
+		/// Deleted definitions can still arrive, so callers filter on this flag.
+		/// </summary>
+		[JsonProperty("deleteFlag")]
+		public bool DeleteFlag { get; set; }
 
-        [JsonProperty("retention")]
-        public CRMByProductCategoryValueDTO retention;
-
-        [JsonProperty("abandon")]
-        public CRMByProductCategoryValueDTO abandon;
-
-        [JsonProperty("active")]
-        public CRMByProductCategoryValueDTO active;
-    }
-
-    /// <summary>
-    /// percentRate and percentEvol come already as percents from the server; nothing here derives
-    /// them.
-    /// </summary>
-    public class CRMByProductCategoryValueDTO
-    {
-        [JsonProperty("noCustomer")]
-        public long noCustomer;
-
-        [JsonProperty("percentRate")]
-        public decimal percentRate;
-
-        [JsonProperty("percentEvol")]
-        public decimal percentEvol;
-    }
-
-    /// <summary>
-    /// Brand report; rows are axes, then franchises, then categories.
-    /// </summary>
-    public class CRMByProductDTO : DRBaseListDTO<CRMByProductReportDTO>
-    {
-        [JsonProperty("brandName")]
-        public string brandName;
-    }
-
-    public class CRMByProductFranchiseDTO
-    {
-        [JsonProperty("franchiseName")]
-        public string franchiseName;
-
-        [JsonProperty("axisName")]
-        public string axisName;
-
-        [JsonProperty("crmByProductCategoryItemVOs")]
-        public List<CRMByProductCategoryItemDTO> CRMByProductCategoryItemDTOs;
-    }
-
-    public class CRMByProductReportDTO
-    {
-        [JsonProperty("axis")]
-        public string axis;
-
-        [JsonProperty("crmByProductFranchiseVOs")]
-        public List<CRMByProductFranchiseDTO> CRMByProductFranchiseDTOs;
-    }
-
-    /// <summary>
-    /// ListInfos holds one entry per gift type; ListItems holds each redemption.
-    /// </summary>
-    public class CRMGiftDetailDTO
-    {
-        [JsonProperty("listInfos")]
-        public List<CRMGiftDetailInfoDTO> ListInfos;
-
-        [JsonProperty("listItems")]
-        public List<CRMGiftDetailItemDTO> ListItems;
-    }
-
-    public class CRMGiftDetailInfoDTO
-    {
-        [JsonProperty("giftName")]
-        public string GiftName;
-
-        [JsonProperty("point")]
-        public decimal Point;
-    }
-
-    public class CRMGiftDetailItemDTO
-    {
-        [JsonProperty("barCode")]
-        public string BarCode;
-
-        [JsonProperty("customerCode")]
-        public string CustomerCode;
-
-        [JsonProperty("customerName")]
-        public string CustomerName;
-
-        [JsonProperty("giftName")]
-        public string GiftName;
-
-        [JsonProperty("point")]
-        public decimal Point;
-
-        [JsonProperty("description")]
-        public string Description;
-
-        [JsonProperty("quantity")]
-        public decimal Quantity;
-
-        /// <summary>
-        /// PointBefore, TotalPoint and PointAfter are each sent separately; nothing here checks
-        /// that they add up.
-        /// </summary>
-        [JsonProperty("pointBefore")]
-        public decimal PointBefore;
-
-        [JsonProperty("totalPoint")]
-        public decimal TotalPoint;
-
-        [JsonProperty("pointAfter")]
-        public decimal PointAfter;
-
-        [JsonProperty("useDate")]
-        public System.DateTime UseDate;
-
-        [JsonProperty("baName")]
-        public string BAName;
-
-        [JsonProperty("personalId")]
-        public string PersonalId;
-    }
+		[JsonProperty("reportControlVOs")]
+		public List<ReportControlDTO> ReportControlDTOs { get; set; }
+	}
 }
