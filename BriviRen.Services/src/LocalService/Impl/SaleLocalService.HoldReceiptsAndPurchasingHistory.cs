@@ -55,9 +55,9 @@ namespace BriviRen.Services.LocalService.Impl
                         // Keyed by sale receipt id so staff rows can be matched back to their
                         // receipt. A duplicate id in the page would make ToDictionary throw, and
                         // the catch would then return an empty list.
-                        var list = query.ToDictionary(x => x.saleReceiptId);
+                        var receiptsById = query.ToDictionary(x => x.saleReceiptId);
 
-                        var saleIds = list.Keys.ToList();
+                        var saleIds = receiptsById.Keys.ToList();
                         // Only detail rows whose staff code matches a staff record count. A
                         // receipt with no such rows keeps an empty ListBA.
                         var listSale = _saleReceiptDetailDbSet.Join(_staffDbSet, d => d.ba_code, s => s.staff_code, (d, s) => new { d, s }).Where(x => saleIds.Contains(x.d.sale_receipt_id)).Select(x => new { staffCode = x.s.staff_code, firstName = x.s.first_name, lastName = x.s.last_name, saleId = x.d.sale_receipt_id });
@@ -67,7 +67,7 @@ namespace BriviRen.Services.LocalService.Impl
                             foreach (var item in listSale)
                             {
                                 var saleId = item.saleId;
-                                var receipt = list[saleId];
+                                var receipt = receiptsById[saleId];
 
                                 if (receipt != null)
                                 {
@@ -86,7 +86,7 @@ namespace BriviRen.Services.LocalService.Impl
 
                         // The dictionary does not keep the page order from the query, so the page
                         // is sorted again by create date, newest first.
-                        listReceipt.AddRange(list.Values.OrderByDescending(x => x.createDate).ToList());
+                        listReceipt.AddRange(receiptsById.Values.OrderByDescending(x => x.createDate).ToList());
                     }
 
                 }
@@ -167,18 +167,18 @@ namespace BriviRen.Services.LocalService.Impl
             // Customer Phone
             if (!string.IsNullOrEmpty(SearchCriterions.CustomerPhone))
             {
-                List<string> saleIds = null;
+                List<string> customerCodes = null;
 
                 var _customerData = _customerDbSet.Where(c => c.tel_1 == SearchCriterions.CustomerPhone || c.tel_2 == SearchCriterions.CustomerPhone || c.tel_3 == SearchCriterions.CustomerPhone).Select(c => c.customer_code);
 
                 if (_customerData != null && _customerData.Count() > 0)
                 {
-                    saleIds = _customerData.ToList();
+                    customerCodes = _customerData.ToList();
                 }
 
-                if (saleIds != null && saleIds.Count > 0)
+                if (customerCodes != null && customerCodes.Count > 0)
                 {
-                    query = query.Where(x => saleIds.Contains(x.customer_code));
+                    query = query.Where(x => customerCodes.Contains(x.customer_code));
                 }
                 else
                 {

@@ -72,8 +72,8 @@ namespace BriviRen.Services.LocalService.Impl
                 {
                     // The lower bound drops the time of day from createdDate.ge, so every receipt
                     // from midnight of that date onward matches.
-                    DateTime temp = new DateTime(SearchCriterions.createdDate.ge.Year, SearchCriterions.createdDate.ge.Month, SearchCriterions.createdDate.ge.Day);
-                    Result = Result.Where(x =>  DateTime.Compare(x.create_date, temp) >= 0);
+                    DateTime fromDate = new DateTime(SearchCriterions.createdDate.ge.Year, SearchCriterions.createdDate.ge.Month, SearchCriterions.createdDate.ge.Day);
+                    Result = Result.Where(x =>  DateTime.Compare(x.create_date, fromDate) >= 0);
                 }
 
                 {
@@ -81,9 +81,9 @@ namespace BriviRen.Services.LocalService.Impl
                     // compared with "< 0", so the whole end day is included. For example, le = 5
                     // March 14:30 gives a bound of 6 March 00:00, and a receipt at 5 March 23:59
                     // still matches.
-                    DateTime temp = new DateTime(SearchCriterions.createdDate.le.Year, SearchCriterions.createdDate.le.Month, SearchCriterions.createdDate.le.Day);
-                    temp = temp.AddDays(1);
-                    Result = Result.Where(x => DateTime.Compare(x.create_date, temp) < 0);
+                    DateTime toDate = new DateTime(SearchCriterions.createdDate.le.Year, SearchCriterions.createdDate.le.Month, SearchCriterions.createdDate.le.Day);
+                    toDate = toDate.AddDays(1);
+                    Result = Result.Where(x => DateTime.Compare(x.create_date, toDate) < 0);
                 }
             }
 

@@ -329,15 +329,15 @@ namespace BriviRen.Services.LocalService.Impl
 
                     if (queryVoucherDate.Count() != 0)
                     {
-                        var queryVoucherDate2 = queryVoucherDate.Where(qa => null == qa.valid_to || qa.valid_to >= dStart);
+                        var queryVoucherNotExpired = queryVoucherDate.Where(qa => null == qa.valid_to || qa.valid_to >= dStart);
 
-                        if (queryVoucherDate2.Count() != 0)
+                        if (queryVoucherNotExpired.Count() != 0)
                         {
                             if (isServiceCard)
                             {
                                 // Service cards are voucher_type 5. Any other type under
                                 // isServiceCard gives VOUCHER_ERROR_SER_CARD.
-                                var queryVoucherServiceCard = queryVoucherDate2.Where(qe => qe.voucher_type == 5);
+                                var queryVoucherServiceCard = queryVoucherNotExpired.Where(qe => qe.voucher_type == 5);
 
                                 if (queryVoucherServiceCard.Count() != 0)
                                 {
@@ -372,7 +372,7 @@ namespace BriviRen.Services.LocalService.Impl
                             {
                                 if (!isPayment)
                                 {
-                                    var queryVoucherNotUsed = queryVoucherDate2.Where(qe => string.IsNullOrEmpty(qe.customer_code));
+                                    var queryVoucherNotUsed = queryVoucherNotExpired.Where(qe => string.IsNullOrEmpty(qe.customer_code));
 
                                     if (queryVoucherNotUsed.Count() != 0)
                                     {
@@ -385,7 +385,7 @@ namespace BriviRen.Services.LocalService.Impl
                                 }
                                 else
                                 {
-                                    ret = queryVoucherDate2;
+                                    ret = queryVoucherNotExpired;
                                 }
                             }
                         }
