@@ -63,7 +63,6 @@ namespace BriviRen.Services.LocalService.Impl
         public override decimal GetTotalByPaymentTypeCurrentBA(int type, string BA, string note)
         {
             decimal rp = 0;
-            var rp1 = DateTime.Now;
             using (var caldavio = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
             {
                 // Payment ids are kept as a query rather than loaded, so the Contains below

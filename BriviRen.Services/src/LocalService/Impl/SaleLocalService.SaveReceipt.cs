@@ -392,7 +392,7 @@ namespace BriviRen.Services.LocalService.Impl
                 if (Config.GetInstance.Terminal.Division.Equals("BRIDATO"))
                 {
                     //Using for UpLevel/DownLevel
-                    oldPoint = (decimal)mhcurrentVO.EarningPoints;
+                    oldPoint = mhcurrentVO.EarningPoints;
                     mhcurrentVO.EarningPoints = epVO.EarningPoints;
 
                     currentLevelConfigure = membershipLoomS.GetMembershipLevelByPointAndStoreCode(mhcurrentVO.EarningPoints, receiptVO.StoreCode);
@@ -511,7 +511,7 @@ namespace BriviRen.Services.LocalService.Impl
             MembershipLevelVO membershipLevelConfigVO;
 
             decimal totalPoint = getTotalPoint(receiptVO);
-            membershipLevelConfigVO = membershipLoomS.GetMembershipLevelByPointAndStoreCode((decimal)totalPoint, receiptVO.StoreCode);
+            membershipLevelConfigVO = membershipLoomS.GetMembershipLevelByPointAndStoreCode(totalPoint, receiptVO.StoreCode);
             if (membershipLevelConfigVO == null)
             {
                 // This falls back to the store's minimum level so LevelCode below always has a
@@ -528,7 +528,7 @@ namespace BriviRen.Services.LocalService.Impl
             mhnewVO.StartDate = receiptVO.CreateDate;
             mhnewVO.PointsStartDate = receiptVO.CreateDate;
             mhnewVO.UpdateDate = DateTime.Now;
-            mhnewVO.Point = (decimal)totalPoint;
+            mhnewVO.Point = totalPoint;
             mhnewVO.MembershipLevelCode = membershipLevelConfigVO.LevelCode;
             if (membershipLevelConfigVO.IsGroupByYear)
             {

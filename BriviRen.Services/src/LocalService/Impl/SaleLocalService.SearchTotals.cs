@@ -18,7 +18,7 @@ namespace BriviRen.Services.LocalService.Impl
             // hold-receipt totals; any other status falls through and returns zero.
             if(sco.ReceiptStatus == 0)
             {
-                using (RmsEntities Context = (RmsEntities)CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+                using (RmsEntities Context = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
                     result = (from s in createSearchSaleCriteria(Context, sco)
                               join d in Context.sale_receipt_detail_tbl on s.sale_receipt_id equals d.sale_receipt_id
                               where d.sale_price_vnd != 0
@@ -61,7 +61,7 @@ namespace BriviRen.Services.LocalService.Impl
             int result = 0;
            
             // For completed receipts (status 0) no quantity is computed, so the result stays zero.
-            using (RmsEntities Context = (RmsEntities)CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+            using (RmsEntities Context = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
                 if (sco.ReceiptStatus == 0)
                 {
                    
@@ -91,7 +91,7 @@ namespace BriviRen.Services.LocalService.Impl
 
             }
             
-            return (int)result;
+            return result;
             
         }
 
@@ -104,7 +104,7 @@ namespace BriviRen.Services.LocalService.Impl
             List<saleReceiptVO> List = new List<saleReceiptVO>();
             if(SearchCriterions.ReceiptStatus == 0)
             {
-                using (RmsEntities Context = (RmsEntities)CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
+                using (RmsEntities Context = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
                 
                 List = searchBill(Context, SearchCriterions);
             }
