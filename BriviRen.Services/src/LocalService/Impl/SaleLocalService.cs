@@ -396,7 +396,7 @@ namespace BriviRen.Services.LocalService.Impl
                     }
                     else
                     {
-                        errorCode = 5;
+                        errorCode = Constants.VOUCHER_ERROR_AVAILABLE;
                     }
                 }
                 else
