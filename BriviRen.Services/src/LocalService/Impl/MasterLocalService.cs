@@ -645,14 +645,14 @@ namespace BriviRen.Services.LocalService.Impl
             using (var rmsEntities = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
             {
                 var resultList = new List<membershipLevelVO>();
-                var dataset = rmsEntities.membership_tbl;
-                var dataset2 = rmsEntities.membership_level_tbl;
+                var memberships = rmsEntities.membership_tbl;
+                var membershipLevels = rmsEntities.membership_level_tbl;
 
                 try
                 {
                     // Only non-deleted levels of the given membership are returned. An unknown
                     // code gives an empty list.
-                    resultList = dataset.Join(dataset2, m => m.membership_code, msl => msl.membership_code,
+                    resultList = memberships.Join(membershipLevels, m => m.membership_code, msl => msl.membership_code,
                         (m, msl) => new { m = m, msl = msl })
                         .Where(h => h.m.membership_code == membershipCode && h.msl.delete_flag == false)
                         .Select(h => new membershipLevelVO()
