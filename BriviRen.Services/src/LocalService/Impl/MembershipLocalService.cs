@@ -94,14 +94,14 @@ namespace BriviRen.Services.LocalService.Impl
                 // every start give null.
                 var db = _db.membership_level_tbl;
 
-                var qry1 = from ml in db
+                var levels = from ml in db
                            where ml.membership_code == mCode
                                && ml.start_points <= (decimal?)point
                                && ml.delete_flag == false
                            orderby ml.start_points descending
                            select ml;
 
-                var qry = from ml in qry1
+                var qry = from ml in levels
                           select new MembershipLevelVO
                           {
                               MembershipLevelID = ml.membership_level_id,
@@ -133,14 +133,14 @@ namespace BriviRen.Services.LocalService.Impl
                 // Returns the lowest tier that starts strictly above the points. With starts of 0,
                 // 500 and 1000, 500 points gives the 1000 tier, and at or above the top tier it
                 // gives null.
-                var qry1 = from ml in db
+                var levels = from ml in db
                            where ml.membership_code == mCode
                                && ml.start_points > (decimal?)point
                                && ml.delete_flag == false
                            orderby ml.start_points
                            select ml;
 
-                var qry = from ml in qry1
+                var qry = from ml in levels
                           select new MembershipLevelVO
                           {
                               MembershipLevelID = ml.membership_level_id,
@@ -168,13 +168,13 @@ namespace BriviRen.Services.LocalService.Impl
             using (var _db = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
             {
 
-                var qry1 = from ml in _db.membership_level_tbl
+                var levels = from ml in _db.membership_level_tbl
                            where ml.membership_code == mCode
                                && ml.level_code == levelCode
                                && ml.delete_flag == false
                            select ml;
 
-                var qry = from ml in qry1
+                var qry = from ml in levels
                           select new MembershipLevelVO
                           {
                               MembershipLevelID = ml.membership_level_id,
@@ -204,13 +204,13 @@ namespace BriviRen.Services.LocalService.Impl
 
                 // Sorted highest start first; GetMembershipData depends on this order when it
                 // walks the tiers.
-                var qry1 = from ml in _db.membership_level_tbl
+                var levels = from ml in _db.membership_level_tbl
                            where ml.membership_code == mCode
                                && ml.delete_flag == false
                            orderby ml.start_points descending
                            select ml;
 
-                var qry = from ml in qry1
+                var qry = from ml in levels
                           select new MembershipLevelVO
                           {
                               MembershipLevelID = ml.membership_level_id,
@@ -301,13 +301,13 @@ namespace BriviRen.Services.LocalService.Impl
             {
 
                 // Sorted lowest start first, so the first row is the entry tier.
-                var qry1 = from ml in _db.membership_level_tbl
+                var levels = from ml in _db.membership_level_tbl
                            where ml.membership_code == mCode
                                && ml.delete_flag == false
                            orderby ml.start_points
                            select ml;
 
-                var qry = from ml in qry1
+                var qry = from ml in levels
                           select new MembershipLevelVO
                           {
                               MembershipLevelID = ml.membership_level_id,
@@ -520,15 +520,15 @@ namespace BriviRen.Services.LocalService.Impl
         {
             using (var _db = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
             {
-                var qry1 = from mh in _db.membership_history_tbl
+                var histories = from mh in _db.membership_history_tbl
                            where mh.customer_code == customerCode
                            select mh;
 
                 // Does nothing when the customer has no history; only the first matching row is
                 // changed.
-                if (qry1 != null && qry1.Count() > 0)
+                if (histories != null && histories.Count() > 0)
                 {
-                    var mh = qry1.FirstOrDefault();
+                    var mh = histories.FirstOrDefault();
 
                     mh.membership_level_code = levelCode;
 
@@ -597,15 +597,15 @@ namespace BriviRen.Services.LocalService.Impl
             {
                 using (var _db = CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
                 {
-                    var qry1 = from mh in _db.membership_history_tbl
+                    var histories = from mh in _db.membership_history_tbl
                                where mh.customer_code == customerCode
                                select mh;
 
-                    if (qry1 != null && qry1.Count() > 0)
+                    if (histories != null && histories.Count() > 0)
                     {
                         // The rows are read into an array first so the query is no longer being
                         // read from when they are changed.
-                        foreach (var mh in qry1.ToArray())
+                        foreach (var mh in histories.ToArray())
                         {
                             mh.status = 0;
                         }
