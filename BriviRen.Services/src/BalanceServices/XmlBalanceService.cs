@@ -213,7 +213,6 @@ namespace BriviRen.Services.BalanceServices
                 customerDetail.AppendChild(t);
             }
 
-            var customerDetail1 = new List<CustomerDetail>();
             // Returns every entry in the document, including the new one, and not only the added
             // row.
             return XDocument.Parse(xdoc.OuterXml).Elements("CustomerBalanceList").Elements("CustomerBalanceDetail").Select(xml => new CustomerDetail
@@ -322,7 +321,6 @@ namespace BriviRen.Services.BalanceServices
                 customerDetail.AppendChild(t);
             }
 
-            var customerDetail1 = new List<CustomerDetail>();
             return XDocument.Parse(docCustomerList.OuterXml).Elements("BalanceTransferList").Elements("BalanceTransferDetail").Select(xml => new CustomerDetail
             {
                 CustomerCode = xml.Element("CustomerCode").Value,
