@@ -25,7 +25,7 @@ namespace BriviRen.Services.PurchaseServices
         /// The Async suffix and the job id suggest the work is queued and tracked under that job
         /// id; nothing is returned to confirm completion.
         /// </summary>
-        public abstract void replacePurchaseOrderAsync(dataFile dataFile, long purchaseOrderId, long arg2);
+        public abstract void replacePurchaseOrderAsync(dataFile dataFile, long purchaseOrderId, long jobId);
         public abstract void appendPurchaseOrderItemAsync(dataFile dataFile, long purchaseOrderId, long jobId);
         public abstract void updatePurchaseOrderItem(purchaseOrderDetailVO[] purchaseOrderId);
         public abstract void deletePurchaseOrders(long[] ids);

@@ -243,17 +243,17 @@ namespace BriviRen.Services.PurchaseServices
         }
 
         /// <summary>
-        /// Also synchronous. arg2 is passed through unchanged as the third argument of
+        /// Also synchronous. jobId is passed through unchanged as the third argument of
         /// replacePurchaseOrder.
         /// </summary>
-        public override void replacePurchaseOrderAsync(dataFile dataFile, long purchaseOrderId, long arg2)
+        public override void replacePurchaseOrderAsync(dataFile dataFile, long purchaseOrderId, long jobId)
         {
             string message = "Begin replace purchase order item...";
             logWriter.Write(message, "General", 2);
             ws = GetWsProxy<PurchaseWS>() as PurchaseWSClient;
             try
             {
-                ws.replacePurchaseOrder(dataFile, purchaseOrderId, arg2);
+                ws.replacePurchaseOrder(dataFile, purchaseOrderId, jobId);
             }
             catch (Exception exception)
             {
