@@ -683,7 +683,7 @@ namespace BriviRen.Services.PurchaseServices
             {
                 // Uses the static Logger facade instead of logWriter, so this entry goes through
                 // the default configured writer with default priority.
-                Logger.Write((object)string.Format("An Exception in ImportASN : {0}\n{1}", (object)ex.Message, (object)ex.StackTrace), "General");
+                Logger.Write(string.Format("An Exception in ImportASN : {0}\n{1}", ex.Message, ex.StackTrace), "General");
             }
 
             return result;
@@ -1434,7 +1434,7 @@ namespace BriviRen.Services.PurchaseServices
             }
             catch (Exception ex)
             {
-                Logger.Write((object)string.Format("An Exception in ImportDKSHFile : {0}\n{1}", (object)ex.Message, (object)ex.StackTrace), "General");
+                Logger.Write(string.Format("An Exception in ImportDKSHFile : {0}\n{1}", ex.Message, ex.StackTrace), "General");
             }
 
             return result;
@@ -1446,8 +1446,7 @@ namespace BriviRen.Services.PurchaseServices
             try
             {
                 ws = GetWsProxy<PurchaseWS>() as PurchaseWSClient;
-                var item = ws.searchItem(itemSearchCodition);
-                return item;
+                return ws.searchItem(itemSearchCodition);
             }
             catch (System.ServiceModel.EndpointNotFoundException ex1)
             {
