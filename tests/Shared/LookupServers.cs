@@ -158,7 +158,7 @@ namespace BriviRen.Tests.Shared
         public override long countAvailableQuantityForStockItem(global::BriviRen.WSProxy.WcfInventoryService.stockItemSCO searchCriteria) { throw new NotSupportedException(); }
         public override long countInventory(global::BriviRen.WSProxy.WcfInventoryService.inventorySCO searchCriteria) { throw new NotSupportedException(); }
         public override long countInventoryCheck(global::BriviRen.WSProxy.WcfInventoryService.inventoryCheckSCO searchCriteria) { throw new NotSupportedException(); }
-        public override long countInventoryCheckItem(global::BriviRen.WSProxy.WcfInventoryService.inventoryCheckItemSCO arg0) { throw new NotSupportedException(); }
+        public override long countInventoryCheckItem(global::BriviRen.WSProxy.WcfInventoryService.inventoryCheckItemSCO searchCriteria) { throw new NotSupportedException(); }
         public override long countReturnRequest(global::BriviRen.WSProxy.WcfInventoryService.returnRequestSCO sco) { throw new NotSupportedException(); }
         public override long countStockItem(global::BriviRen.WSProxy.WcfInventoryService.stockItemSCO searchCriteria) { throw new NotSupportedException(); }
         public override long countStockService(global::BriviRen.WSProxy.WcfInventoryService.stockItemSCO searchCriteria) { throw new NotSupportedException(); }
@@ -177,7 +177,7 @@ namespace BriviRen.Tests.Shared
         public override string[] getBriefNameByCounterCode(string[] counterCodes) { throw new NotSupportedException(); }
         public override global::BriviRen.WSProxy.WcfInventoryService.counterVO getCounter(string counterCode) { throw new NotSupportedException(); }
         public override global::BriviRen.WSProxy.WcfInventoryService.inventoryVO getInventory(int id) { throw new NotSupportedException(); }
-        public override global::BriviRen.WSProxy.WcfInventoryService.inventoryVO getInventoryByCode(string arg0) { throw new NotSupportedException(); }
+        public override global::BriviRen.WSProxy.WcfInventoryService.inventoryVO getInventoryByCode(string inventoryCode) { throw new NotSupportedException(); }
         public override global::BriviRen.WSProxy.WcfInventoryService.inventoryCheckVO getInventoryCheck(long id) { throw new NotSupportedException(); }
         public override int getNumberOfTransferReceipt() { throw new NotSupportedException(); }
         public override global::BriviRen.WSProxy.WcfInventoryService.returnRequestVO getReturnRequest(long returnRequestId) { throw new NotSupportedException(); }
@@ -196,7 +196,7 @@ namespace BriviRen.Tests.Shared
         public override global::BriviRen.WSProxy.WcfInventoryService.inventoryVO[] searchInventory(global::BriviRen.WSProxy.WcfInventoryService.inventorySCO searchCriteria) { return new global::BriviRen.WSProxy.WcfInventoryService.inventoryVO[0]; }
         public override global::BriviRen.WSProxy.WcfInventoryService.inventoryVO[] searchInventoryBaseInfo(global::BriviRen.WSProxy.WcfInventoryService.inventorySCO invenSearchFrom) { throw new NotSupportedException(); }
         public override global::BriviRen.WSProxy.WcfInventoryService.inventoryCheckVO[] searchInventoryCheck(global::BriviRen.WSProxy.WcfInventoryService.inventoryCheckSCO searchCriteria) { throw new NotSupportedException(); }
-        public override global::BriviRen.WSProxy.WcfInventoryService.inventoryCheckItemVO[] searchInventoryCheckItem(global::BriviRen.WSProxy.WcfInventoryService.inventoryCheckItemSCO arg0) { throw new NotSupportedException(); }
+        public override global::BriviRen.WSProxy.WcfInventoryService.inventoryCheckItemVO[] searchInventoryCheckItem(global::BriviRen.WSProxy.WcfInventoryService.inventoryCheckItemSCO searchCriteria) { throw new NotSupportedException(); }
         public override global::BriviRen.WSProxy.WcfInventoryService.returnOrderVO[] searchReturnOrder(global::BriviRen.WSProxy.WcfInventoryService.returnOrderSCO seachCriteria) { throw new NotSupportedException(); }
         public override global::BriviRen.WSProxy.WcfInventoryService.returnRequestVO[] searchReturnRequest(global::BriviRen.WSProxy.WcfInventoryService.returnRequestSCO sco) { throw new NotSupportedException(); }
         public override global::BriviRen.WSProxy.WcfInventoryService.stockItemVO[] searchServiceItem(global::BriviRen.WSProxy.WcfInventoryService.stockItemSCO searchCriteria) { throw new NotSupportedException(); }

@@ -502,18 +502,18 @@ namespace BriviRen.Services.InventoryServices
         }
 
         /// <summary>
-        /// Returns 0 when a failure was swallowed, the same as a real empty count. A null arg0
+        /// Returns 0 when a failure was swallowed, the same as a real empty count. A null searchCriteria
         /// fails in ToString and also ends here.
         /// </summary>
-        public override long countInventoryCheck(inventoryCheckSCO arg0)
+        public override long countInventoryCheck(inventoryCheckSCO searchCriteria)
         {
             try {
                 var proxy = (InventoryWSClient) GetWsProxy<InventoryWS>();
-                var param = new countInventoryCheck { searchCriteria = arg0 };
-                var params_as_string = arg0.ToString();
+                var param = new countInventoryCheck { searchCriteria = searchCriteria };
+                var params_as_string = searchCriteria.ToString();
 
                 logWriter.Write( $"CALDAVIOInventoryService.countInventoryCheck({params_as_string}) begin.", "General" );
-                long count = proxy.countInventoryCheck( arg0 );
+                long count = proxy.countInventoryCheck( searchCriteria );
                 logWriter.Write( $"CALDAVIOInventoryService.countInventoryCheck({params_as_string}) return count = {count}.", "General" );
                 return count;
             }
@@ -526,15 +526,15 @@ namespace BriviRen.Services.InventoryServices
             return 0;
         }
 
-        public override long countInventoryCheckItem(inventoryCheckItemSCO arg0)
+        public override long countInventoryCheckItem(inventoryCheckItemSCO searchCriteria)
         {
             try {
                 var proxy = (InventoryWSClient) GetWsProxy<InventoryWS>();
 
-                string paras = arg0.ToString();
+                string paras = searchCriteria.ToString();
                 logWriter.Write( $"CALDAVIOInventoryService.countInventoryCheckItem({paras}) begin.", "General" );
 
-                long count = proxy.countInventoryCheckItem( arg0 );
+                long count = proxy.countInventoryCheckItem( searchCriteria );
 
                 logWriter.Write( $"CALDAVIOInventoryService.countInventoryCheckItem({paras}) return count = {count}.", "General" );
                 return count;
@@ -699,13 +699,13 @@ namespace BriviRen.Services.InventoryServices
         /// <summary>
         /// get counter
         /// </summary>
-        /// <param name="arg0">counter code</param>
-        public override inventoryVO getInventoryByCode(string arg0)
+        /// <param name="inventoryCode">counter code</param>
+        public override inventoryVO getInventoryByCode(string inventoryCode)
         {
             try {
                 var proxy = (InventoryWSClient) GetWsProxy<InventoryWS>();
-                var param = new getInventoryByCode { arg0 = arg0 };
-                return proxy.getInventoryByCode( arg0 );
+                var param = new getInventoryByCode { arg0 = inventoryCode };
+                return proxy.getInventoryByCode( inventoryCode );
             }
             catch (EndpointNotFoundException ex) {
                 throw ex;
@@ -781,15 +781,15 @@ namespace BriviRen.Services.InventoryServices
             return null;
         }
 
-        public override inventoryCheckItemVO[] searchInventoryCheckItem(inventoryCheckItemSCO arg0)
+        public override inventoryCheckItemVO[] searchInventoryCheckItem(inventoryCheckItemSCO searchCriteria)
         {
             try {
                 var proxy = (InventoryWSClient) GetWsProxy<InventoryWS>();
 
-                string paras = arg0.ToString();
+                string paras = searchCriteria.ToString();
                 logWriter.Write( $"CALDAVIOInventoryService.searchInventoryCheckItem({paras})", "General" );
 
-                return proxy.searchInventoryCheckItem( arg0 );
+                return proxy.searchInventoryCheckItem( searchCriteria );
             }
             catch (EndpointNotFoundException ex) {
                 throw ex;

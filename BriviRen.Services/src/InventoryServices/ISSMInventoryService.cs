@@ -39,7 +39,7 @@ namespace BriviRen.Services.InventoryServices
         public abstract transferRequestVO[] searchTransferRequest(transferRequestSCO searchCriteria);
         public abstract long addTransferRequest(transferRequestVO transferRequest);
         public abstract long countInventoryCheck(inventoryCheckSCO searchCriteria);
-        public abstract long countInventoryCheckItem(inventoryCheckItemSCO arg0);
+        public abstract long countInventoryCheckItem(inventoryCheckItemSCO searchCriteria);
         public abstract stockItemVO getStockItem(string inventoryCode, string sku);
         public abstract stockItemVO getStockItemByUPC(string inventoryCode, string upc);
         public abstract stockItemVO[] adjustStock(adjustStockVO[] adjustStockItemList);
@@ -47,7 +47,7 @@ namespace BriviRen.Services.InventoryServices
         public abstract int addCounter(counterVO inventory);
         public abstract bool transferInventory(transactionVO transaction);
         public abstract inventoryVO getInventory(int id);
-        public abstract inventoryVO getInventoryByCode(string arg0);
+        public abstract inventoryVO getInventoryByCode(string inventoryCode);
         public abstract stockItemVO[] searchStockItem(stockItemSCO searchCriteria);
         public abstract stockItemVO[] searchServiceItem(stockItemSCO searchCriteria);
         public abstract void updateTransferRequest(transferRequestVO transferRequest);
@@ -55,7 +55,7 @@ namespace BriviRen.Services.InventoryServices
         public abstract bool UpdateInventoryCheck(inventoryCheckVO inventoryCheck);
         public abstract void OverwriteSysQuantity(long inventoryCheckId, int checkOrder, string staffCode);
         public abstract inventoryCheckVO UploadInventoryCheck(inventoryCheckVO inventoryCheck);
-        public abstract inventoryCheckItemVO[] searchInventoryCheckItem(inventoryCheckItemSCO arg0);
+        public abstract inventoryCheckItemVO[] searchInventoryCheckItem(inventoryCheckItemSCO searchCriteria);
         public abstract string[] searchSku(string prefix, string inventoryCode);
         public abstract inventoryVO[] searchInventory(inventorySCO searchCriteria);
         public abstract void updateCounter(counterVO inventory);
