@@ -238,7 +238,7 @@ namespace BriviRen.Services.CustomerServices
         /// Calls the item-level search operation on the service, the same one used by
         /// searchPurchasingHistoryItem.
         /// </summary>
-        public override purchasingHistoryVO searchPurchasingHistory(saleReceiptSCO arg0)
+        public override purchasingHistoryVO searchPurchasingHistory(saleReceiptSCO searchCriteria)
         {
             string message = "Begin search purchasing history...";
             logWriter.Write(message, "General", 2);
@@ -247,7 +247,7 @@ namespace BriviRen.Services.CustomerServices
             purchasingHistoryVO ret = null;
             try
             {
-                ret = ws.searchPurchasingHistoryItem(arg0);
+                ret = ws.searchPurchasingHistoryItem(searchCriteria);
             }
             catch (Exception ex)
             {
@@ -327,7 +327,7 @@ namespace BriviRen.Services.CustomerServices
             return ret;
         }
 
-        public override long countPurchasingHistory(saleReceiptSCO arg0)
+        public override long countPurchasingHistory(saleReceiptSCO searchCriteria)
         {
             string message = "Begin count purchasing history...";
             logWriter.Write(message, "General", 2);
@@ -336,7 +336,7 @@ namespace BriviRen.Services.CustomerServices
             long ret = 0;
             try
             {
-                ret = ws.countPurchasingHistory(arg0);
+                ret = ws.countPurchasingHistory(searchCriteria);
             }
             catch (Exception ex)
             {
