@@ -485,8 +485,7 @@ namespace BriviRen.Services.CustomerServices
         {
             try
             {
-                customerVO[] rets = new WcfCustomerService.CustomerWSClient().searchCustomersForClosing(searchCriteria);
-                return rets;
+                return new WcfCustomerService.CustomerWSClient().searchCustomersForClosing(searchCriteria);
             }
             catch (Exception ex)
             {
@@ -530,8 +529,7 @@ namespace BriviRen.Services.CustomerServices
             try
             {
                 ws = (WcfCustomerService.CustomerWSClient) this.GetWsProxy<WcfCustomerService.CustomerWS>();
-                var rets = ws.searchCustomersForAdding(searchCriteria);
-                return rets;
+                return ws.searchCustomersForAdding(searchCriteria);
             }
             catch (Exception ex)
             {
@@ -600,8 +598,7 @@ namespace BriviRen.Services.CustomerServices
             try
             {
                 ws = (WcfCustomerService.CustomerWSClient)this.GetWsProxy<WcfCustomerService.CustomerWS>();
-                var rets = ws.searchEarningPoints(customerSco);
-                return rets;
+                return ws.searchEarningPoints(customerSco);
             }
             catch (Exception ex)
             {
@@ -646,8 +643,7 @@ namespace BriviRen.Services.CustomerServices
             try
             {
                 ws = (WcfCustomerService.CustomerWSClient)this.GetWsProxy<WcfCustomerService.CustomerWS>();
-                var rets = ws.searchPurchaseHistory(customerSco);
-                return rets;
+                return ws.searchPurchaseHistory(customerSco);
             }
             catch (Exception ex)
             {
@@ -690,8 +686,7 @@ namespace BriviRen.Services.CustomerServices
             try
             {
                 ws = (WcfCustomerService.CustomerWSClient)this.GetWsProxy<WcfCustomerService.CustomerWS>();
-                var rets = ws.searchGiftHistory(customerSco);
-                return rets;
+                return ws.searchGiftHistory(customerSco);
             }
             catch (Exception ex)
             {
@@ -973,8 +968,7 @@ namespace BriviRen.Services.CustomerServices
             try
             {
                 ws = (WcfCustomerService.CustomerWSClient)this.GetWsProxy<WcfCustomerService.CustomerWS>();
-                var rets = ws.searchGiftHistory(giftSCO);
-                return rets;
+                return ws.searchGiftHistory(giftSCO);
             }
             catch (Exception ex)
             {
@@ -1145,8 +1139,7 @@ namespace BriviRen.Services.CustomerServices
             try
             {
                 ws = (WcfCustomerService.CustomerWSClient)this.GetWsProxy<WcfCustomerService.CustomerWS>();
-                var rets = ws.searchMemberCard(sco);
-                return rets;
+                return ws.searchMemberCard(sco);
             }
             catch (Exception ex)
             {
