@@ -161,7 +161,7 @@ namespace BriviRen.Services.LocalService.Impl
             customerVO.tel3 = customerTbl.tel_3;
             customerVO.note = customerTbl.note;
             customerVO.status = customerTbl.status;      
-            customerVO.consentAt = customerTbl.consent_at.HasValue ? (int)customerTbl.consent_at.Value : 0;
+            customerVO.consentAt = customerTbl.consent_at.HasValue ? customerTbl.consent_at.Value : 0;
             return customerVO;
         }
 
