@@ -210,12 +210,12 @@ namespace BriviRen.Services.SaleServices
                 // overriding the caller's value.
                 searchCriteria.channel = BriviRen.Framework.Config.GetInstance.Terminal.Channel;
 
-                var temp = m_WSProxy.searchSalesReceipt(operation).@return;
+                var receiptInfo = m_WSProxy.searchSalesReceipt(operation).@return;
                 // A null info result yields null rather than an empty array, so callers must
                 // handle null.
-                if (temp !=null)
+                if (receiptInfo !=null)
                 {
-                    return temp.saleReceiptVOs;
+                    return receiptInfo.saleReceiptVOs;
                 }
                 
             }
