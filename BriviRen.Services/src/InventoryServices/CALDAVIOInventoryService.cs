@@ -118,12 +118,11 @@ namespace BriviRen.Services.InventoryServices
         public override long countAvailableQuantityForStockItem(stockItemSCO searchCriteria)
         {
             long count = 0;
-            object p = GetWsProxy<InventoryWS>();
-            InventoryWSClient i = p as InventoryWSClient;
+            InventoryWSClient proxy = GetWsProxy<InventoryWS>() as InventoryWSClient;
             // The service returns a decimal. Decimal.ToInt32 truncates toward zero, so 12.9
             // becomes 12 and -3.7 becomes -3. A value outside the int range throws
             // OverflowException even though the method returns long.
-            count = Decimal.ToInt32(i.countAvailableQuantity(searchCriteria));
+            count = Decimal.ToInt32(proxy.countAvailableQuantity(searchCriteria));
             logWriter.Write( $"CALDAVIOInventoryService.countAvailableQuantityForStockItem([{searchCriteria}]) return {count}.", "General" );
             return count;
         }
