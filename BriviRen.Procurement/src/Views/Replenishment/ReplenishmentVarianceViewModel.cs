@@ -490,26 +490,26 @@ namespace BriviRen.Procurement.Views.Replenishment
 			{
 				masterDataServices = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>();
 			}
-			ISSMMasterDataService iCALDAVIOMasterDataService = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>();
-			categorySCO obj2 = new categorySCO
+			ISSMMasterDataService distributorService = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>();
+			categorySCO distributorCriteria = new categorySCO
 			{
 				categoryClass = CategoryConstant.DISTRIBUTOR,
 				authorize = true,
 				deleteFlag = false,
 				deleteFlagSpecified = true
 			};
-			categoryVO[] source = iCALDAVIOMasterDataService.SearchCategory(obj2);
-			Distributors = new BindableCollection<categoryVO>(source);
-			ISSMMasterDataService iCALDAVIOMasterDataService2 = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>();
-			categorySCO obj3 = new categorySCO
+			categoryVO[] distributors = distributorService.SearchCategory(distributorCriteria);
+			Distributors = new BindableCollection<categoryVO>(distributors);
+			ISSMMasterDataService counterClassService = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>();
+			categorySCO counterClassCriteria = new categorySCO
 			{
 				categoryClass = CategoryConstant.COUNTER_CLASS,
 				authorize = true,
 				deleteFlag = false,
 				deleteFlagSpecified = true
 			};
-			categoryVO[] source2 = iCALDAVIOMasterDataService2.SearchCategory(obj3);
-			CounterClasses = new BindableCollection<categoryVO>(source2);
+			categoryVO[] counterClasses = counterClassService.SearchCategory(counterClassCriteria);
+			CounterClasses = new BindableCollection<categoryVO>(counterClasses);
 			// An empty name refreshes every bound property after the lists are replaced.
 			NotifyOfPropertyChange(string.Empty);
 			if (masterDataServices != null)
@@ -527,28 +527,28 @@ namespace BriviRen.Procurement.Views.Replenishment
 				}
 				if (dto.regions != null)
 				{
-					IList list2 = ProcurementUtils.AbsGetSelectItem(BriviRen.Procurement.Infrastructure.MasterData.Regions, dto.regions.Distinct(), (IEnumerable<categoryVO> x, string y) => x.Where((categoryVO t) => t.Code.Equals(y)));
-					if (list2 != null && list2.Count > 0)
+					IList selectedRegions = ProcurementUtils.AbsGetSelectItem(BriviRen.Procurement.Infrastructure.MasterData.Regions, dto.regions.Distinct(), (IEnumerable<categoryVO> x, string y) => x.Where((categoryVO t) => t.Code.Equals(y)));
+					if (selectedRegions != null && selectedRegions.Count > 0)
 					{
-						_selectedRegions = list2;
+						_selectedRegions = selectedRegions;
 						NotifyOfPropertyChange(() => SelectedRegions);
 					}
 				}
 				if (dto.counterClasses != null)
 				{
-					IList list3 = ProcurementUtils.AbsGetSelectItem(CounterClasses, dto.counterClasses.Distinct(), (IEnumerable<categoryVO> x, string y) => x.Where((categoryVO t) => t.Code.Equals(y)));
-					if (list3 != null && list3.Count > 0)
+					IList selectedCounterClasses = ProcurementUtils.AbsGetSelectItem(CounterClasses, dto.counterClasses.Distinct(), (IEnumerable<categoryVO> x, string y) => x.Where((categoryVO t) => t.Code.Equals(y)));
+					if (selectedCounterClasses != null && selectedCounterClasses.Count > 0)
 					{
-						_selectedCounterClasses = list3;
+						_selectedCounterClasses = selectedCounterClasses;
 						NotifyOfPropertyChange(() => SelectedCounterClasses);
 					}
 				}
 				if (dto.distributors != null)
 				{
-					IList list4 = ProcurementUtils.AbsGetSelectItem(Distributors, dto.distributors.Distinct(), (IEnumerable<categoryVO> x, string y) => x.Where((categoryVO t) => t.Code.Equals(y)));
-					if (list4 != null && list4.Count > 0)
+					IList selectedDistributors = ProcurementUtils.AbsGetSelectItem(Distributors, dto.distributors.Distinct(), (IEnumerable<categoryVO> x, string y) => x.Where((categoryVO t) => t.Code.Equals(y)));
+					if (selectedDistributors != null && selectedDistributors.Count > 0)
 					{
-						_selectedDistributors = list4;
+						_selectedDistributors = selectedDistributors;
 						NotifyOfPropertyChange(() => SelectedDistributors);
 					}
 				}
@@ -559,10 +559,10 @@ namespace BriviRen.Procurement.Views.Replenishment
 				}
 				if (dto.counters != null)
 				{
-					IList list5 = ProcurementUtils.AbsGetSelectItem(InventoriesList, dto.counters.Distinct(), (IEnumerable<inventoryVO> x, string y) => x.Where((inventoryVO t) => t.Code.Equals(y)));
-					if (list5 != null && list5.Count > 0)
+					IList selectedCounters = ProcurementUtils.AbsGetSelectItem(InventoriesList, dto.counters.Distinct(), (IEnumerable<inventoryVO> x, string y) => x.Where((inventoryVO t) => t.Code.Equals(y)));
+					if (selectedCounters != null && selectedCounters.Count > 0)
 					{
-						_selectedInventory = list5;
+						_selectedInventory = selectedCounters;
 						NotifyOfPropertyChange(() => SelectedInventories);
 						UpdateInventoryDeactiveCodeAsync();
 					}
@@ -690,21 +690,20 @@ namespace BriviRen.Procurement.Views.Replenishment
 					if (ReplenishmentVarianceSpecial.UPC != null)
 					{
 						BindableCollection<Item> bindableCollection = new BindableCollection<Item>();
-						string[] uPC = ReplenishmentVarianceSpecial.UPC;
 						// One catalog lookup per barcode. A barcode the catalog no longer returns
 						// is left out of the condition.
-						foreach (string text in uPC)
+						foreach (string barcode in ReplenishmentVarianceSpecial.UPC)
 						{
-							WcfCatalog.itemDetailVO[] array = CALDAVIOUnityContainer.Current.GetInstance<ICatalogService>().searchItem(new WcfCatalog.itemSCO
+							WcfCatalog.itemDetailVO[] items = CALDAVIOUnityContainer.Current.GetInstance<ICatalogService>().searchItem(new WcfCatalog.itemSCO
 							{
 								upc = new WcfCatalog.searchTextVO
 								{
-									eq = text
+									eq = barcode
 								}
 							});
-							if (array != null)
+							if (items != null)
 							{
-								WcfCatalog.itemDetailVO itemDetailVO = array.FirstOrDefault();
+								WcfCatalog.itemDetailVO itemDetailVO = items.FirstOrDefault();
 								if (itemDetailVO != null)
 								{
 									bindableCollection.Add(new Item
@@ -815,9 +814,8 @@ namespace BriviRen.Procurement.Views.Replenishment
 					{
 						@in = SelectedItemBrand.Cast<itemClassVO>().Select((itemClassVO x) => x.categoryCode).ToArray()
 					};
-					WcfPurchase.itemSCO e = itemSCO;
-					WcfPurchase.itemDetailVO[] array = instance.searchItem(e);
-					if (array != null && array.Any())
+					WcfPurchase.itemDetailVO[] items = instance.searchItem(itemSCO);
+					if (items != null && items.Any())
 					{
 						Worksheet sheet = null;
 						Execute.OnUIThread(delegate
@@ -833,15 +831,15 @@ namespace BriviRen.Procurement.Views.Replenishment
 						});
 						// `lastRow` is 1 after ViewLoad sets up the sheet, so the first item goes
 						// to row 2.
-						int num = lastRow + 1;
+						int row = lastRow + 1;
 						searchDictionary = new Dictionary<string, int>();
-						for (int i = 0; i < array.Length; i++)
+						for (int i = 0; i < items.Length; i++)
 						{
-							WcfPurchase.itemVO item = array[i];
+							WcfPurchase.itemVO item = items[i];
 							try
 							{
-								sheet.Cells[$"A{num}"].SetValue(item.upc);
-								sheet.Cells[$"B{num}"].SetValue(item.itemNameEn);
+								sheet.Cells[$"A{row}"].SetValue(item.upc);
+								sheet.Cells[$"B{row}"].SetValue(item.itemNameEn);
 							}
 							catch (Exception ex)
 							{
@@ -850,8 +848,8 @@ namespace BriviRen.Procurement.Views.Replenishment
 								{
 									Execute.OnUIThread(delegate
 									{
-										sheet.Cells[$"A{num}"].SetValue(item.upc);
-										sheet.Cells[$"B{num}"].SetValue(item.itemNameEn);
+										sheet.Cells[$"A{row}"].SetValue(item.upc);
+										sheet.Cells[$"B{row}"].SetValue(item.itemNameEn);
 									});
 								}
 								catch (Exception ex2)
@@ -862,18 +860,18 @@ namespace BriviRen.Procurement.Views.Replenishment
 							}
 							if (!searchDictionary.ContainsKey(item.upc))
 							{
-								searchDictionary.Add(item.upc, num);
+								searchDictionary.Add(item.upc, row);
 							}
-							int num2 = 0;
+							int nameLength = 0;
 							if (!string.IsNullOrEmpty(item.itemNameEn))
 							{
-								num2 = item.itemNameEn.Length;
+								nameLength = item.itemNameEn.Length;
 							}
-							if (num2 > maxlength)
+							if (nameLength > maxlength)
 							{
-								maxlength = num2;
+								maxlength = nameLength;
 							}
-							num++;
+							row++;
 						}
 						Execute.OnUIThread(delegate
 						{
@@ -1277,19 +1275,19 @@ namespace BriviRen.Procurement.Views.Replenishment
 					varianceVO varianceVO = ReplenishmentVarianceExtension.TransformBack(ObjectTransformManager<GenericTransformManager>.Instance, varianVO as ReplenishmentVarianceVO);
 					// -1 stands for "not saved". It stays -1 when the service call throws, and
 					// that leads to the failure message below.
-					long num = -1L;
+					long savedId = -1L;
 					try
 					{
 						if (isEdit)
 						{
-							num = base.dataService.updateVariance(varianceVO);
+							savedId = base.dataService.updateVariance(varianceVO);
 						}
 						else
 						{
-							num = base.dataService.addVariance(varianceVO);
+							savedId = base.dataService.addVariance(varianceVO);
 							// On add, the new id returned by the service is copied back so
 							// EditSuccess and later transforms see it.
-							varianceVO.varianceId = num;
+							varianceVO.varianceId = savedId;
 						}
 					}
 					catch (Exception exception)
@@ -1310,7 +1308,7 @@ namespace BriviRen.Procurement.Views.Replenishment
 					{
 						BusyChange(isVisible: false);
 					}
-					if (num != -1)
+					if (savedId != -1)
 					{
 						DialogHelper.ShowInformationMessage(LanguageManager.GetResource(LanguageKeys.DataSavedSuccess));
 						if (this.EditSuccess != null && isEdit)
@@ -1372,18 +1370,12 @@ namespace BriviRen.Procurement.Views.Replenishment
 			{
 				dto = new ReplenishmentVarianceVO();
 			}
-			List<string> genericItem = ProcurementUtils.GetGenericItem<counterBrandVO>(SelectedBrands, "counterBrandCode");
-			dto.brands = genericItem.ToArray();
-			List<string> genericItem2 = ProcurementUtils.GetGenericItem<categoryVO>(SelectedRegions, "Code");
-			dto.regions = genericItem2.ToArray();
-			List<string> genericItem3 = ProcurementUtils.GetGenericItem<categoryVO>(SelectedDistributors, "Code");
-			dto.distributors = genericItem3.ToArray();
-			List<string> genericItem4 = ProcurementUtils.GetGenericItem<categoryVO>(SelectedCounterClasses, "Code");
-			dto.counterClasses = genericItem4.ToArray();
-			List<string> genericItem5 = ProcurementUtils.GetGenericItem<inventoryVO>(SelectedInventories, "inventoryCode");
-			dto.counters = genericItem5.ToArray();
-			List<string> genericItem6 = ProcurementUtils.GetGenericItem<itemClassVO>(SelectedItemBrand, "categoryCode");
-			dto.productBrandCodes = genericItem6.ToArray();
+			dto.brands = ProcurementUtils.GetGenericItem<counterBrandVO>(SelectedBrands, "counterBrandCode").ToArray();
+			dto.regions = ProcurementUtils.GetGenericItem<categoryVO>(SelectedRegions, "Code").ToArray();
+			dto.distributors = ProcurementUtils.GetGenericItem<categoryVO>(SelectedDistributors, "Code").ToArray();
+			dto.counterClasses = ProcurementUtils.GetGenericItem<categoryVO>(SelectedCounterClasses, "Code").ToArray();
+			dto.counters = ProcurementUtils.GetGenericItem<inventoryVO>(SelectedInventories, "inventoryCode").ToArray();
+			dto.productBrandCodes = ProcurementUtils.GetGenericItem<itemClassVO>(SelectedItemBrand, "categoryCode").ToArray();
 			dto.Name = Name;
 			dto.Type = (Type.Contains("Master") ? ((byte)0) : ((byte)1));
 			dto.Status = (SelectedStatus.Contains("Deactive") ? ((byte)0) : ((byte)1));
@@ -1470,11 +1462,11 @@ namespace BriviRen.Procurement.Views.Replenishment
 				}
 				if (listSpecialAbsCondition != null)
 				{
-					foreach (AbsCondition item2 in listSpecialAbsCondition)
+					foreach (AbsCondition condition in listSpecialAbsCondition)
 					{
-						if (item2.GetType() == typeof(BarcodeCondition))
+						if (condition.GetType() == typeof(BarcodeCondition))
 						{
-							dynamic value = item2.GetValue();
+							dynamic value = condition.GetValue();
 							// SelectIndex 0 means include and any other index means exclude, the
 							// reverse of how ConstructAsync sets it.
 							int? selectIndex = value.SelectIndex as int?;
@@ -1485,19 +1477,19 @@ namespace BriviRen.Procurement.Views.Replenishment
 							BindableCollection<Item> bindableCollection = value.Items as BindableCollection<Item>;
 							ReplenishmentVarianceSpecial.UPC = bindableCollection.Select((Item x) => x.ItemCode).ToArray();
 						}
-						if (item2.GetType() == typeof(ProductClassCondition))
+						if (condition.GetType() == typeof(ProductClassCondition))
 						{
-							error = item2.GetError();
+							error = condition.GetError();
 							if (error)
 							{
 								break;
 							}
-							IList selectedItem = (item2.GetValue() as ItemPresenter).SelectedItem;
+							IList selectedItem = (condition.GetValue() as ItemPresenter).SelectedItem;
 							List<string> list = new List<string>();
 							for (int i = 0; i < selectedItem.Count; i++)
 							{
-								SCDItemVO sCDItemVO = selectedItem[i] as SCDItemVO;
-								list.Add(sCDItemVO.Class);
+								SCDItemVO productClass = selectedItem[i] as SCDItemVO;
+								list.Add(productClass.Class);
 							}
 							ReplenishmentVarianceSpecial.ProductClass = list.ToArray();
 						}
@@ -1535,38 +1527,38 @@ namespace BriviRen.Procurement.Views.Replenishment
 			// Commits any cell still being edited, so its value is read.
 			ViewPage.spreadsheetDeactiveSKU.CloseCellEditor(CellEditorEnterValueMode.Default);
 			Worksheet worksheet = ViewPage.spreadsheetDeactiveSKU.Document.Worksheets[_searchSheet];
-			List<inventoryVO> list2 = InventoriesList.ToList();
+			List<inventoryVO> counters = InventoriesList.ToList();
 			if (_selectedInventory != null && _selectedInventory.Count > 0)
 			{
 				// Only selected counters are read when there is a selection; otherwise every
 				// listed counter is read.
-				list2 = _selectedInventory.Cast<inventoryVO>().ToList();
+				counters = _selectedInventory.Cast<inventoryVO>().ToList();
 			}
-			if (worksheet != null && list2 != null)
+			if (worksheet != null && counters != null)
 			{
-				for (int i = 0; i < list2.Count; i++)
+				for (int i = 0; i < counters.Count; i++)
 				{
 					// Counter i maps to column index i + 3. For example, i = 0 gives the first
 					// column after barcode and description.
-					string text = ReportUtils.ConvertIndexToColunmName(i + 3);
+					string column = ReportUtils.ConvertIndexToColunmName(i + 3);
 					for (int j = 2; j <= worksheet.GetDataRange().RowCount; j++)
 					{
-						string text2 = worksheet.Cells[$"{text}{j}"].Value.ToString();
-						if (text2 != null && text2.ToLower().Equals("x"))
+						string mark = worksheet.Cells[$"{column}{j}"].Value.ToString();
+						if (mark != null && mark.ToLower().Equals("x"))
 						{
-							inventoryVO inventoryVO = worksheet.Cells[$"{text}1"].Tag as inventoryVO;
+							inventoryVO inventoryVO = worksheet.Cells[$"{column}1"].Tag as inventoryVO;
 							// A header without a tag, such as one from an imported file, is
 							// matched to a counter whose Code begins the header text.
 							if (inventoryVO == null)
 							{
-								inventoryVO = list2.Where((inventoryVO x) => worksheet.Cells[$"{text}1"].Value.ToString().StartsWith(x.Code)).FirstOrDefault();
+								inventoryVO = counters.Where((inventoryVO x) => worksheet.Cells[$"{column}1"].Value.ToString().StartsWith(x.Code)).FirstOrDefault();
 							}
-							string text3 = worksheet.Cells[$"A{j}"].Value.ToString();
-							if (inventoryVO != null && !string.IsNullOrEmpty(text3))
+							string upc = worksheet.Cells[$"A{j}"].Value.ToString();
+							if (inventoryVO != null && !string.IsNullOrEmpty(upc))
 							{
 								ExcludeItemVO excludeItemVO = new ExcludeItemVO();
 								excludeItemVO.Counter = inventoryVO.inventoryCode;
-								excludeItemVO.UPC = text3;
+								excludeItemVO.UPC = upc;
 								list.Add(excludeItemVO);
 							}
 						}
@@ -1596,7 +1588,7 @@ namespace BriviRen.Procurement.Views.Replenishment
 				}
 				int columnCount = worksheet.GetDataRange().ColumnCount;
 				int rowCount = worksheet.GetDataRange().RowCount;
-				string text = ReportUtils.ConvertIndexToColunmName(columnCount);
+				string lastColumn = ReportUtils.ConvertIndexToColunmName(columnCount);
 				// With two columns or fewer there are no counter columns to mark.
 				if (columnCount <= 2)
 				{
@@ -1604,7 +1596,7 @@ namespace BriviRen.Procurement.Views.Replenishment
 				}
 				Execute.OnUIThread(delegate
 				{
-					worksheet[$"C2:{text}{rowCount}"].ClearContents();
+					worksheet[$"C2:{lastColumn}{rowCount}"].ClearContents();
 				});
 				// `searchDictionary` is swapped out by LoadItemToSheetAsync on another thread; the
 				// lock covers this read.
@@ -1616,15 +1608,15 @@ namespace BriviRen.Procurement.Views.Replenishment
 						{
 							if (searchDictionary.ContainsKey(listExcluteItem.UPC))
 							{
-								int num = searchDictionary[listExcluteItem.UPC];
+								int row = searchDictionary[listExcluteItem.UPC];
 								List<string> list = GetCol(listExcluteItem.Counter, columnCount).ToList();
-								if (num != 0 && list != null && list.Count > 0)
+								if (row != 0 && list != null && list.Count > 0)
 								{
 									list.Apply(delegate(string x)
 									{
 										Execute.OnUIThread(delegate
 										{
-											worksheet.Cells[$"{x}{num}"].SetValue("x");
+											worksheet.Cells[$"{x}{row}"].SetValue("x");
 										});
 									});
 								}
@@ -1671,7 +1663,7 @@ namespace BriviRen.Procurement.Views.Replenishment
 			{
 				// These column names count as scope selections; a clean result for any of them
 				// sets `match`.
-				string[] array = new string[5]
+				string[] scopeColumns = new string[5]
 				{
 					"SelectedInventories",
 					"SelectedBrands",
@@ -1759,7 +1751,7 @@ namespace BriviRen.Procurement.Views.Replenishment
 					}
 					// Also sets `match` for a scope column that gives no message, including when
 					// `validate` is off and no check ran.
-					if (!match && !error && array.Contains(columnName))
+					if (!match && !error && scopeColumns.Contains(columnName))
 					{
 						match = true;
 					}
@@ -1798,10 +1790,10 @@ namespace BriviRen.Procurement.Views.Replenishment
 		private void UpdateInventoryDeactiveCode(IList list)
 		{
 			BusyChange(isVisible: true);
-			IEnumerable<inventoryVO> source = list.Cast<inventoryVO>();
+			IEnumerable<inventoryVO> counters = list.Cast<inventoryVO>();
 			if (ViewPage != null)
 			{
-				int num = 3;
+				int columnIndex = 3;
 				Worksheet sheet = ViewPage.spreadsheetDeactiveSKU.Document.Worksheets[_searchSheet];
 				int columnCount = sheet.GetDataRange().ColumnCount;
 				if (columnCount > 2)
@@ -1812,13 +1804,13 @@ namespace BriviRen.Procurement.Views.Replenishment
 						sheet[$"C1:{endColName}1"].Clear();
 					});
 				}
-				using (IEnumerator<inventoryVO> enumerator = source.GetEnumerator())
+				using (IEnumerator<inventoryVO> enumerator = counters.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
 						inventoryVO item = enumerator.Current;
-						string col = ReportUtils.ConvertIndexToColunmName(num);
-						num++;
+						string col = ReportUtils.ConvertIndexToColunmName(columnIndex);
+						columnIndex++;
 						Execute.OnUIThread(delegate
 						{
 							sheet.Cells[$"{col}1"].SetValue(item.DisplayText);
@@ -1840,12 +1832,12 @@ namespace BriviRen.Procurement.Views.Replenishment
 		{
 			List<object> list = new List<object>();
 			Worksheet worksheet = ViewPage.spreadsheetDeactiveSKU.Document.Worksheets[_searchSheet];
-			int num = 0;
-			num = worksheet.GetDataRange().ColumnCount;
-			int num2 = 2;
-			if (num2 <= num)
+			int columnCount = 0;
+			columnCount = worksheet.GetDataRange().ColumnCount;
+			int firstColumn = 2;
+			if (firstColumn <= columnCount)
 			{
-				for (int i = num2; i <= num; i++)
+				for (int i = firstColumn; i <= columnCount; i++)
 				{
 					string colName = ReportUtils.ConvertIndexToColunmName(i);
 					inventoryVO inventoryVO = worksheet.Cells[$"{colName}1"].Tag as inventoryVO;
@@ -1866,16 +1858,16 @@ namespace BriviRen.Procurement.Views.Replenishment
 		{
 			List<string> list = new List<string>();
 			Worksheet worksheet = ViewPage.spreadsheetDeactiveSKU.Document.Worksheets[_searchSheet];
-			int num = 3;
-			if (num <= lastIndex)
+			int firstCounterColumn = 3;
+			if (firstCounterColumn <= lastIndex)
 			{
-				for (int i = num; i <= lastIndex; i++)
+				for (int i = firstCounterColumn; i <= lastIndex; i++)
 				{
-					string text = ReportUtils.ConvertIndexToColunmName(i);
-					inventoryVO inventoryVO = worksheet.Cells[$"{text}1"].Tag as inventoryVO;
+					string column = ReportUtils.ConvertIndexToColunmName(i);
+					inventoryVO inventoryVO = worksheet.Cells[$"{column}1"].Tag as inventoryVO;
 					if (inventoryVO != null && inventoryVO.inventoryCode.Equals(code))
 					{
-						list.Add(text);
+						list.Add(column);
 					}
 				}
 			}
@@ -1898,36 +1890,35 @@ namespace BriviRen.Procurement.Views.Replenishment
 		public void UpdateCounterAsyns()
 		{
 			BusyChange(isVisible: true);
-			List<string> genericItem = ProcurementUtils.GetGenericItem<counterBrandVO>(SelectedBrands, "counterBrandCode");
-			List<string> genericItem2 = ProcurementUtils.GetGenericItem<categoryVO>(SelectedRegions, "Code");
-			List<string> genericItem3 = ProcurementUtils.GetGenericItem<categoryVO>(SelectedDistributors, "Code");
-			List<string> genericItem4 = ProcurementUtils.GetGenericItem<categoryVO>(SelectedCounterClasses, "Code");
+			List<string> brandCodes = ProcurementUtils.GetGenericItem<counterBrandVO>(SelectedBrands, "counterBrandCode");
+			List<string> regionCodes = ProcurementUtils.GetGenericItem<categoryVO>(SelectedRegions, "Code");
+			List<string> distributorCodes = ProcurementUtils.GetGenericItem<categoryVO>(SelectedDistributors, "Code");
+			List<string> counterClassCodes = ProcurementUtils.GetGenericItem<categoryVO>(SelectedCounterClasses, "Code");
 			inventorySCO inventorySCO = new inventorySCO();
 			inventorySCO.deleteFlag = false;
 			inventorySCO.deleteFlagSpecified = true;
-			inventorySCO.brandCodes = genericItem.ToArray();
+			inventorySCO.brandCodes = brandCodes.ToArray();
 			inventorySCO.inventoryType = new searchNumberVO
 			{
 				eq = 1.0,
 				eqSpecified = true
 			};
-			inventorySCO.distributorCodes = genericItem3.ToArray();
-			inventorySCO.counterClassCodes = genericItem4.ToArray();
-			inventorySCO.associationCodes = genericItem2.ToArray();
+			inventorySCO.distributorCodes = distributorCodes.ToArray();
+			inventorySCO.counterClassCodes = counterClassCodes.ToArray();
+			inventorySCO.associationCodes = regionCodes.ToArray();
 			inventorySCO.channel = Config.GetInstance.Terminal.Channel;
-			inventorySCO e = inventorySCO;
-			inventoryVO[] array = CALDAVIOUnityContainer.Current.GetInstance<ISSMInventoryService>().searchInventory(e);
+			inventoryVO[] counters = CALDAVIOUnityContainer.Current.GetInstance<ISSMInventoryService>().searchInventory(inventorySCO);
 			if (InventoriesList == null)
 			{
 				InventoriesList = new BindableCollection<inventoryVO>();
 			}
-			if (array == null)
+			if (counters == null)
 			{
 				InventoriesList = new BindableCollection<inventoryVO>();
 			}
-			else if (!InventoriesList.Select((inventoryVO x) => x.inventoryCode).SequenceEqual(array.Select((inventoryVO x) => x.inventoryCode)))
+			else if (!InventoriesList.Select((inventoryVO x) => x.inventoryCode).SequenceEqual(counters.Select((inventoryVO x) => x.inventoryCode)))
 			{
-				InventoriesList = new BindableCollection<inventoryVO>(array);
+				InventoriesList = new BindableCollection<inventoryVO>(counters);
 			}
 			BusyChange(isVisible: false);
 		}
@@ -2008,12 +1999,12 @@ namespace BriviRen.Procurement.Views.Replenishment
 				if (columnCount > 2)
 				{
 					string endColName = ReportUtils.ConvertIndexToColunmName(columnCount);
-					string text = $"C1:{endColName}{rowCount}";
-					logWriter.Write($"ViewPage is not null >> clear all data range {text}", "Procurement");
-					worksheet.Clear(worksheet[text]);
+					string range = $"C1:{endColName}{rowCount}";
+					logWriter.Write($"ViewPage is not null >> clear all data range {range}", "Procurement");
+					worksheet.Clear(worksheet[range]);
 					// Clearing alone would keep the Tags' column layout; deleting whole columns
 					// drops it.
-					worksheet[text].Delete(DeleteMode.EntireColumn);
+					worksheet[range].Delete(DeleteMode.EntireColumn);
 				}
 			}
 			listAbsCondition = null;
@@ -2030,20 +2021,20 @@ namespace BriviRen.Procurement.Views.Replenishment
 			{
 				try
 				{
-					string text = DialogHelper.ShowSaveExcelFileDialog("Item");
-					if (!string.IsNullOrEmpty(text))
+					string fileName = DialogHelper.ShowSaveExcelFileDialog("Item");
+					if (!string.IsNullOrEmpty(fileName))
 					{
 						if (CheckMaterial())
 						{
-							AbsCondition obj = listSpecialAbsCondition.Where((AbsCondition x) => x.Condition.Code.Equals("Barcode")).FirstOrDefault();
-							if (obj != null)
+							AbsCondition barcodeCondition = listSpecialAbsCondition.Where((AbsCondition x) => x.Condition.Code.Equals("Barcode")).FirstOrDefault();
+							if (barcodeCondition != null)
 							{
-								(obj as BarcodeCondition).spreadsheet.SaveDocument(text);
+								(barcodeCondition as BarcodeCondition).spreadsheet.SaveDocument(fileName);
 							}
 						}
 						else
 						{
-							ViewPage.spreadsheetDeactiveSKU.SaveDocument(text);
+							ViewPage.spreadsheetDeactiveSKU.SaveDocument(fileName);
 						}
 						DialogHelper.ShowInformationMessage(LanguageManager.GetResource(LanguageKeys.DataSavedSuccess));
 					}
@@ -2060,20 +2051,20 @@ namespace BriviRen.Procurement.Views.Replenishment
 
 		public void Import()
 		{
-			string text = DialogHelper.ShowOpenExcelFileDialog("DeactiveSKU");
-			if (!string.IsNullOrEmpty(text))
+			string fileName = DialogHelper.ShowOpenExcelFileDialog("DeactiveSKU");
+			if (!string.IsNullOrEmpty(fileName))
 			{
 				if (CheckMaterial())
 				{
-					AbsCondition obj = listSpecialAbsCondition.Where((AbsCondition x) => x.Condition.Code.Equals("Barcode")).FirstOrDefault();
-					if (obj != null)
+					AbsCondition barcodeCondition = listSpecialAbsCondition.Where((AbsCondition x) => x.Condition.Code.Equals("Barcode")).FirstOrDefault();
+					if (barcodeCondition != null)
 					{
-						(obj as BarcodeCondition).spreadsheet.LoadDocument(text);
+						(barcodeCondition as BarcodeCondition).spreadsheet.LoadDocument(fileName);
 					}
 				}
 				else
 				{
-					ViewPage.spreadsheetDeactiveSKU.LoadDocument(text);
+					ViewPage.spreadsheetDeactiveSKU.LoadDocument(fileName);
 					// An imported file must contain the sheet by this name, or reading exclusions
 					// finds nothing.
 					if (ViewPage.spreadsheetDeactiveSKU.Document.Worksheets[_searchSheet] == null)
