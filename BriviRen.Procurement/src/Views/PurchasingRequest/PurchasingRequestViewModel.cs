@@ -366,9 +366,9 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
             NotifyOfPropertyChange(() => TaskToolbar);
             NotifyOfPropertyChange(() => TemplateType);
             // A new request starts with status -1, which OnSave turns into 0.
-            PRItemVO obj = new PRItemVO();
-            obj.status = -1;
-            ThreadPool.QueueUserWorkItem(ConstructAsync, obj);
+            PRItemVO newRequest = new PRItemVO();
+            newRequest.status = -1;
+            ThreadPool.QueueUserWorkItem(ConstructAsync, newRequest);
             
         }
 
@@ -854,28 +854,28 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
             try
             {
 
-                poRequestVO obj = PRDetailTransformManagerExt.TransformBackPR(ObjectTransformManager<GenericTransformManager>.Instance,
+                poRequestVO poRequest = PRDetailTransformManagerExt.TransformBackPR(ObjectTransformManager<GenericTransformManager>.Instance,
                                                                               dto);
                 // For a new request, the Specified flags are cleared so the serializer omits the
                 // header and detail ids and the service assigns them. The returned id is written
                 // back onto the dto.
                 if (!isEdit)
                 {
-                    obj.poRequestIdSpecified = false;
-                    if (obj.poRequestDetailVOs != null)
+                    poRequest.poRequestIdSpecified = false;
+                    if (poRequest.poRequestDetailVOs != null)
                     {
-                        obj.poRequestDetailVOs.Apply(x =>
+                        poRequest.poRequestDetailVOs.Apply(x =>
                             {
                                 x.poRequestDetailIdSpecified = false;
                             }
                             );
                     }
-                    var rtn = dataService.addPoRequest(obj);
+                    var rtn = dataService.addPoRequest(poRequest);
                     dto.poRequestId = rtn;
                 }
                 else
                 {
-                    dataService.updatePoRequest(obj);
+                    dataService.updatePoRequest(poRequest);
                 }
                 if (isReturn)
                 {
