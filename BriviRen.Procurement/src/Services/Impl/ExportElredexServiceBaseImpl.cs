@@ -90,9 +90,9 @@ namespace BriviRen.Procurement.Services.Impl
 				int count = 1;
 				// The counter header comes only from the first order, on the assumption that
 				// all orders share one counter.
-				var obj = data[0];
-				var counterAbb = ProcurementUtils.GetProperty(obj, "counterAbb") as String;
-				var counterSapCode = ProcurementUtils.GetProperty(obj, "counterSapCode") as String;
+				var firstOrder = data[0];
+				var counterAbb = ProcurementUtils.GetProperty(firstOrder, "counterAbb") as String;
+				var counterSapCode = ProcurementUtils.GetProperty(firstOrder, "counterSapCode") as String;
 				#region Title
 				worksheet.Cells[string.Format("B{0}", 1)].SetValue(counterSapCode);
 				worksheet.Cells[string.Format("B{0}", 2)].SetValue(counterAbb);
