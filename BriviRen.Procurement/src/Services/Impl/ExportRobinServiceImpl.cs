@@ -88,8 +88,7 @@ namespace BriviRen.Procurement.Services.Impl
 						{
 							for (int x = 0; x < ls.Count; x++)
 							{
-								var row1 = ls[x];
-								details.Add(row1);
+								details.Add(ls[x]);
 							}
 						}
 					}
