@@ -657,7 +657,7 @@ namespace BriviRen.Promotion.Services.Impl
         {
             Model.BonusTime = 1;
             bool result = false;
-            bool result2 = false;
+            bool lowerBoundCheck = false;
             HappyBirthDay model = Parse<HappyBirthDay>(json);
             if (model != null && Model.CustomerID != null && Model.CustomerID.Length > 0)
             {
@@ -715,8 +715,8 @@ namespace BriviRen.Promotion.Services.Impl
                             case 3://range
                                 // Month range compares plain month numbers, so the range does not
                                 // wrap between December and January.
-                                result2 = DateTime.Now.Month - datemonth <= customer.birthdayMonth;
-                                result = customer.birthdayMonth <= DateTime.Now.Month + datemonth && result2;
+                                lowerBoundCheck = DateTime.Now.Month - datemonth <= customer.birthdayMonth;
+                                result = customer.birthdayMonth <= DateTime.Now.Month + datemonth && lowerBoundCheck;
                                 break;
                             case 4:
                                 // Each number in the Months text is compared with the birthday
@@ -747,8 +747,8 @@ namespace BriviRen.Promotion.Services.Impl
                                 result = customer.birthdayDay > (DateTime.Now.Day + datemonth * 7) || (DateTime.Now.Day - datemonth * 7) > customer.birthdayDay;
                                 break;
                             case 3:
-                                result2 = DateTime.Now.Month - datemonth > customer.birthdayMonth;
-                                result = customer.birthdayMonth > (DateTime.Now.Month + datemonth) || result2;
+                                lowerBoundCheck = DateTime.Now.Month - datemonth > customer.birthdayMonth;
+                                result = customer.birthdayMonth > (DateTime.Now.Month + datemonth) || lowerBoundCheck;
                                 break;
                             case 4:
                                 result = !ContainsMonth(months, customer.birthdayMonth);
@@ -852,12 +852,12 @@ namespace BriviRen.Promotion.Services.Impl
                     for (int i = 0; i < comparebills.Count(); i++)
                     {
                         var item = comparebills[i];
-                        var total2 = (decimal)item.Cost * item.OrgQty;
-                        if (total2 > maxCost)
+                        var lineTotal = item.Cost * item.OrgQty;
+                        if (lineTotal > maxCost)
                         {
-                            maxCost = total2;
+                            maxCost = lineTotal;
                         }
-                        ReduceMoney += total2;
+                        ReduceMoney += lineTotal;
                     }
                 }
             }
@@ -1019,7 +1019,7 @@ namespace BriviRen.Promotion.Services.Impl
         private int CheckPeriod(int period, bool applied, bool groupByDay = false, bool test =false)
         {
             int result = 0;
-            int result2 = 0;
+            int salesToday = 0;
             if (test || CheckValidCustomer())
             {
                 List<saleReceiptVO> sales = null;
@@ -1064,14 +1064,14 @@ namespace BriviRen.Promotion.Services.Impl
                                 var tmp = arrSales.Where(c => c.created_date.Date.Equals(currDate.Date)).GroupBy(c => c.created_date.Date).Select(g => g.First());
                                 if (tmp != null)
                                 {
-                                    result2 = tmp.ToArray().Length;
-                                    if (result2 > 0)
+                                    salesToday = tmp.ToArray().Length;
+                                    if (salesToday > 0)
                                     {
                                         arrSales = null;
                                     }
                                 }
 
-                                if (result2 == 0)
+                                if (salesToday == 0)
                                 {
                                     tmp = arrSales.Where(c => !c.created_date.Date.Equals(currDate.Date)).GroupBy(c => c.created_date.Date).Select(g => g.First());
                                     if (tmp != null)
@@ -1121,7 +1121,7 @@ namespace BriviRen.Promotion.Services.Impl
                             break;
                     }
                 }
-                else if (result2 > 0)
+                else if (salesToday > 0)
                 {
                     result = -1;
                 }
