@@ -655,11 +655,11 @@ namespace BriviRen.Promotion.Services.Impl
                     {
                         listItem = bonusDiscount.ItemsList;
                     }
-                    object cachedTemp0 = cache.Pop(this.PromotionCode + "promotion_runtime__suffix");
+                    object cachedRuntime = cache.Pop(this.PromotionCode + "promotion_runtime__suffix");
                     int runtimeCounter = 1;
-                    if (cachedTemp0 != null)
+                    if (cachedRuntime != null)
                     {
-                        runtimeCounter = (int)cachedTemp0;
+                        runtimeCounter = (int)cachedRuntime;
                     }
                     // The callback receives the bonus settings back so it can apply the discount
                     // once the cashier has chosen.
@@ -1069,25 +1069,25 @@ namespace BriviRen.Promotion.Services.Impl
         {
             WritePromotionLog();
             json = json.Replace("@", "\"");
-            BonusDiscountItem obj = JsonConvert.DeserializeObject<BonusDiscountItem>(json);
-            if (obj != null)
+            BonusDiscountItem discountItem = JsonConvert.DeserializeObject<BonusDiscountItem>(json);
+            if (discountItem != null)
             {
-                if (obj.ListItem != null)
+                if (discountItem.ListItem != null)
                 {
-                    obj.ListItem.Apply(x =>
+                    discountItem.ListItem.Apply(x =>
                         {
-                            x.DiscountType = obj.SelectedDiscoutBy;
-                            x.DiscountValue = obj.DiscountValue;
-                            x.StartDiscountIndex = obj.NextItemNo;
+                            x.DiscountType = discountItem.SelectedDiscoutBy;
+                            x.DiscountValue = discountItem.DiscountValue;
+                            x.StartDiscountIndex = discountItem.NextItemNo;
                         });
                 }
-                if (obj.SelectedApplyfor == 0)
+                if (discountItem.SelectedApplyfor == 0)
                 {
-                    StartDiscountItem(obj.ListItem, 0);
+                    StartDiscountItem(discountItem.ListItem, 0);
                 }
                 else
                 {
-                    StartDiscountItem(obj.ListItem, (int)obj.ApplyForValue);
+                    StartDiscountItem(discountItem.ListItem, (int)discountItem.ApplyForValue);
                 }
             }
         }
