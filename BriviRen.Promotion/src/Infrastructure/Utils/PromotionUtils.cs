@@ -438,31 +438,31 @@ namespace BriviRen.Promotion.Infrastructure.Utils
         /// </summary>
         public static bool CheckPromotionManual(IEnumerable<BonusBase> listBonus)
         {
-            bool flag = false;
+            bool isManual = false;
             foreach (var bonus in listBonus)
             {
                 switch (bonus.Type)
                 {
                     case BonusType.Bonus_Free_Product:
                         {
-                            flag = CheckPromotionManual<BonusFreeProduct>(bonus as BonusFreeProduct, x => x.Comparison == 1 || x.Comparison == 3);
+                            isManual = CheckPromotionManual<BonusFreeProduct>(bonus as BonusFreeProduct, x => x.Comparison == 1 || x.Comparison == 3);
                             break;
                         }
                     case BonusType.Bonus_Disount_Item:
                         {
                             // The cast to BonusDiscount gives null if the object is another type,
                             // and the predicate then throws.
-                            flag = CheckPromotionManual<BonusDiscount>(bonus as BonusDiscount, x => x.Expression == 1 || x.Expression == 3);
+                            isManual = CheckPromotionManual<BonusDiscount>(bonus as BonusDiscount, x => x.Expression == 1 || x.Expression == 3);
                             break;
                         }
                 }
                 //escape from loop when return true
-                if (flag)
+                if (isManual)
                 {
                     break;
                 }
             }
-            return flag;
+            return isManual;
         }
 
         private static bool CheckPromotionManual<T>(T bonus, Func<T,bool> predicate)
