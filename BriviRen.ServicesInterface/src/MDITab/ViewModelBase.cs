@@ -53,16 +53,16 @@ namespace BriviRen.ServicesInterface.MDITab
         /// </summary>
         protected void CheckORPermission(string[] authorizeRuleName)
         {
-            bool flag = false;
-            foreach (string item in authorizeRuleName)
+            bool authorized = false;
+            foreach (string ruleName in authorizeRuleName)
             {
-                if (securityService.Authorize(item))
+                if (securityService.Authorize(ruleName))
                 {
-                    flag = true;
+                    authorized = true;
                     break;
                 }
             }
-            if (!flag)
+            if (!authorized)
             {
                 // All rule names go into one comma-separated operation name so the message lists
                 // every rule tried.
