@@ -160,7 +160,7 @@ namespace BriviRen.ServicesInterface.MDITab
     {
       // Load threads take turns, so each reads the page selected when its turn comes; the
       // caller never waits for them.
-      Thread threadSearch11 = new System.Threading.Thread (() =>
+      Thread searchThread = new System.Threading.Thread (() =>
       {
         lock (_loadLock)
         {
@@ -174,7 +174,7 @@ namespace BriviRen.ServicesInterface.MDITab
           }
         }
       });
-      threadSearch11.Start();
+      searchThread.Start();
     }
 
     /// <summary>
