@@ -548,22 +548,22 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
                         foreach (var t in group)
                         {
 
-                            var t2 = new PRItemVO();
-                            t2.ID = i;
-                            t2.requestedDate = t.ElementAt(0).requestedDate;
-                            t2.poResquestNumber = t.ElementAt(0).poResquestNumber;
+                            var groupHeader = new PRItemVO();
+                            groupHeader.ID = i;
+                            groupHeader.requestedDate = t.ElementAt(0).requestedDate;
+                            groupHeader.poResquestNumber = t.ElementAt(0).poResquestNumber;
                             // Status 6 marks a group header. It matches none of the statuses 0 to
                             // 5 that enable edit, approve or convert, so a header alone enables
                             // none of those actions.
-                            t2.status = 6;
+                            groupHeader.status = 6;
                             // nodeArray keeps every header ID. Convert and split use it to tell
                             // headers apart from the child rows that share the ParentID space.
-                            if (!nodeArray.Contains(t2.ID))
-                                nodeArray.Add(t2.ID);
-                            t2.ParentID = 0;
+                            if (!nodeArray.Contains(groupHeader.ID))
+                                nodeArray.Add(groupHeader.ID);
+                            groupHeader.ParentID = 0;
                             // The header shows the programId key as its number, which replaces the
                             // request number copied from its first child just above.
-                            t2.poResquestNumber = t.Key;
+                            groupHeader.poResquestNumber = t.Key;
                             int j = i;
                             foreach (var qq in t)
                             {
@@ -575,9 +575,9 @@ namespace BriviRen.Procurement.Views.PurchasingRequest
                             }
                             // The header keeps the request IDs of all its children, so delete can
                             // act on the whole group at once.
-                            t2.ids = t.Select(x => x.poRequestId).ToArray();
+                            groupHeader.ids = t.Select(x => x.poRequestId).ToArray();
                             i = j + 1;
-                            ListGroupItem.Add(t2);
+                            ListGroupItem.Add(groupHeader);
                             // The same child instances go into both the tree and the flat list, so
                             // edits seen through one show through the other.
                             ListGroupItem.AddRange(t.ToArray());
