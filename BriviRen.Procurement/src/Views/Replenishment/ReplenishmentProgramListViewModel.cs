@@ -223,11 +223,11 @@ namespace BriviRen.Procurement.Views.Replenishment
             {
                 // Loading runs on a worker thread so that the permission checks and the first page
                 // request do not block the UI thread while the tab opens.
-                System.Threading.Thread thread1 = new System.Threading.Thread(() =>
+                System.Threading.Thread loadThread = new System.Threading.Thread(() =>
                 {
                     this.InitASync();
                 });
-                thread1.Start();
+                loadThread.Start();
             }
         }
 
