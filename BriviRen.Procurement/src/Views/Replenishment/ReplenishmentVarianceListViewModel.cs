@@ -340,11 +340,11 @@ namespace BriviRen.Procurement.Views.Replenishment
                                        select x).ElementAtOrDefault(i);
                     if (temp != null)
                     {
-                        ReplenishmentVarianceVO obj = ReplenishmentVarianceExtension.Transform(ObjectTransformManager<GenericTransformManager>.Instance, temp);
+                        ReplenishmentVarianceVO variance = ReplenishmentVarianceExtension.Transform(ObjectTransformManager<GenericTransformManager>.Instance, temp);
                         // Hides the busy indicator as soon as the first row is added rather than
                         // after the loop.
                         BusyChange(false);
-                        ListItem.Add(obj);
+                        ListItem.Add(variance);
                     }
 
                 }
