@@ -266,10 +266,10 @@ namespace BriviRen.Procurement.Infrastructure.VO.Variance
             {
                 var counter = SelectedVariance.Cast<Item>();
 
-                List<string> array = new List<string>();
-                counter.Apply(x => array.AddRange(x.Array));
+                List<string> counterCodes = new List<string>();
+                counter.Apply(x => counterCodes.AddRange(x.Array));
 
-                if (array.Distinct().Count() != array.Count)
+                if (counterCodes.Distinct().Count() != counterCodes.Count)
                 {
                     //有重复
                     canSubmit = true;

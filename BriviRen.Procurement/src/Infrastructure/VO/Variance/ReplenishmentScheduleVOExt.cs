@@ -79,13 +79,13 @@ namespace BriviRen.Procurement.Infrastructure.VO.Variance
                 // varianceIds is sent only when rule sets are selected; otherwise it stays null.
                 if (dto.SelectedVariance != null && dto.SelectedVariance.Count > 0)
                 {
-                    List<long?> array = new List<long?>();
+                    List<long?> varianceIds = new List<long?>();
                     Array.ForEach(dto.SelectedVariance.Cast<Item>().ToArray(), x =>
                     {
-                        array.Add(Int64.Parse(x.ItemCode));
+                        varianceIds.Add(Int64.Parse(x.ItemCode));
                     });
 
-                    vo.varianceIds = array.ToArray();
+                    vo.varianceIds = varianceIds.ToArray();
                 }
                 vo.scheduleType = dto.ScheduleType;
                 if (dto.ScheduleType == 1)
