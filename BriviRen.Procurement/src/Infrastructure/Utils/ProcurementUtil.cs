@@ -261,7 +261,7 @@ namespace BriviRen.Procurement.Infrastructure.Utils
 
         public static string GetDistributor(string counterCode)
         {
-            ISSMInventoryService iService = CALDAVIOUnityContainer.Current.GetInstance<ISSMInventoryService>();
+            ISSMInventoryService inventoryService = CALDAVIOUnityContainer.Current.GetInstance<ISSMInventoryService>();
             inventorySCO inventorySCO = new inventorySCO();
             inventorySCO.deleteFlag = false;
             inventorySCO.deleteFlagSpecified = true;
@@ -269,7 +269,7 @@ namespace BriviRen.Procurement.Infrastructure.Utils
             // first one's distributor is used.
             inventorySCO.inventoryType = new searchNumberVO { eq = 1d, eqSpecified = true };
             inventorySCO.inventoryCodes = new string[] { counterCode };
-            inventoryVO[] inventoryVOArray = iService.searchInventory(inventorySCO);
+            inventoryVO[] inventoryVOArray = inventoryService.searchInventory(inventorySCO);
             string resultDistCode = string.Empty;
             if (inventoryVOArray != null && inventoryVOArray.Any())
             {
