@@ -206,8 +206,8 @@ namespace BriviRen.Promotion.Services
         /// </summary>
         private void choosingView_complete(dynamic items, bool checkCounter, object bonusDiscount)
         {
-            dynamic obj = items as System.Dynamic.ExpandoObject;
-            var bonus = (obj.Items as List<Product>);
+            dynamic choosingItem = items as System.Dynamic.ExpandoObject;
+            var bonus = (choosingItem.Items as List<Product>);
 
             Model.IsBonusApplied = true;
             var bonusModel = BonusTaker.CreateBonus();
@@ -342,28 +342,28 @@ namespace BriviRen.Promotion.Services
                 //service
                 for (int iLoop = 1; iLoop <= nLoop; iLoop++)
                 {
-                    ItemWrapper item1 = new ItemWrapper();
-                    item1.Store = Config.GetInstance.Store.ID;
-                    item1.itemType = x.ItemType;
-                    item1.SKU = x.SKU;
-                    item1.Quantity = x.Quantity;
-                    item1.ItemName = x.ProductName;
+                    ItemWrapper serviceLine = new ItemWrapper();
+                    serviceLine.Store = Config.GetInstance.Store.ID;
+                    serviceLine.itemType = x.ItemType;
+                    serviceLine.SKU = x.SKU;
+                    serviceLine.Quantity = x.Quantity;
+                    serviceLine.ItemName = x.ProductName;
                     //Mark free
-                    item1.hasPromotion = true;
-                    item1.OrgPriceVND = 0;
-                    item1.SellPriceVND = 0;
-                    item1.CostVND = 0;
-                    item1.CostVND = 0;
-                    item1.PromotionCode = promotionCode;
-                    item1.PromotionName = PromotionName;
-                    item1.PromotionType = PromotionType;
-                    item1.volume = volume;
+                    serviceLine.hasPromotion = true;
+                    serviceLine.OrgPriceVND = 0;
+                    serviceLine.SellPriceVND = 0;
+                    serviceLine.CostVND = 0;
+                    serviceLine.CostVND = 0;
+                    serviceLine.PromotionCode = promotionCode;
+                    serviceLine.PromotionName = PromotionName;
+                    serviceLine.PromotionType = PromotionType;
+                    serviceLine.volume = volume;
                     // Services are added only if Calculator accepts the line. A rejected service
                     // records nothing in matchAll.
-                    if (BriviRen.Common.CatalogUtils.Calculator(item1, promotionCode))
+                    if (BriviRen.Common.CatalogUtils.Calculator(serviceLine, promotionCode))
                     {                       
-                        item1.ListBA = Model.defaultBASelected;
-                        Model.ItemsSource.Insert(Model.ItemsSource.Count, item1);
+                        serviceLine.ListBA = Model.defaultBASelected;
+                        Model.ItemsSource.Insert(Model.ItemsSource.Count, serviceLine);
                         Model.NotifyAll();
                         matchAll.Add(true);
                     }
