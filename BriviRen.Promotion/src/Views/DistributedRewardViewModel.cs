@@ -73,10 +73,10 @@ namespace BriviRen.Promotion.Views
             // referral check only Type 0.
             if (!ValidateOrderSubTotalData(appliedList))
             {
-                var status2 = LanguageManager.GetResource("PRO_RW_ERR1");
+                var subTotalErrorFormat = LanguageManager.GetResource("PRO_RW_ERR1");
                 var subTotal = LanguageManager.GetResource("PRO_RW_ERR2");
 
-                DialogHelper.ShowErrorMessage(string.Format(status2, subTotal, subTotal.ToLower()));
+                DialogHelper.ShowErrorMessage(string.Format(subTotalErrorFormat, subTotal, subTotal.ToLower()));
                 return true;
             }
 
@@ -84,10 +84,10 @@ namespace BriviRen.Promotion.Views
 
             if (!ValidateEarningPoint(list))
             {
-                var status3 = LanguageManager.GetResource("PRO_RW_ERR4");
+                var pointErrorFormat = LanguageManager.GetResource("PRO_RW_ERR4");
                 var point = LanguageManager.GetResource("PRO_RW_ERR3");
 
-                DialogHelper.ShowErrorMessage(string.Format(status3, point, point.ToLower()));
+                DialogHelper.ShowErrorMessage(string.Format(pointErrorFormat, point, point.ToLower()));
                 return true;
             }
 
@@ -138,15 +138,15 @@ namespace BriviRen.Promotion.Views
                 // ToDictionary throws ArgumentException if two applied items share a Code.
                 var appliedDics = appliedList.ToDictionary(x => x.Code);
 
-                decimal val = this.Model.PromotionOrderSubTotalOriginCollection
+                decimal selectedTotal = this.Model.PromotionOrderSubTotalOriginCollection
                     .Where(x => applieds.Contains(x.Key))
                     .Sum(x => (x.Value * appliedDics[x.Key].RunTime)); ;//new: selected item
 
                 // The indexer throws KeyNotFoundException for a code that is in the origin
                 // collection but not in this one.
-                decimal val1 = this.Model.BillInfo.SubTotal - applieds.Select(x => this.Model.PromotionOrderSubTotalCollection[x]).Sum(); //origin: remove bill item
+                decimal remainingTotal = this.Model.BillInfo.SubTotal - applieds.Select(x => this.Model.PromotionOrderSubTotalCollection[x]).Sum(); //origin: remove bill item
 
-                isValidated = val <= val1;
+                isValidated = selectedTotal <= remainingTotal;
             }
 
             return isValidated;
@@ -317,10 +317,8 @@ namespace BriviRen.Promotion.Views
 
             var val = new Dictionary<string, decimal>();
 
-            var val1 = list.Select(x => new{ Code = x.Code, Qty = x.RunTime, Condition = x.Conditions.Childs.Where(executor).Select(t => comparetor(t)).LastOrDefault()} )
+            return list.Select(x => new{ Code = x.Code, Qty = x.RunTime, Condition = x.Conditions.Childs.Where(executor).Select(t => comparetor(t)).LastOrDefault()} )
                      .ToDictionary(x => x.Code, y => selector(y.Condition)*y.Qty);
-
-            return val1;
         }
         
         /// <summary>
