@@ -591,71 +591,71 @@ namespace BriviRen.Procurement.Views.Replenishment
 					// leaves that condition off the form.
 					if (ReplenishmentVarianceMaster.AMSO.HasValue && ReplenishmentVarianceMaster.AMSO.Value > decimal.Zero)
 					{
-						AMSOControl aMSOControl = new AMSOControl();
-						aMSOControl.SetValue(ReplenishmentVarianceMaster.AMSO.Value);
+						AMSOControl amsoControl = new AMSOControl();
+						amsoControl.SetValue(ReplenishmentVarianceMaster.AMSO.Value);
 						ConditionWrapper conditionWrapper = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("AMSO")).FirstOrDefault();
-						aMSOControl.SetCondition(conditionWrapper);
+						amsoControl.SetCondition(conditionWrapper);
 						listCondition.Add(conditionWrapper);
-						listAbsCondition.Add(aMSOControl);
+						listAbsCondition.Add(amsoControl);
 					}
 					if (ReplenishmentVarianceMaster.RCD.HasValue && ReplenishmentVarianceMaster.RCD.Value > decimal.Zero)
 					{
-						RCDControl rCDControl = new RCDControl();
-						rCDControl.SetValue(ReplenishmentVarianceMaster.RCD.Value);
-						ConditionWrapper conditionWrapper2 = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("RCD")).FirstOrDefault();
-						rCDControl.SetCondition(conditionWrapper2);
-						listCondition.Add(conditionWrapper2);
-						listAbsCondition.Add(rCDControl);
+						RCDControl rcdControl = new RCDControl();
+						rcdControl.SetValue(ReplenishmentVarianceMaster.RCD.Value);
+						ConditionWrapper conditionWrapper = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("RCD")).FirstOrDefault();
+						rcdControl.SetCondition(conditionWrapper);
+						listCondition.Add(conditionWrapper);
+						listAbsCondition.Add(rcdControl);
 					}
 					if (ReplenishmentVarianceMaster.RLT.HasValue && ReplenishmentVarianceMaster.RLT.Value > decimal.Zero)
 					{
-						RLTControl rLTControl = new RLTControl();
-						rLTControl.SetValue(ReplenishmentVarianceMaster.RLT.Value);
-						ConditionWrapper conditionWrapper3 = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("RLT")).FirstOrDefault();
-						rLTControl.SetCondition(conditionWrapper3);
-						listCondition.Add(conditionWrapper3);
-						listAbsCondition.Add(rLTControl);
+						RLTControl rltControl = new RLTControl();
+						rltControl.SetValue(ReplenishmentVarianceMaster.RLT.Value);
+						ConditionWrapper conditionWrapper = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("RLT")).FirstOrDefault();
+						rltControl.SetCondition(conditionWrapper);
+						listCondition.Add(conditionWrapper);
+						listAbsCondition.Add(rltControl);
 					}
 					if (ReplenishmentVarianceMaster.SCDList != null && ReplenishmentVarianceMaster.SCDList.Count > 0)
 					{
-						SCDControl sCDControl = new SCDControl();
-						sCDControl.SetValue(new BindableCollection<SCDItemVO>(ReplenishmentVarianceMaster.SCDList));
-						listAbsCondition.Add(sCDControl);
-						ConditionWrapper conditionWrapper4 = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("SCD")).FirstOrDefault();
-						sCDControl.SetCondition(conditionWrapper4);
-						listCondition.Add(conditionWrapper4);
+						SCDControl scdControl = new SCDControl();
+						scdControl.SetValue(new BindableCollection<SCDItemVO>(ReplenishmentVarianceMaster.SCDList));
+						listAbsCondition.Add(scdControl);
+						ConditionWrapper conditionWrapper = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("SCD")).FirstOrDefault();
+						scdControl.SetCondition(conditionWrapper);
+						listCondition.Add(conditionWrapper);
 					}
 					if (ReplenishmentVarianceMaster.UseCurrentStockFlag)
 					{
 						CurrentStock currentStock = new CurrentStock();
 						listAbsCondition.Add(currentStock);
-						ConditionWrapper conditionWrapper5 = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("SOH")).FirstOrDefault();
-						currentStock.SetCondition(conditionWrapper5);
-						listCondition.Add(conditionWrapper5);
+						ConditionWrapper conditionWrapper = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("SOH")).FirstOrDefault();
+						currentStock.SetCondition(conditionWrapper);
+						listCondition.Add(conditionWrapper);
 					}
 					if (ReplenishmentVarianceMaster.UseMerchandizingStockFlag)
 					{
-						MSCondition mSCondition = new MSCondition();
-						listAbsCondition.Add(mSCondition);
-						ConditionWrapper conditionWrapper6 = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("MS")).FirstOrDefault();
-						mSCondition.SetCondition(conditionWrapper6);
-						listCondition.Add(conditionWrapper6);
+						MSCondition msCondition = new MSCondition();
+						listAbsCondition.Add(msCondition);
+						ConditionWrapper conditionWrapper = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("MS")).FirstOrDefault();
+						msCondition.SetCondition(conditionWrapper);
+						listCondition.Add(conditionWrapper);
 					}
 					if (ReplenishmentVarianceMaster.UseStockWarehourseFlag)
 					{
-						SWHControl sWHControl = new SWHControl();
-						listAbsCondition.Add(sWHControl);
-						ConditionWrapper conditionWrapper7 = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("SWH")).FirstOrDefault();
-						sWHControl.SetCondition(conditionWrapper7);
-						listCondition.Add(conditionWrapper7);
+						SWHControl swhControl = new SWHControl();
+						listAbsCondition.Add(swhControl);
+						ConditionWrapper conditionWrapper = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("SWH")).FirstOrDefault();
+						swhControl.SetCondition(conditionWrapper);
+						listCondition.Add(conditionWrapper);
 					}
 					if (ReplenishmentVarianceMaster.UseGoodsInTransitFlag)
 					{
-						GITControl gITControl = new GITControl();
-						listAbsCondition.Add(gITControl);
-						ConditionWrapper conditionWrapper8 = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("GIT")).FirstOrDefault();
-						gITControl.SetCondition(conditionWrapper8);
-						listCondition.Add(conditionWrapper8);
+						GITControl gitControl = new GITControl();
+						listAbsCondition.Add(gitControl);
+						ConditionWrapper conditionWrapper = listConditionWrapper.Where((ConditionWrapper x) => x.Code.Equals("GIT")).FirstOrDefault();
+						gitControl.SetCondition(conditionWrapper);
+						listCondition.Add(conditionWrapper);
 					}
 					// Builds the grid from the lists filled above, carrying their values into
 					// fresh controls.
@@ -689,7 +689,7 @@ namespace BriviRen.Procurement.Views.Replenishment
 					}
 					if (ReplenishmentVarianceSpecial.UPC != null)
 					{
-						BindableCollection<Item> bindableCollection = new BindableCollection<Item>();
+						BindableCollection<Item> barcodeItems = new BindableCollection<Item>();
 						// One catalog lookup per barcode. A barcode the catalog no longer returns
 						// is left out of the condition.
 						foreach (string barcode in ReplenishmentVarianceSpecial.UPC)
@@ -706,7 +706,7 @@ namespace BriviRen.Procurement.Views.Replenishment
 								WcfCatalog.itemDetailVO itemDetailVO = items.FirstOrDefault();
 								if (itemDetailVO != null)
 								{
-									bindableCollection.Add(new Item
+									barcodeItems.Add(new Item
 									{
 										ItemCode = itemDetailVO.upc,
 										ItemName = itemDetailVO.itemNameEn
@@ -719,7 +719,7 @@ namespace BriviRen.Procurement.Views.Replenishment
 						dynamic barcodeValue = new ExpandoObject();
 						// 0 marks include and 1 marks exclude, the reverse of GetVarianVO.
 						barcodeValue.SelectIndex = (ReplenishmentVarianceSpecial.IsInclude ? 0 : 1);
-						barcodeValue.Items = bindableCollection;
+						barcodeValue.Items = barcodeItems;
 						barcodeCondition.SetValue(barcodeValue);
 						listSpecialAbsCondition.Add(barcodeCondition);
 						listSpecialCondition.AddRange(allSpecial.Where((ConditionWrapper x) => x.Code.Equals("Barcode")));
@@ -1474,8 +1474,8 @@ namespace BriviRen.Procurement.Views.Replenishment
 							{
 								ReplenishmentVarianceSpecial.IsInclude = (selectIndex == 0);
 							}
-							BindableCollection<Item> bindableCollection = value.Items as BindableCollection<Item>;
-							ReplenishmentVarianceSpecial.UPC = bindableCollection.Select((Item x) => x.ItemCode).ToArray();
+							BindableCollection<Item> barcodeItems = value.Items as BindableCollection<Item>;
+							ReplenishmentVarianceSpecial.UPC = barcodeItems.Select((Item x) => x.ItemCode).ToArray();
 						}
 						if (condition.GetType() == typeof(ProductClassCondition))
 						{
@@ -1546,18 +1546,18 @@ namespace BriviRen.Procurement.Views.Replenishment
 						string mark = worksheet.Cells[$"{column}{j}"].Value.ToString();
 						if (mark != null && mark.ToLower().Equals("x"))
 						{
-							inventoryVO inventoryVO = worksheet.Cells[$"{column}1"].Tag as inventoryVO;
+							inventoryVO counter = worksheet.Cells[$"{column}1"].Tag as inventoryVO;
 							// A header without a tag, such as one from an imported file, is
 							// matched to a counter whose Code begins the header text.
-							if (inventoryVO == null)
+							if (counter == null)
 							{
-								inventoryVO = counters.Where((inventoryVO x) => worksheet.Cells[$"{column}1"].Value.ToString().StartsWith(x.Code)).FirstOrDefault();
+								counter = counters.Where((inventoryVO x) => worksheet.Cells[$"{column}1"].Value.ToString().StartsWith(x.Code)).FirstOrDefault();
 							}
 							string upc = worksheet.Cells[$"A{j}"].Value.ToString();
-							if (inventoryVO != null && !string.IsNullOrEmpty(upc))
+							if (counter != null && !string.IsNullOrEmpty(upc))
 							{
 								ExcludeItemVO excludeItemVO = new ExcludeItemVO();
-								excludeItemVO.Counter = inventoryVO.inventoryCode;
+								excludeItemVO.Counter = counter.inventoryCode;
 								excludeItemVO.UPC = upc;
 								list.Add(excludeItemVO);
 							}
@@ -1840,10 +1840,10 @@ namespace BriviRen.Procurement.Views.Replenishment
 				for (int i = firstColumn; i <= columnCount; i++)
 				{
 					string colName = ReportUtils.ConvertIndexToColunmName(i);
-					inventoryVO inventoryVO = worksheet.Cells[$"{colName}1"].Tag as inventoryVO;
-					if (inventoryVO != null)
+					inventoryVO counter = worksheet.Cells[$"{colName}1"].Tag as inventoryVO;
+					if (counter != null)
 					{
-						list.Add(inventoryVO);
+						list.Add(counter);
 					}
 				}
 			}
@@ -1864,8 +1864,8 @@ namespace BriviRen.Procurement.Views.Replenishment
 				for (int i = firstCounterColumn; i <= lastIndex; i++)
 				{
 					string column = ReportUtils.ConvertIndexToColunmName(i);
-					inventoryVO inventoryVO = worksheet.Cells[$"{column}1"].Tag as inventoryVO;
-					if (inventoryVO != null && inventoryVO.inventoryCode.Equals(code))
+					inventoryVO counter = worksheet.Cells[$"{column}1"].Tag as inventoryVO;
+					if (counter != null && counter.inventoryCode.Equals(code))
 					{
 						list.Add(column);
 					}
