@@ -21,8 +21,8 @@ namespace BriviRen.Promotion.Services.Impl
             foreach (string Class in modules)
             {
                 Type type = Type.GetType(name_space + Class);
-                object tClass = Activator.CreateInstance(type);
-                type.GetMethod(methodExecute).Invoke(tClass, null);
+                object parser = Activator.CreateInstance(type);
+                type.GetMethod(methodExecute).Invoke(parser, null);
             }
         }
     }
