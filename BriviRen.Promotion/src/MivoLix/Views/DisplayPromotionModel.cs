@@ -755,9 +755,9 @@ namespace MivoLix.Views
                     if (SelectedPromotions != null && SelectedPromotions.Count > 0)
                     {
                         List<long> selectedIdList = new List<long>();
-                        foreach (var obj in SelectedPromotions)
+                        foreach (var selectedItem in SelectedPromotions)
                         {
-                            var promo = obj as promotionRuleVO;
+                            var promo = selectedItem as promotionRuleVO;
                             if (promo != null)
                                 selectedIdList.Add(promo.promotionRuleId);
                         }
