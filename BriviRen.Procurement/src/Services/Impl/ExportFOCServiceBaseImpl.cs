@@ -75,8 +75,8 @@ namespace BriviRen.Procurement.Services.Impl
 				// Duyet lawnf luowtj ds counter ra cac sheet 
 				for (int i = 0; i < data.Count; i++)
 				{
-					object br = data[i];
-					string sapCounterCode = ProcurementUtils.GetProperty(br, "counterSapCode") as string;
+					object order = data[i];
+					string sapCounterCode = ProcurementUtils.GetProperty(order, "counterSapCode") as string;
 					// The running index keeps sheet names unique when a counter code repeats.
 					Worksheet newSheet = worksheet.Workbook.Worksheets.Add("FOC(" + sapCounterCode + ") - " + (i + 1).ToString());
 					// Copy dung formal tu worksheet
@@ -89,7 +89,7 @@ namespace BriviRen.Procurement.Services.Impl
 					newSheet.Cells[string.Format("C{0}", 6)].SetValue(sapCounterCode);
 
 					// Lap tung item 
-					IList details = ProcurementUtils.GetProperty(br, "details") as IList;
+					IList details = ProcurementUtils.GetProperty(order, "details") as IList;
 					if (details != null)
 					{
 						// Zero-based row 8 (sheet row 9) is captured as the formatting source for
