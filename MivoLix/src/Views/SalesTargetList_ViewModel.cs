@@ -987,7 +987,7 @@ namespace MivoLix.Views
                 {
                     newFileName = openFileDlg.FileName;
                 }
-                #endregion XLXS Convert
+                #endregion XLSX Convert
 
                 #region Unprotect File
                 //Unlocking the files
