@@ -1535,6 +1535,10 @@ namespace MivoLix.Views
                         _timer.Stop();
                     }
                 }
+                else
+                {
+                    return;
+                }
 
 
             }
