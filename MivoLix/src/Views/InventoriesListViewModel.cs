@@ -299,11 +299,10 @@ namespace MivoLix.Views
             Init();
             GetCounterClassList();
             GetDistributorList();
-            // The list job runs on a background dispatcher, while GetCounterTypeList fills
-            // CounterTypeList afterwards on this thread. Whether counter type names appear on the
-            // first load depends on which of the two finishes first.
-            GetInventoriesList();
+            // The list job runs on a background dispatcher and reads CounterTypeList, so
+            // GetCounterTypeList fills it on this thread before the job is queued.
             GetCounterTypeList();
+            GetInventoriesList();
             GetPages();
             LogUtil.WriteLog("END InventoriesListViewModel", LogCategory.General, TraceEventType.Information);
         }
