@@ -1623,6 +1623,11 @@ namespace MivoLix.Views.Inventory
                       _transfer.requestStaffCode = TransferHeader.Author.staffCode;
                       _transfer.requestStaffName = TransferHeader.Author.staffFullName;
                   }
+                  if (TransferHeader.Approver != null)
+                  {
+                      _transfer.approverCode = TransferHeader.Approver.staffCode;
+                      _transfer.approverName = TransferHeader.Approver.staffFullName;
+                  }
                   _transfer.createDate = DateTime.Now;
                   _transfer.createDateSpecified = true;
                   // Rows are copied by reference into the payload, so changes to the grid rows
