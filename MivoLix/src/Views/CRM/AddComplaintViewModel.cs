@@ -83,10 +83,6 @@ namespace MivoLix.Views.CRM
                     var e = (KeyEventArgs)obj;
                     if (Key.Return == e.Key)
                     {
-                        // IsClear is false while these fields are filled in code, so
-                        // ChangeNameTextbox does not wipe the values just written. Suggestions for
-                        // the other boxes are switched off for the same span.
-                        IsClear = false;
                         var searchFrom = new CustomerAdvanceSearch_DlgModel(true);
                         searchFrom.FullName = ComplaintVO.CustomerName.Trim();
                         searchFrom.Search(true);
@@ -95,6 +91,10 @@ namespace MivoLix.Views.CRM
                         // changes nothing.
                         if (1 == searchFrom.Result.Count)
                         {
+                            // IsClear is false while these fields are filled in code, so
+                            // ChangeNameTextbox does not wipe the values just written. Suggestions
+                            // for the other boxes are switched off for the same span.
+                            IsClear = false;
                             CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, false);
                             CallSetAutoCompleteStatus(AutoCompleteType.CustomerPhone, false);
                             ComplaintVO.CustomerCode = searchFrom.Result[0].customerCode;
