@@ -144,12 +144,12 @@ namespace MivoLix.Views.CRM
                     var e = (KeyEventArgs)obj;
                     if (Key.Return == e.Key)
                     {
-                        IsClear = false;
                         var searchFrom = new CustomerAdvanceSearch_DlgModel(true);
                         searchFrom.Code = ComplaintVO.CustomerCode;
                         searchFrom.Search(true);
                         if (1 == searchFrom.Result.Count)
                         {
+                            IsClear = false;
                             CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, false);
                             CallSetAutoCompleteStatus(AutoCompleteType.CustomerPhone, false);
                             ComplaintVO.CustomerName = searchFrom.Result[0].lastName + " " + searchFrom.Result[0].firstName;
@@ -521,12 +521,12 @@ namespace MivoLix.Views.CRM
                     var e = (KeyEventArgs)obj;
                     if (Key.Return == e.Key)
                     {
-                        IsClear = false;
                         var searchFrom = new CustomerAdvanceSearch_DlgModel(true);
                         searchFrom.Phone = ComplaintVO.Telephone;
                         searchFrom.Search(true);
                         if (1 == searchFrom.Result.Count)
                         {
+                            IsClear = false;
                             CallSetAutoCompleteStatus(AutoCompleteType.CustomerID, false);
                             CallSetAutoCompleteStatus(AutoCompleteType.CustomerName, false);
                             ComplaintVO.CustomerCode = searchFrom.Result[0].customerCode;
