@@ -966,18 +966,17 @@ namespace MivoLix.Views
                 // per type. A type whose call returns null contributes no rows.
                 for (int j = 0; j < typeList.Length; j++)
                 {
-                    // This assigns the field directly, bypassing the TypeSelected setter, so no
-                    // grid reload or notification happens. After the loop, _typeSelected is left
-                    // on the last type in the list.
-                    _typeSelected = typeList[j];
-                    _newTypeList = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetCategoryByClass(_typeSelected.code);
+                    // A local holds the type, so the screen's selected type stays as the user
+                    // left it.
+                    typeVO l_type = typeList[j];
+                    _newTypeList = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetCategoryByClass(l_type.code);
 
                     if (_newTypeList != null)
                     {
                         for (int i = 0; i < _newTypeList.Length; i++)
                         {
                             DataRow newRow = dtReturn.NewRow();
-                            newRow[constant.Type] = _typeSelected.name;
+                            newRow[constant.Type] = l_type.name;
                             newRow[constant.Code] = _newTypeList[i].categoryCode;
                             newRow[constant.Name] = _newTypeList[i].categoryName;
                             newRow[constant.Description] = _newTypeList[i].description;
