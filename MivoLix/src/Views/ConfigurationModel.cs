@@ -728,7 +728,7 @@ namespace MivoLix.Views
                     var query = from o in db.config_tbl
                                 select o;
 
-                    db.Entry(query).Reload();
+                    query.FirstOrDefault();
                 }
             }
             catch (Exception ex)
