@@ -345,12 +345,12 @@ namespace MivoLix.Views
 
 
                 LogUtil.WriteLog(@"AddMembership", LogCategory.General, TraceEventType.Verbose);
-                // A null result from the service counts as failure. Note that _success is not
-                // reset on this path, so an earlier success in the same screen stays true.
+                // A null result from the service counts as failure.
                 if (base.dataService.AddMembership(NewMembership) == null)
                 {
                     LogUtil.WriteLog(@"AddMembership Failed", LogCategory.General, TraceEventType.Verbose);
                     base.CurrentTaskStatus = LanguageResource.Failed;
+                    _success = false;
                 }
                 else
                 {
