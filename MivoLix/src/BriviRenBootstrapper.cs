@@ -99,8 +99,13 @@ namespace MivoLix
             #endregion
 
             var eventAggregator = new EventAggregator();
-            AttributedModelServices.ComposeExportedValue<IEventAggregator>(compContainer, eventAggregator);
-            objectDictionary.Add("Caliburn.Micro.IEventAggregator", eventAggregator);
+            // Under the lock of GetInstance, which the UI thread may be running meanwhile. The
+            // indexer replaces a null that it cached before the export was composed.
+            lock (objectDictionary)
+            {
+                AttributedModelServices.ComposeExportedValue<IEventAggregator>(compContainer, eventAggregator);
+                objectDictionary["Caliburn.Micro.IEventAggregator"] = eventAggregator;
+            }
 
             #region Preload cache for converter
 
@@ -151,18 +156,23 @@ namespace MivoLix
             // so is null when there are none, so a missing contract is never queried again.
             string contract = string.IsNullOrEmpty(key) ? AttributedModelServices.GetContractName(serviceType) : key;
             object instance = null;
-            if (!objectDictionary.ContainsKey(contract))
+            // The import thread fills the dictionary and the container while the UI thread
+            // resolves services here, so both take this lock.
+            lock (objectDictionary)
             {
-                var exports = container.GetExportedValues<object>(contract);
-                if (exports.Count() > 0)
+                if (!objectDictionary.ContainsKey(contract))
                 {
-                    instance = exports.ElementAt(0);
+                    var exports = container.GetExportedValues<object>(contract);
+                    if (exports.Count() > 0)
+                    {
+                        instance = exports.ElementAt(0);
+                    }
+                    objectDictionary.Add(contract, instance);
                 }
-                objectDictionary.Add(contract, instance);
-            }
-            else
-            {
-                instance = objectDictionary[contract];
+                else
+                {
+                    instance = objectDictionary[contract];
+                }
             }
             return instance;
         }
