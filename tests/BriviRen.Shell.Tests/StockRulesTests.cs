@@ -1,9 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using BriviRen.WSProxy.WcfInventoryService;
 using Caliburn.Micro;
 using MivoLix.Models.InventoryCheck;
+using MivoLix.Models.StockInventory;
 using MivoLix.Views.Common;
 using Xunit;
 
@@ -124,6 +127,24 @@ namespace BriviRen.Shell.Tests
             Assert.False(added.inventoryCheckItemIdSpecified);
             Assert.False(added.inventoryCheckIdSpecified);
             Assert.Equal(2m, added.checkedQty2);
+        }
+
+        [Fact]
+        public void AReturnLineWithoutANoteOrWithAPlainNoteReadsItsPriceAndUpc()
+        {
+            // The reason codes and the line's security service come from servers that the tests
+            // have not, so the codes are set empty and the line is made without its constructor.
+            typeof(BriviRen.Common.MasterData).GetField("_reasonCodes", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, new BriviRen.WSProxy.WcfMasterDataService.categoryVO[0]);
+            foreach (string note in new[] { null, "Box damaged" })
+            {
+                var line = (ReturnRequestDetailDTO)FormatterServices.GetUninitializedObject(typeof(ReturnRequestDetailDTO));
+                line.GetDataFromReturnRequestDetailVO(new returnRequestDetailVO { sku = "SKU1", note = note, price = 12000m, upc = "8930001" }, 0);
+
+                Assert.Equal(12000m, line.ReturnPrice);
+                Assert.Equal("8930001", line.Upc);
+                Assert.Equal(note, line.ReturnRequestNote);
+            }
         }
     }
 }

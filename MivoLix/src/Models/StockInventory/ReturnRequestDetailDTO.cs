@@ -310,7 +310,17 @@ namespace MivoLix.Models.StockInventory
             //note
             IsoDateTimeConverter timeFormat = new IsoDateTimeConverter();
             timeFormat.DateTimeFormat = "yyyyMMdd HH:mm:ss";
-            var rrNote = JsonConvert.DeserializeObject<ReturnRequestDetailNoteDTO>(returnReqDetailVO.note, timeFormat);
+            // A record without a note has none to read, and a note that is not the JSON object of
+            // PutReturnRequestDetailVO is plain text, read as the return request note.
+            ReturnRequestDetailNoteDTO rrNote = null;
+            try
+            {
+                rrNote = string.IsNullOrEmpty(returnReqDetailVO.note) ? null : JsonConvert.DeserializeObject<ReturnRequestDetailNoteDTO>(returnReqDetailVO.note, timeFormat);
+            }
+            catch (JsonException)
+            {
+                rrNote = new ReturnRequestDetailNoteDTO() { ReturnRequestNote = returnReqDetailVO.note };
+            }
             // A note that deserializes to null leaves both note properties unchanged.
             if (rrNote != null)
                 {
