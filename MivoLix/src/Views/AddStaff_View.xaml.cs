@@ -147,8 +147,9 @@ namespace MivoLix.Views
             initStaffThread.Start(staffVo);
         }
         /// <summary>
-        /// If the argument is not a StaffDTO, or a staff record with a code is not found, the
-        /// method returns with Staff unchanged. The busy flag stays Visible on every path here.
+        /// If the argument is not a StaffDTO, or a staff record with a code is not found or cannot
+        /// be loaded, the method returns with Staff unchanged. The busy flag stays Visible on every
+        /// path here.
         /// </summary>
         private void InitStaff(object staff)
         {
@@ -165,7 +166,19 @@ namespace MivoLix.Views
             // object as a new record.
             if (!string.IsNullOrWhiteSpace(transformedVo.staffCode))
             {
-                var result = dataService.getStaff(transformedVo.staffID);
+                staffVO result;
+                // This runs on its own thread, where an exception would end the program, so a
+                // failed call is reported and the record is not loaded.
+                try
+                {
+                    result = dataService.getStaff(transformedVo.staffID);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Write(ex, "General");
+                    DialogHelper.ShowErrorMessage(LanguageResource.ErrorToLoadDataFromServer);
+                    return;
+                }
 
                 if (result == null) //if staff doesn't exist just exit to avoid exception
                 {
