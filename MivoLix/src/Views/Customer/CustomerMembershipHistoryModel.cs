@@ -431,7 +431,7 @@ namespace MivoLix.Views.Customer
                         {
                             // Formatting to dd/MM/yyyy and parsing back drops the time of day, so
                             // an entry at 14:30 becomes midnight of the same day.
-                            string tmpString = SelectedCustomer.membershipHistoryList[i].effectedDate.ToString("dd/MM/yyyy");
+                            string tmpString = SelectedCustomer.membershipHistoryList[i].effectedDate.ToString("dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
                             tempMembership.History.effectedDate = DateTime.ParseExact(tmpString, "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
 
                             // A duration of 0 leaves ExpirationDate unset. Otherwise it is the
@@ -439,7 +439,7 @@ namespace MivoLix.Views.Customer
                             if (SelectedCustomer.membershipHistoryList[i].membershipLevelVO.expireDuration != 0)
                             {
                                 DateTime tmpExpireDate = SelectedCustomer.membershipHistoryList[i].effectedDate.AddDays(SelectedCustomer.membershipHistoryList[i].membershipLevelVO.expireDuration);
-                                string tmpString1 = tmpExpireDate.ToString("dd/MM/yyyy");
+                                string tmpString1 = tmpExpireDate.ToString("dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
                                 tempMembership.ExpirationDate = DateTime.ParseExact(tmpString1, "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
                             }
                             MembershipHistoryList.Add(tempMembership);
