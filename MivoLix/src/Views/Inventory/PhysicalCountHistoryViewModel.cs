@@ -687,6 +687,7 @@ namespace MivoLix.Views.Inventory
                 date.le = ToDate.Value;
                 date.leSpecified = true;
             }
+            SearchCondition.requestedDate = date;
 
             //counter
             if (LstCounter != null && LstCounter.Count > 0)
