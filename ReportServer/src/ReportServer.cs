@@ -3,6 +3,7 @@ using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Reflection;
+using System.IO;
 
 namespace Report.Server
 {
@@ -24,6 +25,14 @@ namespace Report.Server
                 string param = json_param["Param"].ToString();
 
                 //1. 动态载入程序集
+                // Only an assembly inside the folder the server runs from is loaded; a relative
+                // path is taken from that folder.
+                string folder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                assemblyPath = Path.GetFullPath(Path.Combine(folder, assemblyPath));
+                if (!assemblyPath.StartsWith(folder, StringComparison.OrdinalIgnoreCase))
+                {
+                    throw new ArgumentException("The assembly lies outside " + folder);
+                }
                 Assembly dllAssembly = System.Reflection.Assembly.LoadFile(assemblyPath);
                 //2. 动态获取类
                 Type classType = dllAssembly.GetType(className, false, true);

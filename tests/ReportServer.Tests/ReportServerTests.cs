@@ -1,3 +1,4 @@
+using System.IO;
 using System.Reflection;
 using Newtonsoft.Json;
 using Report.Server;
@@ -52,6 +53,23 @@ namespace ReportServer.Tests
             Assert.Equal(string.Empty, server.Get(Request(Self + ".missing", "ReportServer.Tests.SampleReport", "Join", "a|b")));
             Assert.Equal(string.Empty, server.Get(Request(Self, "ReportServer.Tests.SampleReport", "Join", "only-one")));
             Assert.Equal(string.Empty, server.Get("not json"));
+        }
+
+        [Fact]
+        public void AnAssemblyOutsideTheServerFolderIsNotLoaded()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string copy = Path.Combine(folder, Path.GetFileName(Self));
+            File.Copy(Self, copy);
+            try
+            {
+                Assert.Equal(string.Empty, new Report.Server.ReportServer().Get(Request(copy, "ReportServer.Tests.SampleReport", "Join", "a|b")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
     }
 }
