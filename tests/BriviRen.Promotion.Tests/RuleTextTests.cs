@@ -141,5 +141,17 @@ namespace BriviRen.Promotion.Tests
 
             Assert.Equal("this.HasBuyEnoughOrderSubTotal(4,100,true,0,[\"A1\"])", text);
         }
+
+        [Fact]
+        public void BackingUpABonusUnderAUsedKeyKeepsTheNewBonus()
+        {
+            var first = BonusTaker.CreateBonus();
+            var second = BonusTaker.CreateBonus();
+
+            BonusTaker.BackupBonus("RuleTextTests", first);
+            BonusTaker.BackupBonus("RuleTextTests", second);
+
+            Assert.Same(second, BonusTaker.RestoreBonus("RuleTextTests"));
+        }
     }
 }

@@ -19,11 +19,11 @@ namespace BriviRen.Promotion.Infrastructure.VO
             // A null key is stored under DEFAULT_KEY.
             if (key == null) key = DEFAULT_KEY;
 
-            // An existing key is removed and not replaced, so calling this twice with the same key
-            // leaves no entry.
+            // An existing key's backup is replaced by the new bonus.
             if (dic.ContainsKey(key))
             {
                 dic.Remove(key);
+                dic.Add(key, bonus);
             }
             else
             {
