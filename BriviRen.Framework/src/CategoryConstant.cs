@@ -12,16 +12,15 @@ namespace BriviRen.Framework
         public const string PRODUCT_CLASS = "PRODUCT_CLASS";
 
         /// <summary>
-        /// These four are settable properties with no default, so they stay null until something
-        /// assigns them.
+        /// These four are settable properties that start with their category key.
         /// </summary>
-        public static string ITEM_UOM { get; set; }
+        public static string ITEM_UOM { get; set; } = "ITEM_UOM";
 
-        public static string ITEM_GROUP { get; set; }
+        public static string ITEM_GROUP { get; set; } = "ITEM_GROUP";
 
-        public static string ITEM_SEASON { get; set; }
+        public static string ITEM_SEASON { get; set; } = "ITEM_SEASON";
 
-        public static string PAYMENT_FOR_TYPE { get; set; }
+        public static string PAYMENT_FOR_TYPE { get; set; } = "PAYMENT_FOR_TYPE";
 
         public const string BASE_SO_GROUP = "BASE_SO_GROUP";
 

@@ -113,6 +113,15 @@ namespace BriviRen.Framework.Tests
         }
 
         [Fact]
+        public void TheUnitGroupSeasonAndPaymentForTypeCategoryKeysNameTheirClassifierLists()
+        {
+            Assert.Equal("ITEM_UOM", CategoryConstant.ITEM_UOM);
+            Assert.Equal("ITEM_GROUP", CategoryConstant.ITEM_GROUP);
+            Assert.Equal("ITEM_SEASON", CategoryConstant.ITEM_SEASON);
+            Assert.Equal("PAYMENT_FOR_TYPE", CategoryConstant.PAYMENT_FOR_TYPE);
+        }
+
+        [Fact]
         public void TheEntityModelIsLoadedBeforeTheDatabaseIsReached()
         {
             // A listener that hangs up at once stands where the database server would be.
