@@ -94,13 +94,12 @@ namespace BriviRen.Framework
         {
             get
             {
-                // Store loading reads m_cfgTerminal directly, not the Terminal property. Touch
-                // Terminal first, otherwise a null terminal reaches LoadConfigInfoFromDB and that
-                // method returns true with the store left at its defaults.
+                // Reading Terminal here loads the terminal section first, so the store is loaded
+                // for the terminal's client type even when Terminal was never read before.
                 if (m_cfgStore == null)
                 {
                     m_cfgStore = new StoreInfo();
-                    LoadConfigInfoFromDB(m_cfgTerminal, m_cfgStore, null);
+                    LoadConfigInfoFromDB((TerminalInfo)Terminal, m_cfgStore, null);
                 }
                 return m_cfgStore;
             }
