@@ -99,8 +99,8 @@ namespace MivoLix
             #endregion
 
             var eventAggregator = new EventAggregator();
-            // Under the lock of GetInstance, which the UI thread may be running meanwhile. The
-            // indexer replaces a null that it cached before the export was composed.
+            // Under the lock that GetInstance, GetAllInstances and BuildUp take on the UI thread
+            // meanwhile. The indexer replaces a null that GetInstance cached before this export.
             lock (objectDictionary)
             {
                 AttributedModelServices.ComposeExportedValue<IEventAggregator>(compContainer, eventAggregator);
@@ -179,12 +179,18 @@ namespace MivoLix
 
         protected override IEnumerable<object> GetAllInstances(Type serviceType)
         {
-            return container.GetExportedValues<object>(AttributedModelServices.GetContractName(serviceType));
+            lock (objectDictionary)
+            {
+                return container.GetExportedValues<object>(AttributedModelServices.GetContractName(serviceType));
+            }
         }
 
         protected override void BuildUp(object instance)
         {
-            AttributedModelServices.SatisfyImportsOnce(container, instance);
+            lock (objectDictionary)
+            {
+                AttributedModelServices.SatisfyImportsOnce(container, instance);
+            }
         }
 
         protected override IEnumerable<Assembly> SelectAssemblies()
