@@ -172,7 +172,7 @@ namespace BriviRen.Report.Provider
                     mainSheet.Cells["C" + index.ToString()].SetValue(item.Tel);
                     mainSheet.Cells["D" + index.ToString()].SetValue(item.Address);
                     mainSheet.Cells["E" + index.ToString()].SetValue(item.Email);
-                    // FillSellOutItemDetail returns the row after its last detail group. The minus
+                    // FillSellOutItemDetail returns the row after its last service. The minus
                     // one followed by the increment leaves index on that row, so the next customer
                     // starts below the details.
                     index = Math.Max(FillSellOutItemDetail(mainSheet, index, item.WeekNumberDetailList), index + 1) - 1;
@@ -222,8 +222,8 @@ namespace BriviRen.Report.Provider
             return true;
         }
         /// <summary>
-        /// Each detail group advances one row. All items inside a group write to that same row, so
-        /// only the last item's values remain.
+        /// Each service of each detail group gets its own row, and the row after the last one is
+        /// returned.
         /// </summary>
         private int FillSellOutItemDetail(Worksheet mainSheet, int index, List<BRIDATOCustomerDoingServiceDetailDTO> datas)
         {
@@ -240,8 +240,8 @@ namespace BriviRen.Report.Provider
 
 
 
+                        index++;
                     }
-                    index++;
                 }
             }
             return index;
