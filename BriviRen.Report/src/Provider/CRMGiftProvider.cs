@@ -136,8 +136,8 @@ namespace BriviRen.Report.Provider
         /// <summary>
         /// Fills the combined summary. Each of the five stock sections (opening, import, export,
         /// export adjust, store) is grouped by counter, and each group gets a label row before its
-        /// gift rows. A section that is null or empty is skipped entirely, with no rows, no total
-        /// and no six-row step.
+        /// gift rows. A section that is null or empty gets no rows and no total, but the six-row
+        /// step past its template rows is still taken.
         /// </summary>
         private void FillSummaryTotalSheet(Worksheet sheet, CRMGiftReportSumDTO data)
         {
@@ -207,14 +207,14 @@ namespace BriviRen.Report.Provider
             }
 
             //Import
+            // The six-row step skips from the previous section's total row to where this
+            // section's data starts in the template. It matches the 6-row spacing of the year
+            // cells A7, A13, A19, A25 and A31, so it is taken even when a section is empty.
+            firstIndex = firstIndex + 6;
             if (data.ImportReports != null && data.ImportReports.Any())
             {
 
                 var groupImportCounters = data.ImportReports.GroupBy(x => x.CounterCode);
-                // The six-row step skips from the previous section's total row to where this
-                // section's data starts in the template. It matches the 6-row spacing of the year
-                // cells A7, A13, A19, A25 and A31.
-                firstIndex = firstIndex + 6;
                 begin = firstIndex;
                 foreach (var childCount in groupImportCounters)
                 {
