@@ -247,11 +247,11 @@ namespace BriviRen.Report.Provider
             }
 
             //Export
+            firstIndex = firstIndex + 6;
             if (data.ExportReports != null && data.ExportReports.Any())
             {
 
                 var groupExportCounters = data.ExportReports.GroupBy(x => x.CounterCode);
-                firstIndex = firstIndex + 6;
                 begin = firstIndex;
                 foreach (var childCount in groupExportCounters)
                 {
@@ -284,11 +284,11 @@ namespace BriviRen.Report.Provider
             }
 
             //ExportAdjust
+            firstIndex = firstIndex + 6;
             if (data.ExportAdjustReports != null && data.ExportAdjustReports.Any())
             {
 
                 var groupExportAdjustCounters = data.ExportAdjustReports.GroupBy(x => x.CounterCode);
-                firstIndex = firstIndex + 6;
                 begin = firstIndex;
                 foreach (var childCount in groupExportAdjustCounters)
                 {
