@@ -198,14 +198,13 @@ namespace BriviRen.Report.Provider
             }
 
             //Imports
+            // Skips the 5 template rows between the previous section's total row and this
+            // section's first data row. Example: opening totals on row 11, so imports start at
+            // 17. The jump is taken even when a section is empty, because its template rows stay.
+            index += 6;
             if (data.ImportReports != null && data.ImportReports.Any())
             {
                 IEnumerable<IGrouping<string, CRMGiftReportInvDTO>> returnsCounters = data.ImportReports.GroupBy(x => { return x.CounterCode; });
-                // Skips the 5 template rows between the previous section's total row and this
-                // section's first data row. Example: opening totals on row 11, so imports start at
-                // 17. These jumps appear only when a section has data. If one section is empty,
-                // the next one starts 6 rows too early compared with the template.
-                index += 6;
                 int beginSum = index;
                 foreach (var item in returnsCounters)
                 {
@@ -237,10 +236,10 @@ namespace BriviRen.Report.Provider
             }
 
             //Exports
+            index += 6;
             if (data.ExportReports != null && data.ExportReports.Any())
             {
                 IEnumerable<IGrouping<string, CRMGiftReportInvDTO>> exportCounters = data.ExportReports.GroupBy(x => { return x.CounterCode; });
-                index += 6;
                 int beginSum = index;
                 foreach (var item in exportCounters)
                 {
@@ -272,10 +271,10 @@ namespace BriviRen.Report.Provider
             }
 
             //Exports Adjust
+            index += 6;
             if (data.ExportAdjustReports != null && data.ExportAdjustReports.Any())
             {
                 IEnumerable<IGrouping<string, CRMGiftReportInvDTO>> exportAdjustCounters = data.ExportAdjustReports.GroupBy(x => { return x.CounterCode; });
-                index += 6;
                 int beginSum = index;
                 foreach (var item in exportAdjustCounters)
                 {
@@ -342,7 +341,7 @@ namespace BriviRen.Report.Provider
             }
 
             // Autofit covers A..P down to the last row written. When every section is empty, index
-            // - 1 is 7.
+            // - 1 is 25.
             Range cell = sheet[string.Format("{0}1:{1}{2}", ReportConstant.COLUMN_NAME_SHEET_CRM_SUM_A,
                 ReportConstant.COLUMN_NAME_SHEET_CRM_SUM_P, index - 1)];
             cell.AutoFitColumns();
