@@ -635,8 +635,8 @@ namespace BriviRen.Services.LocalService.Impl
                 var cus = lstCus.FirstOrDefault();
                 if (cus != null)
                 {
-                    cus.loyalty_flag = true;
                     dbContext.customer_tbl.Attach(cus);
+                    cus.loyalty_flag = true;
                     dbContext.SaveChanges();
                 }
             }
