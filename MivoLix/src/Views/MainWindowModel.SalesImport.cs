@@ -380,7 +380,7 @@ namespace MivoLix.Views
                     // Each cell is validated through CheckCellData. Its wrapper holds either an
                     // ErrorValue or the parsed value, and only a clean value is copied onto the
                     // receipt.
-                    ErrorImportFileWrapper objError = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, (string)row[columnHeader], columnHeader);
+                    ErrorImportFileWrapper objError = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, columnHeader), columnHeader);
                     if (objError.ErrorValue == null)
                     {
                         salrcp.receiptNumber = objError.StringValue;
@@ -391,7 +391,7 @@ namespace MivoLix.Views
                     }
 
                     columnHeader = "Store Code";
-                    ErrorImportFileWrapper objError2 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, (string)row[columnHeader], columnHeader);
+                    ErrorImportFileWrapper objError2 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, columnHeader), columnHeader);
                     if (objError2.ErrorValue == null)
                     {
                         salrcp.storeCode = objError2.StringValue;
@@ -402,7 +402,7 @@ namespace MivoLix.Views
                     }
 
                     columnHeader = "Terminal Code";
-                    ErrorImportFileWrapper objError3 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, (string)row[columnHeader], columnHeader);
+                    ErrorImportFileWrapper objError3 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, columnHeader), columnHeader);
                     if (objError3.ErrorValue == null)
                     {
                         salrcp.terminalCode = objError3.StringValue;
@@ -415,14 +415,14 @@ namespace MivoLix.Views
                     columnHeader = "Salesman Code";
                     // Salesman Code is validated so bad cells are reported, but its value is not
                     // copied onto the receipt.
-                    ErrorImportFileWrapper objError4 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, (string)row[columnHeader], columnHeader);
+                    ErrorImportFileWrapper objError4 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, columnHeader), columnHeader);
                     if (objError4.ErrorValue != null)
                     {
                         p_errorList.Add(objError4.ErrorValue);
                     }
 
                     columnHeader = "Cashier Code";
-                    ErrorImportFileWrapper objError5 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, (string)row[columnHeader], columnHeader);
+                    ErrorImportFileWrapper objError5 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, columnHeader), columnHeader);
                     if (objError5.ErrorValue == null)
                     {
                         salrcp.cashierCode = objError5.StringValue;
@@ -433,7 +433,7 @@ namespace MivoLix.Views
                     }
 
                     columnHeader = "Customer Code";
-                    ErrorImportFileWrapper objError6 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, (string)row[columnHeader], columnHeader);
+                    ErrorImportFileWrapper objError6 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, columnHeader), columnHeader);
                     if (objError6.ErrorValue == null)
                     {
                         salrcp.customerCode = objError6.StringValue;
@@ -444,7 +444,7 @@ namespace MivoLix.Views
                     }
 
                     columnHeader = "Discount Amt On Bill";
-                    ErrorImportFileWrapper objError7 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, (string)row[columnHeader], columnHeader);
+                    ErrorImportFileWrapper objError7 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, columnHeader), columnHeader);
                     if (objError7.ErrorValue == null)
                     {
                         // The Specified flag is set only when the cell yields a value, so a blank
@@ -460,7 +460,7 @@ namespace MivoLix.Views
                     }
 
                     columnHeader = "Subtotal";
-                    ErrorImportFileWrapper objError8 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, (string)row[columnHeader], columnHeader);
+                    ErrorImportFileWrapper objError8 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, columnHeader), columnHeader);
                     if (objError8.ErrorValue == null)
                     {
                         salrcp.subTotalSpecified = objError8.DecimalValue.HasValue;
@@ -473,7 +473,7 @@ namespace MivoLix.Views
                     }
 
                     columnHeader = "Total";
-                    ErrorImportFileWrapper objError9 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, (string)row[columnHeader], columnHeader);
+                    ErrorImportFileWrapper objError9 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, columnHeader), columnHeader);
                     if (objError9.ErrorValue == null)
                     {
                         salrcp.totalSpecified = objError9.DecimalValue.HasValue;
@@ -486,7 +486,7 @@ namespace MivoLix.Views
                     }
 
                     columnHeader = "Transaction No";
-                    ErrorImportFileWrapper objError10 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, (string)row[columnHeader], columnHeader);
+                    ErrorImportFileWrapper objError10 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, columnHeader), columnHeader);
                     // Transaction No is validated for error reporting only; its value is not
                     // stored.
                     if (objError10.ErrorValue != null)
@@ -495,7 +495,7 @@ namespace MivoLix.Views
                     }
 
                     columnHeader = "Tax";
-                    ErrorImportFileWrapper objError11 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, (string)row[columnHeader], columnHeader);
+                    ErrorImportFileWrapper objError11 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, columnHeader), columnHeader);
                     if (objError11.ErrorValue == null)
                     {
                         salrcp.taxSpecified = objError11.DecimalValue.HasValue;
@@ -508,7 +508,7 @@ namespace MivoLix.Views
                     }
 
                     columnHeader = "Approved From";
-                    ErrorImportFileWrapper objError12 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, (string)row[columnHeader], columnHeader);
+                    ErrorImportFileWrapper objError12 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, columnHeader), columnHeader);
                     if (objError12.ErrorValue == null)
                     {
                         salrcp.approvedFrom = objError12.StringValue;
@@ -519,7 +519,7 @@ namespace MivoLix.Views
                     }
 
                     columnHeader = "Create Date";
-                    ErrorImportFileWrapper objError13 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, (string)row[columnHeader], columnHeader);
+                    ErrorImportFileWrapper objError13 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, columnHeader), columnHeader);
                     if (objError13.ErrorValue == null)
                     {
                         salrcp.createDateSpecified = objError13.DateTimeValue.HasValue;
@@ -532,7 +532,7 @@ namespace MivoLix.Views
                     }
                    
                     columnHeader = "Receipt Note";
-                    ErrorImportFileWrapper objError14 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, (string)row[columnHeader], columnHeader);
+                    ErrorImportFileWrapper objError14 = this.CheckCellData(p_nSheetIndex, nRowIndex, p_dataTable.TableName, ImportCellText(row, columnHeader), columnHeader);
                     if (objError14.ErrorValue == null)
                     {
                         salrcp.note = objError14.StringValue;
