@@ -583,21 +583,21 @@ namespace MivoLix.Views
                                 ErrorImportFileWrapper objError = null;
 
                                 columnHeader = "Item No";
-                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, ImportCellText(foundRows[i], columnHeader), columnHeader);
                                 if (objError.ErrorValue == null)
                                     item.sku = objError.StringValue;
                                 else
                                     p_errorList.Add(objError.ErrorValue);
 
                                 columnHeader = "Item Name";
-                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, ImportCellText(foundRows[i], columnHeader), columnHeader);
                                 if (objError.ErrorValue == null)
                                     item.description = objError.StringValue;
                                 else
                                     p_errorList.Add(objError.ErrorValue);
 
                                 columnHeader = "Qty";
-                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, ImportCellText(foundRows[i], columnHeader), columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.quantitySpecified = objError.DecimalValue.HasValue;
@@ -608,7 +608,7 @@ namespace MivoLix.Views
                                     p_errorList.Add(objError.ErrorValue);
 
                                 columnHeader = "Sales Price VND";
-                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, ImportCellText(foundRows[i], columnHeader), columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.priceVndSpecified = objError.DecimalValue.HasValue;
@@ -621,7 +621,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Sales Price USD";
-                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, ImportCellText(foundRows[i], columnHeader), columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.priceUsdSpecified = objError.DecimalValue.HasValue;
@@ -634,7 +634,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Cost VND";
-                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, ImportCellText(foundRows[i], columnHeader), columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.costVndSpecified = objError.DecimalValue.HasValue;
@@ -647,7 +647,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Cost USD";
-                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, ImportCellText(foundRows[i], columnHeader), columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.costUsdSpecified = objError.DecimalValue.HasValue;
@@ -660,7 +660,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Original Price VND";
-                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, ImportCellText(foundRows[i], columnHeader), columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.orgPriceVndSpecified = objError.DecimalValue.HasValue;
@@ -673,7 +673,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Original Price USD";
-                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, ImportCellText(foundRows[i], columnHeader), columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.orgPriceUsdSpecified = objError.DecimalValue.HasValue;
@@ -686,7 +686,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Change Price VND";
-                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, ImportCellText(foundRows[i], columnHeader), columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.changePriceVndSpecified = objError.DecimalValue.HasValue;
@@ -699,7 +699,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Change Price USD";
-                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, ImportCellText(foundRows[i], columnHeader), columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.changePriceUsdSpecified = objError.DecimalValue.HasValue;
@@ -712,7 +712,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Discount";
-                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, ImportCellText(foundRows[i], columnHeader), columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.discountSpecified = objError.DecimalValue.HasValue;
@@ -724,7 +724,7 @@ namespace MivoLix.Views
                                         // with a blank Discount, a bad Discount Type cell is never
                                         // checked.
                                         columnHeader = "Discount Type";
-                                        objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                        objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, ImportCellText(foundRows[i], columnHeader), columnHeader);
                                         if (objError.ErrorValue == null)
                                         {
                                             item.discountTypeSpecified = objError.IntValue.HasValue;
@@ -743,7 +743,7 @@ namespace MivoLix.Views
                                 }
 
                                 columnHeader = "Subtotal";
-                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, (string)foundRows[i][columnHeader], columnHeader);
+                                objError = this.CheckCellData(p_nSheetIndex, p_dataTable.Rows.IndexOf(foundRows[i]) + 2, p_dataTable.TableName, ImportCellText(foundRows[i], columnHeader), columnHeader);
                                 if (objError.ErrorValue == null)
                                 {
                                     item.subTotalSpecified = objError.DecimalValue.HasValue;
