@@ -564,10 +564,11 @@ namespace MivoLix.Views
                             currentPayment_Entity.payment_for_code = this.SelectedType.ID;
                             currentPayment_Entity.store_code = Config.GetInstance.Store.ID;
                             currentPayment_Entity.note = this.Description;
+                            currentPayment_Entity.customer_code = CustomerHelperObj.CustomerID;
                             currentPayment_Entity.delete_flag = false;
                             // For pay-in type "2" with no payment method chosen, a default method
-                            // with ID 1 and action 0 is filled in. This value is not written to
-                            // the row built above.
+                            // with ID 1 and action 0 is filled in. The chosen method and card are
+                            // written as the entry's single payment line.
                             if ("2" == this.SelectedType.ID)
                             {
                                 if (this.SelectedPaymentType == null)
@@ -577,6 +578,7 @@ namespace MivoLix.Views
                                     this.SelectedPaymentType.Action = 0;
                                 }
                             }
+                            currentPayment_Entity.payment_detail_tbl.Add(new payment_detail_tbl() { payment_type_id = this.SelectedPaymentType.ID, payment_detail = this.SelectedCardType == null ? null : this.SelectedCardType.Name, amount = this.Amount });
 
                             try
                             {
