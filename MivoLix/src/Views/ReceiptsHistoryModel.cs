@@ -709,6 +709,7 @@ namespace MivoLix.Views
             try
             {
                 HavePage = true;
+                PageSelected = 1;
                 InitGoodsReceiptSCO();
                 // An empty keyword still yields an eq filter on the empty string. Only null omits
                 // it.
