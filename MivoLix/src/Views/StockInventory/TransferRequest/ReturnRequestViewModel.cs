@@ -792,7 +792,8 @@ namespace MivoLix.Views.StockInventory.TransferRequest
 
             int currentRow = ReturnRequest.ReturnList.IndexOf(SelectedReturn);
             // A new blank row is appended only when Enter is pressed on the last row and that row
-            // has no validation error. Focus then moves to the first column of the next row.
+            // has no validation error; with an error, Enter stays on the row. Focus then moves to
+            // the first column of the next row.
             if (currentRow == ReturnRequest.ReturnList.Count() - 1)
             {
                 if (SelectedReturn.OnGetError == null)
@@ -810,6 +811,10 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     ReturnRequest.ReturnList.Add(returnItem);
                     NotifyOfPropertyChange(() => this.CanSave);
                     NotifyOfPropertyChange(() => this.CanSubmit);
+                }
+                else
+                {
+                    return;
                 }
             }
             SelectedReturn = ReturnRequest.ReturnList[currentRow + 1];
