@@ -868,6 +868,10 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                         returnItem.PropertyChanged += new PropertyChangedEventHandler(ItemPropertyChanged);
                     ReturnRequest.ExchangeList.Add(returnItem);
                 }
+                else
+                {
+                    return;
+                }
             }
             SelectedExchange = ReturnRequest.ExchangeList[currentRow + 1];
 
