@@ -263,6 +263,7 @@ namespace MivoLix.Views.Survey
             CALDAVIOSecurityService securityService = CALDAVIOUnityContainer.Current.GetInstance<CALDAVIOSecurityService>();
             AllowExport = securityService.Authorize(ListOperationName_New.EXP_Cust_CallingList_L);
             AllowEnterResponse = securityService.Authorize(ListOperationName_New.E_Cust_CallingList_Resp);
+            AllowDeleteCustomerCalling = securityService.Authorize(ListOperationName_New.D_Cust_CallingList);
             viewAllCounter = HavePermission(ListOperationName_New.R_Daily_Sales_All);
 
             //Init Singleton Search Dispatcher
