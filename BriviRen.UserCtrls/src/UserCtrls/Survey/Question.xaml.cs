@@ -77,10 +77,10 @@ namespace BriviRen.UserCtrls.Survey
                             surveyResultDetailVO result;
                             if (surveyResults.ContainsKey(responseDTO.ResponseId.Value))
                             {
-                                // Only the text is restored and the checkbox stays unchecked.
-                                // isChoose remains false, so this text is not returned until the
-                                // user checks the box.
+                                // Checking the box sets isChoose, so the earlier answer is
+                                // returned again with its text.
                                 result = surveyResults[(long)responseDTO.ResponseId];
+                                (responseTemplate as MultiResponse).cbx.IsChecked = true;
                                 (responseTemplate as MultiResponse).mtl_description.Text = result.description;
                             }
                         }
