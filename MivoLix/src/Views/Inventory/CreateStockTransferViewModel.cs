@@ -1322,7 +1322,7 @@ namespace MivoLix.Views.Inventory
 
                 int i = ItemsList.IndexOf(SelectedItem);
                 // Enter on the last row adds a blank row, but only for users allowed to add items
-                // manually; otherwise ItemsList[i + 1] below is out of range on the last row.
+                // manually; for other users Enter stays on the last row.
                 if (this.CanAddManually && i == ItemsList.Count() - 1)
                 {
                     if (SelectedItem.OnGetError == null)
@@ -1341,6 +1341,10 @@ namespace MivoLix.Views.Inventory
                     transferItemVO item = new transferItemVO();
                     item.PropertyChanged += NewItemPropertyChanged;
                     ItemsList.Add(item);
+                }
+                else if (i == ItemsList.Count() - 1)
+                {
+                    return;
                 }
 
                 SelectedItem = ItemsList[i + 1];
