@@ -443,16 +443,17 @@ namespace BriviRen.Procurement.Views.Replenishment
                 try
                 {
                     // ID is read with .Value, so a row with no ID throws here. That exception is
-                    // caught and logged like any service failure.
+                    // caught and reported like any service failure.
                     dataService.deleteReplenishmentProgram(SelectedItem.ID.Value);
+                    DialogHelper.ShowInformationMessage(Language.LanguageManager.GetResource(BriviRen.Language.LanguageKeys.DELETE_ALL_COMPLETE));
                 }
                 catch (Exception exx)
                 {
                     logWriter.Write(exx,"Procurement");
+                    DialogHelper.ShowErrorMessage("Can not delete replenishment program");
                 }
                 finally
                 {
-                    DialogHelper.ShowInformationMessage(Language.LanguageManager.GetResource(BriviRen.Language.LanguageKeys.DELETE_ALL_COMPLETE));
                     this.PagingObject.LoadData();
                 }
             }
