@@ -18,6 +18,7 @@ using BriviRen.Transformer;
 using BriviRen.Transformer.Procurement.Manager;
 using BriviRen.UserCtrls.DialogHelper;
 using MivoLix;
+using Omu.ValueInjecter;
 namespace BriviRen.Procurement.Views.Replenishment
 {
     /// <summary>
@@ -424,12 +425,13 @@ namespace BriviRen.Procurement.Views.Replenishment
                 BriviRen.ServicesInterface.Procurement.IReplenishmentProgram model = IoC.Get<BriviRen.ServicesInterface.Procurement.IReplenishmentProgram>();
                 if (model != null)
                 {
-                    SelectedItem.Name += " Copy";
+                    ReplenishmentProgramVO copy = (ReplenishmentProgramVO)new ReplenishmentProgramVO().InjectFrom(SelectedItem);
+                    copy.Name += " Copy";
                     (model as IReplenishmentProgram).ClearAllData();
                     (model as IReplenishmentProgram).isEdit = false;
                     (model as IReplenishmentProgram).HasData = true;
 
-                    (model as IReplenishmentProgram).Construct(SelectedItem);
+                    (model as IReplenishmentProgram).Construct(copy);
                     (model as IReplenishmentProgram).EditSuccess += new BriviRen.ServicesInterface.Promotion.CustomEvent.RefreshAfterEdit(model_EditSuccess);
                 }
                 ((dynamic)MainView).ActivateItem(model as IScreen);
