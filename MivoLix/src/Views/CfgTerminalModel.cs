@@ -434,6 +434,9 @@ namespace MivoLix.Views
             catch (Exception ex)
             {
                 Logger.Write(string.Format("An exception on SaveConfig()  {0}\n{1}", ex.Message, ex.StackTrace), "General");
+                XmlDataProvider lang = (XmlDataProvider)Application.Current.Resources["Language"];
+                DialogHelper.ShowErrorMessage(LanguageDOM.GetLanguageInstance(lang).GetLanguageByTagName("InvokeWebserviceError"));
+                result = false;
             }
             return result;
         }
