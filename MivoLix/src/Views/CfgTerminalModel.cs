@@ -909,11 +909,12 @@ namespace MivoLix.Views
                         catch (Exception ex)
                         {
                             m_logWriter.Write(string.Format("Getting sequence list of db code [{0}] from server, with exception [{1}]", _store.DBCode, ex.ToString()), "General", 3);
+                            throw;
                         }
                     }
                 }
-                // Shared connections are closed once the download is done, whether it worked or
-                // not.
+                // Shared connections are closed once the download is done; a failed download
+                // goes to SaveConfig, which reports it, before this line.
                 SQLConnectionManager.CloseSharedConnections();
             }
         }
