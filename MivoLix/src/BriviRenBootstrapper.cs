@@ -122,16 +122,20 @@ namespace MivoLix
             IValueConverter prStatusConverter = IoC.Get<IValueConverter>("prStatusConverter");
             IValueConverter poStatusConverter = IoC.Get<IValueConverter>("poStatusConverter");
 
-            // Resources.Add throws on a duplicate key, so this method must run only once.
-            Application.Current.Resources.Add("genderConverter", gender);
-            Application.Current.Resources.Add("maritalConverter", marital);
-            Application.Current.Resources.Add("statusConverter", status);
-            Application.Current.Resources.Add("BoolToVisibilityConverter", boolVisibilityConverter);
-            Application.Current.Resources.Add("revertBoolConverter", revertboolconverter);
-            Application.Current.Resources.Add("promotionStatusConverter", poststatusconverter);
-            Application.Current.Resources.Add("voucherStatusConverter", voststatusconverter);
-            Application.Current.Resources.Add("prStatusConverter", prStatusConverter);
-            Application.Current.Resources.Add("poStatusConverter", poStatusConverter);
+            // Resources.Add throws on a duplicate key, so this method must run only once. The
+            // views read the application resources on the UI thread, so they are added there.
+            Execute.OnUIThread(() =>
+            {
+                Application.Current.Resources.Add("genderConverter", gender);
+                Application.Current.Resources.Add("maritalConverter", marital);
+                Application.Current.Resources.Add("statusConverter", status);
+                Application.Current.Resources.Add("BoolToVisibilityConverter", boolVisibilityConverter);
+                Application.Current.Resources.Add("revertBoolConverter", revertboolconverter);
+                Application.Current.Resources.Add("promotionStatusConverter", poststatusconverter);
+                Application.Current.Resources.Add("voucherStatusConverter", voststatusconverter);
+                Application.Current.Resources.Add("prStatusConverter", prStatusConverter);
+                Application.Current.Resources.Add("poStatusConverter", poStatusConverter);
+            });
 
             #endregion
 
