@@ -124,11 +124,12 @@ namespace MivoLix
 
             // Resources.Add throws on a duplicate key, so this method must run only once. The
             // views read the application resources on the UI thread, so they are added there.
+            // App.xaml already declares the first three, so those are set instead.
             Execute.OnUIThread(() =>
             {
-                Application.Current.Resources.Add("genderConverter", gender);
-                Application.Current.Resources.Add("maritalConverter", marital);
-                Application.Current.Resources.Add("statusConverter", status);
+                Application.Current.Resources["genderConverter"] = gender;
+                Application.Current.Resources["maritalConverter"] = marital;
+                Application.Current.Resources["statusConverter"] = status;
                 Application.Current.Resources.Add("BoolToVisibilityConverter", boolVisibilityConverter);
                 Application.Current.Resources.Add("revertBoolConverter", revertboolconverter);
                 Application.Current.Resources.Add("promotionStatusConverter", poststatusconverter);
