@@ -338,6 +338,7 @@ namespace MivoLix.Views
                 NewMembership.pointRuleAmount = int.Parse(PointRule);
                 NewMembership.membershipName = MembershipName;
                 NewMembership.description = Description;
+                NewMembership.membershipCode = MembershipCode;
 
                 NewMembership.brandCode = this.SelectedBrand.counterBrandCode;
                 NewMembership.updateDateSpecified = true;
