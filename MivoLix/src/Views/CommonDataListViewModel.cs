@@ -655,8 +655,8 @@ namespace MivoLix.Views
         }
         #endregion
         /// <summary>
-        /// Requests page 0 with the same keyword and page size to learn the page count. The result
-        /// requires a non-empty array, since DataList[0] is read.
+        /// Requests page 0 with the same keyword and page size to learn the page count. An empty
+        /// result gives 0 pages.
         /// </summary>
         public long SearchTotalPages()
         {
@@ -665,7 +665,7 @@ namespace MivoLix.Views
             _searchData.currentPage = 0;
              _searchData.advancedSearchText = _searchCategory.advancedSearchText;
             DataList = CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().SearchCategory(_searchData);
-            if (DataList != null)
+            if (DataList != null && DataList.Length > 0)
             {
                 // currentPage is reused only to carry the total page count back to the caller.
                 // total_pages is what OnGetSourceData compares against.
