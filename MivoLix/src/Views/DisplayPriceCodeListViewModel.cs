@@ -1442,15 +1442,15 @@ namespace MivoLix.Views
                     // On completion the list is reloaded from the server: page count first, then
                     // the current page.
                     case JobCode.COMPLETED:
-                        this.IsBusy = Visibility.Collapsed;
-                        base.CurrentTaskStatus = LanguageResource.Completed;
-                        DialogHelper.ShowInformationMessage( LanguageResource.GetLanguage("MSG_IMP_005") );
-
                         // The handler is detached before stopping. A new delegate with the same
                         // target and method compares equal, so this removes the one attached in
                         // OpenImportPrice.
                         _timer.Tick -= new EventHandler(Dispatcher_Tick);
                         _timer.Stop();
+                        this.IsBusy = Visibility.Collapsed;
+                        base.CurrentTaskStatus = LanguageResource.Completed;
+                        DialogHelper.ShowInformationMessage( LanguageResource.GetLanguage("MSG_IMP_005") );
+
                         this.IsImport = false;
 
                         GetPages();
@@ -1462,6 +1462,8 @@ namespace MivoLix.Views
                     // otherwise the import just ends with the error status.
                     case JobCode.ERROR:
                         {
+                            _timer.Tick -= new EventHandler(Dispatcher_Tick);
+                            _timer.Stop();
                             XmlDocument doc = new XmlDocument();
                             doc.LoadXml(Job.note);
 
@@ -1492,8 +1494,6 @@ namespace MivoLix.Views
 
                             this.IsBusy = Visibility.Collapsed;
                             base.CurrentTaskStatus = LanguageResource.Error;
-                            _timer.Tick -= new EventHandler(Dispatcher_Tick);
-                            _timer.Stop();
                             this.IsImport = false;
 
                             Job = null;
