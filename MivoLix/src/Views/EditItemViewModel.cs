@@ -1274,18 +1274,18 @@ namespace MivoLix.Views
         }
 
         /// <summary>
-        /// Copies the combo selections into SelectedItem. The *Specified flags are set so the WCF
+        /// Copies the combo selections into NewItemDTO. The *Specified flags are set so the WCF
         /// serializer sends the quantity and type fields. itemType is parsed from the type code, so
         /// a non-numeric code throws here.
         /// </summary>
         private void AssignValue()
         {
             BriviRen.Framework.LogUtil.WriteLog("BEGIN AssignValue", LogCategory.General, TraceEventType.Information);
-            SelectedItem.defaultMaxQtySpecified = SelectedItem.defaultMinQtySpecified = SelectedItem.itemTypeSpecified = true;
+            NewItemDTO.defaultMaxQtySpecified = NewItemDTO.defaultMinQtySpecified = NewItemDTO.itemTypeSpecified = true;
             if (SelectedType != null)
-                SelectedItem.itemType = int.Parse(SelectedType.code);
+                NewItemDTO.itemType = int.Parse(SelectedType.code);
             if (SelectedBrand != null)
-                SelectedItem.brandCode = SelectedBrand.categoryCode;
+                NewItemDTO.brandCode = SelectedBrand.categoryCode;
             BriviRen.Framework.LogUtil.WriteLog("END AssignValue", LogCategory.General, TraceEventType.Information);
 
         }
@@ -1880,7 +1880,7 @@ namespace MivoLix.Views
                     ImagePath = filename;
                     // The preview shows the full path, but only the bare file name is stored on
                     // the item.
-                    SelectedItem.imagePath1 = dlg.SafeFileName;
+                    NewItemDTO.imagePath1 = dlg.SafeFileName;
                 }
             }
             catch (Exception exception)

@@ -230,6 +230,7 @@ namespace MivoLix.Models.Catalog {
             retVal.franchiseDescription = this.franchiseDescription;
             retVal.functionCode = this.functionCode;
             retVal.functionDescription = this.functionDescription;
+            retVal.imagePath1 = this.imagePath1;
             retVal.itemNameEn = this.itemNameEn;
             retVal.itemNameVn = this.itemNameVn;
             retVal.itemStatus = this.itemStatus;
@@ -338,6 +339,7 @@ namespace MivoLix.Models.Catalog {
             this.franchiseDescription = item.franchiseDescription;
             this.functionCode = item.functionCode;
             this.functionDescription = item.functionDescription;
+            this.imagePath1 = item.imagePath1;
             this.itemNameEn = item.itemNameEn;
             this.itemNameVn = item.itemNameVn;
             this.itemStatus = item.itemStatus;
