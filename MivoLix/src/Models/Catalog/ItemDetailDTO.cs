@@ -225,6 +225,9 @@ namespace MivoLix.Models.Catalog {
             retVal.countryOrg = this.countryOrg;
             retVal.currentPrice = this.currentPrice;
             retVal.defaultMaxQty = this.defaultMaxQty;
+            retVal.defaultMaxQtySpecified = true;
+            retVal.defaultMinQty = this.defaultMinQty;
+            retVal.defaultMinQtySpecified = true;
             retVal.description = this.description;
             retVal.franchiseCode = this.franchiseCode;
             retVal.franchiseDescription = this.franchiseDescription;
@@ -334,6 +337,7 @@ namespace MivoLix.Models.Catalog {
             this.countryOrg = item.countryOrg;
             this.currentPrice = item.currentPrice;
             this.defaultMaxQty = item.defaultMaxQty;
+            this.defaultMinQty = item.defaultMinQty;
             this.description = item.description;
             this.franchiseCode = item.franchiseCode;
             this.franchiseDescription = item.franchiseDescription;
