@@ -729,12 +729,15 @@ namespace MivoLix.Views
                     // Delete recieved in historyy before call sync function (to avoid duplicating with server)
                     DateTime l_Now = PoSHelper.GetCurrentDateTime();
                     System.Transactions.TransactionOptions l_TxOption = new System.Transactions.TransactionOptions { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted };
+                    // Both scopes below run in this one transaction, so the deletes are committed
+                    // only together with the inserts that replace them.
+                    System.Transactions.CommittableTransaction l_SyncTx = new System.Transactions.CommittableTransaction();
 
                     try
                     {
                         // The three delete groups share one scope, so either all of them commit or
                         // none do. Each group saves separately, inside that scope.
-                        using (var scope = new System.Transactions.TransactionScope())
+                        using (var scope = new System.Transactions.TransactionScope(l_SyncTx))
                         {
                             #region Remove Saoj_Payment_tbl that existing
                             var deletePayment = from p in payment_tbl where System.Data.Entity.SqlServer.SqlFunctions.DateDiff("day", l_Now, p.payment_date) == 0 select p;
@@ -805,10 +808,10 @@ namespace MivoLix.Views
                         }
 
                         l_TxOption.IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted;
-                        // The inserts run in a second scope, separate from the deletes. The
-                        // deletes are already committed at this point. If the server calls fail,
-                        // today's local rows stay deleted and nothing replaces them.
-                        using (var scope = new System.Transactions.TransactionScope())
+                        // The inserts run in a second scope over the same transaction as the
+                        // deletes. Nothing is committed yet at this point. If the server calls fail,
+                        // the deletes roll back with the inserts and today's local rows stay.
+                        using (var scope = new System.Transactions.TransactionScope(l_SyncTx))
                         {
                             bool successful = true;
 
@@ -833,7 +836,8 @@ namespace MivoLix.Views
                                     // The three calls run in order. If one throws, the later ones
                                     // are skipped, but results already received are still inserted
                                     // below. Because successful is then false, the scope is never
-                                    // completed, and those inserts roll back when it is disposed.
+                                    // completed, and those inserts and the deletes roll back when it
+                                    // is disposed.
                                     result = saleServices.syncSaleReceipt(sco);
                                     p_paymentList = saleServices.syncPayment(sco);
                                     p_giftCertificatevo = saleServices.syncGiftCertificate(sco);
@@ -966,12 +970,13 @@ namespace MivoLix.Views
                                         }
                                     }
                                 }
-                                // The inserts are committed only when all three server calls
-                                // succeeded. A partial result leaves the local tables with today's
-                                // rows deleted and nothing new added.
+                                // The deletes and inserts are committed only when all three server
+                                // calls succeeded. A partial result leaves the local tables as they
+                                // were before the sync.
                                 if (successful)
                                 {
                                     scope.Complete();
+                                    l_SyncTx.Commit();
                                 }
                             }
                         }
