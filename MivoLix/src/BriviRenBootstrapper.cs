@@ -235,7 +235,10 @@ namespace MivoLix
                 var result = windowManager.ShowDialog(settingModel, null);
                 // Cancelling first-start setup closes the application.
                 if (result == false)
+                {
                     Application.Shutdown();
+                    return;
+                }
             }
             // Check and upgrade synchronization tool
 
