@@ -273,7 +273,9 @@ namespace MivoLix.Views
                                         PageItemsList.Add(i);
                                     }
                                 }
-                                if (PageSelected < 1 || PageSelected > MAX_PAGE) PageSelected = 1;
+                                // Assigned even when the page is kept, so the paging buttons
+                                // and the page box follow the new MAX_PAGE.
+                                PageSelected = (PageSelected < 1 || PageSelected > MAX_PAGE) ? 1 : PageSelected;
                                 // The page combobox is enabled only when at least one record
                                 // exists.
                                 ComboboxLoad = true;
