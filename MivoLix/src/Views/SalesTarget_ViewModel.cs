@@ -499,8 +499,7 @@ namespace MivoLix.Views
         #region Xml
         /// <summary>
         /// A corrupt or empty file is swallowed by the inner catch and yields an empty list. A
-        /// missing file is logged by the outer catch, and ChildGoalList is then left as it was
-        /// before the call.
+        /// missing file is created empty by OpenOrCreate, so it yields an empty list too.
         /// </summary>
         public void LoadFile()
         {
@@ -510,7 +509,7 @@ namespace MivoLix.Views
 
                 ChildGoalList salesgoalList = null;
                 XmlSerializer serializer = new XmlSerializer(typeof(ChildGoalList));
-                FileStream fs = new FileStream(xmlReturn, FileMode.Open);
+                FileStream fs = new FileStream(xmlReturn, FileMode.OpenOrCreate);
                 ChildGoalList = new BindableCollection<ChildGoal>();
                 try
                 {
