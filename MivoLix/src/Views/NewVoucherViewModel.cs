@@ -338,8 +338,9 @@ namespace MivoLix.Views
                     else _Voucher.status = 0;
                     _Voucher.statusDescription = (CALDAVIOUnityContainer.Current.GetInstance<ISSMMasterDataService>().GetTypeByClassAndCode(TypeClass.STATUS, _Voucher.status.ToString())).name;
                     _Voucher.updateDate = DateTime.Now;
-                    // totalValue is never set from the sheet, so availableValue copies whatever
-                    // default totalValue holds.
+                    // A new voucher holds its whole value, so total and available both take the
+                    // sheet's value.
+                    _Voucher.totalValue = _Voucher.voucherValue;
                     _Voucher.availableValue = _Voucher.totalValue;
                     _Voucher.voucherGiftType = 0;
                     _Voucher.deleteFlag = false;
