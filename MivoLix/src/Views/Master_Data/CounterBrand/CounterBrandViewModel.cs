@@ -727,7 +727,7 @@ namespace MivoLix.Views.Master_Data.CounterBrand
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     XmlElement xmlCounter = xmlDoc.CreateElement("counterBrandRule");
-                    if (!string.IsNullOrEmpty(dt.Rows[i][constant.CounterBrandName].ToString()))
+                    if (!string.IsNullOrEmpty(dt.Rows[i][constant.CounterBrandCode].ToString()))
                     {
                         XmlElement xmlCounterCode = xmlDoc.CreateElement(constant.counterBrandCode);
                         xmlCounterCode.InnerText = dt.Rows[i][constant.CounterBrandCode].ToString();
