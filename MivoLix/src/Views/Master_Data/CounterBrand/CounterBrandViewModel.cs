@@ -592,7 +592,14 @@ namespace MivoLix.Views.Master_Data.CounterBrand
                         this.ExecuteImport();
                         this.IsBusy = Visibility.Collapsed;
                         this.CurrentTaskStatus = LanguageResource.Completed;
-                        DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("MSG_IMP_005"));
+                        if (this.success)
+                        {
+                            DialogHelper.ShowInformationMessage(LanguageResource.GetLanguage("MSG_IMP_005"));
+                        }
+                        else
+                        {
+                            DialogHelper.ShowErrorMessage(LanguageResource.GetLanguage("MSG_IMP_006"));
+                        }
                         LoadData();
                     }
                 }
@@ -692,6 +699,7 @@ namespace MivoLix.Views.Master_Data.CounterBrand
             }
             catch (Exception ex)
             {
+                this.success = false;
                 this.logWriter.Write("End save import ASN", "General", 3);
                 if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                 {
