@@ -2660,9 +2660,11 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                     }
 
                     //Build row
-                    for (int currentRow = 1; currentRow < currentSheet.PhysicalNumberOfRows; currentRow++)
+                    for (int currentRow = 1; currentRow <= currentSheet.LastRowNum; currentRow++)
                     {
                         IRow sheetRow = currentSheet.GetRow(currentRow);
+                        if (sheetRow == null)
+                            continue;
                         DataRow toAdd = data.NewRow();
                         toAdd.ItemArray = data.Columns.Cast<DataColumn>().Select(c => sheetRow.GetCell(c.Ordinal, MissingCellPolicy.CREATE_NULL_AS_BLANK).ToString()).ToArray();
                         data.Rows.Add(toAdd);
