@@ -414,10 +414,10 @@ namespace MivoLix.Views.Survey
 
             // On a local terminal, staff are limited to the counters loaded in initListCounter, so
             // that method must run first. If ListCounterCodes was left null because the search
-            // returned nothing, this Select throws.
+            // returned nothing, staff are not limited by counter, as Search does with no counters.
             if (Config.GetInstance.Terminal.ClientType == ClientType.Counter)
             {
-                string[] counterCodes = ListCounterCodes.Select(x => x.inventoryCode).ToArray<string>();
+                string[] counterCodes = ListCounterCodes == null ? null : ListCounterCodes.Select(x => x.inventoryCode).ToArray<string>();
                 staffSCO.counterCodes = counterCodes;
                 List<staffVO> outStaffVOs = CALDAVIOUnityContainer.Current.GetInstance<IUserLocalService>().SearchStaff(staffSCO);
                 if (outStaffVOs != null)
