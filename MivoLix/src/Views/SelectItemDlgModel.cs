@@ -259,6 +259,14 @@ namespace MivoLix.Views
 				// passes pOSearh to GetPages and LoadData.
 				pOSearh = new purchaseOrderSCO();
 				pOSearh.maxResult = Constants.MAX_RECORD;
+				if (!string.IsNullOrEmpty(PONo))
+				{
+					pOSearh.poNumber = new searchTextVO() { eq = PONo };
+				}
+				if (!string.IsNullOrEmpty(POName))
+				{
+					pOSearh.poName = new searchTextVO() { eq = POName };
+				}
 
 				pOSearh.currentPage = PageSelected;
 				PagingCmd = new DelegateCommand(PagingProcess);
