@@ -28,7 +28,7 @@ namespace MivoLix.Views.Sale.SaleOrder
         AutoCompleteManager _acmCustomerCodeSuggestion;
         IAutoCompleteDataProvider CustomerNameSuggestion = new SuggestionProvider(AutoCompleteType.CustomerName);
         AutoCompleteManager _acmCustomerNameSuggestion;
-        IAutoCompleteDataProvider SKUSuggestion;
+        IAutoCompleteDataProvider SKUSuggestion = new SuggestionProvider(AutoCompleteType.ItemID);
         AutoCompleteManager _acmSKUSuggestion;
         #endregion
  
@@ -49,8 +49,6 @@ namespace MivoLix.Views.Sale.SaleOrder
             if (_acmSKUSuggestion == null)
             {
                 _acmSKUSuggestion = new dragonz.actb.core.AutoCompleteManager(txtSearchID);
-                // SKUSuggestion is never assigned in this class, so this manager is handed a null
-                // provider.
                 _acmSKUSuggestion.DataProvider = SKUSuggestion;
                 _acmSKUSuggestion.Asynchronous = true;
                 _acmSKUSuggestion.AutoAppend = true;
