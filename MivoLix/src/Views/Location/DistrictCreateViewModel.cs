@@ -288,6 +288,7 @@ namespace MivoLix.Views.Location
             logWriter.Write("Begin add district", "General", 2);
             try
             {
+                District.provinceCode = SelectedProvince.provinceCode;
                 var result = dataService.AddDistrict(District);
 
                 if (result == null)
