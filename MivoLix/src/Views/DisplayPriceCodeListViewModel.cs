@@ -31,6 +31,7 @@ using System.Windows.Input;
 using System.IO;
 using NPOI.SS.UserModel;
 using MivoLix.Views.Common;
+using Omu.ValueInjecter;
 
 namespace MivoLix.Views
 {
@@ -1611,29 +1612,29 @@ namespace MivoLix.Views
 
         /// <summary>
         /// Fetches every matching price in pages of MAX_RESULT_EX, then fills a copy of the
-        /// "D_PriceCodeInfo" template range. The criteria object's page size is set back once the
-        /// export ends.
+        /// "D_PriceCodeInfo" template range. The export pages through a copy of the criteria, so
+        /// the grid's page, page size and page count are left as they were.
         /// </summary>
         public void DoGetDataToExport(SaveFileDialog save_dlg)
         {
             this.PercentProgress = "0%";
             double percent = 0;
             base.CurrentTaskStatus = constant.Exporting;
-            int gridMaxResult = this._searchPriceCode.maxResult;
+            priceSCO _searchPriceCode = (priceSCO)new priceSCO().InjectFrom(this._searchPriceCode);
 
             try
             {
-                this._searchPriceCode.currentPage = 1;
-                this._searchPriceCode.maxResult = MAX_RESULT_EX;
+                _searchPriceCode.currentPage = 1;
+                _searchPriceCode.maxResult = MAX_RESULT_EX;
 
 
-                MAX_RECORDS = (long)base.dataService.CountPriceCode(_searchPriceCode);
+                long exportRecords = (long)base.dataService.CountPriceCode(_searchPriceCode);
                 // The page count is (records - 1) / 1000 + 1. For example, 2500 records gives 3.
                 // Zero records gives (-1) / 1000 + 1 = 1, so one query still runs.
-                int exportPages = (int)(MAX_RECORDS - 1) / MAX_RESULT_EX + 1;
+                int exportPages = (int)(exportRecords - 1) / MAX_RESULT_EX + 1;
 
                 DataTable dt = new DataTable();
-                while (this._searchPriceCode.currentPage <= exportPages)
+                while (_searchPriceCode.currentPage <= exportPages)
                 {
                     priceVO[] priceCodeList = base.dataService.SearchPriceCode(_searchPriceCode);
 
@@ -1650,7 +1651,7 @@ namespace MivoLix.Views
                         }
                     }
 
-                    this._searchPriceCode.currentPage++;
+                    _searchPriceCode.currentPage++;
                     // Progress is scaled to 95 % and computed after the page number moves on. With
                     // 3 pages the first page shows 2/3 × 95 = 63 %, and after the last page 4/3 ×
                     // 95 = 127, which the check below hides.
@@ -1748,10 +1749,6 @@ namespace MivoLix.Views
                     if (ExceptionPolicy.HandleException(ex, "UI Policy"))
                         throw;
                 }
-            }
-            finally
-            {
-                this._searchPriceCode.maxResult = gridMaxResult;
             }
         }
 
