@@ -1633,7 +1633,7 @@ namespace MivoLix.Views
 
         /// <summary>
         /// Rebuilds the history search from scratch each time, so filters cleared on screen do not
-        /// linger in the request. It then recounts the pages and loads the current page.
+        /// linger in the request. It then loads the first page and recounts the pages.
         /// </summary>
         public void SearchHistory()
         {
@@ -1641,6 +1641,7 @@ namespace MivoLix.Views
 
             try
             {
+                PageSelected = 1;
                 InitItemHistory();
 
                 // A date bound counts only when its *Specified flag is set. This follows the WCF
@@ -1708,8 +1709,8 @@ namespace MivoLix.Views
                     _searchItemHistory.transactionType.@in = TransactionTypeCodeList;
                 }
 
-                GetPages();
                 LoadItemHistory();
+                GetPages();
             }
             catch (Exception ex)
             {
