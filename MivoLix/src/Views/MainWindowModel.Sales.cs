@@ -717,6 +717,7 @@ namespace MivoLix.Views
             {
                 // Clear receipt today
                 bool isDeleteSuccessful = false;
+                bool isSyncSuccessful = false;
                 // The context is disposed at the end of this block. Both transaction scopes and
                 // every SaveChanges call work through this one instance.
                 using (BriviRen.DBEntity.RmsEntities entity = BriviRen.Framework.CALDAVIOCommonServicesProvider.Current.CALDAVIOEntities)
@@ -854,8 +855,8 @@ namespace MivoLix.Views
                                     {
                                         message = MivoLix.Views.Common.LanguageResource.GetLanguage(BriviRen.Framework.WSErrorCode.TranslateErrorCode(ex2.Detail.errorCode));
                                     }
-                                    // Sync failures are only logged here. The user still sees the
-                                    // normal completion message at the end.
+                                    // Sync failures are logged here. The user sees the error
+                                    // message at the end.
                                     this.m_logWriter.Write(String.Format("Cannot get data from server, exception = [{0}]", message), "General", 3);
                                 }
                                 if (p_giftCertificatevo != null)
@@ -977,6 +978,7 @@ namespace MivoLix.Views
                                 {
                                     scope.Complete();
                                     l_SyncTx.Commit();
+                                    isSyncSuccessful = true;
                                 }
                             }
                         }
@@ -984,7 +986,7 @@ namespace MivoLix.Views
                     catch (Exception ex)
                     {
                         // Any exception from the delete or insert phases ends up here. It is
-                        // logged, and the user still receives the completion message.
+                        // logged, and the user receives the error message.
                         this.m_logWriter.Write(String.Format("Sync_SaleReceipt_Payin_Payout_Gift with exception [{0}]", ex.ToString()), "General", 3);
                     }
                 }
@@ -992,11 +994,13 @@ namespace MivoLix.Views
                 // database use opens a fresh connection.
                 BriviRen.Framework.SQLConnectionManager.CloseSharedConnections();
 
-                // This confirmation is shown whether or not the sync succeeded. Failures only
-                // appear in the log.
-                message = BriviRen.Framework.LanguageDOM.GetLanguageInstance(Language).GetLanguageByTagName("Message_Inform_Sync_Receipt");
+                // The confirmation is shown only when the sync succeeded; otherwise an error.
+                message = BriviRen.Framework.LanguageDOM.GetLanguageInstance(Language).GetLanguageByTagName(isSyncSuccessful ? "Message_Inform_Sync_Receipt" : "InvokeWebserviceError");
                 captionMsg = BriviRen.Framework.LanguageDOM.GetLanguageInstance(Language).GetLanguageByTagName("Message_WarningCaption");
-                BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowInformationMessage(message);
+                if (isSyncSuccessful)
+                    BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowInformationMessage(message);
+                else
+                    BriviRen.UserCtrls.DialogHelper.DialogHelper.ShowErrorMessage(message);
             }
         }
 
