@@ -826,16 +826,18 @@ namespace MivoLix.Views
                         dt.Columns.Add(headerCell.ToString());
                     }
 
-                    for (int rowNumber = 1; rowNumber < sheet.PhysicalNumberOfRows; rowNumber++)
+                    for (int rowNumber = 1; rowNumber <= sheet.LastRowNum; rowNumber++)
                     {
                         IRow sheetRow = sheet.GetRow(rowNumber);
 
                         DataRow newRow = dt.NewRow();
                         // Missing cells come back as blanks, so every row has a string for every
-                        // header column.
-                        newRow.ItemArray = dt.Columns.Cast<DataColumn>()
-                                        .Select(c => sheetRow.GetCell(c.Ordinal, MissingCellPolicy.CREATE_NULL_AS_BLANK).ToString())
-                                        .ToArray();
+                        // header column. An empty sheet row stays a blank row, which FormatDataTable
+                        // drops, so the rows keep their sheet positions.
+                        if (sheetRow != null)
+                            newRow.ItemArray = dt.Columns.Cast<DataColumn>()
+                                            .Select(c => sheetRow.GetCell(c.Ordinal, MissingCellPolicy.CREATE_NULL_AS_BLANK).ToString())
+                                            .ToArray();
 
                         dt.Rows.Add(newRow);
                     }
