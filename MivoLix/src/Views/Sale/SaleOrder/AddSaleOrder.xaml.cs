@@ -1,5 +1,6 @@
 using dragonz.actb.core;
 using dragonz.actb.provider;
+using BriviRen.UserCtrls.AutoComplete;
 using BriviRen.Framework;
 using BriviRen.WSProxy;
 using System.Windows;
@@ -15,9 +16,9 @@ namespace MivoLix.Views.Sale.SaleOrder
 		AutoCompleteManager _acmSKUSuggestion = null;
 		AutoCompleteManager _acmCustomerCodeSuggestion = null;
         AutoCompleteManager _acmCustomerNameSuggestion = null;
-		IAutoCompleteDataProvider SKUSuggestion = null;
-		IAutoCompleteDataProvider CustomerCodeSuggestion = null;
-		IAutoCompleteDataProvider CustomerNameSuggestion = null;
+		IAutoCompleteDataProvider SKUSuggestion = new SuggestionProvider(AutoCompleteType.ItemID);
+		IAutoCompleteDataProvider CustomerCodeSuggestion = new SuggestionProvider(AutoCompleteType.CustomerID);
+		IAutoCompleteDataProvider CustomerNameSuggestion = new SuggestionProvider(AutoCompleteType.CustomerName);
 		public AddSaleOrder()
 		{
 			this.InitializeComponent();
