@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
+using BriviRen.Common.Model;
 using BriviRen.Common.Model.ExcelValidate;
 using BriviRen.Common.PoS;
+using BriviRen.Common.Procurement;
 using BriviRen.Common.Utils;
 using Xunit;
 
@@ -71,6 +73,24 @@ namespace BriviRen.Common.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void AnImportSheetWithoutAnExpectedTitleGivesAFormatErrorAndNoRows()
+        {
+            var sheet = SpreadsheetGear.Factory.GetWorkbook().Worksheets[0];
+            sheet.Cells["A1"].Value = "Code";
+            sheet.Cells["A2"].Value = "C1";
+            var headers = new List<ColumnFormatModel>
+            {
+                new ColumnFormatModel { ColumnName = "Code", PropertyName = "Code" },
+                new ColumnFormatModel { ColumnName = "Name", PropertyName = "Name", EndColumn = true }
+            };
+            var errors = new List<ErrorImportDTO>();
+
+            Assert.Empty(ImportUtils.GetImportData<ConditionWrapper>(sheet, headers, ref errors, 2));
+            Assert.Equal("INVALID_FORMAT", Assert.Single(errors).ErrorCode);
+            Assert.Equal("Name", errors[0].Value);
         }
     }
 }

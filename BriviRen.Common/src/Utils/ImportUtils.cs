@@ -97,8 +97,15 @@ namespace BriviRen.Common.Utils
             {
                 // Each header's column is found by searching the sheet for its exact text. The
                 // 0-based Column is turned into a letter, so index 2 gives "C". If a title appears
-                // twice, the first match found column by column is used.
-                var columnNumber = ImportUtils.FindInWorksheet(worksheet, h.ColumnName, LookAt.Whole, false).Column;
+                // twice, the first match found column by column is used. A title that is not
+                // found is reported as an INVALID_FORMAT error and no row is read.
+                var headerCell = ImportUtils.FindInWorksheet(worksheet, h.ColumnName, LookAt.Whole, false);
+                if (headerCell == null)
+                {
+                    listError.Add(new ErrorImportDTO { ColError = h.ColumnName, Value = h.ColumnName, ErrorCode = "INVALID_FORMAT" });
+                    return listResult;
+                }
+                var columnNumber = headerCell.Column;
                 var columnN = ImportUtils.GetExcelColumnName(columnNumber + 1);
 
                 if (!columnAddress.ContainsKey(h.ColumnName))
@@ -248,7 +255,7 @@ namespace BriviRen.Common.Utils
         public static IRange FindInWorksheet(IWorksheet workSheet, string columnName, LookAt searchMode, bool matchCase)
         {
             // Matches by displayed value and searches column by column. Returns null when nothing
-            // matches, and callers then fail on .Column.
+            // matches; GetImportData reports that as an import error.
             return workSheet.Cells.Find(columnName, null, FindLookIn.Values, searchMode, SearchOrder.ByColumns, SearchDirection.Next, matchCase);
         }
 
