@@ -255,6 +255,7 @@ namespace BriviRen.Framework
 
                     if (eh == null)
                     {
+                        this.OnPropertyChanged(new PropertyChangedEventArgs("AllSelected"));
                         return;
                     }
 
