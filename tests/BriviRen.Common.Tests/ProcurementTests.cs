@@ -1,7 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using BriviRen.Cache.MemCache;
 using BriviRen.Common.Procurement;
+using BriviRen.Common.Promotion;
+using BriviRen.WSProxy.WcfCatalogService;
 using Xunit;
 
 namespace BriviRen.Common.Tests
@@ -57,6 +60,18 @@ namespace BriviRen.Common.Tests
             var result = ProcurementUtils.AbsGetSelectItem(sources, new[] { "C", "A", "X" }, (items, key) => items.Where(x => x.Code == key));
 
             Assert.Equal(new[] { "C", "A" }, result.Cast<ConditionWrapper>().Select(x => x.Code));
+        }
+
+        [Fact]
+        public void GetDetailIsTrueForAnItemTheCatalogFindsAndFills()
+        {
+            var cache = BriviRenCache.GetCacheInstance();
+            Caliburn.Micro.IoC.GetInstance = (service, key) => cache;
+            cache.Push("SKU71", new itemDetailVO { sku = "SKU71", upc = "8930071", itemNameEn = "Hand cream", currentPrice = new priceVO { price = 12m } });
+            var item = new Item { ItemCode = "SKU71" };
+
+            Assert.True(ProcurementUtils.GetDetail(item));
+            Assert.Equal("Hand cream", item.ItemName);
         }
     }
 }

@@ -166,6 +166,7 @@ namespace BriviRen.Common.Procurement
                         // Save to list
                         listItem.Add(new item_tbl() { SKU = item.ItemCode, Barcode = item.UPC });
                         listItemDetail.Add(new item_detail_tbl() { SKU = item.ItemCode, item = item });
+                        status = true;
                     }
                 }
                 else
@@ -184,8 +185,7 @@ namespace BriviRen.Common.Procurement
                     status = true;
                 }
             }
-            // True only for a cache hit; a catalog fetch returns false even when it fills the
-            // item.
+            // True for a cache hit or an item the catalog found, false otherwise.
             return status;
         }
 
