@@ -48,6 +48,18 @@ namespace BriviRen.Services.Tests
         }
 
         [Fact]
+        public void ARangeReadsAStoredMonthInAnyLetterCase()
+        {
+            var xml = "<DebtList>" + Debt("C1", "march") + Debt("C2", "APRIL") + "</DebtList>";
+            InFolder("DebtList.xml", xml, () =>
+            {
+                var debts = new DebtListServiceImpl().getDeptList(null, null, null, new DateTime(2024, 3, 1), new DateTime(2024, 4, 1));
+
+                Assert.Equal("C1", Assert.Single(debts).Code);
+            });
+        }
+
+        [Fact]
         public void ABalanceWithABlankAddressIsNotSavedSoTheListStillReads()
         {
             var xml = "<CustomerBalanceList><CustomerBalanceDetail><CustomerCode>C1</CustomerCode><CustomerName>n</CustomerName>"

@@ -131,12 +131,12 @@ namespace BriviRen.Services.BalanceServices
         }
 
         /// <summary>
-        /// Only exact, capitalised English names are recognised; anything else, including null,
+        /// English month names are recognised in any letter case; anything else, including null,
         /// gives 0.
         /// </summary>
         public int monthNameToInt(string month)
         {
-            switch (month)
+            switch (month == null ? null : CultureInfo.InvariantCulture.TextInfo.ToTitleCase(month.ToLowerInvariant()))
             {
                 case "January": return 1;
                 case "February": return 2;
