@@ -886,7 +886,7 @@ namespace BriviRen.Services.CustomerServices
         }
         /// <summary>
         /// duplicateFields names the fields to compare. The service returns the existing customers
-        /// that match checkedCustomer on them. Returns null when an exception is dropped.
+        /// that match checkedCustomer on them. A failed call is passed on to the caller.
         /// </summary>
         public override customerVO[] checkDuplicatedCustomer(string[] duplicateFields, customerVO checkedCustomer)
         {
@@ -905,6 +905,8 @@ namespace BriviRen.Services.CustomerServices
                     throw ex as System.ServiceModel.FaultException<WcfCustomerService.BusinessException>;
                 else if (ex is System.ServiceModel.EndpointNotFoundException)
                     throw ex as System.ServiceModel.EndpointNotFoundException;
+                else
+                    throw;
             } 
 
             message = "End check customer duplicate";
