@@ -847,8 +847,9 @@ namespace BriviRen.Report.Provider
             // As in FillTotalAllRegion, all references in formula must share this starting column
             // letter for the replacement chain to work.
             string prevColName = "C";
-            // The grouping is materialised once, so the nested loops below walk a list.
-            var counters = region.ToList();
+            // The grouping is materialised once, so the nested loops below walk a list. Counters
+            // without BA rows, which PagingSheet skips, add no previous-period figures.
+            var counters = region.Where(c => c.targetReportBAVOs != null).ToList();
             // Every BA of every counter in the region must have a non-null baTargetItems with at
             // least month.Count entries. The loops below index it by month.
             for (int i = 0; i < month.Count; i++)
