@@ -290,9 +290,9 @@ namespace BriviRen.Report.Provider
                 // its own formulas, so the ratio columns in the UPT and APT groups end up as
                 // ratios, not sums. This order must be kept.
                 FillGrantTotal(totalRegionCounter, createRow, totalColumns, newSheet);
-                // Takes every counter from every region for the previous-period figures, so each
-                // counter must have a non-null targetReportBAVOs list.
-                FillTotalAllRegion(newSheet, reportDTO.ReportList, totalRegionCounter, createRow, reportDTO.monthLabels, isYTD);
+                // Takes every counter with BA rows from every region for the previous-period
+                // figures.
+                FillTotalAllRegion(newSheet, reportDTO.ReportList.Where(c => c.targetReportBAVOs != null).ToList(), totalRegionCounter, createRow, reportDTO.monthLabels, isYTD);
                 var lastColumn = allColumns.LastOrDefault();
                 // Autofit covers columns A to the last data column, from the first data row down
                 // to the ALL REGION row.
