@@ -182,9 +182,10 @@ namespace BriviRen.Report.Provider
                         // returns 0 when the target is 0.
                         dataSheet[rowIndex, 8].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, 6, rowIndex), GetCellName(dataSheet, 3, rowIndex));
                         dataSheet[rowIndex, 8].NumberFormat = "0%";
-                        // Time-gone ratio: whole days between C3 and D3 (rounded up) over C4. It
-                        // is the same for every row, and column K compares achievement with it.
-                        dataSheet[rowIndex, 9].Formula = "=ROUNDUP($D$3-$C$3,0)/$C$4";
+                        // Time-gone ratio: whole days from C3 to now, or to D3 once the period is
+                        // over (rounded up), over C4. It is the same for every row, and column K
+                        // compares achievement with it.
+                        dataSheet[rowIndex, 9].Formula = "=ROUNDUP(MIN(NOW(),$D$3)-$C$3,0)/$C$4";
                         dataSheet[rowIndex, 9].NumberFormat = "0%";
                         // Achievement minus time gone. A negative value means the counter is
                         // behind the pace of the period.
