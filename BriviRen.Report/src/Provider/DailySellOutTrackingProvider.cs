@@ -423,7 +423,7 @@ namespace BriviRen.Report.Provider
                 dataSheet[rowIndex, 7].NumberFormat = "#,##0;-#,##0;-";
                 dataSheet[rowIndex, 8].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, 6, rowIndex), GetCellName(dataSheet, 3, rowIndex));
                 dataSheet[rowIndex, 8].NumberFormat = "0%";
-                dataSheet[rowIndex, 9].Formula = "=ROUNDUP($D$3-$C$3,0)/$C$4";
+                dataSheet[rowIndex, 9].Formula = "=ROUNDUP(MIN(NOW(),$D$3)-$C$3,0)/$C$4";
                 dataSheet[rowIndex, 9].NumberFormat = "0%";
                 dataSheet[rowIndex, 10].Formula = string.Format("={0}-{1}", GetCellName(dataSheet, 8, rowIndex), GetCellName(dataSheet, 9, rowIndex));
                 dataSheet[rowIndex, 10].NumberFormat = "0%";
@@ -658,7 +658,7 @@ namespace BriviRen.Report.Provider
                     dataSheet[rowIndex + 1, 8].Formula = string.Format("=IFERROR({0}/{1},)", GetCellName(dataSheet, 6, rowIndex + 1), GetCellName(dataSheet, 3, rowIndex + 1));
                     dataSheet[rowIndex + 1, 8].NumberFormat = "0%";
                     // Time gone and the gap to it (J, K) are set only on the region Value row.
-                    dataSheet[rowIndex, 9].Formula = "=ROUNDUP($D$3-$C$3,0)/$C$4";
+                    dataSheet[rowIndex, 9].Formula = "=ROUNDUP(MIN(NOW(),$D$3)-$C$3,0)/$C$4";
                     dataSheet[rowIndex, 9].NumberFormat = "0%";
                     dataSheet[rowIndex, 10].Formula = string.Format("={0}-{1}", GetCellName(dataSheet, 8, rowIndex), GetCellName(dataSheet, 9, rowIndex));
                     dataSheet[rowIndex, 10].NumberFormat = "0%";
