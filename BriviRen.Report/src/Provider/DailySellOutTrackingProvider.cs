@@ -207,7 +207,7 @@ namespace BriviRen.Report.Provider
                         dataSheet[rowIndex, firstColumn + totalDays + 3].NumberFormat = "#,##0;-#,##0;-";
                         dataSheet[rowIndex, firstColumn + totalDays + 4].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 21, rowIndex), GetCellName(dataSheet, firstColumn + 27, rowIndex));
                         dataSheet[rowIndex, firstColumn + totalDays + 4].NumberFormat = "#,##0;-#,##0;-";
-                        dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + totalDays - 1, rowIndex));
+                        dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + Math.Max(totalDays - 1, 28), rowIndex));
                         dataSheet[rowIndex, firstColumn + totalDays + 5].NumberFormat = "#,##0;-#,##0;-";
                         // The weekly total adds the five weekly cells and skips the spacer column
                         // at firstColumn+totalDays.
@@ -261,7 +261,7 @@ namespace BriviRen.Report.Provider
                         dataSheet[rowIndex, firstColumn + totalDays + 3].NumberFormat = "#,##0;-#,##0;-";
                         dataSheet[rowIndex, firstColumn + totalDays + 4].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 21, rowIndex), GetCellName(dataSheet, firstColumn + 27, rowIndex));
                         dataSheet[rowIndex, firstColumn + totalDays + 4].NumberFormat = "#,##0;-#,##0;-";
-                        dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + totalDays - 1, rowIndex));
+                        dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + Math.Max(totalDays - 1, 28), rowIndex));
                         dataSheet[rowIndex, firstColumn + totalDays + 5].NumberFormat = "#,##0;-#,##0;-";
                         dataSheet[rowIndex, firstColumn + totalDays + 6].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + totalDays + 1, rowIndex), GetCellName(dataSheet, firstColumn + totalDays + 5, rowIndex));
                         dataSheet[rowIndex, firstColumn + totalDays + 6].NumberFormat = "#,##0;-#,##0;-";
@@ -298,7 +298,7 @@ namespace BriviRen.Report.Provider
                         dataSheet[rowIndex, firstColumn + totalDays + 3].NumberFormat = "#,##0;-#,##0;-";
                         dataSheet[rowIndex, firstColumn + totalDays + 4].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 21, rowIndex), GetCellName(dataSheet, firstColumn + 27, rowIndex));
                         dataSheet[rowIndex, firstColumn + totalDays + 4].NumberFormat = "#,##0;-#,##0;-";
-                        dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + totalDays - 1, rowIndex));
+                        dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + Math.Max(totalDays - 1, 28), rowIndex));
                         dataSheet[rowIndex, firstColumn + totalDays + 5].NumberFormat = "#,##0;-#,##0;-";
                         dataSheet[rowIndex, firstColumn + totalDays + 6].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + totalDays + 1, rowIndex), GetCellName(dataSheet, firstColumn + totalDays + 5, rowIndex));
                         dataSheet[rowIndex, firstColumn + totalDays + 6].NumberFormat = "#,##0;-#,##0;-";
@@ -442,7 +442,7 @@ namespace BriviRen.Report.Provider
                 dataSheet[rowIndex, firstColumn + totalDays + 3].NumberFormat = "#,##0;-#,##0;-";
                 dataSheet[rowIndex, firstColumn + totalDays + 4].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 21, rowIndex), GetCellName(dataSheet, firstColumn + 27, rowIndex));
                 dataSheet[rowIndex, firstColumn + totalDays + 4].NumberFormat = "#,##0;-#,##0;-";
-                dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + totalDays - 1, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + Math.Max(totalDays - 1, 28), rowIndex));
                 dataSheet[rowIndex, firstColumn + totalDays + 5].NumberFormat = "#,##0;-#,##0;-";
                 dataSheet[rowIndex, firstColumn + totalDays + 6].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + totalDays + 1, rowIndex), GetCellName(dataSheet, firstColumn + totalDays + 5, rowIndex));
                 dataSheet[rowIndex, firstColumn + totalDays + 6].NumberFormat = "#,##0;-#,##0;-";
@@ -486,7 +486,7 @@ namespace BriviRen.Report.Provider
                 dataSheet[rowIndex, firstColumn + totalDays + 3].NumberFormat = "#,##0;-#,##0;-";
                 dataSheet[rowIndex, firstColumn + totalDays + 4].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 21, rowIndex), GetCellName(dataSheet, firstColumn + 27, rowIndex));
                 dataSheet[rowIndex, firstColumn + totalDays + 4].NumberFormat = "#,##0;-#,##0;-";
-                dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + totalDays - 1, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + Math.Max(totalDays - 1, 28), rowIndex));
                 dataSheet[rowIndex, firstColumn + totalDays + 5].NumberFormat = "#,##0;-#,##0;-";
                 dataSheet[rowIndex, firstColumn + totalDays + 6].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + totalDays + 1, rowIndex), GetCellName(dataSheet, firstColumn + totalDays + 5, rowIndex));
                 dataSheet[rowIndex, firstColumn + totalDays + 6].NumberFormat = "#,##0;-#,##0;-";
@@ -518,7 +518,7 @@ namespace BriviRen.Report.Provider
                 dataSheet[rowIndex, firstColumn + totalDays + 3].NumberFormat = "#,##0;-#,##0;-";
                 dataSheet[rowIndex, firstColumn + totalDays + 4].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 21, rowIndex), GetCellName(dataSheet, firstColumn + 27, rowIndex));
                 dataSheet[rowIndex, firstColumn + totalDays + 4].NumberFormat = "#,##0;-#,##0;-";
-                dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + totalDays - 1, rowIndex));
+                dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + Math.Max(totalDays - 1, 28), rowIndex));
                 dataSheet[rowIndex, firstColumn + totalDays + 5].NumberFormat = "#,##0;-#,##0;-";
                 dataSheet[rowIndex, firstColumn + totalDays + 6].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + totalDays + 1, rowIndex), GetCellName(dataSheet, firstColumn + totalDays + 5, rowIndex));
                 dataSheet[rowIndex, firstColumn + totalDays + 6].NumberFormat = "#,##0;-#,##0;-";
@@ -695,9 +695,9 @@ namespace BriviRen.Report.Provider
                     dataSheet[rowIndex, firstColumn + totalDays + 4].NumberFormat = "#,##0;-#,##0;-";
                     dataSheet[rowIndex + 1, firstColumn + totalDays + 4].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 21, rowIndex + 1), GetCellName(dataSheet, firstColumn + 27, rowIndex + 1));
                     dataSheet[rowIndex + 1, firstColumn + totalDays + 4].NumberFormat = "#,##0;-#,##0;-";
-                    dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + totalDays - 1, rowIndex));
+                    dataSheet[rowIndex, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex), GetCellName(dataSheet, firstColumn + Math.Max(totalDays - 1, 28), rowIndex));
                     dataSheet[rowIndex, firstColumn + totalDays + 5].NumberFormat = "#,##0;-#,##0;-";
-                    dataSheet[rowIndex + 1, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex + 1), GetCellName(dataSheet, firstColumn + totalDays - 1, rowIndex + 1));
+                    dataSheet[rowIndex + 1, firstColumn + totalDays + 5].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + 28, rowIndex + 1), GetCellName(dataSheet, firstColumn + Math.Max(totalDays - 1, 28), rowIndex + 1));
                     dataSheet[rowIndex + 1, firstColumn + totalDays + 5].NumberFormat = "#,##0;-#,##0;-";
                     dataSheet[rowIndex, firstColumn + totalDays + 6].Formula = string.Format("=SUM({0}:{1})", GetCellName(dataSheet, firstColumn + totalDays + 1, rowIndex), GetCellName(dataSheet, firstColumn + totalDays + 5, rowIndex));
                     dataSheet[rowIndex, firstColumn + totalDays + 6].NumberFormat = "#,##0;-#,##0;-";
