@@ -1013,8 +1013,8 @@ namespace BriviRen.Promotion.Services.Impl
         /// Counts the customer's sales within the period: 0 is today, 1 is the previous 7 days
         /// excluding today, 2 is this calendar month, 3 is this calendar year, and any other value
         /// counts all. Only the newest 1500 sales (or 5000 rows where this promotion was applied)
-        /// are examined. With applied set, each sale is paired with every applied row for the
-        /// promotion, so a sale can be counted more than once.
+        /// are examined. With applied set, only the sales whose receipt has this promotion applied
+        /// are counted.
         /// </summary>
         private int CheckPeriod(int period, bool applied, bool groupByDay = false, bool test =false)
         {
@@ -1049,6 +1049,7 @@ namespace BriviRen.Promotion.Services.Impl
                                                     !h.c.delete_flag &&
                                                     !h.p.delete_flag &&
                                                     h.p.customer_code.Equals(h.c.customer_code) &&
+                                                    h.p.receipt_number.Equals(h.c.receipt_number) &&
                                                     h.p.promotion_code.Equals(PromotionCode)).OrderByDescending(h => h.c.sale_history_id).Take(5000).Select(h => h.c);
                         }
                         if (lstSales != null && lstSales.Any())
