@@ -59,5 +59,21 @@ namespace BriviRen.Transformer.Tests
             Assert.Equal(new List<string> { "B1", "B2" }, dto.Breif_Names);
             Assert.Equal(2, dto.Material_items.Count);
         }
+
+        [Fact]
+        public void AServiceRowComesBackWithItsCodesBriefNameAndRowIndex()
+        {
+            var detail = new poItemMappingDetailVO { oldSku = "OLD", newSku = "NEW", briefName = "B1", lineNumber = 4 };
+
+            var rows = new[] { manager.TransformToMaterialCodeMappingVO(new poItemMappingVO { itemMappingList = new[] { detail } }).Material_items[0], manager.TransformToMaterialCodeDTO(detail) };
+
+            foreach (var row in rows)
+            {
+                Assert.Equal("OLD", row.SkuOld);
+                Assert.Equal("NEW", row.SkuNew);
+                Assert.Equal("B1", row.Breif_name);
+                Assert.Equal(4, row.ExcelRowIndex);
+            }
+        }
     }
 }

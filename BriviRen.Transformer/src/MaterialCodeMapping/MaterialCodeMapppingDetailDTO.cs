@@ -102,13 +102,17 @@ namespace BriviRen.Transformer.MaterialCodeMapping
             return result.ToArray();
         }
         /// <summary>
-        /// Copies by matching property name and type, so service fields whose names differ from the
-        /// screen ones, such as oldSku against SkuOld, stay unset.
+        /// The reverse of TransformToMaterialCodeVO: both codes, brief name and row index come back;
+        /// StoreName and StoreCode stay empty.
         /// </summary>
         public static MaterialCodeMapppingDetailDTO TransformToMaterialCodeDTO(this GenericTransformManager manager, poItemMappingDetailVO pVO)
         {
             MaterialCodeMapppingDetailDTO result = new MaterialCodeMapppingDetailDTO();
             result.InjectFrom(pVO);
+            result.Breif_name = pVO.briefName;
+            result.ExcelRowIndex = pVO.lineNumber;
+            result.SkuOld = pVO.oldSku;
+            result.SkuNew = pVO.newSku;
             return result;
         }
         public static List<MaterialCodeMapppingDetailDTO> TransformToListMaterialCodeDTO(this GenericTransformManager manager, poItemMappingDetailVO[] pVOs)
@@ -120,6 +124,10 @@ namespace BriviRen.Transformer.MaterialCodeMapping
             {
                 MaterialCodeMapppingDetailDTO r = new MaterialCodeMapppingDetailDTO();
                 r.InjectFrom(pItem);
+                r.Breif_name = pItem.briefName;
+                r.ExcelRowIndex = pItem.lineNumber;
+                r.SkuOld = pItem.oldSku;
+                r.SkuNew = pItem.newSku;
                 result.Add(r);
             }
             return result;
