@@ -203,6 +203,7 @@ namespace MivoLix.Views.CRM
             CallSetAutoCompleteStatus(AutoCompleteType.CustomerPhone, false);
             ComplaintVO.CustomerCode = selectedCustomer.customerCode;
             ComplaintVO.CustomerName = selectedCustomer.fullName;
+            ComplaintVO.Telephone = String.Empty;
             if (!string.IsNullOrEmpty(selectedCustomer.tel2))
             {
                 ComplaintVO.Telephone = selectedCustomer.tel2;
