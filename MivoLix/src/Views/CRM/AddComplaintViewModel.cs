@@ -464,6 +464,7 @@ namespace MivoLix.Views.CRM
                         catch (Exception ex)
                         {
                             Logger.Write(String.Format("Exception submit feedbackVO to server {0}\n{1}", ex.Message, ex.StackTrace), "General");
+                            throw;
                         }
 
                         // The reminder goes out only when the status is 0. With no status
