@@ -148,9 +148,9 @@ namespace MivoLix
 
             XmlElement root = doc.DocumentElement;
             Constant.PROMOTION_SAMPLE_REASON = root.SelectNodes("PromotionSampleReason").Item(0).InnerText;
-            // Both elements must exist. A value that fails to parse leaves the constant at 0, and
-            // parsing uses this thread's culture.
-            decimal.TryParse(root.SelectNodes("WhoseSaleBillConstant").Item(0).InnerText, out Constant.WhoseSaleBillConstant);
+            // Both elements must exist. A value that fails to parse leaves the constant at 0. The
+            // file is written in the invariant culture, so that culture parses it, not this thread's.
+            decimal.TryParse(root.SelectNodes("WhoseSaleBillConstant").Item(0).InnerText, NumberStyles.Number, CultureInfo.InvariantCulture, out Constant.WhoseSaleBillConstant);
             int.TryParse(root.SelectNodes("WhoseSaleQuantityConstant").Item(0).InnerText, out Constant.WhoseSaleQuantityConstant);
             #endregion
         }
