@@ -278,10 +278,18 @@ namespace MivoLix
                     cmdLine = cmdLine.Replace("%1%", "\"" + toolPath + "\"");
                     System.IO.File.WriteAllText(registerCmdPath, cmdLine);
             
-                    ExecuteCmd(workHome, "register_sync_tool.bat", toolPath);
+                    try
+                    {
+                        ExecuteCmd(workHome, "register_sync_tool.bat", toolPath);
+                    }
+                    catch (System.ComponentModel.Win32Exception e)
+                    {
+                        Logger.Write("Synchronization tool is not registered\n" + e.Message);
+                        return;
+                    }
                     LogUtil.WriteLog(String.Format("Mark sync version {0} into database", currentVersion), LogCategory.General, TraceEventType.Information);
                     // The version is recorded only after the batch exits. If elevation is refused,
-                    // Process.Start throws and the next start tries again.
+                    // nothing is recorded, the shell still opens and the next start tries again.
                     service.UpdateConfig(ConfigKey.POS_VERSION, currentVersion);
                 }
             }
