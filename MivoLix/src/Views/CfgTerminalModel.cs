@@ -52,6 +52,7 @@ namespace MivoLix.Views
         private bool _posMode = true;
         private bool _overwriteDB = true;
         string str_emailSmsCampaign = "";
+        XmlNode divisionConfig;
 
         ObservableCollection<string> m_listLanguages;
         public ObservableCollection<string> Languages
@@ -198,6 +199,10 @@ namespace MivoLix.Views
                 // Every assignment sets the client type to POS, whatever the value; ProcessStep1
                 // sets the final type from PosMode.
                 this.MainView.Terminal.ClientType = ClientType.Counter;
+                if (value)
+                {
+                    LoadDivisions("Counter");
+                }
             }
         }
         public Visibility ShowStep1
@@ -249,8 +254,9 @@ namespace MivoLix.Views
                 xmlDoc.Load(configFile);
 
                 XmlNode rootNode = xmlDoc.DocumentElement;
-                // The division list is chosen by the client type saved before this page opens, not
-                // by the mode picked on this page.
+                divisionConfig = rootNode;
+                // The division list starts from the client type saved before this page opens;
+                // picking a mode on this page loads that mode's divisions through LoadDivisions.
                 if (Config.GetInstance.Terminal.ClientType == ClientType.Office)
                 {
                     divisionNodeList = rootNode.SelectNodes("Office/Divisions/Division");
@@ -296,6 +302,30 @@ namespace MivoLix.Views
             );
             new Thread(t).Start();
 
+        }
+
+        /// <summary>
+        /// Fills the divisions, their report URLs and the campaign address from the section of
+        /// DivisionConfig.xml for the mode just picked, "Office" or "Counter".
+        /// </summary>
+        private void LoadDivisions(string section)
+        {
+            if (divisionConfig == null)
+            {
+                return;
+            }
+            _divisionList.Clear();
+            _urlreportList.Clear();
+            foreach (XmlNode divisionNode in divisionConfig.SelectNodes(section + "/Divisions/Division"))
+            {
+                _divisionList.Add(new ValueObject(divisionNode.Attributes["url"].InnerText, divisionNode.Attributes["name"].InnerText));
+                XmlNode reportUrlNode = divisionNode.SelectSingleNode("ReportUrl");
+                if (reportUrlNode != null)
+                {
+                    _urlreportList.Add(new ValueObject(reportUrlNode.InnerText, divisionNode.Attributes["name"].InnerText));
+                }
+            }
+            str_emailSmsCampaign = divisionConfig.SelectSingleNode(section + "/emailSMSCampaign").InnerText;
         }
         private bool SaveConfig()
         {
@@ -559,6 +589,10 @@ namespace MivoLix.Views
                 // Every assignment sets the client type to OFFICE, whatever the value.
                 MainView.Terminal.ClientType = ClientType.Office;
                 NotifyOfPropertyChange(() => WSPassVisibility);
+                if (value)
+                {
+                    LoadDivisions("Office");
+                }
             }
         }
 
