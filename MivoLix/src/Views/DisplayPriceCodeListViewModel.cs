@@ -913,10 +913,12 @@ namespace MivoLix.Views
             try
             {
                 this.PriceCodeListTable = this.FormatDataTable(PriceCodeListTable);
-                this.ErrorImportFileList = this.CheckData(PriceCodeListTable);
+                if (success)
+                    this.ErrorImportFileList = this.CheckData(PriceCodeListTable);
 
-                // success holds the outcome of whichever of FormatDataTable or CheckData ran last.
-                // A failure in either is reported as an invalid format, not as row-level errors.
+                // success holds the outcome of FormatDataTable, or of CheckData when the rows were
+                // filtered. A failure in either is reported as an invalid format, not as row-level
+                // errors.
                 if (!success)
                 {
                     XmlDataProvider l_xmlProvider = (XmlDataProvider)Application.Current.Resources["Language"];
