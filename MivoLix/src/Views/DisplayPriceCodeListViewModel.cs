@@ -224,6 +224,7 @@ namespace MivoLix.Views
             this.ComboboxLoad = false;
             KeyWordString = keyWord1;
             KeyFactoryWord = keyWord2;
+            _searchPriceCode.sku = new searchTextVO { like = keyWord1 };
             GetPages();
             GetPriceCodeList();
         }
