@@ -2501,8 +2501,8 @@ namespace MivoLix.Views.Inventory
                 foreach (var invent in ItemsList)
                 {
                     // Matches on the upper-cased code, so a stored sku in lower case is never
-                    // merged. A row with a null sku throws here, and that aborts the whole import.
-                    if (invent.sku.Equals(item))
+                    // merged. A blank row with a null sku never matches.
+                    if (item.Equals(invent.sku))
                     {
                         if (IsSendTransReq)
                         {
