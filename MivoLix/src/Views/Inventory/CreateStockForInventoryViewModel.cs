@@ -1186,7 +1186,7 @@ namespace MivoLix.Views.Inventory
         {
           // A code that is already in the list adds its quantity instead of making a second row.
           // Two rows of X with 3 and 4 give one X with 7.
-          if (item.sku.Equals(sku))
+          if (sku.Equals(item.sku))
           {
             item.adjustQuantity += quantity;
             isNewSku = false;
