@@ -1208,6 +1208,7 @@ namespace MivoLix.Views
                 this.NewItemDTO.ItemIngredient = new BindableCollection<ItemIngredientDTO>();
                 InventoryList = new BindableCollection<inventoryVO>();
                 LstInventory = new BindableCollection<inventoryVO>();
+                DetailsProductList = new SelectableObjectListT<ItemDetailDTO>();
                 InitItemHistory();
                 NewItem = new itemDetailVO();
 
