@@ -555,9 +555,13 @@ namespace MivoLix.Views.Master_Data.CounterBrand
                 // Empty rows are removed first, so blank spreadsheet lines do not raise REQUIRED
                 // errors in CheckData.
                 this.ItemListTable = this.FormatDataTable(this.ItemListTable);
-                this.ErrorImportFileList = this.CheckData(this.ItemListTable);
-                // success is the shared flag that CheckData sets last. It is false only when the
-                // check itself threw, not when rows have errors.
+                if (this.success)
+                {
+                    this.ErrorImportFileList = this.CheckData(this.ItemListTable);
+                }
+                // success is the shared flag that FormatDataTable sets, and CheckData after it when
+                // the rows were formatted. It is false only when one of them threw, not when rows
+                // have errors.
                 if (!this.success)
                 {
                     Action updateUI = () => DialogHelper.ShowErrorMessage(LanguageResource.GetLanguage("MSG_IMP_004"));
