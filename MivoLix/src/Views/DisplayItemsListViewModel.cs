@@ -3046,7 +3046,8 @@ namespace MivoLix.Views
                     // FormatDataTable also drops rows with status 10 or 20, unlike
                     // RemoveEmtyLines.
                     ItemListTable = FormatDataTable(ItemListTable);
-                    ErrorImportFileList = CheckData(ItemListTable);
+                    if (success)
+                        ErrorImportFileList = CheckData(ItemListTable);
                 }
 
                 if (!success)
@@ -3251,7 +3252,8 @@ namespace MivoLix.Views
                     }
                 }
                 // success is shared with RemoveEmtyLines and FormatDataTable. Every caller reads
-                // it right after CheckData, so that call decides the outcome.
+                // it right after CheckData, and DoImport runs CheckData only when FormatDataTable
+                // succeeded.
                 success = true;
             }
             catch (Exception ex)
