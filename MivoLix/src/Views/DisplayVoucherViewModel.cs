@@ -1252,7 +1252,8 @@ namespace MivoLix.Views
             try
             {
                 ItemListTable = FormatDataTable(ItemListTable);
-                ErrorImportFileList = CheckData(ItemListTable);
+                if (success)
+                    ErrorImportFileList = CheckData(ItemListTable);
 
                 // A false result here means FormatDataTable or CheckData threw. Validation errors
                 // found in the rows leave success true and are handled in the branch below.
