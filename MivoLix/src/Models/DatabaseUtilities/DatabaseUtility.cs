@@ -266,8 +266,8 @@ namespace MivoLix.Models.DatabaseUtilities
         /// Table Need Update
         /// </param>
         /// <returns>
-        /// True : the update succeeded or hit a concurrency conflict
-        /// False : the connection or the update failed
+        /// True : the update succeeded
+        /// False : the connection or the update failed, a concurrency conflict included
         /// </returns>
         public virtual bool UpdateTable(DataTable p_table)
         {
@@ -288,13 +288,10 @@ namespace MivoLix.Models.DatabaseUtilities
                 l_cmdBuilder.DataAdapter = l_adapter;
                 l_adapter.Update(p_table);
             }
-            catch (System.Exception e)
+            catch (System.Exception)
             {
-                // A concurrency conflict still returns true; only other errors return false.
-                if (e.GetType().ToString() != "System.Data.DBConcurrencyException")
-                {
-                    l_retVal = false;
-                }
+                // A concurrency conflict fails the update like any other error.
+                l_retVal = false;
             }
             return l_retVal;
         }
