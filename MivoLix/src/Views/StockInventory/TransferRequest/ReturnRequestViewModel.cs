@@ -1382,6 +1382,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             catch (Exception ex)
             {
                 this.IsBusy = System.Windows.Visibility.Collapsed;
+                Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "Data Access Policy");
                 var exception = ex as FaultException<BusinessException>;
                 if (exception != null)
                 {
@@ -1396,6 +1397,10 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                         object[] parms = exception.Detail.@params;
                         DialogHelper.ShowErrorMessage((string.Format(msg, parms)));
                     }
+                }
+                else
+                {
+                    DialogHelper.ShowErrorMessage(ex.InnerException == null ? ex.Message : ex.InnerException.Message);
                 }
                 return;
             }
