@@ -1667,6 +1667,7 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             catch (Exception ex)
             {
                 this.IsBusy = System.Windows.Visibility.Collapsed;
+                Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "Data Access Policy");
                 var exception = ex as FaultException<BusinessException>;
                 if (exception != null)
                 {
@@ -1678,6 +1679,10 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                         object[] parms = exception.Detail.@params;
                         DialogHelper.ShowErrorMessage((string.Format(msg, parms)));
                     }
+                }
+                else
+                {
+                    DialogHelper.ShowErrorMessage(ex.InnerException == null ? ex.Message : ex.InnerException.Message);
                 }
                 return;
             }
