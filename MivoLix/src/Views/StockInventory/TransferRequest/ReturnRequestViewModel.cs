@@ -1446,7 +1446,8 @@ namespace MivoLix.Views.StockInventory.TransferRequest
             {
                 IsBusy = Visibility.Collapsed;
                 // The exception goes through the "Data Access Policy" first. A BusinessException
-                // fault is then also shown to the user as a translated message.
+                // fault is then also shown to the user as a translated message, and any other
+                // failure as its own message.
                 Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.ExceptionPolicy.HandleException(ex, "Data Access Policy");
 
                 var exception = ex as FaultException<BusinessException>;
@@ -1461,6 +1462,10 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                         DialogHelper.ShowErrorMessage((string.Format(msg, parms)));
                         return;
                     }
+                }
+                else
+                {
+                    DialogHelper.ShowErrorMessage(ex.InnerException == null ? ex.Message : ex.InnerException.Message);
                 }
             }
             LogUtil.WriteLog("END SendData", LogCategory.General, System.Diagnostics.TraceEventType.Information);
@@ -1574,6 +1579,10 @@ namespace MivoLix.Views.StockInventory.TransferRequest
                         DialogHelper.ShowErrorMessage((string.Format(msg, parms)));
                         return;
                     }
+                }
+                else
+                {
+                    DialogHelper.ShowErrorMessage(ex.InnerException == null ? ex.Message : ex.InnerException.Message);
                 }
             }
             finally
