@@ -238,13 +238,13 @@ namespace MivoLix.Views.StockInventory.TransferRequest
         public MivoLix.Models.StockInventory.ReturnRequestDetailDTO SelectedReturn
         {
             get { return _selectedReturn; }
-            set { _selectedReturn = value; NotifyOfPropertyChange(() => SelectedReturn); }
+            set { _selectedReturn = value; NotifyOfPropertyChange(() => SelectedReturn); NotifyOfPropertyChange(() => CanDeleteReturn); }
         }
 
         public MivoLix.Models.StockInventory.ReturnRequestDetailDTO SelectedExchange
         {
             get { return _selectedExchange; }
-            set { _selectedExchange = value; NotifyOfPropertyChange(() => SelectedExchange); }
+            set { _selectedExchange = value; NotifyOfPropertyChange(() => SelectedExchange); NotifyOfPropertyChange(() => CanDeleteExchange); }
         }
 
         private ReturnRequestMode rrMode;
