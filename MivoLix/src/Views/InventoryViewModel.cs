@@ -1895,8 +1895,10 @@ namespace MivoLix.Views
                     coll.Add(d);
                 }
                 RequiredInventoryList[i].materialTypeCodes = string.Join(";", coll);
+                RequiredInventoryList[i].MaterialTypeCodes = RequiredInventoryList[i].materialTypeCodes.Split(';');
             }
-            // Only the string form is updated here. The list form on each row is left as it was.
+            // The list form is split from the string form, because Save joins the list form back
+            // into the string it sends.
             this.NotifyOfPropertyChange(() => RequiredInventoryList);
             LogUtil.WriteLog("END SelectedMaterialType", LogCategory.General, System.Diagnostics.TraceEventType.Information);
         }
