@@ -319,7 +319,7 @@ namespace MivoLix.Views
         /// <summary>
         /// Location of Source
         /// </summary>
-        private BindableCollection<inventoryVO> receivingLocation;
+        private BindableCollection<inventoryVO> receivingLocation = new BindableCollection<inventoryVO>();
 
         public BindableCollection<inventoryVO> ReceivingLocation
         {
@@ -878,8 +878,8 @@ namespace MivoLix.Views
             goodsReceiptSearch.channel = Config.GetInstance.Terminal.Channel;
 
             // Before a search, the location filter covers every location loaded for this terminal.
-            // SearchGoodsReceipt replaces it when the user picks locations. This throws if
-            // ReceivingLocation was never loaded.
+            // SearchGoodsReceipt replaces it when the user picks locations. If no location was
+            // loaded, the filter holds none.
             goodsReceiptSearch.inventoryCode = new searchTextVO { @in = ReceivingLocation.Select(x => x.inventoryCode).ToArray() };
 
         }
@@ -917,7 +917,7 @@ namespace MivoLix.Views
             {
                 logWriter.Write(string.Format("LoadReceivingLocations() have error"), "General");
                 // Location load failures go to the data access policy and are not rethrown, so
-                // ReceivingLocation can stay null.
+                // ReceivingLocation can stay empty.
                 ExceptionPolicy.HandleException(ex, BriviRen.Framework.Policy.DataAccess);
             }
         }
