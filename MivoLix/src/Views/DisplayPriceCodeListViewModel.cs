@@ -1625,23 +1625,23 @@ namespace MivoLix.Views
             this.PercentProgress = "0%";
             double percent = 0;
             base.CurrentTaskStatus = constant.Exporting;
-            priceSCO _searchPriceCode = (priceSCO)new priceSCO().InjectFrom(this._searchPriceCode);
+            priceSCO exportSearch = (priceSCO)new priceSCO().InjectFrom(this._searchPriceCode);
 
             try
             {
-                _searchPriceCode.currentPage = 1;
-                _searchPriceCode.maxResult = MAX_RESULT_EX;
+                exportSearch.currentPage = 1;
+                exportSearch.maxResult = MAX_RESULT_EX;
 
 
-                long exportRecords = (long)base.dataService.CountPriceCode(_searchPriceCode);
+                long exportRecords = (long)base.dataService.CountPriceCode(exportSearch);
                 // The page count is (records - 1) / 1000 + 1. For example, 2500 records gives 3.
                 // Zero records gives (-1) / 1000 + 1 = 1, so one query still runs.
                 int exportPages = (int)(exportRecords - 1) / MAX_RESULT_EX + 1;
 
                 DataTable dt = new DataTable();
-                while (_searchPriceCode.currentPage <= exportPages)
+                while (exportSearch.currentPage <= exportPages)
                 {
-                    priceVO[] priceCodeList = base.dataService.SearchPriceCode(_searchPriceCode);
+                    priceVO[] priceCodeList = base.dataService.SearchPriceCode(exportSearch);
 
 
                     if (dt.Rows.Count == 0) dt = this.ConvertPriceCodeToTable(priceCodeList);
@@ -1656,11 +1656,11 @@ namespace MivoLix.Views
                         }
                     }
 
-                    _searchPriceCode.currentPage++;
+                    exportSearch.currentPage++;
                     // Progress is scaled to 95 % and computed after the page number moves on. With
                     // 3 pages the first page shows 2/3 × 95 = 63 %, and after the last page 4/3 ×
                     // 95 = 127, which the check below hides.
-                    percent = Math.Round((((double)_searchPriceCode.currentPage / exportPages) * 95));
+                    percent = Math.Round((((double)exportSearch.currentPage / exportPages) * 95));
                     if (percent < 100)
                         this.PercentProgress = String.Format("{0:0}%", percent.ToString());
                 }
